@@ -1,0 +1,482 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using SyroVia.Bluetooth.Events;
+using SyroVia.Bluetooth.Views;
+using SyroVia.Data.Models;
+using SyroVia.Diagnostics;
+using SyroVia.Localisation;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Forms;
+using ObservableObject = SyroVia.Common.ObservableObject;
+using SyroVia.Common;
+
+namespace SyroVia.Bluetooth.ViewModels
+{
+    /// <summary>
+    /// View model for choosing a measuring device of a required type. It subscribes to three
+    /// BleDeviceManager events in the constructor; these are removed in OnDone and in Dispose, so
+    /// the manager singleton does not keep this instance alive after the view closes.
+    /// </summary>
+    public class BluetoothDeviceViewModel : BluetoothViewModelBase, IDisposable
+    {
+        // ------------------------------------------------------------------------------------------------
+        //  PRIVATE DATA
+        // ------------------------------------------------------------------------------------------------
+
+        private IBleDevice _selectedDevice;
+        private BleDeviceType _deviceType;
+        private bool _disposedValue;
+        private readonly TimeSpan _scanDelay = new TimeSpan(0, 0, 30);
+        private BTScanState _state;
+
+        private readonly ICommand _scanCommand;
+        private readonly ICommand _done;
+        private readonly ICommand _viewDeviceDetailsCommand;
+        private readonly ICommand _selectDeviceCommand;
+
+        // ------------------------------------------------------------------------------------------------
+        // CONSTRUCTORS
+        // ------------------------------------------------------------------------------------------------
+
+        public BluetoothDeviceViewModel()
+        {
+            _viewDeviceDetailsCommand = new AsyncCommand<BleDevice>(OnViewDeviceDetails);
+            _scanCommand              = new Command(OnScan);
+            _done                     = new Command(OnDone);
+            _selectDeviceCommand      = new AsyncCommand<BleDevice>(OnSelectDevice);
+
+            State                       = BTScanState.None;
+
+            // The method group OnScan resolves to the (object, EventArgs) overload here; the
+            // parameterless OnScan is the one bound to the scan button.
+            BleDeviceManager.Instance.ScanStopped += OnScan;
+            BleDeviceManager.Instance.BleCallback += OnBleCallback;
+            BleDeviceManager.Instance.DeviceDiscovered += OnDeviceDiscovered;
+        }
+
+        // ------------------------------------------------------------------------------------------------
+        // PUBLIC PROPERTIES
+        // ------------------------------------------------------------------------------------------------
+
+        public ICommand ViewDeviceDetailsCommand => _viewDeviceDetailsCommand;
+        public ICommand ScanCommand              => _scanCommand;
+        public ICommand DoneCommand              => _done;
+        public ICommand SelectDeviceCommand      => _selectDeviceCommand;
+
+        // ------------------------------------------------------------------------------------------------
+
+        public IBleDevice SelectedDevice
+        {
+            get => _selectedDevice;
+
+            set
+            {
+                SetProperty(ref _selectedDevice, value);
+                OnPropertyChanged(nameof(DeviceTypeValid));
+            }
+        }
+
+        public BleDeviceType DeviceType
+        {
+            get => _deviceType;
+
+            set
+            {
+                SetProperty(ref _deviceType, value);
+                OnPropertyChanged(nameof(DeviceDescription));
+            }
+        }
+
+        public BTScanState State
+        {
+            get => _state;
+
+            set
+            {
+                SetProperty(ref _state, value);
+
+                OnPropertyChanged(nameof(ScanInProgress));
+                OnPropertyChanged(nameof(DeviceScanStatus));
+            }
+        }
+
+        public string DeviceDescription => BleDeviceHelper.BleDeviceTypeName(DeviceType);
+
+        public ObservableCollection<IBleDevice> AvailableDevices { get; set; } = new ObservableCollection<IBleDevice>();
+
+        public string DeviceScanStatus => !ScanInProgress ? AppResources.StartScan : AppResources.StopScan;
+
+        public bool ScanAvailable => BleDeviceManager.Instance.ScanInProgress;
+
+        public bool ScanInProgress => (State == BTScanState.Scanning);
+
+        /// <summary>
+        /// Selection is valid only when the manager is scanning, nothing is busy, and a typed
+        /// device with a non-default Id is selected.
+        /// </summary>
+        public bool DeviceTypeValid => ScanAvailable       &&
+                                       IsBusy == false     &&
+                                       SelectedDevice != null &&
+                                       SelectedDevice.DeviceType != BleDeviceType.None &&
+                                       SelectedDevice.Id != default;
+
+        // ------------------------------------------------------------------------------------------------
+        //  PUBLIC METHODS
+        // ------------------------------------------------------------------------------------------------
+
+        protected override void OnBluetoothEnabled(IDictionary<string, object> arguments)
+        {
+            // Update state.
+            if (arguments.ContainsKey(StandardKeys.Device))
+            {
+                // The cast fails if the argument is an IBleDevice of a type other than BleDevice.
+                SelectedDevice = (BleDevice)arguments[StandardKeys.Device];
+            }
+
+            if (arguments.ContainsKey(StandardKeys.DeviceType))
+            {
+                DeviceType     = (BleDeviceType)arguments[StandardKeys.DeviceType];
+
+                if (SelectedDevice == null)
+                {
+                    // When no device is passed in, the first known device of the required type is
+                    // preselected; this stays null if none exists.
+                    SelectedDevice = BleDeviceManager.Instance.KnownDevices.FirstOrDefault(
+                                         device => device.DeviceType == DeviceType);
+                }
+            }
+
+            // The refresh is started without being awaited, so its property changes and collection
+            // updates may run off the main thread.
+            Task.Run(UpdateBluetoothInformationAsync);
+        }
+
+        public override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            ActivityMonitor.Current.NotifyActivity();
+
+            // Do not start scanning if already scanning
+            if (State == BTScanState.Scanning)
+            {
+                return;
+            }
+
+            // The old list is cleared, and any manager scan is stopped before the state is set to
+            // Scanning. The scan is then started again through SetScanDelay.
+            AvailableDevices.Clear();
+
+            BleDeviceManager.Instance.StopScan();
+
+            State = BTScanState.Scanning;
+
+            // The 30-second delay set in _scanDelay is passed each time scanning starts or
+            // restarts.
+            BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+        }
+
+        // ------------------------------------------------------------------------------------------------
+        //  PRIVATE METHODS 
+        // ------------------------------------------------------------------------------------------------
+
+        private void OnBleCallback(object sender, DeviceEventArgs e)
+        {
+            ThreadHelper.RunOnMainThread(
+                () =>
+                {
+                    var device = e.Device;
+
+                    if (device != null &&
+                        (e.State == DeviceState.Connected || e.State == DeviceState.Discovered))
+                    {
+                        // This replaces the collection instance with the manager's own collection.
+                        // No change notification is raised for AvailableDevices, so a binding
+                        // keeps the old instance until it is read again.
+                        AvailableDevices = BleDeviceManager.Instance.AvailableDevices;
+                        OnPropertyChanged(nameof(DeviceScanStatus));
+                    }
+                });
+        }
+
+        private void OnScan(object sender, EventArgs args)
+        {
+            // ScanStopped fires when the manager ends a scan. Restarting is skipped while
+            // identifying or stopping, because in those states the stop was requested on purpose
+            // before selecting or leaving.
+            if (State != BTScanState.Identifying && State != BTScanState.Stopping)
+            {
+                ActivityMonitor.Current.NotifyActivity();
+
+                // Restart the scanning if it was stopped.
+                State = BTScanState.Scanning;
+                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+            }
+        }
+
+        /// <summary>
+        /// Runs after SelectDevice when the manager reports the device it found. Only a device
+        /// whose type matches DeviceType becomes the current device; any other device, or a null
+        /// one, produces the mismatch message instead.
+        /// </summary>
+        private async void OnDeviceDiscovered(object sender, DeviceEventArgs e)
+        {
+            string message;
+
+            ThreadHelper.RunOnMainThread(
+                () =>
+                {
+                    // IsBusy stays true only when a device is already selected, so DeviceTypeValid
+                    // reads false while the result is being reported.
+                    IsBusy = SelectedDevice != null;
+
+                    OnPropertyChanged(nameof(DeviceTypeValid));
+                });
+
+            var device = e.Device;
+
+            try
+            {
+                try
+                {
+                    if (device != null &&
+                        device.DeviceType == DeviceType)
+                    {
+                        SelectedDevice = device;
+                        message        = string.Format(AppResources.DeviceUpdated, device.Name);
+                        BleDeviceManager.Instance.SetCurrentDevice(SelectedDevice);
+                    }
+                    else
+                    {
+                        var actualType   = BleDeviceHelper.BleDeviceTypeName(device?.DeviceType);
+                        var expectedType = BleDeviceHelper.BleDeviceTypeName(DeviceType);
+
+                        message = string.Format(AppResources.CannotUseDevice, e.Device?.Name, expectedType, actualType);
+                    }
+
+                    await ThreadHelper.RunOnMainThreadAsync(
+                                          async () =>
+                                          {
+                                              await DialogService.DisplayAlert(
+                                                  AppResources.BluetoothConnection,
+                                                  message,
+                                                  AppResources.OK);
+                                          }).Unwrap();
+                }
+                catch (Exception ex)
+                {
+                    // On any failure the current device is reset to an empty device of the
+                    // required type, so no half-updated device is left in use.
+                    LogService.Error(string.Format("Bluetooth device update failed for {0}", DeviceType), ex);
+
+                    BleDeviceManager.Instance.SetCurrentDevice(BleDevice.None(DeviceType));
+
+                    await ThreadHelper.RunOnMainThreadAsync(
+                                          async () =>
+                                          {
+                                              await DialogService.DisplayAlert(
+                                                  AppResources.BluetoothConnection,
+                                                  AppResources.CannotCommunicateWithDevice,
+                                                  AppResources.OK);
+                                          }).Unwrap();
+                }
+            }
+            finally
+            {
+                // CompleteDiscoveryAsync runs on every path, including after the error dialog, so
+                // the manager always leaves its discovery step.
+                await BleDeviceManager.Instance.CompleteDiscoveryAsync();
+            }
+        }
+
+        private Task OnViewDeviceDetails(BleDevice device)
+        {
+            ActivityMonitor.Current.NotifyActivity();
+
+            // Must stop scanning before starting bonding...
+            if (State == BTScanState.Scanning)
+            {
+                LogService.Debug("Bluetooth Stop Scan device (button pressed)");
+
+                // The state is set to Stopping before StopScan, so the ScanStopped handler sees
+                // Stopping and does not restart the scan.
+                State = BTScanState.Stopping;
+                BleDeviceManager.Instance.StopScan();
+            }
+
+            var arguments = new Dictionary<string, object>
+            {
+                [StandardKeys.DeviceType] = DeviceType,
+                [StandardKeys.Device]     = device
+            };
+
+            return NavigationService.Current.ShowAsync<BluetoothDeviceDetailsView>(arguments, true);
+        }
+
+        private void OnScan()
+        {
+            ActivityMonitor.Current.NotifyActivity();
+
+            if (State == BTScanState.Scanning)
+            {
+                // Stop scanning.
+                LogService.Debug("Bluetooth Stop Scan device (button pressed)");
+
+                State = BTScanState.Stopping;
+                BleDeviceManager.Instance.StopScan();
+            }
+            else
+            {
+                LogService.Debug("Bluetooth start scan device (button pressed)");
+
+                // Start scanning.
+                AvailableDevices.Clear();
+
+                State = BTScanState.Scanning;
+                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+            }
+        }
+
+        private async Task OnSelectDevice(BleDevice device)
+        {
+            ActivityMonitor.Current.NotifyActivity();
+
+            // Must stop scanning before starting bonding...
+            if (State == BTScanState.Scanning)
+            {
+                LogService.Debug("Bluetooth stop scan before device selection");
+
+                State = BTScanState.Stopping;
+                BleDeviceManager.Instance.StopScan();
+            }
+
+            // Identifying holds through the confirmation dialog, which keeps ScanStopped from
+            // restarting the scan during selection.
+            State = BTScanState.Identifying;
+
+            var result = await ThreadHelper.RunOnMainThreadAsync(
+                                 async () =>
+                                 {
+                                     return await DialogService.DisplayAlert(
+                                         AppResources.ChangeBluetoothDevice,
+                                         string.Format(AppResources.UseDevice, device.Name),
+                                         AppResources.OK,
+                                         AppResources.Cancel);
+                                 }).Unwrap();
+
+            if (result)
+            {
+                // After the user confirms, the view is marked busy and selection is disabled. It
+                // stays busy until OnDeviceDiscovered resets IsBusy.
+                IsBusy = true;
+
+                OnPropertyChanged(nameof(DeviceTypeValid));
+
+                // Allow time for de-bonding
+                await Task.Delay(1000);
+                // The state is not reset after selection. It stays Identifying until OnDone runs,
+                // or until OnScan or OnAppearing changes it.
+                await BleDeviceManager.Instance.SelectDevice(device, DeviceType);
+            }
+            else
+            {
+                // If the user cancels, scanning resumes with the same delay.
+                State = BTScanState.Scanning;
+                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+            }
+        }
+
+        private void OnDone()
+        {
+            ActivityMonitor.Current.NotifyActivity();
+
+            // Identifying is included because its preceding StopScan may not have finished;
+            // calling StopScan again ensures the scan ends before leaving.
+            if (State == BTScanState.Scanning || State == BTScanState.Identifying)
+            {
+                // Turn off scanning.
+                State = BTScanState.Stopping;
+                BleDeviceManager.Instance.StopScan();
+            }
+
+            // Deregister event handler.
+            BleDeviceManager.Instance.ScanStopped -= OnScan;
+            BleDeviceManager.Instance.BleCallback -= OnBleCallback;
+            BleDeviceManager.Instance.DeviceDiscovered -= OnDeviceDiscovered;
+
+            // Leave view.
+            Dismiss();
+        }
+
+        private async Task UpdateBluetoothInformationAsync()
+        {
+            await BleDeviceManager.Instance.RefreshBluetoothStateAsync();
+
+            OnPropertyChanged(nameof(ScanAvailable));
+            OnPropertyChanged(nameof(DeviceTypeValid));
+
+            // When a scan is already running, only the state is synced. Otherwise the list is
+            // rebuilt from the manager's devices.
+            if (BleDeviceManager.Instance.ScanInProgress)
+            {
+                State = BTScanState.Scanning;
+                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+            }
+            else
+            {
+                ((Command)ScanCommand).ChangeCanExecute();
+                AvailableDevices.Clear();
+
+                foreach (var device in BleDeviceManager.Instance.AvailableDevices)
+                {
+                    // Unnamed devices get a placeholder name. This writes to the manager's device
+                    // objects, not only to the displayed list.
+                    if (string.IsNullOrEmpty(device.Name))
+                    {
+                        device.Name = AppResources.Unknown;
+                    }
+
+                    AvailableDevices.Add(device);
+                }
+            }
+
+            OnPropertyChanged(nameof(DeviceTypeValid));
+        }
+
+        private bool OnIsValidDevice(IBleDevice device)
+        {
+            if (device == null)
+            {
+                return true;
+            }
+
+            return device.DeviceType != BleDeviceType.None;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            // The guard makes repeated Dispose calls harmless. Removing handlers twice, here and
+            // in OnDone, is also harmless, since removing a handler that is not attached does
+            // nothing.
+            if (!_disposedValue)
+            {
+                BleDeviceManager.Instance.ScanStopped -= OnScan;
+                BleDeviceManager.Instance.BleCallback -= OnBleCallback;
+                BleDeviceManager.Instance.DeviceDiscovered -= OnDeviceDiscovered;
+
+                _disposedValue = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace SyroVia.Comms
+{
+    /// <summary>
+    /// Holds a token and a URL.
+    /// </summary>
+    internal class Activation
+    {
+        private string token;
+        private string url;
+
+        public Activation()
+        {
+        }
+
+        public string Token
+        {
+            get { return token; }
+            set { token = value; }
+        }
+
+        public string Url
+        {
+            get { return url; }
+            set { url = value; }
+        }
+    }
+}

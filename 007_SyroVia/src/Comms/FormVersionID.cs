@@ -1,0 +1,13 @@
+namespace SyroVia.Comms
+{
+	/// <summary>
+	/// Pairs a form identifier with one of its version numbers.
+	/// </summary>
+	public class FormVersionID
+	{
+		public string formID;
+
+		public int versionID;
+	}
+
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Linq;
+
+namespace SyroVia.Comms
+{
+    /// <summary>
+    /// Provides a facility for validation of the SSL certificate of the server
+    /// for handshake encryption of the external connection.
+    /// </summary>
+    public class ServerCertificateValidator : IServerCertificateValidator
+    {
+        /// <summary>
+        /// Pinned certificate hash strings. A server certificate whose hash is not listed here is
+        /// refused.
+        /// </summary>
+        private static readonly string[] knownCertificateHashes = new[] {
+            "zA45/L3rhyXGP4/x4ty9GGu1rGY=",
+            "ZrHnYOs2fz/zCuqaAxJ4hzrCxXI=",
+            "l0galzefUH0erXbQBCca0rhj9is=",
+            "lGgmIF0BEcgvOvrb7kOHOIjDqXA=",
+            "r53qKj23QCQbbVeTz9CdCk5n37o=",
+            "WOTZKVIpWo7XD7bKTfNUqbv7V4Y=",
+            "2P5un7rLtNGBETdTig9ZCB2jVbw=",
+            "3Cfa2/wPvq4nm71d2BDhkCvFTnM="
+        };
+
+        /// <summary>
+        /// Initializes a new instance of the ServerCertificateValidator class.
+        /// </summary>
+        public ServerCertificateValidator()
+        {
+        }
+
+        /// <summary>
+        /// Validates the server certificate against the pinned known certificates
+        /// for this web service.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="certificate">The certificate.</param>
+        /// <param name="chain">The chain.</param>
+        /// <param name="sslPolicyErrors">The SSL policy errors.</param>
+        /// <returns>Whether the SSL certificate is valid.</returns>
+        public bool ValidateServerCertificate(
+              object sender,
+              X509Certificate certificate,
+              X509Chain chain,
+              SslPolicyErrors sslPolicyErrors)
+        {
+            // A null certificate is rejected before any hash lookup.
+            if(certificate == null)
+            {
+                return false;
+            }
+
+            // Both conditions must hold: the chain must have no policy errors, and the hash must
+            // match an entry, ignoring letter case.
+            return sslPolicyErrors == SslPolicyErrors.None &&
+                knownCertificateHashes.Contains(certificate.GetCertHashString(), StringComparer.OrdinalIgnoreCase);
+        }
+    }
+}

@@ -1,0 +1,1 @@
+using System;using System.Collections.Generic;namespace SyroVia.Compass{public partial class CompassWorkbooks{public static readonly Dictionary<int,Dictionary<string,double[]>>Workbooks;public CompassWorkbooks(){}}}

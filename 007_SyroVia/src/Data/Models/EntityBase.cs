@@ -1,0 +1,6 @@
+namespace SyroVia.Data.Models
+{
+    public abstract class EntityBase
+    {
+    }
+}

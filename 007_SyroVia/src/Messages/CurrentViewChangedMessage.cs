@@ -1,0 +1,13 @@
+namespace SyroVia.Messages
+{
+    /// <summary>
+    /// Carries no data; the message type alone is the signal.
+    /// </summary>
+    public class CurrentViewChangedMessage
+    {
+        public CurrentViewChangedMessage()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace SyroVia.Messages
+{
+    /// <summary>
+    /// Carries no data; the message type alone is the signal.
+    /// </summary>
+    public class ExternalFileReceivedMessage
+    {
+        public ExternalFileReceivedMessage()
+        {
+        }
+    }
+}

@@ -1,0 +1,158 @@
+namespace SyroVia.ViewModels
+{
+  using System;
+  using System.Diagnostics;
+  using System.Diagnostics.CodeAnalysis;
+  using System.Linq;
+  using System.Runtime.CompilerServices;
+  using System.Threading.Tasks;
+  using Dalrinor.Expressions;
+  using Dalrinor.Extensions;
+  using Dalrinor.Protobuf;
+  using SyroVia.Common;
+  using SyroVia.Data.Models;
+  using SyroVia.Data.Repositories;
+  using SyroVia.Diagnostics;
+  using SyroVia.FormControls;
+  using SyroVia.FormControls.Dictionaries;
+  using SyroVia.FormControls.Expressions;
+  using SyroVia.FormControls.Extraction;
+  using SyroVia.FormControls.Items;
+  using SyroVia.FormControls.States;
+  using SyroVia.Localisation;
+
+  public partial class FormViewModel : ViewModelBase, IDisposable
+  {
+    public static class ArgumentNames
+    {
+      public const string AdditionalControlValues = nameof(AdditionalControlValues);
+      public const string FormDataId = nameof(FormDataId);
+      public const string FormId = nameof(FormId);
+      public const string RecordTypeId = nameof(RecordTypeId);
+    }
+
+    /// <summary>
+    /// Returns false only when a control blocks the save or the database save fails; a read-only
+    /// form counts as saved without writing anything.
+    /// </summary>
+    public async Task<bool> SaveInternalAsync(bool isLocked, bool isAutoSave, bool isBackgroundSave, XSaveMode saveMode)
+    {
+      if (IsReadOnly == true)
+        return true;
+
+      ActivityMonitor.Current.NotifyActivity(isLocked ? UserActivityType.SaveRecordLock : UserActivityType.SaveRecord, _formId);
+      var options = _formState.CurrentViewState.ControlParents;
+      // Only controls whose parent panel or multi-panel option is executable in the current view
+      // are collected here.
+      var invalidControlStates = _formState.ControlStates.Where(p => ControlParentOptionStates.IsExecutable(options, p.Panel, p.MultiPanelOption)).ToList();
+      if (invalidControlStates.Any())
+      {
+        LogService.Debug("Cannot save the form because the following control is invalid: " + invalidControlStates.First().ControlName);
+      }
+
+      // Collected controls do not all block the save; only those matching isInvalidControlState
+      // stop it, the rest just mark the record invalid.
+      if (invalidControlStates.Any(isInvalidControlState))
+      {
+        ThreadHelper.RunOnMainThread(showControlValidityError);
+        return false;
+      }
+
+      // The record index must exist before the session switches to it and before
+      // RecordIndexId.Value is read below.
+      var recordIndex = await GetOrCreateRecordIndex(_formState.RecordIndexId);
+
+      await SessionStateManager.Current.ChangeCurrentRecordAsync(recordIndex, updateZeroRecord: false);
+      _formState.RecordIndexId = recordIndex.RecordIndexId;
+      var fd = new FormData();
+      fd.FormId = _formState.FormId;
+      fd.IsAutoSave = isAutoSave;
+      fd.IsLocked = isLocked;
+      fd.LastEditBy = SessionStateManager.Current.CurrentUser.UserName;
+      fd.LastEditDate = DateTime.UtcNow;
+      fd.PriorId = _formState.PriorId;
+      fd.RecordIndexId = _formState.RecordIndexId.Value;
+      fd.TempFormDataId = Guid.NewGuid();
+      fd.Version = _formState.CurrentVersion;
+      // A record can be saved while flagged invalid, when collected controls exist but none of
+      // them block the save.
+      fd.IsValid = invalidControlStates.Any() == false;
+
+      var firstImage = _formState.ControlStates.FirstOrDefault(c => isFirstImageState(c));
+      if (firstImage is not null)
+      {
+        fd.DisplayImageId = firstImage.ValueString;
+      }
+
+      fd.DisplayDate = _dateExtractor.Extract(_formState.ControlStates);
+
+      var version = await new FormVersionRepository().LoadFormAsync(_formState.FormId);
+
+      // The OnSave expression runs for its side effects only; its boolean result is discarded.
+      if (string.IsNullOrEmpty(version.DesignProto.OnSave) == false)
+      {
+        _expressionManager.Evaluate<bool>(version.DesignProto.OnSave);
+      }
+
+      var mediaAlbums = await new MediaFileExtractor().Extract(_formState.ControlStates);
+      var controls = await mapAllControlsAsync();
+      var repository = new FormDataRepository();
+
+      if (await repository.SaveAsync(
+        fd,
+        recordIndex,
+        controls,
+        mediaAlbums) == false)
+      {
+        ThreadHelper.RunOnMainThread(showDatabaseSaveError);
+        return false;
+      }
+
+      // Per-control dictionary writes happen after the main save, so a failure here never rolls
+      // back the saved record.
+      var dataControls = _formState.ControlStates.Where(c => c.IsSaveable).ToList();
+      if (dataControls.Count > 0)
+      {
+        foreach (var c in dataControls)
+        {
+          if (await _formDictionaryRepository.SaveAsync(recordIndex.RecordIndexId, SessionStateManager.Current.CurrentUser.UserId, c.ControlName, c.ValueString, c.DataType, SessionStateManager.Current.CurrentUser.UserName) == false)
+          {
+            // Don't block saving for failures.  Worst case scenario we have an empty record.
+          }
+        }
+      }
+
+      // Dictionary writes are batched and committed once, only when something was staged.
+      if (_formDictionaryRepository.HasChanges)
+      {
+        await _formDictionaryRepository.CommitChangesAsync();
+      }
+
+      notifyRecordSaved(_formState.FormName, fd.LastEditDate, fd.LastEditBy, fd.DisplayDate);
+
+      // Background saves leave PriorId and the save-complete callback untouched.
+      if (!isBackgroundSave)
+      {
+        // Locking clears PriorId, so the next save does not chain to a locked record.
+        _formState.PriorId = isLocked ? null : fd.IdForPrior;
+
+        if (!isAutoSave)
+        {
+          var repoFormm = new FormRepository();
+          await repoFormm.LoadAsync(_formState.FormId);
+          await ThreadHelper.RunOnMainThreadAsync(OnSaveCompleteAsync);
+        }
+      }
+
+      ActivityMonitor.Current.NotifyActivity(isLocked ? UserActivityType.LockRecord : UserActivityType.RecordSaved, _formId);
+
+      // Saving specific controls skips SaveCompleted, so listeners react only to full saves.
+      if (saveMode != XSaveMode.SaveSpecificControls)
+      {
+        SaveCompleted?.Invoke(this, EventArgs.Empty);
+      }
+
+      return true;
+    }
+  }
+}

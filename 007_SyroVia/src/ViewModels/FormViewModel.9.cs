@@ -1,0 +1,280 @@
+using Plugin.SimpleAudioPlayer;
+using Syncfusion.SfPdfViewer.XForms;
+using Syncfusion.XForms.ComboBox;
+using Syncfusion.XForms.ListView;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Dalrinor.Protobuf;
+using SyroVia.Azure;
+using SyroVia.Comms;
+using SyroVia.Comms.Handlers;
+using SyroVia.Common;
+using SyroVia.Data.Builders;
+using SyroVia.Data.Models;
+using SyroVia.Data.Repositories;
+using SyroVia.FormControls;
+using SyroVia.FormControls.Items;
+using SyroVia.PlatformServices;
+using SyroVia.Services;
+using SyroVia.TaskHandlers;
+using SyroVia.Views;
+using SyroVia.Views.Controls;
+using RecordIndex = SyroVia.Data.Models.RecordIndex;
+using RecordType = SyroVia.Data.Models.RecordType;
+
+namespace SyroVia.ViewModels
+{
+    public partial class FormViewModel : ViewModelBase, IDisposable
+    {
+        /// <summary>
+        /// Handles one form action button. Each case only reports activity, loads a record or
+        /// dispatches work; nothing is retried, and ActionType.None and Unsupported do nothing.
+        /// </summary>
+        public async Task ProcessActionAsync(FormActionState actionState, object selectedValue)
+        {
+            DebugDiagnostics.LogException($"Processing action: {actionState.ActionType}", 0, "", 0);
+
+            ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _instanceId);
+
+            switch (actionState.ActionType)
+            {
+                case ActionType.View:
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.ViewRecordRequested, _instanceId));
+
+                    break;
+
+                case ActionType.RecordList:
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.RecordListRequested, _instanceId));
+
+                    break;
+
+                case ActionType.SwitchRecord:
+                {
+                    var repo = new RecordIndexRepository();
+                    RecordIndex ri = null;
+
+                    // The item value is tried as a Guid (a local temp id) first, then as an int (a
+                    // server id). If neither parses, ri stays null and SwitchRecordAsync gets
+                    // null.
+                    if (selectedValue is Item item)
+                    {
+                        if (Guid.TryParse(item.Value, out var tempId))
+                        {
+                            ri = await repo.ReadByTempIdAsync(tempId);
+                        }
+                        else if (int.TryParse(item.Value, out var serverId))
+                        {
+                            ri = await repo.LoadByServerIdAsync(serverId);
+                        }
+                    }
+                    else if (selectedValue is ControlScope scope)
+                    {
+                        ri = await repo.LoadAsync(scope.ScopeId);
+                    }
+
+                    await SwitchRecordAsync(actionState, ri);
+                    break;
+                }
+                case ActionType.Navigate:
+
+                    // Selector is 1-based, so Selector 1 picks the first target in ActionContext.
+                    // No navigation happens if no target id is found.
+                    if (TryGetTargetId(actionState.ActionContext, actionState.Selector - 1, out var potentialGuid))
+                    {
+                        await NavigateToAsync(potentialGuid, actionState.SaveMode);
+                    }
+
+                    break;
+
+                case ActionType.UserRecord:
+                    var repo1 = new RecordIndexRepository();
+                    RecordIndex ri1 = null;
+                    // A user with no server record index id leads to SwitchRecordAsync being
+                    // called with null.
+                    if (SessionStateManager.Current.CurrentUser.ServerRecordIndexId != null)
+                    {
+                        ri1 = await repo1.LoadByServerIdAsync(SessionStateManager.Current.CurrentUser.ServerRecordIndexId.Value);
+                    }
+
+                    await SwitchRecordAsync(actionState, ri1);
+                    break;
+
+                case ActionType.Logout:
+                    // && binds tighter than ||, so a dirty form is required only for Required.
+                    // Always and Auto save even when nothing changed.
+                    if (actionState.SaveMode == XSaveMode.Required && _formState.IsDirty() || actionState.SaveMode == XSaveMode.Always || actionState.SaveMode == XSaveMode.Auto)
+                    {
+                        // A failed save returns before LogoutRequested is raised, so the user
+                        // stays logged in and the form keeps its data.
+                        if (!await SaveAsync(false, false, true, actionState.SaveMode))
+                        {
+                            IsBusy = false;
+
+                            // Abort the logout as the requested save failed
+                            return;
+                        }
+                    }
+
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.LogoutRequested, _instanceId));
+
+                    await LinkButtonLogoutAsync();
+                    break;
+
+                case ActionType.ShowMenu:
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.ShowMenuRequested, _instanceId));
+                    break;
+
+                case ActionType.SendPushNotification:
+                    var serverRecordIndexId = SessionStateManager.Current.CurrentRecord.ServerRecordIndexId;
+
+                    if (_formState.CurrentViewState.Controls[ReceivedUpdate.ControlId] is IPushNotificationSender notifier)
+                    {
+                        // This reads .Value on serverRecordIndexId without a null check, so the
+                        // current record needs a server id here.
+                        var response = await _sendPushNotificationHandler.PerformAsync(notifier.SendPushNotificationValue, serverRecordIndexId.Value);
+
+                        // Status 2 moves on to the configured target. Status 9 writes the status
+                        // back into the control and refreshes the controls it lists. Any other
+                        // status leaves the screen as it is.
+                        if (response.Result.Status == 2)
+                        {
+                            // This will save the data first
+                            if (TryGetTargetId(actionState.ActionContext, actionState.Selector - 1, out var intersect))
+                            {
+                                await NavigateToAsync(intersect, actionState.SaveMode);
+                            }
+                        }
+                        else if (response.Result.Status == 9)
+                        {
+                            ReceivedUpdate.Selector = response.Result.Status;
+                            ReceivedUpdate.Value = response.Result.Status;
+                            // Refresh runs on the main thread and is not awaited, so the change
+                            // notification below can be raised before the refresh has finished.
+                            ThreadHelper.RunOnMainThread(() => Refresh(notifier.ControlIdsToUpdate));
+                            ActivityMonitor.Current.NotifyControlValueChanged(ReceivedUpdate.ControlId, _instanceId);
+                        }
+                    }
+
+                    break;
+
+                case ActionType.NewRecord:
+                    if (TryGetTemplateId(actionState.ActionContext, out string templateId))
+                    {
+                        await ThreadHelper.RunOnMainThreadAsync(() => StartNewRecord(templateId));
+                    }
+
+                    break;
+
+                case ActionType.ShowCaptureDeviceSettings:
+
+                    // Without a capture service there is nothing to configure, so the action is
+                    // ignored.
+                    if (_captureService == null)
+                    {
+                        break;
+                    }
+
+                    await ThreadHelper.RunOnMainThreadAsync(async () =>
+                    {
+                        // Capture is stopped while the settings are shown and restarted afterwards
+                        // with the current form state.
+                        _captureService?.StopCapture();
+
+                        await _captureService?.ShowDeviceCaptureSettingsAsync();
+                        await _captureService?.StartAutomatedCaptureAsync(_formState);
+                    });
+                    break;
+
+                case ActionType.ShowMmdcDeviceSettings:
+
+                    if (_mmdcDeviceService == null)
+                    {
+                        break;
+                    }
+
+                    await ThreadHelper.RunOnMainThreadAsync(async () =>
+                    {
+                        // The MMDC settings case still stops and restarts the capture service, not
+                        // the MMDC service, around showing its settings.
+                        _captureService?.StopCapture();
+
+                        await _mmdcDeviceService?.ShowDeviceSettingsAsync();
+                        await _captureService?.StartAutomatedCaptureAsync(_formState);
+                    });
+                    break;
+
+                case ActionType.None:
+                case ActionType.Unsupported:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// async void: the caller cannot await this, and exceptions are not returned to the caller.
+        /// </summary>
+        private async void OpenMediaAction(FormActionState actionState)
+        {
+            var url = actionState.ActionContext;
+
+            // A context that starts with '[' is a JSON array of urls, indexed by the 1-based
+            // Selector. For example, ["a","b"] with Selector 2 gives "b".
+            if (url.StartsWith("["))
+            {
+                url = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(url)[actionState.Selector - 1];
+            }
+
+            var task = new MediaItem
+            {
+                FileId = url
+            };
+
+            // Prefix matching ignores case. The launched target is lower-cased after dropping
+            // "app:" (4 characters).
+            if (url.ToLowerInvariant().StartsWith("app:"))
+            {
+                // Accessing a resource that is appSwitch supported which would cause us to go background, set appswitch so we can suspend properly
+                SessionStateManager.Current.AppSwitch = true;
+
+                var launchTask = DependencyService.Get<IAppLauncher>(DependencyFetchTarget.NewInstance).Launch(url.ToLowerInvariant().Substring(4));
+
+                await launchTask;
+            }
+            else if (url.ToLowerInvariant().StartsWith("web:") && string.IsNullOrEmpty(task.Extension))
+            {
+                await NavigationService.Current.ShowAsync<WebBrowserPage>(new Dictionary<string, object>
+                {
+                    {"DefaultUrl", url},
+                    {"Title", url}
+                }, true);
+            }
+
+            else if (url.ToLowerInvariant().StartsWith("share:"))
+            {
+                ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.ShareRequested, null));
+            }
+            else
+            {
+                // web: urls that do not take the browser branch skip image loading but are still
+                // passed to the media viewer.
+                if (!url.ToLowerInvariant().StartsWith("web:"))
+                {
+                    // This call is not awaited, so the play or view below can start before loading
+                    // has finished.
+                    _imageLoader.LoadImagesAsync(url, task);
+                }
+
+                if (task.IsAudio)
+                {
+                    await _mediaPlayer.PlayMediaItemAsync(task);
+                }
+                else
+                {
+                    await MediaItemHelper.ViewMediaItemAsync(task);
+                }
+            }
+        }
+    }
+}
