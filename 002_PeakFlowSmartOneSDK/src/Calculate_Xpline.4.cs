@@ -46,6 +46,26 @@ namespace PeakFlowSmartOneSDK
 
         }
 
+        /// <summary>
+        /// The GLI-2012 M, S and L spline tables by table number, grid age and gender are not part
+        /// of this build, so each lookup returns 0, which leaves the equations without spline
+        /// correction.
+        /// </summary>
+        private double findParameterMsplineValue(int table, double age, int gender)
+        {
+            return 0;
+        }
+
+        private double findParameterSsplineValue(int table, double age, int gender)
+        {
+            return 0;
+        }
+
+        private double findParameterLsplineValue(int table, double age, int gender)
+        {
+            return 0;
+        }
+
     }
 
 }

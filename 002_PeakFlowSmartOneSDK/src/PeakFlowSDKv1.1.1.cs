@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace PeakFlowSmartOneSDK
 {
@@ -109,8 +111,14 @@ namespace PeakFlowSmartOneSDK
         }
     }
 
+    public static class GENDER { public const int MALE = 0, FEMALE = 1; }
+
+    public enum Gender { Male = 0, Female = 1 }
+
     public static class Parser
     {
+        private static List<KeyValuePair<int, float>> prevfev1expb = new List<KeyValuePair<int, float>>();
+
         private static int FindPeakFlowEthiicity(string ethinic)
         {
             if (ethinic == "White") return PeakFlowPatient.ETHNICITY_CAUCASIAN;
@@ -120,6 +128,23 @@ namespace PeakFlowSmartOneSDK
             if (ethinic == "Chinese") return PeakFlowPatient.ETHNICITY_NORTH_EAST_ASIAN;
             if (ethinic == "Others") return PeakFlowPatient.ETHNICITY_OTHER;
             return PeakFlowPatient.ETHNICITY_NOT_DEFINED;
+        }
+
+        /// <summary>
+        /// Keeps the last three blows, each as its expiration value and FEV1 in litres.
+        /// </summary>
+        public static void setFEV1(int exp, float fev1L)
+        {
+            prevfev1expb.Add(new KeyValuePair<int, float>(exp, fev1L));
+            if (prevfev1expb.Count > 3) prevfev1expb.RemoveAt(0);
+        }
+
+        /// <summary>
+        /// The kept blows, lowest expiration value first.
+        /// </summary>
+        public static List<KeyValuePair<int, float>> getPrevfev1expb()
+        {
+            return prevfev1expb.OrderBy(p => p.Key).ToList();
         }
 
         public static PeakFlowResults parseData(byte[] data, DateTime? DOB = null, float Height = 165, float Weight = 61, string Gender = "Male", string Ethinicity = "Others")
@@ -171,6 +196,8 @@ namespace PeakFlowSmartOneSDK
 
     public class PeakFlowPatient
     {
+        public static class Sex { public const int Male = 0, Female = 1; }
+
         public static readonly int GENDER_MALE = 0;
         public static readonly int GENDER_FEMALE = 1;
 

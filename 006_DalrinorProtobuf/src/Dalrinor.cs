@@ -159,6 +159,7 @@ public enum XUsageType {
 
 public enum XUserActivityType {
     [pbr::OriginalName("UatNone")] UatNone = 0,
+    [pbr::OriginalName("UatNone", PreferredAlias = false)] OpenForm = 0,
     /// <summary>
     /// The numbers fall into bands of hundreds: 1xx are control events, 2xx are form load, save,
     /// seal and clear steps, and 3xx are prompts, views and app lifecycle. Within each group,
@@ -204,6 +205,7 @@ public enum XUserCommsState {
     /// Pending is 0, so a field that is never set reads back as Pending.
     /// </summary>
     [pbr::OriginalName("Pending")] Pending = 0,
+    [pbr::OriginalName("Pending", PreferredAlias = false)] NotPopulated = 0,
     [pbr::OriginalName("InProgress")] InProgress = 1,
     [pbr::OriginalName("Complete")] Complete = 2,
     [pbr::OriginalName("Archive")] Archive = 3,

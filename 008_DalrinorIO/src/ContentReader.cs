@@ -84,7 +84,7 @@ namespace Dalrinor.IO
             if (currentBufferIndex >= buffer.Length)
             {
                 currentBufferIndex = 0;
-                bytesRead = readStream.Read(buffer, 0, buffer.Length);
+                bytesRead = readStream.ReadAtLeast(buffer, buffer.Length, false);
             }
 
             while (bytesRead > 0)
@@ -110,7 +110,7 @@ namespace Dalrinor.IO
 
                 Buffer.BlockCopy(buffer, 0, previousBuffer, 0, bytesRead);
                 previousBytesRead = bytesRead;
-                bytesRead = readStream.Read(buffer, 0, buffer.Length);
+                bytesRead = readStream.ReadAtLeast(buffer, buffer.Length, false);
 
                 if (bytesRead == 0)
                 {
@@ -176,7 +176,7 @@ namespace Dalrinor.IO
 
         private void ProcessHeaders()
         {
-            bytesRead = readStream.Read(buffer, 0, buffer.Length);
+            bytesRead = readStream.ReadAtLeast(buffer, buffer.Length, false);
             byte[] separator = Constants.Encoding.GetBytes(Constants.EntryNameSeparator.ToString());
             IList<byte> bytes = new List<byte>();
 
@@ -235,7 +235,7 @@ namespace Dalrinor.IO
                     }
                 }
 
-                bytesRead = readStream.Read(buffer, 0, buffer.Length);
+                bytesRead = readStream.ReadAtLeast(buffer, buffer.Length, false);
             }
         }
     }

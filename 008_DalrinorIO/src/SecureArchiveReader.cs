@@ -30,6 +30,14 @@ namespace Dalrinor.IO
         }
 
         /// <summary>
+        /// Archive reader constructor for archives whose entry data is not compressed.
+        /// </summary>
+        /// <param name="readKey">The key to use to decrypt the archive content.</param>
+        public SecureArchiveReader(byte[] readKey) : this(readKey, false)
+        {
+        }
+
+        /// <summary>
         /// Gets whether the archive has been opened.
         /// </summary>
         public bool IsOpened { get; private set; }
@@ -81,7 +89,7 @@ namespace Dalrinor.IO
             keepStreamOpen = keepOpen;
 
             var iv = new byte[16];
-            readStream.Read(iv, 0, 16);
+            readStream.ReadExactly(iv, 0, 16);
             using (Aes aes = AlgorithmHelper.CreateAesDecryptionAlgorithm(readKey, iv))
             {
                 readStream.Seek(16, SeekOrigin.Begin);

@@ -1,0 +1,84 @@
+using System;
+using PeakFlowSmartOneSDK;
+using Xunit;
+
+namespace SyroVia.Tests
+{
+    public class PeakFlowTests
+    {
+        // Born on this day 45 years ago, so the SDK's age is exactly 45.
+        private static readonly DateTime Born45 = DateTime.Today.AddYears(-45);
+
+        // A 0xD1 result packet: bytes 5-6 = 400, 7-8 = 500, 9-10 = 345, 11-12 = 150, 13-14 = 32,
+        // byte 17 = low byte of the sum of bytes 0..16 (the sum itself is over 255).
+        private static byte[] Packet(byte type)
+        {
+            byte[] data = { 0xAA, type, 0, 0, 0, 0x01, 0x90, 0x01, 0xF4, 0x01, 0x59, 0x00, 0x96, 0x00, 0x20, 0, 0, 0 };
+            int sum = 0;
+            for (int i = 0; i <= 16; i++) sum += data[i];
+            data[17] = (byte)sum;
+            return data;
+        }
+
+        [Fact]
+        public void ParseDataGivesMeasuredAndPredictedValues()
+        {
+            PeakFlowResults r = Parser.parseData(Packet(0xD1), Born45, 175, 80, "Male", "Others");
+
+            // The constructor's argument order puts bytes 7-8 in Pef_cLs, 9-10 in Fev1_cL and the
+            // FVC (5-6) in QualityCode.
+            Assert.Equal(500, r.Pef_cLs);
+            Assert.Equal(345, r.Fev1_cL);
+            Assert.Equal(400, r.QualityCode);
+            Assert.Equal(150, r.eVol_mL);
+            Assert.Equal(32, r.PefTime_sec);
+            // GLI "other" FEV1 without spline correction: e^(-10.342 + 2.2196 ln 175 + 0.0574 ln 45
+            // - 0.0708) = 3.559 L; Knudson PEF: (-5.993 + 0.094 * 175 - 0.035 * 45) * 60 = 532.9.
+            Assert.Equal(3.56f, r.targetFEV1_cl);
+            Assert.Equal(532f, r.targetpef_cls);
+        }
+
+        [Theory]
+        [InlineData(0xD1, 1)]  // wrong checksum
+        [InlineData(0x09, 0)]  // good checksum, packet type that carries no result
+        public void PacketIsRefusedAsAnEmptyResult(byte type, byte checksumError)
+        {
+            byte[] data = Packet(type);
+            data[17] += checksumError;
+
+            PeakFlowResults r = Parser.parseData(data, Born45, 175, 80, "Male", "Others");
+
+            Assert.Equal(0, r.Pef_cLs);
+            Assert.Equal(0, r.Fev1_cL);
+            Assert.Equal(0, r.QualityCode);
+            Assert.Equal(0f, r.targetFEV1_cl);
+            Assert.Equal(0f, r.targetpef_cls);
+        }
+
+        [Theory]
+        [InlineData("Male", "Martian", 3.82f, 532f)]  // unknown ethnicity is scored as GLI Caucasian
+        [InlineData("male", "Others", 2.95f, 402f)]   // anything but exactly "Male" counts as female
+        public void PatientDetailsPickTheEquations(string gender, string ethnicity, float fev1, float pef)
+        {
+            PeakFlowResults r = Parser.parseData(Packet(0xD1), Born45, 175, 80, gender, ethnicity);
+
+            Assert.Equal(fev1, r.targetFEV1_cl);
+            Assert.Equal(pef, r.targetpef_cls);
+        }
+
+        [Theory]
+        [InlineData(1, 3.8088)]   // Knudson: -6.5147 + 0.0665 * 175 - 0.0292 * 45
+        [InlineData(18, 3.8201)]  // GLI Caucasian: e^(-10.342 + 2.2196 ln 175 + 0.0574 ln 45)
+        public void PredictedFev1ForReferenceSet(int code, double fev1)
+        {
+            PeakFlowPatient patient = new PeakFlowPatient(Born45, 175, 80, PeakFlowPatient.GENDER_MALE, PeakFlowPatient.ETHNICITY_CAUCASIAN);
+            SpiroParameter p = new SpiroParameter();
+            p.setCODE(SpiroParameter.PARAMETER_FEV1);
+
+            Predicted.getValue(code, patient, p);
+
+            Assert.Equal(fev1, p.getPredictedValue(), 4);
+            Assert.Equal("FEV1", p.getParameterName());
+        }
+    }
+}
