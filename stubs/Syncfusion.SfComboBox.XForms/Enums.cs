@@ -1,0 +1,18 @@
+// Stand-in for the setting enums of Syncfusion.XForms.ComboBox.
+namespace Syncfusion.XForms.ComboBox
+{
+    public enum ComboBoxMode
+    {
+        SuggestAppend
+    }
+
+    public enum SuggestionMode
+    {
+        Contains
+    }
+
+    public enum TextHighlightMode
+    {
+        MultipleOccurrence
+    }
+}
