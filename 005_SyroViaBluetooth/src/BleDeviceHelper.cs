@@ -187,6 +187,11 @@ namespace SyroVia.Bluetooth
             return (ushort)(uuidBytes[0] | (uuidBytes[1] << 8));
         }
 
+        public static bool IsServiceForDevice(Guid serviceId, ushort service)
+        {
+            return ConvertUuidToShortId(serviceId) == service;
+        }
+
         public static Guid CreateUuidForService(Guid baseId, ushort service)
         {
             return MakeUuid(baseId, service);

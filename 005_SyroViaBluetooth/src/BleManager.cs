@@ -9,7 +9,6 @@ using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
 using SyroVia.PlatformServices;
 using Xamarin.Forms;
-using Dalrinor.Protobuf.Protobufs;
 
 using System;
 using System.Diagnostics;
@@ -22,7 +21,6 @@ using System.Threading;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Collections.ObjectModel;
-using SyroVia.Models;
 
 namespace SyroVia.Bluetooth
 {
@@ -58,6 +56,8 @@ namespace SyroVia.Bluetooth
         private EventHandler<DeviceEventArgs> deviceConnectedEvent;
         private EventHandler<DeviceEventArgs> deviceDisconnectedEvent;
         private EventHandler<DeviceEventArgs> deviceIdentifiedEvent;
+        private EventHandler<DeviceEventArgs> deviceConnectFailEvent;
+        private EventHandler<EventArgs> bluetoothStateChangedEvent;
 
         /// <summary>
         /// Constructor
@@ -66,6 +66,7 @@ namespace SyroVia.Bluetooth
         {
             this.configurationRepository = new ConfigurationRepository();
             SetScanningState(DeviceManagerState.Idle);
+            CrossBluetoothLE.Current.StateChanged += (s, e) => bluetoothStateChangedEvent?.Invoke(this, EventArgs.Empty);
             MessagingCenter.Send<DeviceManagerStateMessage>(new DeviceManagerStateMessage("BLE manager created", DeviceManagerState.Idle), DiagnosticChannels.DEVICEMANAGER);
         }
 
@@ -234,6 +235,46 @@ namespace SyroVia.Bluetooth
         }
 
         /// <summary>
+        /// Event handler for the event raised when a measurement session ends without a connection.
+        /// </summary>
+        public event EventHandler<DeviceEventArgs> DeviceConnectFailEvent
+        {
+            add { deviceConnectFailEvent += value; }
+            remove { deviceConnectFailEvent -= value; }
+        }
+
+        /// <summary>
+        /// Event handler for the radio being switched on or off.
+        /// </summary>
+        public event EventHandler<EventArgs> BluetoothStateChangedEvent
+        {
+            add { bluetoothStateChangedEvent += value; }
+            remove { bluetoothStateChangedEvent -= value; }
+        }
+
+        /// <summary>
+        /// The device of the running measurement session, if it is connected.
+        /// </summary>
+        public IEnumerable<IBleDevice> ConnectedPeripherals()
+        {
+            var device = connectedBleDevice;
+            return deviceWasConnected && device != null ? new[] { device } : Enumerable.Empty<IBleDevice>();
+        }
+
+        public Task<bool> IsConnected()
+        {
+            return Task.FromResult(ConnectedPeripherals().Any());
+        }
+
+        /// <summary>
+        /// Bonds are kept by the platform, which offers no call to remove them; nothing to clear.
+        /// </summary>
+        internal Task ClearBondedDevices()
+        {
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
         /// Returns the current state of the BLE manager.
         /// </summary>
         public DeviceManagerState ScanningState()
@@ -263,7 +304,7 @@ namespace SyroVia.Bluetooth
                 BleDeviceType[] deviceTypes = { BleDeviceType.ActivityMonitor, BleDeviceType.BloodGlucose, BleDeviceType.BloodPressure,
                     BleDeviceType.HeartRate, BleDeviceType.PeakFlow, BleDeviceType.PulseOximeter, BleDeviceType.Temperature,
                     BleDeviceType.Weight, BleDeviceType.ECG, BleDeviceType.MMDC };
-                string knownDevicesXml = await configurationRepository.GetStringAsync(ConfigurationKey.KnownBleDevices, null);
+                string knownDevicesXml = await configurationRepository.GetStringAsync(ConfigurationKey.HealthDevices, null);
                 BleDeviceList storedDevices;
                 if (!string.IsNullOrWhiteSpace(knownDevicesXml))
                 {
@@ -308,7 +349,7 @@ namespace SyroVia.Bluetooth
             bleDevices.Clear();
             // Scanning needs location permission. Without it the scanner stays uninitialised and
             // the later entry points throw.
-            if (!result.Any(p => p == PermissionState.Granted))
+            if (!result.Any(p => p.State))
             {
                 LogService.Debug("Permission to scan for devices not granted");
                 return false;
@@ -442,7 +483,7 @@ namespace SyroVia.Bluetooth
                 DiagnosticChannels.DEVICEMANAGER);
 
             // Fire event to notify subscribing parties that a device has been connected.
-            deviceConnectedEvent?.Invoke(this, new DeviceEventArgs(connectedBleDevice));
+            deviceConnectedEvent?.Invoke(this, new DeviceEventArgs(connectedBleDevice, DeviceState.Connected));
 
             LogService.Debug($"{Resources.AppResources.Debug_BleManager_Device_Connected} {e.Device.Name}, {e.Device.Id}");
         }
@@ -629,7 +670,7 @@ namespace SyroVia.Bluetooth
                             }
 
                             var genericAccessService = deviceServices
-                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForCharacteristic(p.Id, GattNativeService.GenericAccess));
+                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.GenericAccess));
                             if (genericAccessService != null)
                             {
                                 var nameCharacteristic = await genericAccessService
@@ -646,7 +687,7 @@ namespace SyroVia.Bluetooth
                             }
 
                             var deviceInformationService = deviceServices
-                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForCharacteristic(p.Id, GattNativeService.DeviceInformation));
+                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.DeviceInformation));
                             if (deviceInformationService != null)
                             {
                                 var manufacturerNameCharacteristic = await deviceInformationService
@@ -686,7 +727,7 @@ namespace SyroVia.Bluetooth
                                 }
 
                                 var systemIDCharacteristic = await deviceInformationService
-                                    .GetCharacteristicAsync(BleDeviceHelper.CreateUuidForCharacteristic(deviceInformationService.Id, GattNativeCharacteristicUuid.SystemIdentifier));
+                                    .GetCharacteristicAsync(BleDeviceHelper.CreateUuidForCharacteristic(deviceInformationService.Id, GattNativeCharacteristicUuid.SystemID));
                                 if (systemIDCharacteristic != null && systemIDCharacteristic.CanRead)
                                 {
                                     var systemIDValue = await systemIDCharacteristic.ReadAsync(cts.Token);
@@ -735,7 +776,7 @@ namespace SyroVia.Bluetooth
                             }
 
                             var batteryService = deviceServices
-                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForCharacteristic(p.Id, GattNativeService.Battery));
+                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.Battery));
                             if (batteryService != null)
                             {
                                 var batteryLevelCharacteristic = await batteryService
@@ -748,7 +789,7 @@ namespace SyroVia.Bluetooth
                             }
 
                             var currentTimeService = deviceServices
-                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForCharacteristic(p.Id, GattNativeService.CurrentTime));
+                                .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.CurrentTime));
                             if (currentTimeService != null)
                             {
                                 var currentTimeCharacteristic = await currentTimeService
@@ -844,7 +885,7 @@ namespace SyroVia.Bluetooth
                         {
                             var services = await pluginDevice.GetServicesAsync(taskCancellationTokenSource.Token);
                             batteryLevel = await BleDeviceHelper.ReadBatteryStatus(
-                                services.FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForCharacteristic(p.Id, GattNativeService.Battery)),
+                                services.FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.Battery)),
                                 taskCancellationTokenSource.Token);
 
                             await CrossBluetoothLE.Current.Adapter.DisconnectDeviceAsync(pluginDevice);
@@ -894,7 +935,7 @@ namespace SyroVia.Bluetooth
             using (StringWriter textWriter = new StringWriter())
             {
                 serializer.Serialize(textWriter, deviceList);
-                return configurationRepository.SaveStringAsync(ConfigurationKey.KnownBleDevices, textWriter.ToString());
+                return configurationRepository.SaveStringAsync(ConfigurationKey.HealthDevices, textWriter.ToString());
             }
         }
 
@@ -1138,28 +1179,28 @@ namespace SyroVia.Bluetooth
                         // carries battery level and identity fields.
                         if (batteryStatus.HasValue)
                         {
-                            if (measurements.All(m => m.Name != "BatteryLevel"))
+                            if (measurements.All(m => m.Identifier != "BatteryLevel"))
                             {
                                 measurements.Add(new HealthDeviceMeasurement("BatteryLevel", batteryStatus, "%"));
                             }
                         }
-                        if (measurements.All(m => m.Name != "DeviceName"))
+                        if (measurements.All(m => m.Identifier != "DeviceName"))
                         {
                             measurements.Add(new HealthDeviceMeasurement("DeviceName", connectedBleDevice.DeviceName, string.Empty));
                         }
-                        if (measurements.All(m => m.Name != "SerialNumber"))
+                        if (measurements.All(m => m.Identifier != "SerialNumber"))
                         {
                             measurements.Add(new HealthDeviceMeasurement("SerialNumber", connectedBleDevice.Serial, string.Empty));
                         }
-                        if (measurements.All(m => m.Name != "ModelNumber"))
+                        if (measurements.All(m => m.Identifier != "ModelNumber"))
                         {
                             measurements.Add(new HealthDeviceMeasurement("ModelNumber", connectedBleDevice.Model, string.Empty));
                         }
-                        if (measurements.All(m => m.Name != "ManufacturerName"))
+                        if (measurements.All(m => m.Identifier != "ManufacturerName"))
                         {
                             measurements.Add(new HealthDeviceMeasurement("ManufacturerName", connectedBleDevice.ManufacturerName, string.Empty));
                         }
-                        if (measurements.All(m => m.Name != "SystemID"))
+                        if (measurements.All(m => m.Identifier != "SystemID"))
                         {
                             measurements.Add(new HealthDeviceMeasurement("SystemID", connectedBleDevice.SystemID, string.Empty));
                         }
@@ -1262,7 +1303,7 @@ namespace SyroVia.Bluetooth
 
                                     var deviceServices = await connectedPluginDevice.GetServicesAsync();
                                     batteryService = deviceServices
-                                        .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForCharacteristic(p.Id, GattNativeService.Battery));
+                                        .FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.Battery));
 
                                     negotiationResult = await bleDevice.StartMeasurementAsync(deviceServices, cts.Token, CharacteristicValueUpdated);
                                 }
@@ -1388,6 +1429,12 @@ namespace SyroVia.Bluetooth
                 }
                 finally
                 {
+                    // A session that never reached the device is reported as a failed connect.
+                    if (connectedPluginDevice == null)
+                    {
+                        deviceConnectFailEvent?.Invoke(this, new DeviceEventArgs(bleDevice));
+                    }
+
                     // Shared state is reset last, even if cleanup threw, so a new Connect is not
                     // refused as still in progress.
                     SetIsMeasurementInProgress(false);

@@ -132,16 +132,16 @@ namespace SyroVia.Bluetooth
                     ScreenWakeLock.Current.Release();
                 }
 
-                if (await CrossBleAdapter.Current.InitializeAsync())
+                if (await BleManager.Instance().InitialiseScannerAsync())
                 {
-                    var device = CrossBleAdapter.Current.Devices.FirstOrDefault(IsCaptureDeviceType);
+                    var device = BleManager.Instance().KnownDevices().FirstOrDefault(IsCaptureDeviceType);
 
                     // Removing before adding keeps one subscription when capture is started more
                     // than once.
-                    CrossBleAdapter.Current.MeasurementReceived -= CrossBleAdapter_MeasurementReceived;
-                    CrossBleAdapter.Current.MeasurementReceived += CrossBleAdapter_MeasurementReceived;
+                    BleManager.Instance().DeviceMeasurementReceivedEvent -= CrossBleAdapter_MeasurementReceived;
+                    BleManager.Instance().DeviceMeasurementReceivedEvent += CrossBleAdapter_MeasurementReceived;
 
-                    CrossBleAdapter.Current.ConnectToHealthDevice(device, parameterProvider, true);
+                    BleManager.Instance().Connect(device, parameterProvider, true);
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace SyroVia.Bluetooth
 
             // If the adapter cannot initialise, capture restarts once the location permission
             // state turns on; StopCapture unregisters this callback.
-            if (!await CrossBleAdapter.Current.InitializeAsync())
+            if (!await BleManager.Instance().InitialiseScannerAsync())
             {
                 DependencyService.Get<IPermissionService>().RegisterForStateChange(Permission.Location, async state =>
                 {
@@ -198,15 +198,15 @@ namespace SyroVia.Bluetooth
             {
                 try
                 {
-                    CrossBleAdapter.Current.DeviceConnected += CrossBleAdapter_DeviceConnected;
-                    CrossBleAdapter.Current.DeviceConnectFail += CrossBleAdapter_DeviceConnectFail;
-                    CrossBleAdapter.Current.MeasurementReceived += CrossBleAdapter_MeasurementReceived;
+                    BleManager.Instance().DeviceConnectedEvent += CrossBleAdapter_DeviceConnected;
+                    BleManager.Instance().DeviceConnectFailEvent += CrossBleAdapter_DeviceConnectFail;
+                    BleManager.Instance().DeviceMeasurementReceivedEvent += CrossBleAdapter_MeasurementReceived;
 
-                    CrossBleAdapter.Current.DeviceDiscovered += CrossBleAdapter_CustomDeviceConnected;
-                    CrossBleAdapter.Current.DeviceDisconnected += CrossBleAdapter_DeviceDisconnected;
+                    BleManager.Instance().DeviceDiscoveredEvent += CrossBleAdapter_CustomDeviceConnected;
+                    BleManager.Instance().DeviceDisconnectedEvent += CrossBleAdapter_DeviceDisconnected;
 
-                    CrossBleAdapter.Current.ScanStopped += CrossBleAdapter_ScanStopped;
-                    CrossBleAdapter.Current.BluetoothStateChanged += CrossBleAdapter_StateChanged;
+                    BleManager.Instance().ScanningFinishedEvent += CrossBleAdapter_ScanStopped;
+                    BleManager.Instance().BluetoothStateChangedEvent += CrossBleAdapter_StateChanged;
 
                     // The loop ends only when StopCapture sets Closed or cancels the token; every
                     // inner wait polls the status once a second, so event handlers steer the loop
@@ -217,7 +217,7 @@ namespace SyroVia.Bluetooth
                         var connected = false;
                         // A device qualifies only if its Id string was registered as a key in
                         // _captureTargets, which holds only ids starting with "Ble".
-                        var device = CrossBleAdapter.Current.Devices.FirstOrDefault(_ =>
+                        var device = BleManager.Instance().KnownDevices().FirstOrDefault(_ =>
                             _captureTargets.ContainsKey(_.Id.ToString()) &&
                             _ != null);
 
@@ -257,19 +257,19 @@ namespace SyroVia.Bluetooth
                         {
                             // Any running scan is stopped first so the 10-second scan below starts
                             // fresh.
-                            if (CrossBleAdapter.Current.IsScanning)
+                            if (BleManager.Instance().IsScanning())
                             {
-                                CrossBleAdapter.Current.StopScanningForDevicesAsync();
+                                BleManager.Instance().StopScanning();
                             }
 
                             SetStatus(BluetoothDeviceCaptureStatus.Scanning);
 
-                            if (!CrossBleAdapter.Current.IsBusy)
+                            if (!BleManager.Instance().IsMeasurementInProgress())
                             {
-                                CrossBleAdapter.Current.StartScanning(new TimeSpan(0, 0, 10));
+                                BleManager.Instance().StartScanReturnImmediately(new TimeSpan(0, 0, 10));
                             }
 
-                            // ScanStopped resets Scanning to Disconnected, which ends this wait
+                            // ScanningFinishedEvent resets Scanning to Disconnected, which ends this wait
                             // and lets the outer loop try the device list again.
                             while ((_captureStatus == BluetoothDeviceCaptureStatus.Scanning) &&
                                    (_connectTokenSource?.IsCancellationRequested == false))
@@ -307,7 +307,7 @@ namespace SyroVia.Bluetooth
             // restored.
             var deviceType = _bluetoothDeviceType;
 
-            if (CrossBleAdapter.Current.IsAvailable)
+            if (BleManager.Instance().IsBluetoothSupported())
             {
                 if (_connectTokenSource != null)
                 {
@@ -315,14 +315,14 @@ namespace SyroVia.Bluetooth
                     // the status is set to Closed.
                     _connectTokenSource?.Cancel();
 
-                    CrossBleAdapter.Current.DeviceConnected -= CrossBleAdapter_DeviceConnected;
-                    CrossBleAdapter.Current.DeviceConnectFail -= CrossBleAdapter_DeviceConnectFail;
-                    CrossBleAdapter.Current.MeasurementReceived -= CrossBleAdapter_MeasurementReceived;
-                    CrossBleAdapter.Current.DeviceDiscovered -= CrossBleAdapter_CustomDeviceConnected;
-                    CrossBleAdapter.Current.DeviceDisconnected -= CrossBleAdapter_DeviceDisconnected;
+                    BleManager.Instance().DeviceConnectedEvent -= CrossBleAdapter_DeviceConnected;
+                    BleManager.Instance().DeviceConnectFailEvent -= CrossBleAdapter_DeviceConnectFail;
+                    BleManager.Instance().DeviceMeasurementReceivedEvent -= CrossBleAdapter_MeasurementReceived;
+                    BleManager.Instance().DeviceDiscoveredEvent -= CrossBleAdapter_CustomDeviceConnected;
+                    BleManager.Instance().DeviceDisconnectedEvent -= CrossBleAdapter_DeviceDisconnected;
 
-                    CrossBleAdapter.Current.ScanStopped -= CrossBleAdapter_ScanStopped;
-                    CrossBleAdapter.Current.BluetoothStateChanged -= CrossBleAdapter_StateChanged;
+                    BleManager.Instance().ScanningFinishedEvent -= CrossBleAdapter_ScanStopped;
+                    BleManager.Instance().BluetoothStateChangedEvent -= CrossBleAdapter_StateChanged;
 
                     SetStatus(BluetoothDeviceCaptureStatus.Closed);
                     // Cancels a pending connect wait; ConnectToDeviceAsync then sees the
@@ -332,11 +332,11 @@ namespace SyroVia.Bluetooth
 
                 // Also detached when no automated run was started, covering the subscription made
                 // by StartCaptureAsync.
-                CrossBleAdapter.Current.MeasurementReceived -= CrossBleAdapter_MeasurementReceived;
+                BleManager.Instance().DeviceMeasurementReceivedEvent -= CrossBleAdapter_MeasurementReceived;
 
-                if (CrossBleAdapter.Current.IsScanning)
+                if (BleManager.Instance().IsScanning())
                 {
-                    CrossBleAdapter.Current.StopScanningForDevicesAsync();
+                    BleManager.Instance().StopScanning();
                 }
 
                 if (clearTargets)
@@ -364,7 +364,7 @@ namespace SyroVia.Bluetooth
             {
                 attempt++;
 
-                if (!CrossBleAdapter.Current.ConnectToHealthDevice(
+                if (!BleManager.Instance().Connect(
                         device, this.parameterProvider, false))
                 {
                     continue;
@@ -439,9 +439,9 @@ namespace SyroVia.Bluetooth
         private async void CrossBleAdapter_CustomDeviceConnected(object sender, DeviceEventArgs e)
         {
             if ((_bluetoothDeviceType != BleDeviceType.None) &&
-                CrossBleAdapter.Current.IsHealthDeviceName(e?.Device?.Name, _bluetoothDeviceType))
+                BleManager.Instance().IsDeviceKnown(e?.Device?.Name, _bluetoothDeviceType))
             {
-                await CrossBleAdapter.Current.ConnectToHealthDeviceAsync(e.Device, _bluetoothDeviceType);
+                await BleManager.Instance().StampKnownDeviceType(e.Device, _bluetoothDeviceType);
             }
         }
 
@@ -452,9 +452,9 @@ namespace SyroVia.Bluetooth
             if ((_bluetoothDeviceType != BleDeviceType.None) &&
                 (e?.Device?.DeviceType == _bluetoothDeviceType))
             {
-                CrossBleAdapter.Current.CancelPendingConnection();
-                CrossBleAdapter.Current.DisconnectDevice(e.Device);
-                await CrossBleAdapter.Current.ClearBondedDevices();
+                BleManager.Instance().DisconnectAll();
+                BleManager.Instance().DisconnectAll();
+                await BleManager.Instance().ClearBondedDevices();
 
                 SetStatus(BluetoothDeviceCaptureStatus.Disconnected);
                 DebugEvent("Disconnected. Trying to reconnect...");
@@ -499,7 +499,7 @@ namespace SyroVia.Bluetooth
         private async Task<bool> GetIsMmdcAppAsync()
         {
             var connectionData = await new ConfigurationRepository()
-                .GetStringAsync(ConfigurationKey.LastMmdcConnection);
+                .GetStringAsync(ConfigurationKey.MmdcAppConfiguration);
 
             var isMmdcApp = false;
             if (!string.IsNullOrWhiteSpace(connectionData))

@@ -1,7 +1,10 @@
+using Xamarin.Forms;
+
 namespace SyroVia.Bluetooth
 {
   /// <summary>
-  /// Placeholder module whose constructor and initialisation currently do nothing.
+  /// Registers the Bluetooth services with the DependencyService; the app calls Initialise once
+  /// at start.
   /// </summary>
   public class BluetoothModule
   {
@@ -11,6 +14,8 @@ namespace SyroVia.Bluetooth
 
     public void Initialise()
     {
+      DependencyService.Register<IExternalDeviceCaptureService, BluetoothDeviceCaptureService>();
+      DependencyService.Register<IMmdcDeviceService, MmdcDeviceService>();
     }
   }
 }

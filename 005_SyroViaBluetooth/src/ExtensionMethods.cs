@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Plugin.BLE.Abstractions.Contracts;
@@ -25,6 +26,11 @@ namespace SyroVia.Bluetooth
       // Any write command can be sent directly to a characteristic, because the command supplies
       // its own byte layout through ToByteArray.
       return characteristic.WriteAsync(command.ToByteArray(), cancellationToken);
+    }
+
+    public static string AsString(this Guid guid)
+    {
+      return guid.ToString();
     }
   }
 }

@@ -22,6 +22,21 @@ namespace SyroVia.Bluetooth
     }
 
     /// <summary>
+    /// Values are the 16-bit Bluetooth SIG assigned numbers of the GATT services the app reads.
+    /// </summary>
+    public enum GattNativeServiceUuid: UInt16
+    {
+        GenericAccess = 0x1800,
+        CurrentTime = 0x1805,
+        HealthThermometer = 0x1809,
+        DeviceInformation = 0x180A,
+        Battery = 0x180F,
+        BloodPressure = 0x1810,
+        WeightScale = 0x181D,
+        PulseOximeter = 0x1822
+    }
+
+    /// <summary>
     /// Short 16-bit UUID forms, expanded through the same base UUID as descriptors. Members are not
     /// sorted by value, so find entries by value, not position.
     /// </summary>

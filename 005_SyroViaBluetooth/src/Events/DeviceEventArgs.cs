@@ -11,11 +11,21 @@ namespace SyroVia.Bluetooth.Events
 
     private readonly IBleDevice device;
 
+    private readonly DeviceState state;
+
     public DeviceEventArgs(IBleDevice device)
     {
       this.device = device;
     }
 
+    public DeviceEventArgs(IBleDevice device, DeviceState state)
+    {
+      this.device = device;
+      this.state = state;
+    }
+
     public IBleDevice Device => device;
+
+    public DeviceState State => state;
   }
 }

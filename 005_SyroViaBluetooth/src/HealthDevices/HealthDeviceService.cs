@@ -75,7 +75,7 @@ namespace SyroVia.Bluetooth.HealthDevices
                 "93111",
                 new GattCharacteristic[]
                 {
-                    new GattCharacteristic(GattNativeServiceUuid.PulseOximeter, GattNativeCharacteristicUuid.PulseOximeterContinuousMeasurement, new MeasurementConverters.SpO2ContinuousMeasurementConverter())
+                    new GattCharacteristic(GattNativeServiceUuid.PulseOximeter, GattNativeCharacteristicUuid.PulseOximetryContinuousMeasurement, new MeasurementConverters.SpO2ContinuousMeasurementConverter())
                 }
             ),
             new HealthDevice
@@ -87,7 +87,7 @@ namespace SyroVia.Bluetooth.HealthDevices
                 "93111",
                 new GattCharacteristic[]
                 {
-                    new GattCharacteristic(GattNativeServiceUuid.HealthThermometer, GattNativeCharacteristicUuid.HealthTempMeasurement, new MeasurementConverters.GattTemperatureMeasurementConverter())
+                    new GattCharacteristic(GattNativeServiceUuid.HealthThermometer, GattNativeCharacteristicUuid.TemperatureMeasurement, new MeasurementConverters.GattTemperatureMeasurementConverter())
                 }
             ),
             new HealthDevice
@@ -169,7 +169,7 @@ namespace SyroVia.Bluetooth.HealthDevices
 				"93111",
 				"93111",
 				"93111",
-				new MeasurementNegotiators.PeakFlowMeasurementNegotiator(),
+				new MeasurementNegotiators.MeasurementNegotiator(),
 				new GattCharacteristic[]
 				{
 					new GattCharacteristic(0xF3F0, 0xF3F0, new MeasurementConverters.PeakFlowMeterConverter())
@@ -283,7 +283,7 @@ namespace SyroVia.Bluetooth.HealthDevices
                 "93111",
                 new GattCharacteristic[]
                 {
-					new GattCharacteristic(GattNativeServiceUuid.HealthThermometer, GattNativeCharacteristicUuid.HealthTempMeasurement, new MeasurementConverters.BeurerTemperatureMeasurementConverter())
+					new GattCharacteristic(GattNativeServiceUuid.HealthThermometer, GattNativeCharacteristicUuid.TemperatureMeasurement, new MeasurementConverters.BeurerTemperatureMeasurementConverter())
                 }
             ),
 			new HealthDevice
@@ -293,7 +293,7 @@ namespace SyroVia.Bluetooth.HealthDevices
 				null,
 				null,
 				"93111",
-				new MeasurementNegotiators.BeurerME90MeasurementNegotiator(),
+				new MeasurementNegotiators.MeasurementNegotiator(),
 				new GattCharacteristic[]
 				{
 					new GattCharacteristic(0xA000, 0x2A36, new MeasurementConverters.BeurerME90EcgMeasurementConverter())
@@ -321,7 +321,7 @@ namespace SyroVia.Bluetooth.HealthDevices
 				"MMDC_Protocol_V2.0",
 				new GattCharacteristic[]
 				{
-					new GattCharacteristic(GattNativeServiceUuid.HealthThermometer, GattNativeCharacteristicUuid.HealthTempMeasurement, new MeasurementConverters.GattTemperatureMeasurementConverter())
+					new GattCharacteristic(GattNativeServiceUuid.HealthThermometer, GattNativeCharacteristicUuid.TemperatureMeasurement, new MeasurementConverters.GattTemperatureMeasurementConverter())
 				}
 			),
 			new HealthDevice
@@ -355,7 +355,7 @@ namespace SyroVia.Bluetooth.HealthDevices
         /// </summary>
         public static ushort[] MeasurementServicesForHealthDevice(int id)
         {
-            return Devices.First(device => device.Identifier == id).MeasurementCharacteristics.Select(c => c.CharacteristicUuid).ToArray();
+            return Devices.First(device => device.ID == id).MeasurementCharacteristics.Select(c => c.CharacteristicUuid).ToArray();
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace SyroVia.Bluetooth.HealthDevices
         /// </summary>
         public static ushort MeasurementCharacteristicForHealthDevice(int id)
         {
-            return Devices.First(device => device.Identifier == id).MeasurementCharacteristics.First().CharacteristicUuid;
+            return Devices.First(device => device.ID == id).MeasurementCharacteristics.First().CharacteristicUuid;
         }
 
         /// <summary>
@@ -379,13 +379,13 @@ namespace SyroVia.Bluetooth.HealthDevices
             
             try
             {
-                characteristic = Devices.First(device => device.Identifier == id).MeasurementCharacteristics.FirstOrDefault(c => c.ServiceUuid == serviceID);
+                characteristic = Devices.First(device => device.ID == id).MeasurementCharacteristics.FirstOrDefault(c => c.ServiceUuid == BleDeviceHelper.ConvertUuidToShortId(serviceID));
 
                 // The retry repeats the identical query against a freshly built Devices list, so
                 // it produces the same result as the first attempt.
                 if (characteristic == null)
                 {
-                    characteristic = Devices.First(device => device.Identifier == id).MeasurementCharacteristics.FirstOrDefault(c => c.ServiceUuid == serviceID);
+                    characteristic = Devices.First(device => device.ID == id).MeasurementCharacteristics.FirstOrDefault(c => c.ServiceUuid == BleDeviceHelper.ConvertUuidToShortId(serviceID));
                 }
             }
             catch (Exception ex)

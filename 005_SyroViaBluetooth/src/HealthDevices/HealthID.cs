@@ -119,6 +119,7 @@ namespace SyroVia.Bluetooth.HealthDevices
 		public const string SUMMARY = PREFIX + "SUMMARY";
 		public const string PROGRESS = PREFIX + "PROGRESS";
         public const string STATE = PREFIX + "STATE";
+        public const string UI_Status = PREFIX + "UI_STATUS";
 
         // Device Infomation Service
         public const string DEVICE_NAME = PREFIX + "DEVICE_NAME";

@@ -94,6 +94,7 @@ namespace SyroVia.Bluetooth.HealthDevices
         {
             public const string Steps = "steps";
             public const string Kilometers = "km";
+            public const string Meters = "m";
             public const string KiloCalories = "kcal";
         }
         public static class Pulse

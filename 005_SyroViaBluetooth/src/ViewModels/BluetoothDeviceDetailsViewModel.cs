@@ -36,9 +36,9 @@ namespace SyroVia.Bluetooth.ViewModels
             MeasurementInProgress = false;
             // These subscriptions outlive the screen unless they are removed. CloseView and
             // Dispose remove the same three handler references.
-            BluetoothManager.Current.SubscribeToMeasurement(MeasurementReceived);
-            BluetoothManager.Current.SubscribeToMeasurementStop(SubscribeToMeasurementStop);
-            BluetoothManager.Current.SubscribeToDisconnect(DeviceDisconnected);
+            BleManager.Instance().DeviceMeasurementReceivedEvent += MeasurementReceived;
+            BleManager.Instance().MeasurementFinishedEvent += SubscribeToMeasurementStop;
+            BleManager.Instance().DeviceDisconnectedEvent += DeviceDisconnected;
             OnPropertyChanged(nameof(MeasurementAvailable));
         }
 
@@ -64,7 +64,7 @@ namespace SyroVia.Bluetooth.ViewModels
             set => SetProperty(ref _deviceMeasurement, value, nameof(DeviceMeasurement));
         }
 
-        public bool MeasurementAvailable => BluetoothManager.Current.IsServiceAvailable && !IsBusy;
+        public bool MeasurementAvailable => BleManager.Instance().IsBluetoothSupported() && !IsBusy;
 
         public bool MeasurementInProgress
         {
@@ -102,28 +102,28 @@ namespace SyroVia.Bluetooth.ViewModels
 
         private void CloseView()
         {
-            ActivityMonitor.Current.NotifyActivity(Data.Models.UserActivityType.UserInteraction);
+            ActivityMonitor.Current.NotifyActivity();
             // Dismiss the device window and stop observing
             if (MeasurementInProgress)
             {
-                BluetoothManager.Current.StopMeasurement();
+                BleManager.Instance().DisconnectAll();
             }
 
-            BluetoothManager.Current.UnSubscribeToMeasurement(MeasurementReceived);
-            BluetoothManager.Current.UnSubscribeFromMeasurementStop(SubscribeToMeasurementStop);
-            BluetoothManager.Current.UnSubscribeFromDisconnect(DeviceDisconnected);
+            BleManager.Instance().DeviceMeasurementReceivedEvent -= MeasurementReceived;
+            BleManager.Instance().MeasurementFinishedEvent -= SubscribeToMeasurementStop;
+            BleManager.Instance().DeviceDisconnectedEvent -= DeviceDisconnected;
             Dismiss();
         }
 
         private void StartOrStopMeasurement()
         {
-            ActivityMonitor.Current.NotifyActivity(Data.Models.UserActivityType.UserInteraction);
+            ActivityMonitor.Current.NotifyActivity();
             if (MeasurementInProgress)
             {
                 LogService.Debug($"{nameof(BluetoothDeviceDetailsViewModel)} -> Stop measurement");
                 // The flag is not cleared here. It goes back to false when the stop event arrives
                 // (SubscribeToMeasurementStop) or a measurement is received.
-                BluetoothManager.Current.StopMeasurement();
+                BleManager.Instance().DisconnectAll();
             }
             else
             {
@@ -131,20 +131,20 @@ namespace SyroVia.Bluetooth.ViewModels
                 // The previous reading is cleared so a new run starts empty.
                 DeviceMeasurement = string.Empty;
                 // The flag is set before the request so the button switches to the stop text
-                // straight away. GetMeasurement then runs with automatic measuring on.
+                // straight away. Connect then runs with pairing on, so it keeps retrying.
                 MeasurementInProgress = true;
-                BluetoothManager.Current.GetMeasurement(SelectedDevice, autoMeasure: true);
+                BleManager.Instance().Connect(SelectedDevice, null, true);
             }
         }
 
         private async Task CheckBatteryStatusAsync()
         {
-            ActivityMonitor.Current.NotifyActivity(Data.Models.UserActivityType.UserInteraction);
+            ActivityMonitor.Current.NotifyActivity();
             IsBusy = true;
             // MeasurementAvailable is computed from IsBusy and the service state, so it has no
             // setter that raises a change. Every IsBusy change must raise it by hand.
             OnPropertyChanged(nameof(MeasurementAvailable));
-            var batteryStatus = await BluetoothManager.Current.GetBatteryAsync(SelectedDevice);
+            var batteryStatus = await BleManager.Instance().ReadBatteryStatusAsync(SelectedDevice);
             // The busy state and the alert change the UI, so they run on the main thread after the
             // battery read completes. IsBusy is cleared only here, so the commands stay
             // unavailable until the reply arrives.
@@ -152,7 +152,7 @@ namespace SyroVia.Bluetooth.ViewModels
             {
                 LogService.Debug($"{nameof(BluetoothDeviceDetailsViewModel)} -> Battery Level for {SelectedDevice.Name}");
                 var batteryValue = AppResources.Unavailable;
-                // GetBatteryAsync may return null or an empty value; either way the alert shows
+                // ReadBatteryStatusAsync may return null or an empty value; either way the alert shows
                 // the Unavailable text instead of a percentage.
                 if (batteryStatus != null && batteryStatus.HasValue)
                 {
@@ -176,7 +176,7 @@ namespace SyroVia.Bluetooth.ViewModels
             {
                 LogService.Debug($"{nameof(BluetoothDeviceDetailsViewModel)} -> Measurement Start Received");
                 MeasurementInProgress = false;
-                BluetoothManager.Current.StopMeasurement();
+                BleManager.Instance().DisconnectAll();
             });
         }
 
@@ -197,9 +197,9 @@ namespace SyroVia.Bluetooth.ViewModels
         {
             ThreadHelper.RunOnMainThread(() =>
             {
-                LogService.Debug($"{nameof(BluetoothManager)} -> Disconnected Received");
+                LogService.Debug($"{nameof(BleManager)} -> Disconnected Received");
                 MeasurementInProgress = false;
-                BluetoothManager.Current.StopMeasurement();
+                BleManager.Instance().DisconnectAll();
             });
         }
 
@@ -208,9 +208,9 @@ namespace SyroVia.Bluetooth.ViewModels
             // The flag makes repeated Dispose calls do nothing after the first.
             if (!_disposed)
             {
-                BluetoothManager.Current.UnSubscribeToMeasurement(MeasurementReceived);
-                BluetoothManager.Current.UnSubscribeFromMeasurementStop(SubscribeToMeasurementStop);
-                BluetoothManager.Current.UnSubscribeFromDisconnect(DeviceDisconnected);
+                BleManager.Instance().DeviceMeasurementReceivedEvent -= MeasurementReceived;
+                BleManager.Instance().MeasurementFinishedEvent -= SubscribeToMeasurementStop;
+                BleManager.Instance().DeviceDisconnectedEvent -= DeviceDisconnected;
                 _disposed = true;
             }
         }

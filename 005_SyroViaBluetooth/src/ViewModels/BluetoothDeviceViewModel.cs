@@ -12,14 +12,13 @@ using SyroVia.Diagnostics;
 using SyroVia.Localisation;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
-using ObservableObject = SyroVia.Common.ObservableObject;
 using SyroVia.Common;
 
 namespace SyroVia.Bluetooth.ViewModels
 {
     /// <summary>
     /// View model for choosing a measuring device of a required type. It subscribes to three
-    /// BleDeviceManager events in the constructor; these are removed in OnDone and in Dispose, so
+    /// BleManager events in the constructor; these are removed in OnDone and in Dispose, so
     /// the manager singleton does not keep this instance alive after the view closes.
     /// </summary>
     public class BluetoothDeviceViewModel : BluetoothViewModelBase, IDisposable
@@ -54,9 +53,9 @@ namespace SyroVia.Bluetooth.ViewModels
 
             // The method group OnScan resolves to the (object, EventArgs) overload here; the
             // parameterless OnScan is the one bound to the scan button.
-            BleDeviceManager.Instance.ScanStopped += OnScan;
-            BleDeviceManager.Instance.BleCallback += OnBleCallback;
-            BleDeviceManager.Instance.DeviceDiscovered += OnDeviceDiscovered;
+            BleManager.Instance().ScanningFinishedEvent += OnScan;
+            BleManager.Instance().DeviceDiscoveredEvent += OnBleCallback;
+            BleManager.Instance().DeviceIdentifiedEvent += OnDeviceDiscovered;
         }
 
         // ------------------------------------------------------------------------------------------------
@@ -111,7 +110,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
         public string DeviceScanStatus => !ScanInProgress ? AppResources.StartScan : AppResources.StopScan;
 
-        public bool ScanAvailable => BleDeviceManager.Instance.ScanInProgress;
+        public bool ScanAvailable => BleManager.Instance().IsScanning();
 
         public bool ScanInProgress => (State == BTScanState.Scanning);
 
@@ -146,7 +145,7 @@ namespace SyroVia.Bluetooth.ViewModels
                 {
                     // When no device is passed in, the first known device of the required type is
                     // preselected; this stays null if none exists.
-                    SelectedDevice = BleDeviceManager.Instance.KnownDevices.FirstOrDefault(
+                    SelectedDevice = BleManager.Instance().KnownDevices().FirstOrDefault(
                                          device => device.DeviceType == DeviceType);
                 }
             }
@@ -169,16 +168,16 @@ namespace SyroVia.Bluetooth.ViewModels
             }
 
             // The old list is cleared, and any manager scan is stopped before the state is set to
-            // Scanning. The scan is then started again through SetScanDelay.
+            // Scanning. The scan is then started again through StartScanReturnImmediately.
             AvailableDevices.Clear();
 
-            BleDeviceManager.Instance.StopScan();
+            BleManager.Instance().StopScanning();
 
             State = BTScanState.Scanning;
 
             // The 30-second delay set in _scanDelay is passed each time scanning starts or
             // restarts.
-            BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+            BleManager.Instance().StartScanReturnImmediately(_scanDelay);
         }
 
         // ------------------------------------------------------------------------------------------------
@@ -198,7 +197,7 @@ namespace SyroVia.Bluetooth.ViewModels
                         // This replaces the collection instance with the manager's own collection.
                         // No change notification is raised for AvailableDevices, so a binding
                         // keeps the old instance until it is read again.
-                        AvailableDevices = BleDeviceManager.Instance.AvailableDevices;
+                        AvailableDevices = BleManager.Instance().BleDevices();
                         OnPropertyChanged(nameof(DeviceScanStatus));
                     }
                 });
@@ -206,7 +205,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
         private void OnScan(object sender, EventArgs args)
         {
-            // ScanStopped fires when the manager ends a scan. Restarting is skipped while
+            // ScanningFinishedEvent fires when the manager ends a scan. Restarting is skipped while
             // identifying or stopping, because in those states the stop was requested on purpose
             // before selecting or leaving.
             if (State != BTScanState.Identifying && State != BTScanState.Stopping)
@@ -215,12 +214,12 @@ namespace SyroVia.Bluetooth.ViewModels
 
                 // Restart the scanning if it was stopped.
                 State = BTScanState.Scanning;
-                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+                BleManager.Instance().StartScanReturnImmediately(_scanDelay);
             }
         }
 
         /// <summary>
-        /// Runs after SelectDevice when the manager reports the device it found. Only a device
+        /// Runs after StampKnownDeviceType when the manager reports the device it found. Only a device
         /// whose type matches DeviceType becomes the current device; any other device, or a null
         /// one, produces the mismatch message instead.
         /// </summary>
@@ -249,7 +248,7 @@ namespace SyroVia.Bluetooth.ViewModels
                     {
                         SelectedDevice = device;
                         message        = string.Format(AppResources.DeviceUpdated, device.Name);
-                        BleDeviceManager.Instance.SetCurrentDevice(SelectedDevice);
+                        BleManager.Instance().UpdateKnownDevice(SelectedDevice);
                     }
                     else
                     {
@@ -274,7 +273,7 @@ namespace SyroVia.Bluetooth.ViewModels
                     // required type, so no half-updated device is left in use.
                     LogService.Error(string.Format("Bluetooth device update failed for {0}", DeviceType), ex);
 
-                    BleDeviceManager.Instance.SetCurrentDevice(BleDevice.None(DeviceType));
+                    BleManager.Instance().UpdateKnownDevice(BleDevice.None(DeviceType));
 
                     await ThreadHelper.RunOnMainThreadAsync(
                                           async () =>
@@ -288,9 +287,9 @@ namespace SyroVia.Bluetooth.ViewModels
             }
             finally
             {
-                // CompleteDiscoveryAsync runs on every path, including after the error dialog, so
+                // SaveKnownDevicesAsync runs on every path, including after the error dialog, so
                 // the manager always leaves its discovery step.
-                await BleDeviceManager.Instance.CompleteDiscoveryAsync();
+                await BleManager.Instance().SaveKnownDevicesAsync();
             }
         }
 
@@ -303,10 +302,10 @@ namespace SyroVia.Bluetooth.ViewModels
             {
                 LogService.Debug("Bluetooth Stop Scan device (button pressed)");
 
-                // The state is set to Stopping before StopScan, so the ScanStopped handler sees
-                // Stopping and does not restart the scan.
+                // The state is set to Stopping before StopScanning, so the ScanningFinishedEvent
+                // handler sees Stopping and does not restart the scan.
                 State = BTScanState.Stopping;
-                BleDeviceManager.Instance.StopScan();
+                BleManager.Instance().StopScanning();
             }
 
             var arguments = new Dictionary<string, object>
@@ -328,7 +327,7 @@ namespace SyroVia.Bluetooth.ViewModels
                 LogService.Debug("Bluetooth Stop Scan device (button pressed)");
 
                 State = BTScanState.Stopping;
-                BleDeviceManager.Instance.StopScan();
+                BleManager.Instance().StopScanning();
             }
             else
             {
@@ -338,7 +337,7 @@ namespace SyroVia.Bluetooth.ViewModels
                 AvailableDevices.Clear();
 
                 State = BTScanState.Scanning;
-                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+                BleManager.Instance().StartScanReturnImmediately(_scanDelay);
             }
         }
 
@@ -352,11 +351,11 @@ namespace SyroVia.Bluetooth.ViewModels
                 LogService.Debug("Bluetooth stop scan before device selection");
 
                 State = BTScanState.Stopping;
-                BleDeviceManager.Instance.StopScan();
+                BleManager.Instance().StopScanning();
             }
 
-            // Identifying holds through the confirmation dialog, which keeps ScanStopped from
-            // restarting the scan during selection.
+            // Identifying holds through the confirmation dialog, which keeps ScanningFinishedEvent
+            // from restarting the scan during selection.
             State = BTScanState.Identifying;
 
             var result = await ThreadHelper.RunOnMainThreadAsync(
@@ -381,13 +380,13 @@ namespace SyroVia.Bluetooth.ViewModels
                 await Task.Delay(1000);
                 // The state is not reset after selection. It stays Identifying until OnDone runs,
                 // or until OnScan or OnAppearing changes it.
-                await BleDeviceManager.Instance.SelectDevice(device, DeviceType);
+                await BleManager.Instance().StampKnownDeviceType(device, DeviceType);
             }
             else
             {
                 // If the user cancels, scanning resumes with the same delay.
                 State = BTScanState.Scanning;
-                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+                BleManager.Instance().StartScanReturnImmediately(_scanDelay);
             }
         }
 
@@ -395,19 +394,19 @@ namespace SyroVia.Bluetooth.ViewModels
         {
             ActivityMonitor.Current.NotifyActivity();
 
-            // Identifying is included because its preceding StopScan may not have finished;
-            // calling StopScan again ensures the scan ends before leaving.
+            // Identifying is included because its preceding StopScanning may not have finished;
+            // calling StopScanning again ensures the scan ends before leaving.
             if (State == BTScanState.Scanning || State == BTScanState.Identifying)
             {
                 // Turn off scanning.
                 State = BTScanState.Stopping;
-                BleDeviceManager.Instance.StopScan();
+                BleManager.Instance().StopScanning();
             }
 
             // Deregister event handler.
-            BleDeviceManager.Instance.ScanStopped -= OnScan;
-            BleDeviceManager.Instance.BleCallback -= OnBleCallback;
-            BleDeviceManager.Instance.DeviceDiscovered -= OnDeviceDiscovered;
+            BleManager.Instance().ScanningFinishedEvent -= OnScan;
+            BleManager.Instance().DeviceDiscoveredEvent -= OnBleCallback;
+            BleManager.Instance().DeviceIdentifiedEvent -= OnDeviceDiscovered;
 
             // Leave view.
             Dismiss();
@@ -415,24 +414,24 @@ namespace SyroVia.Bluetooth.ViewModels
 
         private async Task UpdateBluetoothInformationAsync()
         {
-            await BleDeviceManager.Instance.RefreshBluetoothStateAsync();
+            await BleManager.Instance().InitialiseScannerAsync();
 
             OnPropertyChanged(nameof(ScanAvailable));
             OnPropertyChanged(nameof(DeviceTypeValid));
 
             // When a scan is already running, only the state is synced. Otherwise the list is
             // rebuilt from the manager's devices.
-            if (BleDeviceManager.Instance.ScanInProgress)
+            if (BleManager.Instance().IsScanning())
             {
                 State = BTScanState.Scanning;
-                BleDeviceManager.Instance.SetScanDelay(_scanDelay);
+                BleManager.Instance().StartScanReturnImmediately(_scanDelay);
             }
             else
             {
                 ((Command)ScanCommand).ChangeCanExecute();
                 AvailableDevices.Clear();
 
-                foreach (var device in BleDeviceManager.Instance.AvailableDevices)
+                foreach (var device in BleManager.Instance().BleDevices())
                 {
                     // Unnamed devices get a placeholder name. This writes to the manager's device
                     // objects, not only to the displayed list.
@@ -465,9 +464,9 @@ namespace SyroVia.Bluetooth.ViewModels
             // nothing.
             if (!_disposedValue)
             {
-                BleDeviceManager.Instance.ScanStopped -= OnScan;
-                BleDeviceManager.Instance.BleCallback -= OnBleCallback;
-                BleDeviceManager.Instance.DeviceDiscovered -= OnDeviceDiscovered;
+                BleManager.Instance().ScanningFinishedEvent -= OnScan;
+                BleManager.Instance().DeviceDiscoveredEvent -= OnBleCallback;
+                BleManager.Instance().DeviceIdentifiedEvent -= OnDeviceDiscovered;
 
                 _disposedValue = true;
             }

@@ -23,7 +23,7 @@ namespace SyroVia.Bluetooth.ViewModels
             doneCommand = new Command(Cancel);
         }
 
-        public ObservableCollection<BleDevice> HealthDevices => BluetoothService.Current.GetHealthDevices();
+        public ObservableCollection<BleDevice> HealthDevices => BleManager.Instance().KnownDevices();
 
         public ICommand ViewDeviceCommand => viewDeviceCommand;
 
@@ -34,18 +34,18 @@ namespace SyroVia.Bluetooth.ViewModels
             base.OnBluetoothEnabled(arguments);
             // The scan runs on a worker thread and is not awaited, so argument setup returns
             // without waiting for it and any failure is not observed here.
-            Task.Run(async () => await BluetoothService.Current.StartScanAsync());
+            Task.Run(async () => await BleManager.Instance().InitialiseScannerAsync());
         }
 
         void Cancel()
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+            ActivityMonitor.Current.NotifyActivity();
             Dismiss();
         }
 
         Task ViewDevice(BleDevice device)
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+            ActivityMonitor.Current.NotifyActivity();
             return NavigationService.Current.ShowAsync<Views.BluetoothDeviceView>(new Dictionary<string, object>
             {
                 { Constants.ARG_DeviceType, device.DeviceType },

@@ -49,9 +49,9 @@ namespace SyroVia.Bluetooth.ViewModels
                 var permissionService = DependencyService.Get<IPermissionService>();
                 // Only states other than Granted are kept, so an empty list means every Bluetooth
                 // and Location state came back granted.
-                var permissionResults = (await permissionService.CheckAccessAsync(Permission.Bluetooth)).Where(x => x != PermissionState.Granted).ToList();
+                var permissionResults = (await permissionService.CheckAccessAsync(Permission.Bluetooth)).Where(x => !x.State).ToList();
 
-                permissionResults.AddRange((await permissionService.CheckAccessAsync(Permission.Location)).Where(x => x != PermissionState.Granted));
+                permissionResults.AddRange((await permissionService.CheckAccessAsync(Permission.Location)).Where(x => !x.State));
 
                 if (permissionResults.Any())
                 {

@@ -21,4 +21,12 @@ namespace SyroVia.Bluetooth.ViewModels
         Identifying,
         Closing
     }
+
+    /// <summary>
+    /// Kind of a status message.
+    /// </summary>
+    public enum StatusKind
+    {
+        Information
+    }
 }

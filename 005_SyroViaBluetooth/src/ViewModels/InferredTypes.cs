@@ -92,7 +92,7 @@ namespace SyroVia.Bluetooth.ViewModels
         }
     }
 
-    internal sealed class DeviceSettingsViewModel : MmdcViewModelBase
+    public sealed class MmdcAppModeViewModel : MmdcViewModelBase
     {
         private KeyValuePair<int, string> selectedConnectionMode;
         private KeyValuePair<int, string> selectedRetrievalMode;
@@ -102,49 +102,49 @@ namespace SyroVia.Bluetooth.ViewModels
         private ObservableCollection<KeyValuePair<int, string>> connectionModes;
         private ObservableCollection<KeyValuePair<int, string>> retrievalModes;
 
-        public DeviceSettingsViewModel()
+        public MmdcAppModeViewModel()
         {
             configurationRepository = new ConfigurationRepository();
             configuration = null;
-            ConnectionModes = new ObservableCollection<KeyValuePair<int, string>>();
-            RetrievalModes = new ObservableCollection<KeyValuePair<int, string>>();
-            ConnectionModes.Clear();
+            AppModes = new ObservableCollection<KeyValuePair<int, string>>();
+            SecondaryModes = new ObservableCollection<KeyValuePair<int, string>>();
+            AppModes.Clear();
             // The keys 0, 1 and 2 double as list positions, which the lookups in OnAppearing
             // depend on, so keep each key equal to its index.
-            ConnectionModes.Add(new KeyValuePair<int, string>(0, StringTable.Get(-1123289835)));
-            ConnectionModes.Add(new KeyValuePair<int, string>(1, StringTable.Get(-1123289819)));
-            RetrievalModes.Clear();
-            RetrievalModes.Add(new KeyValuePair<int, string>(0, StringTable.Get(-1123289798)));
-            RetrievalModes.Add(new KeyValuePair<int, string>(1, StringTable.Get(-1123317044)));
-            RetrievalModes.Add(new KeyValuePair<int, string>(2, StringTable.Get(-1123317026)));
+            AppModes.Add(new KeyValuePair<int, string>(0, StringTable.Get(-1123289835)));
+            AppModes.Add(new KeyValuePair<int, string>(1, StringTable.Get(-1123289819)));
+            SecondaryModes.Clear();
+            SecondaryModes.Add(new KeyValuePair<int, string>(0, StringTable.Get(-1123289798)));
+            SecondaryModes.Add(new KeyValuePair<int, string>(1, StringTable.Get(-1123317044)));
+            SecondaryModes.Add(new KeyValuePair<int, string>(2, StringTable.Get(-1123317026)));
             DoneCommand = new Command(Done);
         }
 
-        public ObservableCollection<KeyValuePair<int, string>> ConnectionModes
+        public ObservableCollection<KeyValuePair<int, string>> AppModes
         {
             get { return connectionModes; }
             set { connectionModes = value; }
         }
 
-        public ObservableCollection<KeyValuePair<int, string>> RetrievalModes
+        public ObservableCollection<KeyValuePair<int, string>> SecondaryModes
         {
             get { return retrievalModes; }
             set { retrievalModes = value; }
         }
 
-        public KeyValuePair<int, string> SelectedConnectionMode
+        public KeyValuePair<int, string> AppMode
         {
             get { return selectedConnectionMode; }
             set { SetProperty(ref selectedConnectionMode, value, StringTable.Get(-1123291082), null); }
         }
 
-        public KeyValuePair<int, string> SelectedRetrievalMode
+        public KeyValuePair<int, string> SelectedSecondaryMode
         {
             get { return selectedRetrievalMode; }
             set { SetProperty(ref selectedRetrievalMode, value, StringTable.Get(-1123290685), null); }
         }
 
-        public string MostRecentCount
+        public string ModeValue
         {
             get { return mostRecentCount; }
             set { SetProperty(ref mostRecentCount, value, StringTable.Get(-1123290641), null); }
@@ -165,25 +165,25 @@ namespace SyroVia.Bluetooth.ViewModels
                 configuration = new MmdcAppConfiguration();
             }
 
-            // ConnectionModes and RetrievalModes are indexed by the stored value, so it must stay
+            // AppModes and SecondaryModes are indexed by the stored value, so it must stay
             // within the list built in the constructor (0–1 for connection, 0–2 for retrieval);
             // any other stored value throws here.
-            SelectedConnectionMode = ConnectionModes[configuration.ConnectionMode];
-            SelectedRetrievalMode = RetrievalModes[configuration.RetrievalMode];
-            MostRecentCount = configuration.MostRecentCount.ToString();
+            AppMode = AppModes[configuration.ConnectionMode];
+            SelectedSecondaryMode = SecondaryModes[configuration.RetrievalMode];
+            ModeValue = configuration.MostRecentCount.ToString();
         }
 
         private async void Done()
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.Editing, null);
+            ActivityMonitor.Current.NotifyActivity();
             // Done relies on OnAppearing having loaded configuration first; before that it is null
             // and these assignments throw.
-            configuration.ConnectionMode = SelectedConnectionMode.Key;
-            configuration.RetrievalMode = SelectedRetrievalMode.Key;
+            configuration.ConnectionMode = AppMode.Key;
+            configuration.RetrievalMode = SelectedSecondaryMode.Key;
             int count;
             // A blank or non-numeric count falls back to 60 rather than keeping the previously
             // loaded value.
-            configuration.MostRecentCount = int.TryParse(MostRecentCount, out count) ? count : 60;
+            configuration.MostRecentCount = int.TryParse(ModeValue, out count) ? count : 60;
             XmlSerializer serializer = new XmlSerializer(typeof(MmdcAppConfiguration));
             using (var writer = new StringWriter()) {
                 serializer.Serialize(writer, configuration);

@@ -229,7 +229,7 @@ namespace SyroVia.Bluetooth.ViewModels
             try
             {
                 DeviceCommand resultCommand =
-                    (DeviceCommand) await DeviceService.ExecuteCommand(SelectedDevice,
+                    (DeviceCommand) await BleManager.Instance().SendCommand(SelectedDevice,
                         new DeviceCommand(CommandType.SetClock,
                             new List<IDeviceParameter>
                             {
@@ -272,7 +272,7 @@ namespace SyroVia.Bluetooth.ViewModels
         private async Task<bool> GetTimeAsync()
         {
             DeviceCommand resultCommand =
-                (DeviceCommand) await DeviceService.ExecuteCommand(SelectedDevice,
+                (DeviceCommand) await BleManager.Instance().SendCommand(SelectedDevice,
                     new DeviceCommand(CommandType.GetClock));
 
             if (resultCommand != null && resultCommand.Success && resultCommand.Parameters != null

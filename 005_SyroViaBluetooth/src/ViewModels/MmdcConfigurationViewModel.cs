@@ -43,7 +43,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
         private async void ReadValues()
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.UserAction);
+            ActivityMonitor.Current.NotifyActivity();
 
             // Guards against a second tap starting a read while one is already running. The same
             // flag is cleared during a write, so reads and writes also exclude each other.
@@ -59,7 +59,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
         private async void WriteValues()
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.UserAction);
+            ActivityMonitor.Current.NotifyActivity();
 
             if (AreButtonsEnabled)
             {
@@ -87,7 +87,7 @@ namespace SyroVia.Bluetooth.ViewModels
                             command.Parameters = new List<IDeviceParameter>();
                             command.Parameters.Add(new DeviceParameter(configValue.ID, ConvertValue(configValue.Value, configValue.Type), configValue.Type));
 
-                            IDeviceCommand result = await MmdcService.GetInstance().SendCommandAsync(SelectedDevice, command);
+                            IDeviceCommand result = await BleManager.Instance().SendCommand(SelectedDevice, command);
 
                             if (result != null && result.Success && result.Parameters != null && result.Parameters.Count > 0)
                             {
@@ -141,7 +141,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
         private async Task<bool> ReadConfigurationValuesAsync()
         {
-            IDeviceCommand result = await MmdcService.GetInstance().SendCommandAsync(SelectedDevice, new DeviceCommand(CommandType.GetConfiguration, null, false));
+            IDeviceCommand result = await BleManager.Instance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.GetConfiguration, null, false));
 
             if (result != null && result.Success && result.Parameters != null && result.Parameters.Count > 0)
             {

@@ -21,7 +21,7 @@ namespace SyroVia.Bluetooth.ViewModels
     /// <summary>
     /// View model for picking a measurement device: scans, identifies the chosen one manually, then
     /// waits for its disconnect before offering the options screen. It subscribes to the shared
-    /// DeviceManager events in the constructor, so StopMonitoring or Dispose must run to release
+    /// BleManager events in the constructor, so StopMonitoring or Dispose must run to release
     /// the instance.
     /// </summary>
     public class MmdcDevicesViewModel : BluetoothViewModelBase, IDisposable
@@ -55,22 +55,22 @@ namespace SyroVia.Bluetooth.ViewModels
             doneCommand = new Command(HandleDoneCommand);
             selectDeviceCommand = new AsyncCommand<BleDevice>(HandleSelectDeviceCommand);
             _mmdcState = MmdcScanState.None;
-            DeviceManager.GetSingleton().DiscoveredPeripheral += HandleDiscoveredPeripheral;
-            DeviceManager.GetSingleton().DeviceIdentified += HandleDeviceIdentified;
-            DeviceManager.GetSingleton().DeviceDisconnected += HandleDeviceDisconnected;
+            BleManager.Instance().DeviceDiscoveredEvent += HandleDiscoveredPeripheral;
+            BleManager.Instance().DeviceIdentifiedEvent += HandleDeviceIdentified;
+            BleManager.Instance().DeviceDisconnectedEvent += HandleDeviceDisconnected;
         }
 
         #region Command Handlers
 
         private async Task HandleSelectDeviceCommand(BleDevice device)
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+            ActivityMonitor.Current.NotifyActivity();
             // The scan is stopped before identifying so that discoveries do not compete with the
             // identification of the selected device.
             if (_mmdcState == MmdcScanState.Scanning)
             {
                 LogService.Debug("Stopping the scan to identify the selected device");
-                DeviceManager.GetSingleton().StopScanning();
+                BleManager.Instance().StopScanning();
             }
             // Setting Identifying before the await blocks HandleDiscoveredPeripheral from
             // restarting the scan and arms HandleDeviceDisconnected for this device.
@@ -79,12 +79,12 @@ namespace SyroVia.Bluetooth.ViewModels
             await Task.Delay(100); // add a short delay, to allow the check marks to be updated, as MMDCs are identified quite quickly
 
             // We identify the peripheral manually, to ensure it is activated
-            await DeviceManager.GetSingleton().IdentifyPeripheral(device, BleDeviceType.MMDC);
+            await BleManager.Instance().StampKnownDeviceType(device, BleDeviceType.MMDC);
         }
 
         private void HandleDoneCommand()
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+            ActivityMonitor.Current.NotifyActivity();
             StopMonitoring();
             // the super steps back
             base.Dismiss();
@@ -105,7 +105,7 @@ namespace SyroVia.Bluetooth.ViewModels
         public override void OnAppearing()
         {
             base.OnAppearing();
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+            ActivityMonitor.Current.NotifyActivity();
             // Returning to the page during a scan keeps the current list and selection; otherwise
             // the list is reset and a new scan starts.
             if (_mmdcState == MmdcScanState.Scanning) return;
@@ -113,9 +113,9 @@ namespace SyroVia.Bluetooth.ViewModels
             AvailableDevices.Clear();
             SelectedDevice = null;
             // Any earlier scan is stopped first so the new 30 second scan starts cleanly.
-            DeviceManager.GetSingleton().StopScanning();
+            BleManager.Instance().StopScanning();
             _mmdcState = MmdcScanState.Scanning;
-            DeviceManager.GetSingleton().ScanForPeripheralsMatchingFilter(_scanTime);
+            BleManager.Instance().StartScanReturnImmediately(_scanTime);
         }
 
         private void HandleDiscoveredPeripheral(object sender, EventArgs e)
@@ -125,11 +125,11 @@ namespace SyroVia.Bluetooth.ViewModels
             // closed.
             if (_mmdcState == MmdcScanState.Identifying || _mmdcState == MmdcScanState.Closing) return;
 
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+            ActivityMonitor.Current.NotifyActivity();
             _mmdcState = MmdcScanState.Scanning;
             // Each discovery restarts the scan with a fresh 30 second window, so scanning
             // continues as long as devices keep appearing.
-            DeviceManager.GetSingleton().ScanForPeripheralsMatchingFilter(_scanTime);
+            BleManager.Instance().StartScanReturnImmediately(_scanTime);
         }
 
         private void HandleDeviceIdentified(object sender, DeviceEventArgs e)
@@ -203,7 +203,7 @@ namespace SyroVia.Bluetooth.ViewModels
         {
             var configurationRepository = new ConfigurationRepository();
             // An empty or whitespace setting leaves the mode manual without deserialising.
-            var value = await configurationRepository.GetStringAsync(ConfigurationKey.DeviceSettings);
+            var value = await configurationRepository.GetStringAsync(ConfigurationKey.MmdcAppConfiguration);
             var isAutomatic = false;
             if (!string.IsNullOrWhiteSpace(value))
             {
@@ -215,29 +215,29 @@ namespace SyroVia.Bluetooth.ViewModels
 
             // Only in automatic mode, and only when the connected device of this type differs from
             // the selected one, is the selected device disconnected.
-            if (isAutomatic && DeviceManager.GetSingleton().ConnectedPeripherals.FirstOrDefault(a => a.DeviceType == BleDeviceType.MMDC) != SelectedDevice)
+            if (isAutomatic && BleManager.Instance().ConnectedPeripherals().FirstOrDefault(a => a.DeviceType == BleDeviceType.MMDC) != SelectedDevice)
             {
                 // disconnect from the selected MMDC...
-                DeviceManager.GetSingleton().Disconnect(SelectedDevice);
-                await DeviceManager.GetSingleton().IsConnected();
+                BleManager.Instance().DisconnectAll();
+                await BleManager.Instance().IsConnected();
             }
         }
 
         private async Task ProcessBluetoothOn()
         {
-            await DeviceManager.GetSingleton().InitialiseAsync();
+            await BleManager.Instance().InitialiseScannerAsync();
 
             // If the manager is already scanning, the scan is renewed and the list is left for
             // discoveries to fill.
-            if (DeviceManager.GetSingleton().IsScanning)
+            if (BleManager.Instance().IsScanning())
             {
                 _mmdcState = MmdcScanState.Scanning;
-                DeviceManager.GetSingleton().ScanForPeripheralsMatchingFilter(_scanTime);
+                BleManager.Instance().StartScanReturnImmediately(_scanTime);
                 return;
             }
 
             AvailableDevices.Clear();
-            foreach (var device in DeviceManager.GetSingleton().DiscoveredPeripherals)
+            foreach (var device in BleManager.Instance().BleDevices())
             {
                 // Devices without a name get a placeholder so the list never shows an empty entry.
                 if (string.IsNullOrEmpty(device.Name))
@@ -256,14 +256,14 @@ namespace SyroVia.Bluetooth.ViewModels
             if (_mmdcState == MmdcScanState.Scanning)
             {
                 _mmdcState = MmdcScanState.Closing;
-                DeviceManager.GetSingleton().StopScanning();
+                BleManager.Instance().StopScanning();
             }
 
-            // Unsubscribing here releases this instance from the shared DeviceManager; Dispose
+            // Unsubscribing here releases this instance from the shared BleManager; Dispose
             // repeats these removals, which has no effect if they are already gone.
-            DeviceManager.GetSingleton().DiscoveredPeripheral -= HandleDiscoveredPeripheral;
-            DeviceManager.GetSingleton().DeviceIdentified -= HandleDeviceIdentified;
-            DeviceManager.GetSingleton().DeviceDisconnected -= HandleDeviceDisconnected;
+            BleManager.Instance().DeviceDiscoveredEvent -= HandleDiscoveredPeripheral;
+            BleManager.Instance().DeviceIdentifiedEvent -= HandleDeviceIdentified;
+            BleManager.Instance().DeviceDisconnectedEvent -= HandleDeviceDisconnected;
         }
 
         #endregion
@@ -297,9 +297,9 @@ namespace SyroVia.Bluetooth.ViewModels
         {
             if (!_disposed)
             {
-                DeviceManager.GetSingleton().DiscoveredPeripheral -= HandleDiscoveredPeripheral;
-                DeviceManager.GetSingleton().DeviceIdentified -= HandleDeviceIdentified;
-                DeviceManager.GetSingleton().DeviceDisconnected -= HandleDeviceDisconnected;
+                BleManager.Instance().DeviceDiscoveredEvent -= HandleDiscoveredPeripheral;
+                BleManager.Instance().DeviceIdentifiedEvent -= HandleDeviceIdentified;
+                BleManager.Instance().DeviceDisconnectedEvent -= HandleDeviceDisconnected;
 
                 _disposed = true;
             }

@@ -10,7 +10,6 @@ using SyroVia.Data.Models;
 using SyroVia.Diagnostics;
 using SyroVia.Localisation;
 using SyroVia.ViewModels;
-using CommandType = Dalrinor.Protobuf.Commands.CommandType;
 namespace SyroVia.Bluetooth.ViewModels
 {
     /// <summary>
@@ -75,7 +74,7 @@ namespace SyroVia.Bluetooth.ViewModels
         /// <returns>The task to await.</returns>
         private async Task<bool> ReadIoAsync()
         {
-            DeviceCommand response = (DeviceCommand)await DeviceCommandService.GetInstance().SendCommandAsync(SelectedDevice, new DeviceCommand(CommandType.GetIO, null, false));
+            DeviceCommand response = (DeviceCommand)await BleManager.Instance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.GetIO, null, false));
             // A reply with no parameters counts as a failure, so an empty read leaves the lists
             // empty and lets the retry run again.
             if ((response != null) && response.Success && (response.Parameters != null) && (response.Parameters.Count > 0))
@@ -108,7 +107,7 @@ namespace SyroVia.Bluetooth.ViewModels
         /// </summary>
         private async void OnReadValuesAsync()
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.MachineCommand);
+            ActivityMonitor.Current.NotifyActivity();
             // Buttons double as a lock so a second tap cannot start a read or write while one is
             // running.
             if (!AreButtonsEnabled)
@@ -126,14 +125,14 @@ namespace SyroVia.Bluetooth.ViewModels
         /// </summary>
         private async void OnWriteValuesAsync()
         {
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.MachineCommand);
+            ActivityMonitor.Current.NotifyActivity();
             if (!AreButtonsEnabled)
             {
                 return;
             }
 
             AreButtonsEnabled = false;
-            string message = AppResources.Empty;
+            string message = string.Empty;
             bool success = true;
             try
             {
@@ -174,7 +173,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
                     sentCount += batchCount;
                     batchCount = 0;
-                    IDeviceCommand response = await DeviceCommandService.GetInstance().SendCommandAsync(SelectedDevice, command);
+                    IDeviceCommand response = await BleManager.Instance().SendCommand(SelectedDevice, command);
                     // A failed, empty or missing reply stops the remaining batches, keeps the
                     // lists unchanged and reports the write as failed.
                     if ((response != null) && response.Success && (response.Parameters != null) && (response.Parameters.Count > 0))
@@ -239,7 +238,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
                         sentCount += batchCount;
                         batchCount = 0;
-                        IDeviceCommand response = await DeviceCommandService.GetInstance().SendCommandAsync(SelectedDevice, command);
+                        IDeviceCommand response = await BleManager.Instance().SendCommand(SelectedDevice, command);
                         if ((response != null) && response.Success && (response.Parameters != null) && (response.Parameters.Count > 0))
                         {
                             foreach (IDeviceParameter parameter in response.Parameters)
@@ -298,7 +297,7 @@ namespace SyroVia.Bluetooth.ViewModels
         private async Task OnRefreshValuesAsync()
         {
             IsBusy = true;
-            string message = AppResources.Empty;
+            string message = string.Empty;
             try
             {
                 try

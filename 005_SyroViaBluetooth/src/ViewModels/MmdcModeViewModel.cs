@@ -131,7 +131,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
 		private async void ReadValuesCommand_Execute()
 		{
-			ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+			ActivityMonitor.Current.NotifyActivity();
 
 			// Drops re-entrant taps while a read or write is in flight; the flag is only restored
 			// after the operation and its alert complete.
@@ -192,7 +192,7 @@ namespace SyroVia.Bluetooth.ViewModels
 		/// <returns>A Task with the success flag.</returns>
 		private async Task<bool> TryReadValues()
 		{
-			var response = (DeviceCommand)await BluetoothService.GetInstance().WriteCommand(this.SelectedDevice, new DeviceCommand(CommandType.GetMode));
+			var response = (DeviceCommand)await BleManager.Instance().SendCommand(this.SelectedDevice, new DeviceCommand(CommandType.GetMode));
 
 			// A successful reply with no parameters counts as failure, so the retry can try again.
 			if (response?.Success == true && response.Parameters?.Count > 0)
@@ -234,7 +234,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
 		private async void WriteValuesCommand_Execute()
 		{
-			ActivityMonitor.Current.NotifyActivity(UserActivityType.Interaction);
+			ActivityMonitor.Current.NotifyActivity();
 
 			if (!this.AreButtonsEnabled)
 			{
@@ -258,7 +258,7 @@ namespace SyroVia.Bluetooth.ViewModels
 					new DeviceParameter(index: 3, value: this.Timeout, type: ParameterType.Byte),
 				};
 
-				var response = (DeviceCommand)await BluetoothService.GetInstance().WriteCommand(this.SelectedDevice, new DeviceCommand(CommandType.SetMode, parameters));
+				var response = (DeviceCommand)await BleManager.Instance().SendCommand(this.SelectedDevice, new DeviceCommand(CommandType.SetMode, parameters));
 
 				// The device echoes the applied values, and the screen is refreshed from that echo
 				// rather than from what was sent.

@@ -72,7 +72,7 @@ namespace SyroVia.Bluetooth.ViewModels
     private async void ConfigurationList()
     {
       // Every tap counts as user activity, even when the guard below ignores it.
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       // Buttons stay disabled until the dialog closes, so repeated taps cannot open a second
       // dialog on top.
@@ -89,7 +89,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
     private async void ModeList()
     {
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       if (AreButtonsEnabled)
       {
@@ -103,7 +103,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
     private async void IoList()
     {
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       if (AreButtonsEnabled)
       {
@@ -117,7 +117,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
     private async void ClockList()
     {
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       if (AreButtonsEnabled)
       {
@@ -131,7 +131,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
     private async void ClearMeasurements()
     {
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       if (AreButtonsEnabled)
       {
@@ -147,7 +147,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
           // The measurement count is read first because the clear command needs the number of
           // members to remove.
-          DeviceCommand clearResponse = (DeviceCommand)await CommunicationService.GetInstance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.NumberOfMeasurements));
+          DeviceCommand clearResponse = (DeviceCommand)await BleManager.Instance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.NumberOfMeasurements));
 
           // Only a successful reply with exactly four parameters is used; index 2 holds members
           // and index 3 holds blocks.
@@ -165,7 +165,7 @@ namespace SyroVia.Bluetooth.ViewModels
               // The second parameter is the member count read above, sent as UInt16.
               clearParameters.Add(new DeviceParameter(2, members, ParameterType.UInt16));
 
-              DeviceCommand clear = (DeviceCommand)await CommunicationService.GetInstance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.ClearMeasurements, clearParameters));
+              DeviceCommand clear = (DeviceCommand)await BleManager.Instance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.ClearMeasurements, clearParameters));
 
               // The clear counts as done only when the first reply parameter is positive.
               if ((clear != null) && clear.Success && (clear.Parameters != null) && (clear.Parameters.Count > 0) && (Convert.ToInt32(clear.Parameters[0].Value) > 0))
@@ -191,7 +191,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
     private async void AppModeList()
     {
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       if (AreButtonsEnabled)
       {
@@ -205,7 +205,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
     private async void ResetDevice()
     {
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       if (AreButtonsEnabled)
       {
@@ -218,7 +218,7 @@ namespace SyroVia.Bluetooth.ViewModels
           BusyMessage = AppResources.ResettingDevice;
           IsBusy = true;
 
-          DeviceCommand resetCommand = (DeviceCommand)await CommunicationService.GetInstance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.Reset));
+          DeviceCommand resetCommand = (DeviceCommand)await BleManager.Instance().SendCommand(SelectedDevice, new DeviceCommand(CommandType.Reset));
 
           // The reset counts as done only when the first reply parameter equals 1.
           if ((resetCommand != null) && resetCommand.Success && (resetCommand.Parameters != null) && (resetCommand.Parameters.Count > 0) && (Convert.ToInt32(resetCommand.Parameters[0].Value) == 1))

@@ -68,7 +68,7 @@ namespace SyroVia.Bluetooth.ViewModels
     //
     private void CancelDialog()
     {
-      ActivityMonitor.Current.NotifyActivity(UserActivityType.UserTap);
+      ActivityMonitor.Current.NotifyActivity();
 
       if (AreButtonsEnabled)
       {

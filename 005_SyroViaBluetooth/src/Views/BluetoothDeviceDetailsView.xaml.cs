@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyroVia.Bluetooth.NFC;
-using SyroVia.Bluetooth.Protobuf;
 using SyroVia.Bluetooth.ViewModels;
 using SyroVia.Common;
 using SyroVia.Views;
@@ -16,7 +14,9 @@ namespace SyroVia.Bluetooth.Views
     {
         private bool _disposed;
         private ToolbarItem _batteryStatusToolbarItem;
+#if PEAKFLOW_APP // Another product's preferred-peakflow code (Peakflow, GlobalAppState, BluetoothController, Messages.Bluetooth exist nowhere): left out of the build
         private Peakflow _preferredPeakflow;
+#endif
 
         public BluetoothDeviceDetailsView()
         {
@@ -46,6 +46,7 @@ namespace SyroVia.Bluetooth.Views
 
             ToolbarItems.Insert(0, _batteryStatusToolbarItem);
 
+#if PEAKFLOW_APP
             Peakflow preferred = GlobalAppState.Instance.GetPreferredPeakflow();
 
             // Seeds the page with the current preferred meter before subscribing, so later
@@ -53,6 +54,7 @@ namespace SyroVia.Bluetooth.Views
             OnPeakflowChanged(preferred);
 
             MessagingCenter.Subscribe<BluetoothController>(this, Messages.Bluetooth.PreferredDevicesChanged, OnPreferredDevicesChanged);
+#endif
 
             return base.SetArgumentsAsync(arguments);
         }
@@ -61,6 +63,7 @@ namespace SyroVia.Bluetooth.Views
         {
         }
 
+#if PEAKFLOW_APP
         void OnPreferredDevicesChanged(BluetoothController controller)
         {
             Peakflow premierPeakflow = controller.GetPreferredPeakflow();
@@ -85,6 +88,7 @@ namespace SyroVia.Bluetooth.Views
                 }
             );
         }
+#endif
 
         public void Dispose()
         {
@@ -103,7 +107,9 @@ namespace SyroVia.Bluetooth.Views
                 // Unsubscribe comes first so the messaging center stops calling this page once it
                 // is torn down; without it a later preferred-device change would still reach
                 // OnPeakflowChanged.
+#if PEAKFLOW_APP
                 MessagingCenter.Unsubscribe<BluetoothController>(this, Messages.Bluetooth.PreferredDevicesChanged);
+#endif
 
                 if (ViewModel is IDisposable disposableViewModel)
                 {

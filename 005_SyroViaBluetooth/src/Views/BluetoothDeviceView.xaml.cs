@@ -7,6 +7,8 @@ using Xamarin.Forms.Xaml;
 using SyroVia.Common;
 using SyroVia.ViewModels;
 using SyroVia.Views;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions.Contracts;
 
 namespace SyroVia.Bluetooth.Views
 {
@@ -15,7 +17,7 @@ namespace SyroVia.Bluetooth.Views
     {
         private bool _disposed = false;
         private ToolbarItem _connectBluetoothDevice;
-        private Adapter _adapter;
+        private IAdapter _adapter;
 
         public BluetoothDeviceView()
         {
@@ -32,11 +34,11 @@ namespace SyroVia.Bluetooth.Views
             // Index 0 places the connect button ahead of any toolbar items already defined.
             ToolbarItems.Insert(index: 0, item: _connectBluetoothDevice);
 
-            var adapter = BluetoothManager.GetInstance().GetAdapter();
+            var adapter = CrossBluetoothLE.Current.Adapter;
             // Apply the current adapter once before subscribing, so the page reflects the state
             // even if no change message ever arrives.
             OnAdapterStatusChanged(adapter);
-            MessagingCenter.Subscribe<BluetoothAdapter>(this, nameof(Adapter), OnAdapterStatusChanged);
+            MessagingCenter.Subscribe<IAdapter>(this, nameof(IAdapter), OnAdapterStatusChanged);
 
             return base.SetArgumentsAsync(arguments);
         }
@@ -48,7 +50,7 @@ namespace SyroVia.Bluetooth.Views
         /// <summary>
         ///     更新藍牙元件的狀態資訊
         /// </summary>
-        private void OnAdapterStatusChanged(Adapter adapter)
+        private void OnAdapterStatusChanged(IAdapter adapter)
         {
             // Only a different adapter instance triggers an update; repeated messages with the
             // same instance are ignored.
@@ -75,7 +77,7 @@ namespace SyroVia.Bluetooth.Views
             if (!_disposed)
             {
                 // Stops the messaging center from calling back into a closed page.
-                MessagingCenter.Unsubscribe<BluetoothAdapter>(this, nameof(Adapter));
+                MessagingCenter.Unsubscribe<IAdapter>(this, nameof(IAdapter));
 
                 if (ViewModel is IDisposable disposable)
                     disposable.Dispose();

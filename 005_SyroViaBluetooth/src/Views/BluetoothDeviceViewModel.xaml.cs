@@ -12,6 +12,12 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class BluetoothDeviceView : DialogViewBase, IDisposable
     {
+        private BluetoothDeviceView rootView;
+        private Button scanButton;
+        private SfListView deviceListView;
+        private StackLayout busyLayout;
+        private ActivityIndicator busyIndicator;
+
         /// <summary>
         /// Builds the dialog in code. Status label, device content and busy overlay all share row
         /// 1; the overlay and frame are added last so they draw on top while IsBusy is true.
@@ -51,7 +57,7 @@ namespace SyroVia.Bluetooth.Views
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                 Margin = new Thickness(3, 3, 3, 3)
             };
-            titleLabel.SetBinding(Label.TextProperty, "Title");
+            titleLabel.SetBinding(Label.TextProperty, "DeviceDescription");
             titleLabel.SetDynamicResource(Label.TextColorProperty, "HeaderTextColour");
             headerGrid.Children.Add(titleLabel);
 
@@ -64,7 +70,7 @@ namespace SyroVia.Bluetooth.Views
                 TextColor = StaticColour("HeaderButtonTextColour"),
                 BackgroundColor = Color.Transparent
             };
-            closeButton.SetBinding(Button.CommandProperty, "CloseCommand");
+            closeButton.SetBinding(Button.CommandProperty, "DoneCommand");
             headerGrid.Children.Add(closeButton);
             mainGrid.Children.Add(headerGrid);
 
@@ -76,7 +82,7 @@ namespace SyroVia.Bluetooth.Views
                 HorizontalTextAlignment = TextAlignment.Center,
                 VerticalTextAlignment = TextAlignment.Center
             };
-            statusLabel.SetBinding(Label.TextProperty, "StatusMessage");
+            statusLabel.SetBinding(Label.TextProperty, "PermissionsMessage");
             Grid.SetRow(statusLabel, 1);
             mainGrid.Children.Add(statusLabel);
 
@@ -88,7 +94,7 @@ namespace SyroVia.Bluetooth.Views
                 BackgroundColor = StaticColour("ContentBackgroundColour")
             };
             Grid.SetRow(contentLayout, 1);
-            contentLayout.SetBinding(IsVisibleProperty, "IsBluetoothOn");
+            contentLayout.SetBinding(IsVisibleProperty, "IsBluetoothEnabled");
 
             // Connected device
             var connectedGrid = new Grid
@@ -124,7 +130,7 @@ namespace SyroVia.Bluetooth.Views
             };
             Grid.SetRow(connectedNameLabel, 1);
             Grid.SetColumn(connectedNameLabel, 0);
-            connectedNameLabel.SetBinding(Label.TextProperty, "ConnectedDevice.Name");
+            connectedNameLabel.SetBinding(Label.TextProperty, "SelectedDevice.Name");
             connectedGrid.Children.Add(connectedNameLabel);
 
             var disconnectButton = new Button
@@ -206,9 +212,9 @@ namespace SyroVia.Bluetooth.Views
             Grid.SetRow(scanButton, 0);
             Grid.SetColumn(scanButton, 1);
             Grid.SetRowSpan(scanButton, 2);
-            scanButton.SetBinding(Button.TextProperty, "ScanButtonText");
+            scanButton.SetBinding(Button.TextProperty, "DeviceScanStatus");
             scanButton.SetBinding(Button.CommandProperty, "ScanCommand");
-            scanButton.SetBinding(IsEnabledProperty, "CanScan");
+            scanButton.SetBinding(IsEnabledProperty, "ScanAvailable");
             devicesGrid.Children.Add(scanButton);
 
             deviceListView = new SfListView
@@ -221,21 +227,21 @@ namespace SyroVia.Bluetooth.Views
                 FlowDirection = FlowDirection.LeftToRight,
                 IsScrollingEnabled = true,
                 ItemsSourceChangeCachingStrategy = ItemsSourceChangeCachingStrategy.ClearItems,
-                ListViewCachingStrategy = ListViewCachingStrategy.RecycleTemplate,
+                ListViewCachingStrategy = Syncfusion.ListView.XForms.ListViewCachingStrategy.RecycleTemplate,
                 ItemSize = 60,
                 Margin = new Thickness(3, 10, 3, 10)
             };
             Grid.SetRow(deviceListView, 2);
             Grid.SetColumn(deviceListView, 0);
             Grid.SetColumnSpan(deviceListView, 2);
-            deviceListView.SetBinding(SfListView.ItemsSourceProperty, "Devices");
+            deviceListView.SetBinding(SfListView.ItemsSourceProperty, "AvailableDevices");
 
             var itemTappedBehaviour = new EventToCommandBehaviour
             {
                 EventName = "ItemTapped",
                 EventArgsConverter = itemTappedConverter
             };
-            itemTappedBehaviour.SetBinding(EventToCommandBehaviour.CommandProperty, new Binding("BindingContext.DeviceTappedCommand", source: rootView));
+            itemTappedBehaviour.SetBinding(EventToCommandBehaviour.CommandProperty, new Binding("BindingContext.SelectDeviceCommand", source: rootView));
             itemTappedBehaviour.SetBinding(EventToCommandBehaviour.CommandParameterProperty, new Binding("."));
             deviceListView.Behaviors.Add(itemTappedBehaviour);
 
@@ -289,6 +295,40 @@ namespace SyroVia.Bluetooth.Views
             mainGrid.Children.Add(busyFrame);
 
             Content = mainGrid;
+        }
+
+        /// <summary>
+        /// One row of the device list: the device name with its signal strength, and its id.
+        /// </summary>
+        private static View CreateDeviceItemView()
+        {
+            var nameLabel = new Label
+            {
+                FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)),
+                TextColor = StaticColour("PrimaryColour")
+            };
+            nameLabel.SetBinding(Label.TextProperty, nameof(IBleDevice.Name));
+
+            var idLabel = new Label
+            {
+                FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)),
+                TextColor = StaticColour("PrimaryColour")
+            };
+            idLabel.SetBinding(Label.TextProperty, nameof(IBleDevice.IdString));
+
+            var rssiImage = new Image { WidthRequest = 30, HorizontalOptions = LayoutOptions.End };
+            rssiImage.SetBinding(Image.SourceProperty, new Binding(nameof(IBleDevice.Rssi), converter: new RssiToIconConverter()));
+
+            return new StackLayout
+            {
+                Orientation = StackOrientation.Horizontal,
+                Padding = new Thickness(5),
+                Children =
+                {
+                    new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { nameLabel, idLabel } },
+                    rssiImage
+                }
+            };
         }
 
         private static Color StaticColour(string key)

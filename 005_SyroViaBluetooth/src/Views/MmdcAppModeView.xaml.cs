@@ -4,6 +4,7 @@ using SyroVia.Localisation;
 using SyroVia.ViewModels;
 using SyroVia.Views;
 using SyroVia.Behaviours;
+using SyroVia.Bluetooth.ViewModels;
 using SyroVia;
 
 namespace SyroVia.Bluetooth.Views

@@ -7,6 +7,13 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class MmdcClockView : DialogViewBase, IDisposable
     {
+        private MmdcClockView big;
+        private StackLayout bih;
+        private SfDatePicker DatePicker;
+        private SfTimePicker TimePicker;
+        private StackLayout bik;
+        private ActivityIndicator bil;
+
         /// <summary>
         /// Builds the layout in code; all bindings resolve against the BindingContext by property
         /// name.
@@ -34,11 +41,11 @@ namespace SyroVia.Bluetooth.Views
             manualButton.SetBinding(Button.CommandProperty, "ManualCommand");
             manualButton.SetBinding(VisualElement.IsEnabledProperty, "AreButtonsEnabled");
 
-            bii = new SfDatePicker();
-            bii.SetBinding(SfDatePicker.DateProperty, "Date", BindingMode.TwoWay);
+            DatePicker = new SfDatePicker();
+            DatePicker.SetBinding(SfDatePicker.DateProperty, "Date", BindingMode.TwoWay);
 
-            bij = new SfTimePicker();
-            bij.SetBinding(SfTimePicker.TimeProperty, "Time", BindingMode.TwoWay);
+            TimePicker = new SfTimePicker();
+            TimePicker.SetBinding(SfTimePicker.TimeProperty, "Time", BindingMode.TwoWay);
 
             var dateLabel = new Label();
             dateLabel.SetBinding(Label.TextProperty, "DateString");
@@ -56,7 +63,7 @@ namespace SyroVia.Bluetooth.Views
 
             bih = new StackLayout
             {
-                Children = { bii, bij, dateLabel, timeLabel, manualSetButton, manualCancelButton }
+                Children = { DatePicker, TimePicker, dateLabel, timeLabel, manualSetButton, manualCancelButton }
             };
             bih.SetBinding(VisualElement.IsVisibleProperty, "IsManualDateEntry");
             bih.SetBinding(VisualElement.IsEnabledProperty, "IsManualDateEntry");

@@ -2,18 +2,18 @@ using System;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyroVia.Bluetooth.Constants;
 using SyroVia.Bluetooth.ViewModels;
-using SyroVia.Bluetooth.Views.Internal;
-using SyroVia.Extensions;
-using SyroVia.Ioc;
 using SyroVia.Views;
 
 namespace SyroVia.Bluetooth.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MmdcConfigurationView : DialogViewBase, IDisposable
     {
+        private MmdcConfigurationView bjk;
+        private SfDataGrid bjl;
+        private StackLayout bjm;
+        private ActivityIndicator bjn;
+
         #region Layout
 
         /// <summary>
@@ -24,8 +24,9 @@ namespace SyroVia.Bluetooth.Views
         private void InitializeComponent()
         {
             bjk = this;
-            bjk.SetBinding(DoneCommandProperty, nameof(MmdcConfigurationViewModel.DoneCommand));
-            bjk.SetBinding(IsDoneEnabledProperty, nameof(MmdcConfigurationViewModel.AreButtonsEnabled));
+            var doneButton = new Button { Text = "Done" };
+            doneButton.SetBinding(Button.CommandProperty, nameof(MmdcConfigurationViewModel.DoneCommand));
+            doneButton.SetBinding(IsEnabledProperty, nameof(MmdcConfigurationViewModel.AreButtonsEnabled));
 
             var deviceNameLabel = new Label();
             deviceNameLabel.SetBinding(Label.TextProperty, "SelectedDevice.Name");
@@ -57,7 +58,7 @@ namespace SyroVia.Bluetooth.Views
                     new StackLayout
                     {
                         Orientation = StackOrientation.Horizontal,
-                        Children = { readButton, writeButton }
+                        Children = { readButton, writeButton, doneButton }
                     },
                     bjm
                 }

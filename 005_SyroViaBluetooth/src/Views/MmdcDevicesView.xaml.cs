@@ -1,10 +1,8 @@
 using System;
 using System.Threading.Tasks;
-using NFC.ViewModels;
 using Syncfusion.ListView.XForms;
 using SyroVia.Bluetooth.ViewModels;
 using SyroVia.Common;
-using SyroVia.Services;
 using SyroVia.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -16,7 +14,9 @@ namespace SyroVia.Bluetooth.Views
     {
         private bool _disposed = false;
         private ToolbarItem _syncToolbarItem;
+#if PATIENT_APP // Another product's patient/NFC code (Patient, PatientManager, PatientSelectedMessage, NfcDevicesViewModel, UpdatePatientDetails exist nowhere): left out of the build
         private Patient _patient;
+#endif
 
         public MmdcDevicesView()
         {
@@ -35,6 +35,7 @@ namespace SyroVia.Bluetooth.Views
             };
             ToolbarItems.Insert(0, _syncToolbarItem);
 
+#if PATIENT_APP
             var message = PatientManager.Instance().GetActivePatient();
             // The active patient is applied before subscribing, so the first refresh does not wait
             // for a selection message; a later message for the same patient is ignored by
@@ -42,6 +43,7 @@ namespace SyroVia.Bluetooth.Views
             OnMessage(message);
 
             MessagingCenter.Subscribe<PatientSelectedMessage>(this, NfcDevicesViewModel.PatientMessage, OnPatientMessage);
+#endif
 
             return base.SetArgumentsAsync(arguments);
         }
@@ -51,6 +53,7 @@ namespace SyroVia.Bluetooth.Views
             
         }
 
+#if PATIENT_APP
         private void OnPatientMessage(PatientSelectedMessage message)
         {
             OnMessage(message.GetPatient());
@@ -81,6 +84,7 @@ namespace SyroVia.Bluetooth.Views
             _patient = p;
             ThreadHelper.RunOnMainThread(OnDelay);
         }
+#endif
 
         public void Dispose()
         {

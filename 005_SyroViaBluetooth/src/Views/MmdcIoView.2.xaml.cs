@@ -8,6 +8,12 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class MmdcIoView : DialogViewBase, IDisposable
     {
+        private MmdcIoView blb;
+        private StackLayout ble;
+        private SfDataGrid blc;
+        private SfDataGrid bld;
+        private ActivityIndicator blf;
+
         /// <summary>
         /// Overlay is added after the main panel so it draws on top while busy.
         /// </summary>

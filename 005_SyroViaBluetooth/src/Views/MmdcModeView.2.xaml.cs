@@ -9,14 +9,9 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class MmdcModeView : DialogViewBase, IDisposable
     {
-        /// <summary>
-        /// Builds the whole dialog in code; bindings resolve against the MmdcModeViewModel set as
-        /// BindingContext.
-        /// </summary>
-        public MmdcModeView()
-        {
-            InitializeComponent();
-        }
+        private MmdcModeView blu;
+        private StackLayout blv;
+        private ActivityIndicator blw;
 
         /// <summary>
         /// Grid overlays the busy indicator on the controls; AreButtonsEnabled disables every

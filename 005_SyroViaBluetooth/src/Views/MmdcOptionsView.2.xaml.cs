@@ -6,13 +6,11 @@ using SyroVia.Views;
 
 namespace SyroVia.Bluetooth.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MmdcOptionsView : DialogViewBase, IDisposable
 	{
-		public MmdcOptionsView()
-		{
-			InitializeComponent();
-		}
+		private MmdcOptionsView bms;
+		private StackLayout bmt;
+		private ActivityIndicator bmu;
 
 		/// <summary>
 		/// Builds the tree in code. The busy overlay shares the Grid cell with mainLayout and is

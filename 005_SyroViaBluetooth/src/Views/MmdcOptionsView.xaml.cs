@@ -1,5 +1,3 @@
-using Syncfusion.SfPicker.XForms;
-using SyroVia.Bluetooth.Sdk;
 using SyroVia.Bluetooth.ViewModels;
 using SyroVia.ViewModels;
 using SyroVia.Views;

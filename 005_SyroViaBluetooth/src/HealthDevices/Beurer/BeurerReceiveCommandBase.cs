@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace SyroVia.Bluetooth.HealthDevices.Beurer
 {
   /// <summary>
@@ -13,5 +15,16 @@ namespace SyroVia.Bluetooth.HealthDevices.Beurer
     }
 
     public bool Success => success;
+
+    /// <summary>
+    /// A reply is 16 bytes: the success or error header, 14 bytes of content and the checksum of
+    /// the first 15.
+    /// </summary>
+    protected static bool IsValidMessage(byte[] data, byte successHeader, byte errorHeader)
+    {
+      return data != null && data.Length == 16 &&
+             (data[0] == successHeader || data[0] == errorHeader) &&
+             CalculateChecksum(data.Take(15)) == data[15];
+    }
   }
 }

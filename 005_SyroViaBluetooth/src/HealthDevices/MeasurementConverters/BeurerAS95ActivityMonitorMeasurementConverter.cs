@@ -26,8 +26,8 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                 if (Beurer.GetCurrentActivityDataResponseCommand.FromByteArray(data, out resultCmd))
                 {
                     measurements.Add(HealthID.STEP_COUNT, resultCmd.StepCount, "93111");
-                    measurements.Add(HealthID.CALORIES_BURNED, resultCmd.CaloriesBurned, ActivityMonitor.UNITS_CALORIE);
-                    measurements.Add(HealthID.WALKING_DISTANCE, resultCmd.WalkingDistance, ActivityMonitor.UNITS_METER);
+                    measurements.Add(HealthID.CALORIES_BURNED, resultCmd.CaloriesBurned, Units.Activity.KiloCalories);
+                    measurements.Add(HealthID.WALKING_DISTANCE, resultCmd.WalkingDistance, Units.Activity.Meters);
                     // Activity time is stored with no unit string, unlike calories and distance.
                     measurements.Add(HealthID.ACTIVITY_TIME, resultCmd.ActivityTime, string.Empty);
                 }

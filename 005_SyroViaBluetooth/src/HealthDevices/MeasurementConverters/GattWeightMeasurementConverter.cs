@@ -43,8 +43,8 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                 }
                 else
                 {
-                    // Bit 0 set reads bytes 3 and 4 instead of 1 and 2, at 0.01 lb per step.
-                    float weightLb = BitConverter.ToUInt16(data, 3) * 0.01f;
+                    // Bit 0 set reads the same bytes 1 and 2, at 0.01 lb per step.
+                    float weightLb = BitConverter.ToUInt16(data, 1) * 0.01f;
                     // Pounds are always converted, so the result is in kilograms either way; for
                     // example 154.32 lb / 2.2046 = 70 kg.
                     weightKg = weightLb / 2.2046f;

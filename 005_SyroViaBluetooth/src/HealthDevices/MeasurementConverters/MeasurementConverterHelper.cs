@@ -573,7 +573,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
         public static string TemperatureLocationName(int type)
         {
             // Codes outside 1 to 9 map to the unknown text.
-            var location = Constants.UnknownString;
+            var location = TemperatureReadingLocations.Unknown;
 
             switch (type)
             {

@@ -146,7 +146,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
 
                         // The whole list is written back under the same key it was read from, so
                         // the next run resumes from the newest day stored.
-                        await _DictionaryRepository.SaveAsync(SessionStateManager.Current.CurrentRecord.RecordIndexId, Guid.Empty, nameof(_Activities), serializedActivities, Dalrinor.Protobuf.XDataType.StringDataType, SessionStateManager.Current.CurrentUserName);
+                        await _DictionaryRepository.SaveAsync(SessionStateManager.Current.CurrentRecord.RecordIndexId, Guid.Empty, nameof(_Activities), serializedActivities, Dalrinor.Protobuf.XDataType.String, SessionStateManager.Current.CurrentUserName);
                     }
                 }
 

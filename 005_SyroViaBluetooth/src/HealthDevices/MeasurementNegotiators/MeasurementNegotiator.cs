@@ -7,8 +7,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using Dalrinor.Protobuf.BloodGlucose;
-using Xamarin.CommunityToolkit.Helpers;
 using SyroVia.Bluetooth.HealthDevices.Microdot;
 
 namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
@@ -29,7 +27,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
 
             // Only services matching the requested health device are used, so a list with none
             // yields a result with no characteristics.
-            foreach (IService s in services.Where(x => x.HealthDeviceId () == healthDeviceId))
+            foreach (IService s in services.Where(x => HealthDeviceService.GattCharacteristicForHealthDevice (healthDeviceId, x.Id) != null))
                 {
                 // Retrieve the characteristic for the service
                 var key = HealthDeviceService.GattCharacteristicForHealthDevice (healthDeviceId, s.Id);

@@ -11,10 +11,7 @@ using Plugin.BLE.Abstractions.EventArgs;
 using Xamarin.Forms;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
-using Dalrinor.Protobuf.Constants;
 using Xamarin.Forms.Internals;
-using Dalrinor.Protobuf.BloodGlucose;
-using Xamarin.CommunityToolkit.Helpers;
 using SyroVia.Bluetooth.HealthDevices.Microdot;
 
 namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators

@@ -1,3 +1,5 @@
+using System;
+
 namespace SyroVia.Bluetooth.HealthDevices.Microdot
 {
     /// <summary>
@@ -29,5 +31,97 @@ namespace SyroVia.Bluetooth.HealthDevices.Microdot
         /// The codes skip from 0x07 to 0x0A, so unlisted bytes have no name.
         /// </summary>
         InsufficientSample = 0x0A
+    }
+
+    // The meter's message format is not in this source: no message is recognised as one of the
+    // results below, and the requests cannot be encoded.
+
+    public abstract class ReceiveCommandBase
+    {
+        public static bool IsCompleteMessage(byte[] data)
+        {
+            return true;
+        }
+    }
+
+    public abstract class ResultReadingCommandBase : ReceiveCommandBase
+    {
+        public ResultReadingState Status { get; protected set; }
+    }
+
+    public class DeviceUnitReadingCommand : ReceiveCommandBase
+    {
+        public string Units { get; private set; }
+
+        public static bool FromByteArray(byte[] data, out DeviceUnitReadingCommand command)
+        {
+            command = null;
+            return false;
+        }
+    }
+
+    public class ResultReadingStripInsertedCommand : ResultReadingCommandBase
+    {
+        public static bool FromByteArray(byte[] data, out ResultReadingCommandBase command)
+        {
+            command = null;
+            return false;
+        }
+    }
+
+    public class ResultReadingBloodCollectedCommand : ResultReadingCommandBase
+    {
+        public static bool FromByteArray(byte[] data, out ResultReadingCommandBase command)
+        {
+            command = null;
+            return false;
+        }
+    }
+
+    public class ResultReadingErrorCommand : ResultReadingCommandBase
+    {
+        public ResultReadingErrorCode ErrorCode { get; private set; }
+
+        public static bool FromByteArray(byte[] data, out ResultReadingErrorCommand command)
+        {
+            command = null;
+            return false;
+        }
+    }
+
+    public class ResultReadingCommand : ResultReadingCommandBase
+    {
+        public float Reading { get; private set; }
+
+        public string SampleType { get; private set; }
+
+        public static bool FromByteArray(byte[] data, string units, out ResultReadingCommand command)
+        {
+            command = null;
+            return false;
+        }
+    }
+
+    public class RequestDeviceTestUnitCommand : IWriteCommand
+    {
+        public byte[] ToByteArray()
+        {
+            throw new NotSupportedException("The Microdot message format is not known.");
+        }
+    }
+
+    public class SetTimestampCommand : IWriteCommand
+    {
+        private readonly DateTime timestamp;
+
+        public SetTimestampCommand(DateTime timestamp)
+        {
+            this.timestamp = timestamp;
+        }
+
+        public byte[] ToByteArray()
+        {
+            throw new NotSupportedException("The Microdot message format is not known.");
+        }
     }
 }
