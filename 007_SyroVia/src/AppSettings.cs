@@ -471,8 +471,8 @@ namespace SyroVia
             set
             {
                 // The new value is always written to storage. It is kept in memory only while the
-                // mode is PinOnly.
-                _Pin = !(SecurityMode == XSecurityMode.PinOnly) ? null : value;
+                // mode is SecurityLow.
+                _Pin = !(SecurityMode == XSecurityMode.SecurityLow) ? null : value;
                 Task.Run(async () =>
                     await SetValueAsync(AppPropertyKey.Pin, value))
                 .ConfigureAwait(false).GetAwaiter().GetResult();
@@ -496,8 +496,8 @@ namespace SyroVia
                     // A stored mode is converted from its integer text on every read.
                     return (XSecurityMode)Convert.ToInt32(value);
                 }
-                // With nothing stored, the mode defaults to Qr and that default is cached.
-                return _SecurityMode = XSecurityMode.Qr;
+                // With nothing stored, the mode defaults to SecurityMedium and that default is cached.
+                return _SecurityMode = XSecurityMode.SecurityMedium;
             }
             set
             {
@@ -678,6 +678,18 @@ namespace SyroVia
         {
             return SetValueAsync(AppPropertyKey.LogoutImmediately, value.ToString());
         }
+        public static Task<ClientType> GetClientTypeAsync()
+        {
+            return GetValueOrDefaultAsync(AppPropertyKey.ClientType, default(ClientType), value => (ClientType)Convert.ToInt32(value));
+        }
+        public static Task<bool> GetShowPinAsync()
+        {
+            return GetValueOrDefaultAsync(AppPropertyKey.ShowPin, false, Convert.ToBoolean);
+        }
+        public static Task<bool> GetLogoutImmediatelyAsync()
+        {
+            return GetValueOrDefaultAsync(AppPropertyKey.LogoutImmediately, false, Convert.ToBoolean);
+        }
 
         private static int? _LocationPeriod;
         internal static int? LocationPeriod
@@ -714,9 +726,9 @@ namespace SyroVia
                 Task.Run(async()=>await SetValueAsync(AppPropertyKey.QrCode, (string)null)).ConfigureAwait(false).GetAwaiter().GetResult();
                 Task.Run(async () => await SetValueAsync(AppPropertyKey.Pin, (string)null)).ConfigureAwait(false).GetAwaiter().GetResult();
             }
-            else if (securityMode == XSecurityMode.Qr)
+            else if (securityMode == XSecurityMode.SecurityMedium)
             {
-                // For Qr, the cached QR code is written back and the PIN is removed. A null cached
+                // For SecurityMedium, the cached QR code is written back and the PIN is removed. A null cached
                 // code also removes the QR code.
                 Task.Run(async () => await SetValueAsync(AppPropertyKey.QrCode, _QrCode)).ConfigureAwait(false).GetAwaiter().GetResult();
                 Task.Run(async () => await SetValueAsync(AppPropertyKey.Pin, (string)null)).ConfigureAwait(false).GetAwaiter().GetResult();

@@ -117,7 +117,7 @@ namespace SyroVia
             await ThreadHelper.RunOnMainThreadAsync(async () =>
             {
                 var permissionState = await this._permissionService.CheckAccessAsync(Permission.Location);
-                result = permissionState.Any(state => state == PlatformServices.PermissionState.Granted);
+                result = permissionState.Any(state => state.State);
             });
 
             return result;

@@ -11,6 +11,7 @@ public class XCommsServiceClient : ClientBase<IXCommsService>, IXCommsService
     {
     }
 
+#if NETFRAMEWORK // endpoint configuration files are read by WCF on .NET Framework only
     public XCommsServiceClient(string endpointConfigurationName) : base(endpointConfigurationName)
     {
     }
@@ -22,6 +23,7 @@ public class XCommsServiceClient : ClientBase<IXCommsService>, IXCommsService
     public XCommsServiceClient(string endpointConfigurationName, EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
     {
     }
+#endif
 
     public XCommsServiceClient(Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
     {

@@ -10,13 +10,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using SyroVia.Application;
 using SyroVia.Common;
 using SyroVia.Diagnostics;
 using SyroVia.IO;
 using SyroVia.Messages;
 using SyroVia.PlatformServices;
-using SyroVia.Services.UI;
 using SyroVia.ViewModels;
 using Dalrinor.CommsWebService;
 using Dalrinor.Protobuf;
@@ -311,7 +309,7 @@ namespace SyroVia.Comms
 							NotifyDisplayMessage(AppResources.DeviceNotAuthorised, this.commsError, ConnectionState.Disconnected);
 							break;
 						case ErrorReturnType.ErrorCode.NotAssigned:
-							if (AppSettings.SecurityMode == XSecurityMode.Unencrypted)
+							if (AppSettings.SecurityMode == XSecurityMode.SecurityLow)
 							{
 								NotifyDisplayMessage(AppResources.DeviceNotAssigned, this.commsError, ConnectionState.Disconnected);
 								break;
@@ -790,7 +788,7 @@ namespace SyroVia.Comms
 		{
 			// Enum.TryParse is case-sensitive and also accepts numeric strings. The lowercase
 			// names are matched separately. Any other value, including null, falls back to
-			// Unencrypted.
+			// SecurityLow.
 			if (Enum.TryParse<XSecurityMode>(securityModeName, out var result))
 			{
 				return result;
@@ -798,15 +796,15 @@ namespace SyroVia.Comms
 
 			if (String.Equals(securityModeName, "encrypted", StringComparison.Ordinal))
 			{
-				return XSecurityMode.Encrypted;
+				return XSecurityMode.SecurityMedium;
 			}
 
 			if (String.Equals(securityModeName, "authenticated", StringComparison.Ordinal))
 			{
-				return XSecurityMode.Authenticated;
+				return XSecurityMode.SecurityHigh;
 			}
 
-			return XSecurityMode.Unencrypted;
+			return XSecurityMode.SecurityLow;
 		}
 
 		private void SaveSecurityMode(XSecurityMode securityMode)
@@ -958,7 +956,7 @@ namespace SyroVia.Comms
 					AppSettings.SystemOutgoingSize = runningSizePendingUpload;
 					AppSettings.SystemOutgoingTotalCount = this.outstandingTransactionCount;
 					AppSettings.SystemOutgoingTotalSize = runningSizePendingUpload + runningSizeConfirmedDelivered;
-					MessagingCenter.Send(new DataTransferDetailsUpdatedMessage(), "DATA_TRANSFER_DETAILS_UPDATED");
+					MessagingCenter.Send(new DataTransferDetailsUpdatedMessage(), nameof(DataTransferDetailsUpdatedMessage));
 					System.IO.FileInfo uploadFileInfo = pending.First();
 					LogService.Debug("DoUploadAsync: Uploading  " + uploadFileInfo.Name);
 
@@ -996,7 +994,7 @@ namespace SyroVia.Comms
 							runningSizePendingUpload -= uploadFileInfo.Length;
 							runningSizeConfirmedDelivered += uploadFileInfo.Length;
 							AppSettings.SystemOutgoingSize = runningSizePendingUpload;
-							MessagingCenter.Send(new DataTransferDetailsUpdatedMessage(), "DATA_TRANSFER_DETAILS_UPDATED");
+							MessagingCenter.Send(new DataTransferDetailsUpdatedMessage(), nameof(DataTransferDetailsUpdatedMessage));
 						}
 					}
 					catch (ArgumentNullException ex)

@@ -214,19 +214,19 @@ namespace SyroVia.Comms
                             // Entries marked Ignore are read past with success unchanged.
                             if (envelope.Action != XAction.Ignore)
                             {
-                                if (envelope.PacketType == XPacketType.Infrastructure)
+                                if (envelope.PacketType == XPacketType.PtInfrastructure)
                                 {
                                     success = await ProcessInfrastructure(envelope, secureArchiveEntry).ConfigureAwait(false);
                                 }
-                                else if (envelope.PacketType == XPacketType.Record)
+                                else if (envelope.PacketType == XPacketType.PtRecord)
                                 {
                                     success = await ProcessRecord(envelope, secureArchiveEntry).ConfigureAwait(false);
                                 }
-                                else if (envelope.PacketType == XPacketType.RecordIndex)
+                                else if (envelope.PacketType == XPacketType.PtRecordIndex)
                                 {
                                     success = await ProcessRecordIndex(envelope, secureArchiveEntry).ConfigureAwait(false);
                                 }
-                                else if (envelope.PacketType == XPacketType.File)
+                                else if (envelope.PacketType == XPacketType.PtFile)
                                 {
                                     success = await ProcessFile(envelope, secureArchiveEntry, dataKey).ConfigureAwait(false);
                                 }
@@ -324,7 +324,7 @@ namespace SyroVia.Comms
 
             MessagingCenter.Send(
                 new PacketSyncMessage(
-                    XPacketType.Infrastructure,
+                    XPacketType.PtInfrastructure,
                     false,
                     SyncType.Import)
                 {
@@ -430,7 +430,7 @@ namespace SyroVia.Comms
                 await new ConfigurationRepository().CreateAllAsync(infrastructure.Configurations).ConfigureAwait(false);
 
                 MessagingCenter.Send(
-                    new ItemImportedMessage(XPacketType.Configuration),
+                    new ItemImportedMessage(XPacketType.PtConfiguration),
                     MessageNames.CommsRequestImportMessage);
 
                 UpdateInfrastructureProgress("dictionaries");
@@ -501,11 +501,11 @@ namespace SyroVia.Comms
 
                 MessagingCenter.Send(
                     new PacketSyncMessage(
-                        XPacketType.UserGroup,
+                        XPacketType.PtUserGroup,
                         false,
                         SyncType.Import)
                     {
-                        ActionType = XAction.Create
+                        ActionType = XAction.Insert
                     },
                     MessageNames.CommsRequestSyncProgressMessage);
 
@@ -525,7 +525,7 @@ namespace SyroVia.Comms
                 LogService.Debug("Infrastructure imported.");
 
                 PacketSyncMessage syncMessage = new PacketSyncMessage(
-                    XPacketType.Infrastructure,
+                    XPacketType.PtInfrastructure,
                     false,
                     SyncType.Import)
                 {
@@ -544,7 +544,7 @@ namespace SyroVia.Comms
                     MessageNames.PacketDecodeMessage);
 
                 MessagingCenter.Send(
-                    new ItemImportedMessage(XPacketType.Infrastructure),
+                    new ItemImportedMessage(XPacketType.PtInfrastructure),
                     MessageNames.CommsRequestImportMessage);
 
                 LogService.Debug("Infrastructure import messages sent.");
@@ -611,7 +611,7 @@ namespace SyroVia.Comms
 
                     switch (envelope.PacketType)
                     {
-                        case XPacketType.Form:
+                        case XPacketType.PtForm:
                         {
                             FormRepository formRepository = new FormRepository();
                             FormVersionRepository formVersionRepository = new FormVersionRepository();
@@ -660,7 +660,7 @@ namespace SyroVia.Comms
                             return saved;
                         }
 
-                        case XPacketType.FormData:
+                        case XPacketType.PtFormData:
                         {
                             FormDataRepository formDataRepository = new FormDataRepository();
                             FormVersionRepository formVersionRepository = new FormVersionRepository();
@@ -687,7 +687,7 @@ namespace SyroVia.Comms
                             return await formDataRepository.CreateAsync(xf).ConfigureAwait(false);
                         }
 
-                        case XPacketType.FormVersion:
+                        case XPacketType.PtFormVersion:
                         {
                             FormVersionRepository formVersionRepository = new FormVersionRepository();
 
@@ -699,7 +699,7 @@ namespace SyroVia.Comms
                             return await formVersionRepository.CreateAsync(XFormVersion.Parser.ParseFrom(mem)).ConfigureAwait(false);
                         }
 
-                        case XPacketType.Configuration:
+                        case XPacketType.PtConfiguration:
                         {
                             ConfigurationRepository configurationRepository = new ConfigurationRepository();
                             int configurationKey = envelope.Id.ToIntInvariant();
@@ -721,7 +721,7 @@ namespace SyroVia.Comms
                             {
                                 MessagingCenter.Send(
                                     new ItemImportedMessage(
-                                        XPacketType.Configuration,
+                                        XPacketType.PtConfiguration,
                                         envelope.Action,
                                         configurationKey),
                                     MessageNames.CommsRequestImportMessage);
@@ -730,7 +730,7 @@ namespace SyroVia.Comms
                             return saved;
                         }
 
-                        case XPacketType.Dictionary:
+                        case XPacketType.PtDictionary:
                         {
                             DictionaryRepository dictionaryRepository = new DictionaryRepository();
                             XDictionary xDictionary = XDictionary.Parser.ParseFrom(mem);
@@ -746,7 +746,7 @@ namespace SyroVia.Comms
                             return await dictionaryRepository.CreateAsync(xDictionary);
                         }
 
-                        case XPacketType.RecordType:
+                        case XPacketType.PtRecordType:
                         {
                             RecordTypeRepository recordTypeRepository = new RecordTypeRepository();
 
@@ -758,7 +758,7 @@ namespace SyroVia.Comms
                             return await recordTypeRepository.CreateAsync(XRecordType.Parser.ParseFrom(mem)).ConfigureAwait(false);
                         }
 
-                        case XPacketType.RecordGroup:
+                        case XPacketType.PtRecordGroup:
                         {
                             if (envelope.Action == XAction.Delete)
                             {
@@ -797,7 +797,7 @@ namespace SyroVia.Comms
                             return true;
                         }
 
-                        case XPacketType.FormGroup:
+                        case XPacketType.PtFormGroup:
                         {
                             FormGroupRepository formGroupRepository = new FormGroupRepository();
 
@@ -827,7 +827,7 @@ namespace SyroVia.Comms
                             return saved;
                         }
 
-                        case XPacketType.Group:
+                        case XPacketType.PtGroup:
                         {
                             GroupRepository groupRepository = new GroupRepository();
 
@@ -839,7 +839,7 @@ namespace SyroVia.Comms
                             return await groupRepository.CreateAsync(XGroup.Parser.ParseFrom(mem)).ConfigureAwait(false);
                         }
 
-                        case XPacketType.Increment:
+                        case XPacketType.PtIncrement:
                         {
                             IncrementRepository incrementRepository = new IncrementRepository();
 
@@ -851,7 +851,7 @@ namespace SyroVia.Comms
                             return await incrementRepository.CreateAsync(XIncrement.Parser.ParseFrom(mem)).ConfigureAwait(false);
                         }
 
-                        case XPacketType.IncrementValue:
+                        case XPacketType.PtIncrementValue:
                         {
                             IncrementValueRepository incrementValueRepository = new IncrementValueRepository();
 
@@ -863,7 +863,7 @@ namespace SyroVia.Comms
                             return await incrementValueRepository.CreateAsync(XIncrementValue.Parser.ParseFrom(mem)).ConfigureAwait(false);
                         }
 
-                        case XPacketType.Message:
+                        case XPacketType.PtMessage:
                         {
                             MessageRepository messageRepository = new MessageRepository();
 
@@ -882,7 +882,7 @@ namespace SyroVia.Comms
                             {
                                 MessagingCenter.Send(
                                     new ItemImportedMessage(
-                                        XPacketType.Message,
+                                        XPacketType.PtMessage,
                                         envelope.Action,
                                         result), MessageNames.CommsRequestImportMessage);
 
@@ -892,7 +892,7 @@ namespace SyroVia.Comms
                             return false;
                         }
 
-                        case XPacketType.User:
+                        case XPacketType.PtUser:
                         {
                             UserRepository userRepository = new UserRepository();
 
@@ -904,7 +904,7 @@ namespace SyroVia.Comms
                             return await userRepository.CreateAsync(XUser.Parser.ParseFrom(mem)).ConfigureAwait(false);
                         }
 
-                        case XPacketType.UserGroup:
+                        case XPacketType.PtUserGroup:
                         {
                             bool saved;
                             int userGroupId = envelope.Id.ToIntInvariant();
@@ -984,7 +984,7 @@ namespace SyroVia.Comms
                             {
                                 MessagingCenter.Send(
                                     new ItemImportedMessage(
-                                        XPacketType.UserGroup,
+                                        XPacketType.PtUserGroup,
                                         envelope.Action,
                                         userGroupId),
                                     MessageNames.CommsRequestImportMessage);
@@ -993,7 +993,7 @@ namespace SyroVia.Comms
                             return saved;
                         }
 
-                        case XPacketType.UserFilter:
+                        case XPacketType.PtUserFilter:
                         {
                             // Filter deletes are accepted without changes, so they never fail an
                             // archive.
@@ -1072,7 +1072,7 @@ namespace SyroVia.Comms
                             return true;
                         }
 
-                        case XPacketType.GroupFeature:
+                        case XPacketType.PtGroupFeature:
                         {
                             GroupFeatureRepository groupFeatureRepository = new GroupFeatureRepository();
                             int groupFeatureId = envelope.Id.ToIntInvariant();
@@ -1091,7 +1091,7 @@ namespace SyroVia.Comms
                             {
                                 MessagingCenter.Send(
                                     new ItemImportedMessage(
-                                        XPacketType.GroupFeature,
+                                        XPacketType.PtGroupFeature,
                                         envelope.Action,
                                         groupFeatureId),
                                     MessageNames.CommsRequestImportMessage);
@@ -1100,7 +1100,7 @@ namespace SyroVia.Comms
                             return saved;
                         }
 
-                        case XPacketType.Feature:
+                        case XPacketType.PtFeature:
                         {
                             FeatureRepository featureRepository = new FeatureRepository();
                             int featureId = envelope.Id.ToIntInvariant();
@@ -1119,7 +1119,7 @@ namespace SyroVia.Comms
                             {
                                 MessagingCenter.Send(
                                     new ItemImportedMessage(
-                                        XPacketType.Feature,
+                                        XPacketType.PtFeature,
                                         envelope.Action,
                                         featureId),
                                     MessageNames.CommsRequestImportMessage);
@@ -1128,14 +1128,14 @@ namespace SyroVia.Comms
                             return saved;
                         }
 
-                        case XPacketType.MediaFile:
+                        case XPacketType.PtMediaLibrary:
                             return await ProcessGenericItem(
                                 mediaFilePacketHandler,
                                 envelope.Action,
                                 envelope.Id,
                                 mem).ConfigureAwait(false);
 
-                        case XPacketType.MediaAlbum:
+                        case XPacketType.PtMediaAlbum:
                             return await ProcessGenericItem(
                                 albumPacketHandler,
                                 envelope.Action,
@@ -1203,7 +1203,7 @@ namespace SyroVia.Comms
 
                         MessagingCenter.Send(
                             new ItemImportedMessage(
-                                XPacketType.RecordIndex,
+                                XPacketType.PtRecordIndex,
                                 envelope.Action,
                                 recordIndexId),
                             MessageNames.CommsRequestImportMessage);
@@ -1296,7 +1296,7 @@ namespace SyroVia.Comms
 
                     MessagingCenter.Send(
                         new ItemImportedMessage(
-                            XPacketType.RecordIndex,
+                            XPacketType.PtRecordIndex,
                             envelope.Action,
                             id),
                         MessageNames.CommsRequestImportMessage);
@@ -1359,7 +1359,7 @@ namespace SyroVia.Comms
 
                         MessagingCenter.Send(
                             new ItemImportedMessage(
-                                XPacketType.RecordIndex,
+                                XPacketType.PtRecordIndex,
                                 envelope.Action,
                                 recordIndexId),
                             MessageNames.CommsRequestImportMessage);
@@ -1411,7 +1411,7 @@ namespace SyroVia.Comms
 
                     MessagingCenter.Send(
                         new ItemImportedMessage(
-                            XPacketType.RecordIndex,
+                            XPacketType.PtRecordIndex,
                             envelope.Action,
                             id),
                         MessageNames.CommsRequestImportMessage);
@@ -1550,11 +1550,11 @@ namespace SyroVia.Comms
 
             switch (action)
             {
-                case XAction.Create:
+                case XAction.Insert:
                     result = await packetHandler.HandleInsertAsync(stream).ConfigureAwait(false);
                     break;
 
-                case XAction.Modify:
+                case XAction.Update:
                     result = await packetHandler.HandleUpdateAsync(stream).ConfigureAwait(false);
                     break;
 
@@ -1593,7 +1593,7 @@ namespace SyroVia.Comms
 
                 MessagingCenter.Send(
                     new ItemImportedMessage(
-                        XPacketType.RecordIndex,
+                        XPacketType.PtRecordIndex,
                         XAction.Delete,
                         recordGroup.RecordIndexId),
                     MessageNames.CommsRequestImportMessage);
@@ -1634,7 +1634,7 @@ namespace SyroVia.Comms
 
                 MessagingCenter.Send(
                     new ItemImportedMessage(
-                        XPacketType.RecordIndex,
+                        XPacketType.PtRecordIndex,
                         XAction.Delete,
                         removedRecord.RecordIndexId),
                     MessageNames.CommsRequestImportMessage);

@@ -57,7 +57,7 @@ namespace SyroVia.Comms
                 // case of trying to import a message without a .xml file extension, so this seems
                 // to be the best way to handle our requirements.
                 return directory
-                    .GetFiles("*.xm")
+                    .GetFiles("*.xapk")
                     .OrderBy(f => f.Length)
                     .ToList();
             }

@@ -54,10 +54,10 @@ namespace SyroVia.Comms
                 return false;
             }
 
-            // Both conditions must hold: the chain must have no policy errors, and the hash must
-            // match an entry, ignoring letter case.
+            // Both conditions must hold: the chain must have no policy errors, and the base64 SHA-1
+            // hash must match an entry.
             return sslPolicyErrors == SslPolicyErrors.None &&
-                knownCertificateHashes.Contains(certificate.GetCertHashString(), StringComparer.OrdinalIgnoreCase);
+                knownCertificateHashes.Contains(Convert.ToBase64String(certificate.GetCertHash()), StringComparer.Ordinal);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace SyroVia.Data
 				}
 
 				LogService.Debug("Creating database connection.");
-				_connection = new SQLiteAsyncConnection(GetDatabaseFilePath(), true, Key);
+				_connection = new SQLiteAsyncConnection(new SQLiteConnectionString(GetDatabaseFilePath(), true, key: Key));
 				LogService.Debug("Database connection created.");
 			}
 
@@ -164,7 +164,7 @@ namespace SyroVia.Data
 				catch (SQLiteException ex)
 				{
 				    LogService.Error("Could not create database connection.", ex);
-					if (ex.Result == SQLite3.Result.NotADatabase)
+					if (ex.Result == SQLite3.Result.NonDBFile)
 					{
 						SetState(DatabaseState.LoginFail);
 						return;

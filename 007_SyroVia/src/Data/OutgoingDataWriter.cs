@@ -1,4 +1,3 @@
-using Expressive;
 using Google.Protobuf;
 using MetadataExtractor;
 using SQLite;

@@ -38,7 +38,7 @@ namespace SyroVia.IO {
 
         internal static void WriteIncomingDataZip(byte[] data) {
             // UTC ticks make each sync file name unique per call within tick resolution.
-            WriteIncomingData(data, $"Sync_{DateTime.UtcNow.Ticks}.zip");
+            WriteIncomingData(data, $"Sync_{DateTime.UtcNow.Ticks}.xdc.inc");
         }
     }
 }

@@ -5,6 +5,8 @@ namespace SyroVia.Messages
     /// </summary>
     public class CommsForceMessage
     {
+        public const string CommsForceMessageEventName = "CommsForceMessage";
+
         public CommsForceMessage()
         {
         }

@@ -35,7 +35,7 @@ namespace SyroVia.PlatformServices {
     public virtual System.Collections.Generic.IList<Size> GetFormDesignSizes(System.Collections.Generic.IEnumerable<XView> designViews) {
       // Distinct drops repeated width and height pairs, so several designs with one size give one
       // entry.
-      return designViews.Select(v => new Size(v.Width, v.Height)).Distinct().ToList();
+      return designViews.Select(v => new Size(v.ResolutionX, v.ResolutionY)).Distinct().ToList();
     }
 
     /// <summary>
@@ -78,7 +78,7 @@ namespace SyroVia.PlatformServices {
       var displaySizeView = GetBestViewSizeForDisplaySize(displaySize, formSizes);
 
       // First throws when nothing matches rather than returning null.
-      return designViews.First(e => e.Width == displaySizeView.Width && e.Height == displaySizeView.Height) ?? designViews.First();
+      return designViews.First(e => e.ResolutionX == displaySizeView.Width && e.ResolutionY == displaySizeView.Height) ?? designViews.First();
     }
 
     /// <summary>

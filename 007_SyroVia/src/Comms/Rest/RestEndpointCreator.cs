@@ -1,6 +1,7 @@
 using System;
 
 using Refit;
+using Dalrinor.IO;
 
 using SyroVia.Comms.Rest;
 

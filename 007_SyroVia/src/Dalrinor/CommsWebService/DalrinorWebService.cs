@@ -92,6 +92,12 @@ namespace Dalrinor.CommsWebService
             
             [System.Runtime.Serialization.EnumMemberAttribute()]
             DataRejected = -2147220978,
+            
+            [System.Runtime.Serialization.EnumMemberAttribute()]
+            AccountSuspended = -2147220977,
+            
+            [System.Runtime.Serialization.EnumMemberAttribute()]
+            ClientActivationExpired = -2147220976,
         }
     }
     

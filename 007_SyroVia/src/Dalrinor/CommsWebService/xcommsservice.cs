@@ -1,4 +1,4 @@
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+﻿[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 [System.ServiceModel.ServiceContractAttribute(ConfigurationName="IXCommsService")]
 public interface IXCommsService {
     
@@ -634,6 +634,8 @@ namespace SyroVia.Data.Models {
         Fetching,
 
         Full,
+
+        SuperLight,
     }
     
     public enum UserActivityType {
@@ -741,6 +743,12 @@ namespace SyroVia.Data.Repositories {
         System.Threading.Tasks.Task<string> GetStringAsync(SyroVia.Data.Models.ConfigurationKey configurationKey, string defaultValue = null);
 
         System.Threading.Tasks.Task SaveStringAsync(SyroVia.Data.Models.ConfigurationKey key, string value);
+
+        System.Threading.Tasks.Task CreateAllAsync(System.Collections.Generic.IEnumerable<Dalrinor.Protobuf.XConfiguration> configurations);
+
+        System.Threading.Tasks.Task<bool> CreateAsync(Dalrinor.Protobuf.XConfiguration configuration);
+
+        System.Threading.Tasks.Task<bool> DeleteAsync(Dalrinor.Protobuf.XKey key);
     }
     
     public interface IDictionaryRepository {

@@ -8,6 +8,7 @@ namespace SyroVia.Data.Models
     {
 		[PrimaryKey, AutoIncrement]
 		public int DictionaryId { get; set; }
+		[Column("RecordIndexID")]
 		public int? RecordId { get; set; }
 		public Guid? UserId { get; set; }
 		public string Name { get; set; }

@@ -54,13 +54,13 @@ namespace SyroVia.Data.Models
                 // "0".
                 switch ((XDataType)x.DataType)
                 {
-                    case XDataType.BooleanType:
+                    case XDataType.Boolean:
                         vr[x.ColumnName] = false;
                         break;
-                    case XDataType.DoubleType:
+                    case XDataType.Float:
                         vr[x.ColumnName] = 1.0d;
                         break;
-                    case XDataType.LongType:
+                    case XDataType.Integer:
                         // This stores an int, not a long; callers reading the value must convert
                         // rather than cast to long.
                         vr[x.ColumnName] = 1;

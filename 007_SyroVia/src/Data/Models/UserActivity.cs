@@ -99,5 +99,11 @@ namespace SyroVia.Data.Models
             get { return _useractivityid; }
             set { _useractivityid = value; }
         }
+
+        /// <summary>
+        /// Device and app version the activity was recorded on.
+        /// </summary>
+        public string DeviceId { get; set; }
+        public string AppVersion { get; set; }
     }
 }

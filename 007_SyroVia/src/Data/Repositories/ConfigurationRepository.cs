@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using SyroVia.Data.Models;
@@ -14,7 +14,7 @@ namespace SyroVia.Data.Repositories
         /// Stores each server setting under its local key, one row per key. InsertOrReplace
         /// overwrites an earlier value, so if the same key appears twice, the last one wins.
         /// </summary>
-        async Task IConfigurationRepository.CreateAllAsync(
+        public async Task CreateAllAsync(
             IEnumerable<XConfiguration> configurations)
         {
             var connection = Database.GetConnection();
@@ -26,25 +26,25 @@ namespace SyroVia.Data.Repositories
                 // lacks it.
                 ConfigurationKey key = config.Key switch
                 {
-                    Dalrinor.Protobuf.XKey.Mode => ConfigurationKey.SecurityMode,
-                    Dalrinor.Protobuf.XKey.Inactivity => ConfigurationKey.InactivityTimeoutMinutes,
-                    Dalrinor.Protobuf.XKey.Offline => ConfigurationKey.OfflineTimeoutHours,
-                    Dalrinor.Protobuf.XKey.Logout => ConfigurationKey.LogoutTimeoutMinutes,
-                    Dalrinor.Protobuf.XKey.AddRecord => ConfigurationKey.CanAddRecord,
-                    Dalrinor.Protobuf.XKey.ViewMessages => ConfigurationKey.CanViewMessages,
-                    Dalrinor.Protobuf.XKey.ScanTags => ConfigurationKey.CanScanRecordBarcodes,
-                    Dalrinor.Protobuf.XKey.RecordWord => ConfigurationKey.RecordTitle,
-                    Dalrinor.Protobuf.XKey.IdNumberWord => ConfigurationKey.IdNumberTitle,
-                    Dalrinor.Protobuf.XKey.GroupWord => ConfigurationKey.GroupTitle,
-                    Dalrinor.Protobuf.XKey.StatusWord => ConfigurationKey.StatusTitle,
-                    Dalrinor.Protobuf.XKey.Language => ConfigurationKey.LanguageFormId,
-                    Dalrinor.Protobuf.XKey.ControlLanguage => ConfigurationKey.LanguageControlId,
-                    Dalrinor.Protobuf.XKey.SearchableRecords => ConfigurationKey.AllowRecordSelection,
-                    Dalrinor.Protobuf.XKey.ImageSizeLimit => ConfigurationKey.MediaImageSizeLimit,
-                    Dalrinor.Protobuf.XKey.FileSizeLimit => ConfigurationKey.MediaFileSizeLimit,
-                    Dalrinor.Protobuf.XKey.StatusBarBackground => ConfigurationKey.StatusBarBackgroundColor,
-                    Dalrinor.Protobuf.XKey.StatusBarForeground => ConfigurationKey.StatusBarForegroundColor,
-                    Dalrinor.Protobuf.XKey.MenuContents => ConfigurationKey.MenuContents,
+                    Dalrinor.Protobuf.XKey.SecurityMode => ConfigurationKey.SecurityMode,
+                    Dalrinor.Protobuf.XKey.InactivityTimeout => ConfigurationKey.InactivityTimeoutMinutes,
+                    Dalrinor.Protobuf.XKey.OfflineTimeout => ConfigurationKey.OfflineTimeoutHours,
+                    Dalrinor.Protobuf.XKey.ShutdownTimeout => ConfigurationKey.LogoutTimeoutMinutes,
+                    Dalrinor.Protobuf.XKey.ShowAddNewRecord => ConfigurationKey.CanAddRecord,
+                    Dalrinor.Protobuf.XKey.ShowMessages => ConfigurationKey.CanViewMessages,
+                    Dalrinor.Protobuf.XKey.ShowScanWristband => ConfigurationKey.CanScanRecordBarcodes,
+                    Dalrinor.Protobuf.XKey.RecordTitle => ConfigurationKey.RecordTitle,
+                    Dalrinor.Protobuf.XKey.ObsoleteIdnoTitle => ConfigurationKey.IdNumberTitle,
+                    Dalrinor.Protobuf.XKey.ObsoleteGroupTitle => ConfigurationKey.GroupTitle,
+                    Dalrinor.Protobuf.XKey.ObsoleteStatusTitle => ConfigurationKey.StatusTitle,
+                    Dalrinor.Protobuf.XKey.LanguageFormId => ConfigurationKey.LanguageFormId,
+                    Dalrinor.Protobuf.XKey.LanguageControlId => ConfigurationKey.LanguageControlId,
+                    Dalrinor.Protobuf.XKey.AllowRecordSelection => ConfigurationKey.AllowRecordSelection,
+                    Dalrinor.Protobuf.XKey.MediaImageSizeLimit => ConfigurationKey.MediaImageSizeLimit,
+                    Dalrinor.Protobuf.XKey.MediaFileSizeLimit => ConfigurationKey.MediaFileSizeLimit,
+                    Dalrinor.Protobuf.XKey.DeviceStatusBarBackground => ConfigurationKey.StatusBarBackgroundColor,
+                    Dalrinor.Protobuf.XKey.DeviceStatusBarForeground => ConfigurationKey.StatusBarForegroundColor,
+                    Dalrinor.Protobuf.XKey.DeviceMenuLinks => ConfigurationKey.MenuContents,
                     Dalrinor.Protobuf.XKey.LocationPeriod => ConfigurationKey.LocationPeriod,
                     _ => ConfigurationKey.None
                 };
@@ -70,29 +70,29 @@ namespace SyroVia.Data.Repositories
         /// Stores one server setting. Returns true when it is saved or its key is unmapped, and
         /// false when the database write throws. The error is logged, not rethrown.
         /// </summary>
-        async Task<bool> IConfigurationRepository.CreateAsync(XConfiguration configuration)
+        public async Task<bool> CreateAsync(XConfiguration configuration)
         {
             var key = configuration.Key switch
             {
-                Dalrinor.Protobuf.XKey.Mode => ConfigurationKey.SecurityMode,
-                Dalrinor.Protobuf.XKey.Inactivity => ConfigurationKey.InactivityTimeoutMinutes,
-                Dalrinor.Protobuf.XKey.Offline => ConfigurationKey.OfflineTimeoutHours,
-                Dalrinor.Protobuf.XKey.Logout => ConfigurationKey.LogoutTimeoutMinutes,
-                Dalrinor.Protobuf.XKey.AddRecord => ConfigurationKey.CanAddRecord,
-                Dalrinor.Protobuf.XKey.ViewMessages => ConfigurationKey.CanViewMessages,
-                Dalrinor.Protobuf.XKey.ScanTags => ConfigurationKey.CanScanRecordBarcodes,
-                Dalrinor.Protobuf.XKey.RecordWord => ConfigurationKey.RecordTitle,
-                Dalrinor.Protobuf.XKey.IdNumberWord => ConfigurationKey.IdNumberTitle,
-                Dalrinor.Protobuf.XKey.GroupWord => ConfigurationKey.GroupTitle,
-                Dalrinor.Protobuf.XKey.StatusWord => ConfigurationKey.StatusTitle,
-                Dalrinor.Protobuf.XKey.Language => ConfigurationKey.LanguageFormId,
-                Dalrinor.Protobuf.XKey.ControlLanguage => ConfigurationKey.LanguageControlId,
-                Dalrinor.Protobuf.XKey.SearchableRecords => ConfigurationKey.AllowRecordSelection,
-                Dalrinor.Protobuf.XKey.ImageSizeLimit => ConfigurationKey.MediaImageSizeLimit,
-                Dalrinor.Protobuf.XKey.FileSizeLimit => ConfigurationKey.MediaFileSizeLimit,
-                Dalrinor.Protobuf.XKey.StatusBarBackground => ConfigurationKey.StatusBarBackgroundColor,
-                Dalrinor.Protobuf.XKey.StatusBarForeground => ConfigurationKey.StatusBarForegroundColor,
-                Dalrinor.Protobuf.XKey.MenuContents => ConfigurationKey.MenuContents,
+                Dalrinor.Protobuf.XKey.SecurityMode => ConfigurationKey.SecurityMode,
+                Dalrinor.Protobuf.XKey.InactivityTimeout => ConfigurationKey.InactivityTimeoutMinutes,
+                Dalrinor.Protobuf.XKey.OfflineTimeout => ConfigurationKey.OfflineTimeoutHours,
+                Dalrinor.Protobuf.XKey.ShutdownTimeout => ConfigurationKey.LogoutTimeoutMinutes,
+                Dalrinor.Protobuf.XKey.ShowAddNewRecord => ConfigurationKey.CanAddRecord,
+                Dalrinor.Protobuf.XKey.ShowMessages => ConfigurationKey.CanViewMessages,
+                Dalrinor.Protobuf.XKey.ShowScanWristband => ConfigurationKey.CanScanRecordBarcodes,
+                Dalrinor.Protobuf.XKey.RecordTitle => ConfigurationKey.RecordTitle,
+                Dalrinor.Protobuf.XKey.ObsoleteIdnoTitle => ConfigurationKey.IdNumberTitle,
+                Dalrinor.Protobuf.XKey.ObsoleteGroupTitle => ConfigurationKey.GroupTitle,
+                Dalrinor.Protobuf.XKey.ObsoleteStatusTitle => ConfigurationKey.StatusTitle,
+                Dalrinor.Protobuf.XKey.LanguageFormId => ConfigurationKey.LanguageFormId,
+                Dalrinor.Protobuf.XKey.LanguageControlId => ConfigurationKey.LanguageControlId,
+                Dalrinor.Protobuf.XKey.AllowRecordSelection => ConfigurationKey.AllowRecordSelection,
+                Dalrinor.Protobuf.XKey.MediaImageSizeLimit => ConfigurationKey.MediaImageSizeLimit,
+                Dalrinor.Protobuf.XKey.MediaFileSizeLimit => ConfigurationKey.MediaFileSizeLimit,
+                Dalrinor.Protobuf.XKey.DeviceStatusBarBackground => ConfigurationKey.StatusBarBackgroundColor,
+                Dalrinor.Protobuf.XKey.DeviceStatusBarForeground => ConfigurationKey.StatusBarForegroundColor,
+                Dalrinor.Protobuf.XKey.DeviceMenuLinks => ConfigurationKey.MenuContents,
                 Dalrinor.Protobuf.XKey.LocationPeriod => ConfigurationKey.LocationPeriod,
                 _ => ConfigurationKey.None
             };
@@ -128,29 +128,29 @@ namespace SyroVia.Data.Repositories
         /// Removes one stored setting. Returns true when it is removed or its key is unmapped, and
         /// false if the delete throws.
         /// </summary>
-        async Task<bool> IConfigurationRepository.DeleteAsync(Dalrinor.Protobuf.XKey key)
+        public async Task<bool> DeleteAsync(Dalrinor.Protobuf.XKey key)
         {
             var configKey = key switch
             {
-                Dalrinor.Protobuf.XKey.Mode => ConfigurationKey.SecurityMode,
-                Dalrinor.Protobuf.XKey.Inactivity => ConfigurationKey.InactivityTimeoutMinutes,
-                Dalrinor.Protobuf.XKey.Offline => ConfigurationKey.OfflineTimeoutHours,
-                Dalrinor.Protobuf.XKey.Logout => ConfigurationKey.LogoutTimeoutMinutes,
-                Dalrinor.Protobuf.XKey.AddRecord => ConfigurationKey.CanAddRecord,
-                Dalrinor.Protobuf.XKey.ViewMessages => ConfigurationKey.CanViewMessages,
-                Dalrinor.Protobuf.XKey.ScanTags => ConfigurationKey.CanScanRecordBarcodes,
-                Dalrinor.Protobuf.XKey.RecordWord => ConfigurationKey.RecordTitle,
-                Dalrinor.Protobuf.XKey.IdNumberWord => ConfigurationKey.IdNumberTitle,
-                Dalrinor.Protobuf.XKey.GroupWord => ConfigurationKey.GroupTitle,
-                Dalrinor.Protobuf.XKey.StatusWord => ConfigurationKey.StatusTitle,
-                Dalrinor.Protobuf.XKey.Language => ConfigurationKey.LanguageFormId,
-                Dalrinor.Protobuf.XKey.ControlLanguage => ConfigurationKey.LanguageControlId,
-                Dalrinor.Protobuf.XKey.SearchableRecords => ConfigurationKey.AllowRecordSelection,
-                Dalrinor.Protobuf.XKey.ImageSizeLimit => ConfigurationKey.MediaImageSizeLimit,
-                Dalrinor.Protobuf.XKey.FileSizeLimit => ConfigurationKey.MediaFileSizeLimit,
-                Dalrinor.Protobuf.XKey.StatusBarBackground => ConfigurationKey.StatusBarBackgroundColor,
-                Dalrinor.Protobuf.XKey.StatusBarForeground => ConfigurationKey.StatusBarForegroundColor,
-                Dalrinor.Protobuf.XKey.MenuContents => ConfigurationKey.MenuContents,
+                Dalrinor.Protobuf.XKey.SecurityMode => ConfigurationKey.SecurityMode,
+                Dalrinor.Protobuf.XKey.InactivityTimeout => ConfigurationKey.InactivityTimeoutMinutes,
+                Dalrinor.Protobuf.XKey.OfflineTimeout => ConfigurationKey.OfflineTimeoutHours,
+                Dalrinor.Protobuf.XKey.ShutdownTimeout => ConfigurationKey.LogoutTimeoutMinutes,
+                Dalrinor.Protobuf.XKey.ShowAddNewRecord => ConfigurationKey.CanAddRecord,
+                Dalrinor.Protobuf.XKey.ShowMessages => ConfigurationKey.CanViewMessages,
+                Dalrinor.Protobuf.XKey.ShowScanWristband => ConfigurationKey.CanScanRecordBarcodes,
+                Dalrinor.Protobuf.XKey.RecordTitle => ConfigurationKey.RecordTitle,
+                Dalrinor.Protobuf.XKey.ObsoleteIdnoTitle => ConfigurationKey.IdNumberTitle,
+                Dalrinor.Protobuf.XKey.ObsoleteGroupTitle => ConfigurationKey.GroupTitle,
+                Dalrinor.Protobuf.XKey.ObsoleteStatusTitle => ConfigurationKey.StatusTitle,
+                Dalrinor.Protobuf.XKey.LanguageFormId => ConfigurationKey.LanguageFormId,
+                Dalrinor.Protobuf.XKey.LanguageControlId => ConfigurationKey.LanguageControlId,
+                Dalrinor.Protobuf.XKey.AllowRecordSelection => ConfigurationKey.AllowRecordSelection,
+                Dalrinor.Protobuf.XKey.MediaImageSizeLimit => ConfigurationKey.MediaImageSizeLimit,
+                Dalrinor.Protobuf.XKey.MediaFileSizeLimit => ConfigurationKey.MediaFileSizeLimit,
+                Dalrinor.Protobuf.XKey.DeviceStatusBarBackground => ConfigurationKey.StatusBarBackgroundColor,
+                Dalrinor.Protobuf.XKey.DeviceStatusBarForeground => ConfigurationKey.StatusBarForegroundColor,
+                Dalrinor.Protobuf.XKey.DeviceMenuLinks => ConfigurationKey.MenuContents,
                 Dalrinor.Protobuf.XKey.LocationPeriod => ConfigurationKey.LocationPeriod,
                 _ => ConfigurationKey.None
             };
@@ -210,6 +210,14 @@ namespace SyroVia.Data.Repositories
                 Value = value
             });
         }
+
+        public Task<bool> GetBoolAsync(ConfigurationKey configurationKey, bool defaultValue = false) => GetValueAsync(configurationKey, bool.Parse, defaultValue);
+
+        public Task<Guid> GetGuidAsync(ConfigurationKey configurationKey, Guid defaultValue = default(Guid)) => GetValueAsync(configurationKey, Guid.Parse, defaultValue);
+
+        public Task<int> GetIntAsync(ConfigurationKey configurationKey, int defaultValue = 0) => GetValueAsync(configurationKey, int.Parse, defaultValue);
+
+        public Task<string> GetStringAsync(ConfigurationKey configurationKey, string defaultValue = null) => GetValueAsync(configurationKey, value => value, defaultValue);
 
         /// <summary>
         /// Reads the row for the key and converts it with the selector. A missing row, or a

@@ -110,7 +110,7 @@ namespace SyroVia.Data.Repositories
 				XDictionary xd = new XDictionary
 				{
 					DictionaryID = d.DictionaryId,
-					RecordID = ri == null ? -1 : ri.ServerRecordIndexId,
+					RecordID = ri?.ServerRecordIndexId ?? -1,
 					UserID = d.UserId == null ? string.Empty : d.UserId.ToString(),
 					Name = d.Name,
 					Value = d.Value,
@@ -120,7 +120,7 @@ namespace SyroVia.Data.Repositories
 					LastEditDate = d.LastEditDate.Ticks
 				};
 
-				OutgoingDataWriter.WriteData(xd, XPacketType.DictionaryUpdateRequest, XAction.Create, d.DictionaryId.ToString(), false);
+				OutgoingDataWriter.WriteData(xd, XPacketType.DictionaryUpdateRequest, XAction.Insert, d.DictionaryId.ToString(), false);
 
 				return true;
 			}

@@ -52,7 +52,7 @@ namespace SyroVia.Data.Repositories
                 };
 
                 // The entry name is built from the report's timestamp ticks.
-                OutgoingDataWriter.WriteData(new[] { new Tuple<IMessage, string>(report, OutgoingDataWriter.GetEntryName(XPacketType.ErrorReport, XAction.None, report.Timestamp.ToString())) }, filesToKeep, true);
+                OutgoingDataWriter.WriteData(new[] { new Tuple<IMessage, string>(report, OutgoingDataWriter.GetEntryName(XPacketType.PtErrorReport, XAction.None, report.Timestamp.ToString())) }, filesToKeep, true);
 
                 return true;
             }
@@ -82,7 +82,7 @@ namespace SyroVia.Data.Repositories
                 // Rewinds the stream so StoreFileAsync reads the log from the start; after
                 // writing, the position sits at the end.
                 ms.Seek(0, SeekOrigin.Begin);
-                var id = await _FileRepository.StoreFileAsync(ms, Constants.LogFileName, _StorageDirectory, Database.KeyOrFallback).ConfigureAwait(false);
+                var id = await _FileRepository.StoreFileAsync(ms, Constants.LogFileName, _StorageDirectory, Database.KeyOrFallback, false).ConfigureAwait(false);
                 return id;
             }
         }

@@ -20,7 +20,7 @@ namespace SyroVia.Data.Repositories
             await Database.GetConnection().RunInTransactionAsync((SQLiteConnection connection) =>
             {
                 var mapped = featureData.Select(f => MapFeature(f));
-                mapped.ForEach(f =>
+                mapped.ToList().ForEach(f =>
                 {
                     connection.InsertOrReplace(f);
                 });

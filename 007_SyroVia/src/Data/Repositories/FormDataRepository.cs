@@ -9,7 +9,6 @@ using Dalrinor.Protobuf;
 using SyroVia.Data.Models;
 using SyroVia.Diagnostics;
 using SyroVia.PlatformServices;
-using SyroVia.Sync;
 using static SyroVia.Data.Models.FormDataDisplayMode;
 using static SyroVia.Common.ExtensionMethods;
 using SyroVia.Data;
@@ -54,11 +53,12 @@ namespace SyroVia.Data.Repositories
                             // Set after the insert, so the stored row keeps the incoming PriorID
                             // (null here). Only the in-memory model passed to Configure carries
                             // the server FormDataID as PriorId.
-                            formData.PriorId = item.FormDataID;
-
+                            formData.PriorId = item.FormDataID.ToString();
+#if RECORD_LOCATIONS // record locations are not in this app's XFormData schema
                             // Update the record index location
                             item.RecordLocations.Configure(formData);
                             RecordLocationRepository.CreateRecordLocations(db, item.RecordLocations);
+#endif
 
                             pendingUpdates.Add(formData.FormDataId, formData.RecordIndexId);
                         }
@@ -95,6 +95,7 @@ namespace SyroVia.Data.Repositories
                         db.Insert(formData);
                     }
 
+#if RECORD_LOCATIONS // record locations are not in this app's XFormData schema
                     var records = new List<XRecordLocation>();
                     if (item.RecordIndexID > 0)
                     {
@@ -133,6 +134,7 @@ namespace SyroVia.Data.Repositories
 
                         RecordLocationRepository.CreateRecordLocations(db, records);
                     }
+#endif
                 });
 
                 // Reached only when the transaction completed. Any exception, including one from
@@ -227,7 +229,7 @@ namespace SyroVia.Data.Repositories
 
         internal Task<IEnumerable<FormData>> ListMenuDataAsync(Form form, int recordIndexId)
         {
-            if (form.DataDisplayMode == Never)
+            if (form.DataDisplayMode == None)
             {
                 // Never mode shows no data in menus, so the database is not queried.
                 return Task.FromResult<IEnumerable<FormData>>(new FormData[0]);
@@ -294,7 +296,10 @@ namespace SyroVia.Data.Repositories
                     // Update only. If no row with this key exists, nothing is written, yet the
                     // method still returns true.
                     db.Update(formData);
+                    QueueFilesForUpload(controlData.SelectMany(c => c.Files).Select(f => f.FileID).Where(f => !string.IsNullOrEmpty(f)), db);
                 }).ConfigureAwait(false);
+
+                OutgoingDataWriter.WriteData(protoFormData, XPacketType.PtFormData, formData.ServerFormDataId == null ? XAction.Insert : XAction.Update, formData.IdForPrior);
 
                 return true;
             }
@@ -328,7 +333,7 @@ namespace SyroVia.Data.Repositories
                     fileRepo.UpdateServerFile(serverFile, db);
                 }
 
-                OutgoingDataWriter.WriteData(fileName, XPacketType.File, XAction.Create, fileName, false);
+                OutgoingDataWriter.WriteData(fileName, XPacketType.PtFile, XAction.Insert, fileName, false);
             }
 
             // Runs after every file has been queued, so the temporary files are cleared only once

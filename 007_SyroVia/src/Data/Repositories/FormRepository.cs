@@ -98,7 +98,7 @@ namespace SyroVia.Data.Repositories
             // When taskID is null, the parameter becomes SQL NULL. "= NULL" matches no row, so the
             // result is an empty dictionary. Only instances with MobileInd = 1 are included.
             var formInstanceCounts = await Database.GetConnection()
-                .QueryAsync<FormInstanceCount>(@"SELECT Form.Name AS FormName
+                .QueryAsync<FormInstanceCount>(@"SELECT Form.Name AS Name
                                                 FROM Form INNER JOIN FormInstance ON Form.FormId = FormInstance.FormId
                                                 WHERE FormInstance.MobileInd = 1 AND FormInstance.TaskID = ?
                                                 GROUP BY Form.Name ORDER BY Form.LastEditDate DESC", taskID)
@@ -106,7 +106,7 @@ namespace SyroVia.Data.Repositories
 
             // Lookups ignore case. Two names that differ only by case would come from separate
             // GROUP BY rows and make ToDictionary throw.
-            return formInstanceCounts.ToDictionary(key => key.FormName, value => value, System.StringComparer.OrdinalIgnoreCase);
+            return formInstanceCounts.ToDictionary(key => key.Name, value => value, System.StringComparer.OrdinalIgnoreCase);
         }
 
         private Form ConvertToModel(Dalrinor.Protobuf.XForm form)
@@ -125,32 +125,29 @@ namespace SyroVia.Data.Repositories
 
         private FormDataDisplayMode ConvertToDataDisplayMode(Dalrinor.Protobuf.XTabDisplay tabDisplay)
         {
-            // Unknown, ALL2, LOCKED and any value added to the enum later all fall through to
-            // None.
+            // Any other value, including a display value combined with a Sealn flag, falls
+            // through to None.
             var result = FormDataDisplayMode.None;
             switch (tabDisplay)
             {
-                case Dalrinor.Protobuf.XTabDisplay.All:
+                case Dalrinor.Protobuf.XTabDisplay.ShowAll:
                     result = FormDataDisplayMode.All;
                     break;
-                case Dalrinor.Protobuf.XTabDisplay.Latest:
+                case Dalrinor.Protobuf.XTabDisplay.ShowLast:
                     result = FormDataDisplayMode.Latest;
                     break;
-                // Both NoPrimary variants show no data, the same as the fallback.
-                case Dalrinor.Protobuf.XTabDisplay.NoPrimary1:
-                case Dalrinor.Protobuf.XTabDisplay.NoPrimary2:
+                // ShowCurrent and ShowNone show no data, the same as the fallback.
+                case Dalrinor.Protobuf.XTabDisplay.ShowCurrent:
+                case Dalrinor.Protobuf.XTabDisplay.ShowNone:
                     result = FormDataDisplayMode.None;
                     break;
                 // Every lock variant collapses to a single Locked mode. How the lock saves is
                 // decided separately in ConvertToSaveOptions.
-                case Dalrinor.Protobuf.XTabDisplay.LockAll:
-                case Dalrinor.Protobuf.XTabDisplay.LockNoPrimary:
-                case Dalrinor.Protobuf.XTabDisplay.LockLatest:
+                case Dalrinor.Protobuf.XTabDisplay.SealnStop:
+                case Dalrinor.Protobuf.XTabDisplay.SealnNew:
+                case Dalrinor.Protobuf.XTabDisplay.SealnLoad:
                     result = FormDataDisplayMode.Locked;
                     break;
-                case Dalrinor.Protobuf.XTabDisplay.Unknown:
-                case Dalrinor.Protobuf.XTabDisplay.ALL2:
-                case Dalrinor.Protobuf.XTabDisplay.LOCKED:
                 default:
                     break;
             }
@@ -159,9 +156,9 @@ namespace SyroVia.Data.Repositories
 
         private FormSaveOptions ConvertToSaveOptions(Dalrinor.Protobuf.XTabDisplay tabDisplay)
         {
-            // Only LockAll gives SingleLock. LockLatest and LockNoPrimary are displayed as Locked
+            // Only SealnStop gives SingleLock. SealnNew and SealnLoad are displayed as Locked
             // but still save with Standard.
-            return tabDisplay == Dalrinor.Protobuf.XTabDisplay.LockAll
+            return tabDisplay == Dalrinor.Protobuf.XTabDisplay.SealnStop
                         ? FormSaveOptions.SingleLock
                         : FormSaveOptions.Standard;
         }

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Threading.Tasks;
 using SyroVia.Diagnostics;
-using SyroVia.Core.Client;
-using XService = SyroVia.Core.Client.DataService;
 using SyroVia.Common;
 using SQLite;
 using SyroVia.Data.Models;
 using Xamarin.Essentials;
 using Dalrinor.Protobuf;
-using Dalrinor.Common;
 using System.Linq;
 
 namespace SyroVia.Data.Repositories
@@ -28,7 +25,7 @@ namespace SyroVia.Data.Repositories
         {
             await Database.GetConnection().RunInTransactionAsync(t =>
             {
-                t.InsertOrReplaceAll(entities.Select(a => MapFromProtobuf(a)));
+                t.InsertAll(entities.Select(a => MapFromProtobuf(a)), "OR REPLACE", false);
             });
         }
 

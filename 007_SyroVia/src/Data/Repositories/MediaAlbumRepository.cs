@@ -103,7 +103,7 @@ namespace SyroVia.Data.Repositories
             {
                 if (db.Insert(item) > 0)
                 {
-                    WriteOutgoingData(item, XAction.Create, ownerServerRecordIndexId);
+                    WriteOutgoingData(item, XAction.Insert, ownerServerRecordIndexId);
                 }
             }
         }
@@ -147,7 +147,7 @@ namespace SyroVia.Data.Repositories
 
             // The local Id, as text, is passed with every packet. For an insert it is read after
             // db.Insert has run.
-            OutgoingDataWriter.WriteData(protobufItem, XPacketType.Albums, action, item.Id.ToString());
+            OutgoingDataWriter.WriteData(protobufItem, XPacketType.PtMediaAlbum, action, item.Id.ToString());
         }
     }
 }

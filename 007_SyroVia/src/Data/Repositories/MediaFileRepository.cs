@@ -125,7 +125,7 @@ namespace SyroVia.Data.Repositories
             {
                 if (db.Insert(item) > 0)
                 {
-                    WriteOutgoingData(item, XAction.Create, ownerServerRecordIndexId);
+                    WriteOutgoingData(item, XAction.Insert, ownerServerRecordIndexId);
                 }
             }
         }
@@ -147,7 +147,7 @@ namespace SyroVia.Data.Repositories
 
             // The local Id, as text, goes with each Files packet, together with the create or
             // update action.
-            OutgoingDataWriter.WriteData(protobufItem, XPacketType.Files, action, item.Id.ToString());
+            OutgoingDataWriter.WriteData(protobufItem, XPacketType.PtMediaLibrary, action, item.Id.ToString());
         }
     }
 }

@@ -17,6 +17,11 @@ namespace SyroVia.Data.Repositories
         /// Creates a new repository for handling MessageFile records.
         /// </summary>
         public MessageFileRepository() : base() { }
+
+        private const string SQL_DELETE_MESSAGE_FILE = "DELETE FROM MessageFile WHERE MessageFileId = ?";
+        private const string ERR_DELETING_MESSAGE_FILE = "Error deleting message file {0}";
+        private const string ERR_RETRIEVING_MESSAGE_FILES = "Error retrieving message files for message {0}";
+        private const string ERR_SAVING_MESSAGE_FILE = "Error saving message file";
         #endregion // Constructors
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace SyroVia.Data.Repositories
                             // Each row is first written as an update. It is inserted only when no
                             // existing row matched, so re-importing the same data does not
                             // duplicate links.
-                            if (!db.Update(rg))
+                            if (db.Update(rg) == 0)
                             {
                                 db.Insert(rg);
                             }

@@ -81,9 +81,9 @@ namespace SyroVia.Data.Repositories
                                     .Where(a =>
                                         a.AppVersion == d.AppVersion &&
                                         a.DeviceId == d.DeviceId)
-                                    .OrderBy(a => a.DateCreated)
+                                    .OrderBy(a => a.Timestamp)
                                     .Take(100)
-                                select activity.Id;
+                                select activity.UserActivityId;
 
                             // Ids become object parameters, one per "?" placeholder in the IN
                             // list.
@@ -94,7 +94,7 @@ namespace SyroVia.Data.Repositories
                             if (ids.Length > 0)
                             {
                                 connection.Execute(
-                                    "DELETE FROM UserActivity WHERE Id IN (" +
+                                    "DELETE FROM UserActivity WHERE UserActivityId IN (" +
                                     string.Join(",", ids.Select(_ => "?")) + ")",
                                     ids);
                             }

@@ -27,15 +27,7 @@ namespace SyroVia.Data.Repositories
             {
                 // INSERT OR REPLACE makes a repeated UserID overwrite the stored row instead of
                 // failing, so duplicates in the input keep the last one.
-                connection.CreateCommand("INSERT OR REPLACE INTO User (UserID, DisplayName, Decoration, Flair, Picture, Picthumb, ReputationPoints) VALUES (?, ?, ?, ?, ?, ?, ?)", new object[] {
-                                    user.UserID,
-                                    user.DisplayName,
-                                    user.Decoration,
-                                    user.Flair,
-                                    user.Picture,
-                                    user.Picthumb,
-                                    user.ReputationPoints
-                                }).ExecuteNonQuery();
+                connection.InsertOrReplace(converter.Convert(user));
             }
         });
 
