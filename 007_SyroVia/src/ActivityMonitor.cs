@@ -102,7 +102,7 @@ namespace SyroVia
         {
             SendActivityLogs(new UserActivity
             {
-                ActivityType = isVisible ? UserActivityType.ControlVisibilityChangedToVisible : UserActivityType.ControlVisibilityChangedToHidden,
+                ActivityType = isVisible ? UserActivityType.ControlShown : UserActivityType.ControlHidden,
                 ControlId = controlId,
                 FormId = formId,
                 RecordIndexId = RecordIndexId,
@@ -220,7 +220,7 @@ namespace SyroVia
 
             // A zero or negative LogoutTimeout disables the countdown, and so does Silent security
             // mode.
-            if (LogoutTimeout.TotalSeconds > 0 && AppSettings.SecurityMode != XSecurityMode.Silent)
+            if (LogoutTimeout.TotalSeconds > 0 && AppSettings.SecurityMode != XSecurityMode.SecurityLow)
             {
 #pragma warning disable CS4014 // Because this call is not awaited, execution of the current method continues before the call is completed
                 StartCountdown(cancellationTokenSource.Token);

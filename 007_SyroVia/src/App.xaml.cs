@@ -80,7 +80,7 @@ namespace SyroVia
 
             // The PIN is cleared on every start unless Silent mode is on, so a non-silent launch
             // always begins without a stored PIN.
-            if (AppSettings.SecurityMode != XSecurityMode.Silent)
+            if (AppSettings.SecurityMode != XSecurityMode.SecurityLow)
             {
                 // PIN shouldn't be persisted outside this scope
                 AppSettings.Pin = string.Empty;

@@ -207,6 +207,7 @@ namespace SyroVia
         internal static string IdNumberTitle { get; set; }
         internal static string GroupTitle { get; set; }
         internal static string StatusTitle { get; set; }
+        internal static bool IsFirstActivationAttempt { get; set; } = true;
 
         static DateTime? _LastContact;
         internal static DateTime? LastContact

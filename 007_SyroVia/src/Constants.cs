@@ -10,6 +10,10 @@ namespace SyroVia
         internal const string LogFileName = "_log.txt";
         internal const string SecurityFileName = "Security.xnp";
         internal const string RequestCommsRefreshMessage = "RequestCommsRefreshMessage";
+        internal const string AndroidRuntimePlatformString = "Android";
+        internal const string IosRuntimePlatformString = "iOS";
+        internal const string FORM_DEFAULT_STATUS_BAR_BACKGROUND_COLOUR = "#2B5797";
+        internal const string FORM_DEFAULT_STATUS_BAR_FOREGROUND_COLOUR = "#FFFFFF";
 
         /// <summary>
         /// MessagingCenter channels; each equals the name its subscriber listens on.
@@ -17,6 +21,7 @@ namespace SyroVia
         internal static class AppMessage
         {
             internal const string StopComms = "CommsStopMessage";
+            internal const string StartComms = "CommsStartMessage";
             internal const string RequestCommsRefresh = "RequestCommsRefreshMessage";
         }
     }

@@ -1,10 +1,12 @@
 namespace SyroVia
 {
     /// <summary>
-    /// Has no members yet; constructing it does nothing.
+    /// Sender type of the key-press messages, sent on OnKeyboardInput; constructing it does nothing.
     /// </summary>
     public class KeyboardListener
     {
+        internal const string OnKeyboardInput = MessageNames.KeyPress;
+
         public KeyboardListener()
         {
         }

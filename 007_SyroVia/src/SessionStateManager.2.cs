@@ -20,6 +20,7 @@ namespace SyroVia
 {
     public sealed partial class SessionStateManager
     {
+#if FOREIGN_LUGGAGE_PRODUCT // airline luggage types of another product (LuggageDetail, RecordItem, ItemRepository, TrackingConfirmationViewModel) exist nowhere
         [SuppressMessage("ReSharper", "ConvertIfStatementToSwitchStatement", Justification = "temp")]
         private async void ImportCheckItem(ItemImportedMessage message)
         {
@@ -97,6 +98,7 @@ namespace SyroVia
                 Diagnostics.LogService.Error(exception);
             }
         }
+#endif
 
         [SuppressMessage("ReSharper", "ConvertIfStatementToSwitchStatement", Justification = "temp")]
         private void Handle(PacketDecodeMessage message)
@@ -123,7 +125,7 @@ namespace SyroVia
                 {
                     SetSessionState(SessionState.NoCommsInfo);
 
-                    hwk?.Cancel();
+                    tokenSource?.Cancel();
 
                     MessagingCenter.Send(new CommsStopMessage(), Constants.AppMessage.StopComms);
 
@@ -138,10 +140,10 @@ namespace SyroVia
                         customErrorMessage = AppResources.InsecureCommunicationsMessage;
                     }
 
-                    _ = NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView), new Dictionary<string, object>
+                    NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView), new Dictionary<string, object>
                     {
-                        {"SessionState", SessionState.NoCommsInfo },
-                        {"CustomErrorMessage", customErrorMessage }
+                        {WelcomeViewModel.ArgumentNames.SessionState, SessionState.NoCommsInfo },
+                        {WelcomeViewModel.ArgumentNames.ErrorMessage, customErrorMessage }
                     }, false, true);
                 }
             }
@@ -159,36 +161,40 @@ namespace SyroVia
             }
         }
 
+#if DUPLICATE_OF_SSM4 // built copy: InitialiseSessionAsync in SessionStateManager.4.cs
         private async void InitialiseSessionAsync()
         {
             await RestartSessionAsync();
         }
+#endif
 
         private async void RestartSession()
         {
-            await RestartSessionAsync();
+            await ClearSession(false);
         }
 
         private void MonitorCommsState()
         {
+#if FOREIGN_SECURITY_WAIT // WaitingForSecurity() exists nowhere
             _ = Common.ThreadHelper.RunOnMainThreadAsync(async () =>
             {
                 await WaitingForSecurity();
                 await Task.Delay(100);
             });
+#endif
 
             _ = Common.ThreadHelper.RunOnMainThreadAsync(async () =>
             {
-                await Task.Delay(TimeSpan.FromSeconds(60), hwk.Token);
+                await Task.Delay(TimeSpan.FromSeconds(60), tokenSource.Token);
                 if (SessionState == SessionState.WaitingForSecurity)
                 {
                     SetSessionState(SessionState.NoCommsInfo);
 
                     MessagingCenter.Send(new CommsStopMessage(), Constants.AppMessage.StopComms);
-                    _ = NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView), new Dictionary<string, object>
+                    NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView), new Dictionary<string, object>
                     {
-                        {"SessionState", SessionState.NoCommsInfo },
-                        {"CustomErrorMessage", AppResources.ActivateTimeoutMessage }
+                        {WelcomeViewModel.ArgumentNames.SessionState, SessionState.NoCommsInfo },
+                        {WelcomeViewModel.ArgumentNames.ErrorMessage, AppResources.ActivateTimeoutMessage }
                     }, false, true);
                 }
 
@@ -221,12 +227,12 @@ namespace SyroVia
         {
             LogService.Debug($"IsForceRefreshComms: {isForceRefreshComms}");
             AppSettings.Pin = string.Empty;
-            SetCurrentRecord(null);
+            CurrentRecord = null;
             CurrentForm = null;
             CurrentFormDataId = null;
-            SetCurrentUser(new CurrentUser());
+            CurrentUser = new CurrentUser();
 
-            await ThreadHelper.RunOnMainThreadAsync(() => NavigationService.Current.InitialiseUs());
+            await ThreadHelper.RunOnMainThreadAsync(() => NavigationService.Current.Initialise(new NavigationPage(new LandingView())));
 
             if (isForceRefreshComms)
             {
@@ -237,7 +243,7 @@ namespace SyroVia
                 AppSettings.Pin = string.Empty;
                 AppSettings.PrimaryUrl = string.Empty;
                 AppSettings.LastScanCustomerId = Guid.Empty;
-                AppSettings.LastScanUserId = currentUserId;
+                AppSettings.LastScanUserId = CurrentUser.UserId;
                 AppSettings.HasInfrastructure = false;
                 AppSettings.RecordIndexId = null;
                 AppSettings.ServerRecordIndexId = null;
@@ -247,12 +253,15 @@ namespace SyroVia
                 new DirectoryHelper().TeardownDirectories(false);
             }
 
+#if FOREIGN_SESSION_TIMER // sessionTimer exists nowhere
             sessionTimer?.Stop();
+#endif
             ActivityMonitor.Current.StopMonitoring();
             SetSessionState(SessionState.Start);
             await StartSessionAsync(isForceRefreshComms);
         }
 
+#if FOREIGN_VERSION_REPOSITORY // VersionRepository and string.ToInteger exist nowhere; NotifyVersionUpdateAvailable shows UpdatePopup
         private async Task CheckAndUpdateVersion(bool force)
         {
             var vr = new VersionRepository();
@@ -273,6 +282,7 @@ namespace SyroVia
                 Device.BeginInvokeOnMainThread(() => NavigationService.Current.ShowPopup(new UpdatePopup(force)));
             }
         }
+#endif
 
         private async void UpdateStatusBarColours()
         {
@@ -281,7 +291,7 @@ namespace SyroVia
             await ThreadHelper.RunOnMainThreadAsync(async () =>
             {
                 var backgroundColor = await cr.GetStringAsync(ConfigurationKey.StatusBarBackgroundColor, Constants.FORM_DEFAULT_STATUS_BAR_BACKGROUND_COLOUR);
-                Application.Current.Resources["StatusBarBackgroundColour"] = Color.FromHex(backgroundColor);
+                Application.Current.Resources["StatusBarBackgroundColor"] = Color.FromHex(backgroundColor);
 
                 var foregroundColor = await cr.GetStringAsync(ConfigurationKey.StatusBarForegroundColor, Constants.FORM_DEFAULT_STATUS_BAR_FOREGROUND_COLOUR);
                 Application.Current.Resources["StatusBarForegroundColour"] = Color.FromHex(foregroundColor);
@@ -336,10 +346,10 @@ namespace SyroVia
                         parameters["Imports"] = imports;
                     }
 
-                    _ = NavigationService.Current.NavigateOnMainThread(typeof(FormView), parameters, false, false);
+                    NavigationService.Current.NavigateOnMainThread(typeof(FormView), parameters, false, false);
                 }
 
-                cancellationTokenSource.Cancel();
+                tokenSource?.Cancel();
                 UpdateDataState(DataState.Ready);
                 SetSessionState(SessionState.Running);
 

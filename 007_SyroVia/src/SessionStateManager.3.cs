@@ -9,15 +9,11 @@ using Dalrinor;
 using Dalrinor.CommsWebService;
 using Dalrinor.Protobuf;
 using SyroVia.Common;
-using SyroVia.Constants;
-using SyroVia.CustomControls;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
 using SyroVia.Localisation;
 using SyroVia.Messages;
-using SyroVia.Models;
-using SyroVia.Utilities;
 using SyroVia.ViewModels;
 using SyroVia.Views;
 using h = SyroVia.obfusc;
@@ -28,6 +24,7 @@ namespace SyroVia
     {
         #region Public Methods
 
+#if DUPLICATE_OF_SSM4 // built resume: OnResume in SessionStateManager.4.cs; this one needs a wake state, LockedAt and a scheduler that exist nowhere
         public async Task ResumeFromBackgroundAsync()
         {
             IsBackgrounded = false;
@@ -108,6 +105,7 @@ namespace SyroVia
             // new lock time.
             LockedAt = null;
         }
+#endif
 
         #endregion
 
@@ -129,7 +127,7 @@ namespace SyroVia
                 await DeactivateDeviceAsync();
             }
 
-            if (SessionState == SessionState.NoCommsInfo || SessionState == SessionState.NotActivated ||
+            if (SessionState == SessionState.NoCommsInfo || SessionState == SessionState.NoCommsInfo ||
                 SessionState == SessionState.Activating)
             {
                 try
@@ -137,7 +135,7 @@ namespace SyroVia
                     // The flag is raised only for the duration of the state change and navigation,
                     // and the finally block always lowers it, even on failure.
                     IsPendingDynamicLink = true;
-                    AttemptToChangeState(SessionState.Activating);
+                    SetSessionState(SessionState.Activating);
                     NavigationService.Current.NavigateOnMainThread(typeof(PinView),
                         new Dictionary<string, object>
                         {
@@ -208,7 +206,7 @@ namespace SyroVia
                 });
         }
 
-        private static void RequestNewData()
+        internal void RefreshData()
         {
             LogService.Debug(h.aeo(1898926219));
             MessagingCenter.Send(new CommsControlMessage(ControlState.ForceNewData),
@@ -254,7 +252,7 @@ namespace SyroVia
 
         private async Task ShowDefaultViewAsync()
         {
-            await NavigateToMainViewAsync(null, null, null);
+            await LoadDefaultForm(null, null, null);
         }
 
         private async Task SetLandingViewStateAsync(int primaryUserCount)
@@ -268,7 +266,7 @@ namespace SyroVia
                 var featureRepository = new FeatureRepository();
                 var canAdd = await featureRepository.CanAddRecordAsync();
 
-                viewState = canAdd ? LandingViewModelState.OneRecordAndCanAdd : LandingViewModelState.OneRecord;
+                viewState = canAdd ? LandingViewModelState.NoRecordsAndCreate : LandingViewModelState.NoRecordsAndNoCreate;
             }
             else if (primaryUserCount > 1)
             {
@@ -292,10 +290,10 @@ namespace SyroVia
             // skips parsing.
             if (string.Equals(linkUrl, h.aeo(1898844598), StringComparison.Ordinal))
             {
-                MessagingCenter.Send(new ActivationCodeReceivedMessage(false), h.aeo(1898926397));
+                MessagingCenter.Send(new ActivationCodeReceivedMessage(false, null), h.aeo(1898926397));
             }
             else if (SessionState == SessionState.Running || SessionState == SessionState.NoCommsInfo ||
-                     SessionState == SessionState.NotActivated || SessionState == SessionState.CommsOnly)
+                     SessionState == SessionState.NoCommsInfo || SessionState == SessionState.CommsOnly)
             {
                 try
                 {
@@ -308,7 +306,7 @@ namespace SyroVia
 
                     // The different-user checks run only when a previous scan recorded a user
                     // other than the current one. Otherwise activation proceeds with no prompt.
-                    if (AppSettings.LastScanUserId != Guid.Empty && AppSettings.LastScanUserId != _currentUserId)
+                    if (AppSettings.LastScanUserId != Guid.Empty && AppSettings.LastScanUserId != CurrentUser.UserId)
                     {
                         // Order matters here: customer, then user, then primary URL. The first
                         // mismatch marks the link as a different user. An empty stored customer ID

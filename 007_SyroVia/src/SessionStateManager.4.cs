@@ -20,6 +20,7 @@ namespace SyroVia
     /// </summary>
     public sealed partial class SessionStateManager
     {
+#if FOREIGN_DEVICE_PAGE // DevicePage exists nowhere and ResultStatus has no NoConnection
         /// <summary>
         /// Handles the DevicePage.ActionProceedOrCancel event.
         /// </summary>
@@ -44,17 +45,18 @@ namespace SyroVia
             // End of Method
             return result;
         }
+#endif
 
         /// <summary>
         /// Logins the asynchronous.
         /// </summary>
         /// <returns>The asynchronous.</returns>
         /// <param name="pin">Pin.</param>
-        public async Task<Result> LoginAsync(string pin)
+        public async Task<Result> CheckPinAsync(string pin)
         {
             Result result;
             LogService.Debug("SessionStateManager SessionState: " + this.SessionState.ToString());
-            var incomingStorageDirectoryPath = this.directoryHelper.GetIncomingStorageDirectory();
+            var incomingStorageDirectoryPath = this.fileSystem.GetIncomingStorageDirectory();
             var filename = Path.Combine(incomingStorageDirectoryPath, Constants.SecurityFileName);
 
             try
@@ -90,7 +92,7 @@ namespace SyroVia
                     // The user id from the code is lower-cased before an exact equality match. A
                     // list entry whose UserNameId contains capitals will never match and gives
                     // NoUserKeyPresent.
-                    var user = xSecurityList.Users.FirstOrDefault(u => u.UserNameId == searchUserId);
+                    var user = xSecurityList.Users.FirstOrDefault(u => u.UserID == searchUserId);
 
                     if (user == null)
                     {
@@ -194,7 +196,7 @@ namespace SyroVia
             await OtherSettings(configurationRepository);
 
             var userRecord = await new UserRepository().LoadAsync(this.CurrentUser.UserId);
-            this.CurrentUser.ShortDate = userRecord?.ShortDate ?? ConfigurationKey.DefaultShortDateFormat;
+            this.CurrentUser.ShortDate = userRecord?.ShortDate ?? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
             this.CurrentUser.ServerRecordIndexId = userRecord?.ServerRecordIndexId;
 
             // Both values default to 5 and 6 minutes when not configured, and both are read as
@@ -212,7 +214,7 @@ namespace SyroVia
             {
                 // Not awaited, so login completes without waiting for the location check. Any
                 // exception it throws is not observed here.
-                Task.Run(() => BackgroundLocationManager.Current.Verify());
+                Task.Run(() => LocationWatcher.Current.GetIsLocationAvailable());
             }
 
             // The incoming handler is started before the session transition, so sync can run as
@@ -220,7 +222,7 @@ namespace SyroVia
             this.incomingHandler.Initialise();
             this.incomingHandler.Start();
 
-            await this.SessionStateTransitionAsync(true);
+            await this.InitialiseSessionState(true);
 
             result = new Result();
             result.Status = ResultStatus.Success;
@@ -232,13 +234,13 @@ namespace SyroVia
         /// <summary>
         /// Raises the state application on suspension event.
         /// </summary>
-        public async Task OnAppRequestBackground()
+        public async Task OnSleep()
         {
             // Set before the transition check, so the flag changes even when the rest of the
             // method is skipped.
             this.IsBackgrounded = true;
             // The handling below only runs when SessionStateTransition() returns false.
-            if (this.SessionStateTransition() == false)
+            if (this.IsPendingDynamicLink == false)
             {
                 LogService.Debug("OnAppRequestBackground: " + this.LoadingMedia.ToString() + ", " + this.AppSwitch.ToString());
                 if (this.DataState == DataState.Ready)
@@ -260,7 +262,7 @@ namespace SyroVia
 
                     // Immediate logout never applies in OnDemand mode; there the session drops to
                     // CommsOnly instead.
-                    if (await AppSettings.GetLogoutImmediatelyAsync() && AppSettings.SecurityMode != Dalrinor.Protobuf.XSecurityMode.OnDemand)
+                    if (await AppSettings.GetLogoutImmediatelyAsync() && AppSettings.SecurityMode != Dalrinor.Protobuf.XSecurityMode.SecurityMedium)
                     {
                         await this.LogoutAsync(false);
                     }
@@ -270,7 +272,7 @@ namespace SyroVia
                         // incoming handling stops in every case.
                         if (this.SessionState == SessionState.Running)
                         {
-                            this.SessionStateTransition(SessionState.CommsOnly);
+                            this.SetSessionState(SessionState.CommsOnly);
                         }
 
                         this.incomingHandler?.Stop();
@@ -291,10 +293,10 @@ namespace SyroVia
         /// <summary>
         /// Raises the state application on resume event.
         /// </summary>
-        public async Task OnAppRequestForeground()
+        public async Task OnResume()
         {
             this.IsBackgrounded = false;
-            if (this.SessionStateTransition() == false)
+            if (this.IsPendingDynamicLink == false)
             {
                 LogService.Debug("OnAppRequestForeground: " + this.LoadingMedia.ToString() + ", " + this.AppSwitch.ToString() + ", ignoring.");
 
@@ -304,29 +306,30 @@ namespace SyroVia
                 {
                     // If the state saved at background can't be restored, the application quits
                     // rather than continuing in an undefined state.
-                    if (await this.SessionStateTransition(this.sessionStateBeforeBackground, true) == false)
+                    this.SetSessionState(this.sessionStateBeforeBackground);
+                    if (this.SessionState != this.sessionStateBeforeBackground)
                     {
-                        LogService.Warning("OnAppRequestForeground: End application");
+                        LogService.Info("OnAppRequestForeground: End application");
                         Xamarin.Forms.Application.Current.Quit();
                     }
                     else
                     {
                         // Monitoring restarts from the time the app went to the background, so
                         // time spent away counts towards the timeouts.
-                        ActivityMonitor.Current.StartMonitoring(this.markedInactiveTime);
+                        ActivityMonitor.Current.ResumeMonitoring();
 
                         var inactivitySpan = DateTime.UtcNow - this.markedInactiveTime;
                         // Only OnDemand mode can expire here. For example, backgrounded at 10:00
                         // and resumed at 10:07 with a 5-minute timeout gives 7 ≥ 5, so the user is
                         // logged out.
-                        var isExpired = (AppSettings.SecurityMode == Dalrinor.Protobuf.XSecurityMode.OnDemand && inactivitySpan >= AppSettings.InactivityTimeoutMinutes);
+                        var isExpired = (AppSettings.SecurityMode == Dalrinor.Protobuf.XSecurityMode.SecurityMedium && inactivitySpan >= ActivityMonitor.Current.InactivityTimeout);
                         if (isExpired)
                         {
-                            NavigationService.Current.Logout();
+                            await this.LogoutAsync(false);
                         }
                         else
                         {
-                            NavigationService.Current.NavigateToDashboard(false);
+                            await this.InitialiseSessionState(true);
                         }
                     }
                 }
@@ -352,11 +355,22 @@ namespace SyroVia
         /// <param name="configurationRepository">Configuration repository.</param>
         private static async Task OtherSettings(ConfigurationRepository configurationRepository)
         {
+#if FOREIGN_LOCATION_PASSWORD // ConfigurationKey has no LocationPassword
             var password = await configurationRepository.GetStringAsync(ConfigurationKey.LocationPassword, string.Empty);
             if (string.IsNullOrWhiteSpace(password))
             {
                 return;
             }
+#endif
+        }
+
+        /// <summary>
+        /// The key that opens the user's token: SHA-256 of the UTF-8 bytes of the PIN followed by
+        /// the user key, 32 bytes as CryptoString needs.
+        /// </summary>
+        private static byte[] Pin2Key(string pin, string userKey)
+        {
+            return System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(pin + userKey));
         }
     }
 }

@@ -2,18 +2,7 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using ZXing.Aztec;
-using Dalrinor.Core;
 using Dalrinor.CommsWebService;
-using Dalrinor.Core.WebService;
-using Dalrinor.Core.IO;
-using Dalrinor.Core.Communication;
-using Dalrinor.Core.Extensions;
-using Dalrinor.Core.Fonts;
-using Dalrinor.Core.Localisation;
-using Dalrinor.Core.Models;
-using Dalrinor.Core.Notifications;
-using Dalrinor.Core.PlatformServices;
-using Dalrinor.Core.State;
 using SyroVia.ViewModels;
 using SyroVia.PlatformServices;
 using SyroVia.Views;
@@ -26,16 +15,12 @@ using SyroVia.Diagnostics;
 using SyroVia.Messages;
 using Dalrinor.Protobuf;
 using System.Collections.Generic;
-using Dalrinor.Expressions.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
 using FFImageLoading.Forms;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using SyroVia.Comms;
 using SyroVia.Common;
-using Dalrinor.Core.Drawing;
-using SyroVia.Views.Handlers;
 using SyroVia.Localisation;
-using static FFImageLoading.Config.Configuration;
 using Dalrinor.Expressions;
 
 namespace SyroVia
@@ -50,7 +35,7 @@ namespace SyroVia
       /// fills DeviceId and ensures the directories exist. A jailbreak or emulator result resets
       /// the session with ControlState.Normal, which clears the stored pairing details.
       /// </summary>
-      private async Task CheckSecurityAsync(bool isPendingDynamicLink)
+      internal async Task StartSessionAsync(bool isPendingDynamicLink)
       {
          // basic tampering / hostility checks
 
@@ -75,11 +60,11 @@ namespace SyroVia
                AppSettings.DeviceId = Xamarin.Forms.DependencyService.Get<IDeviceInformationProvider>().Id;
             }
 
-            this.localFileManager.CheckDirectoriesExist();
+            this.directoryHelper.CheckDirectoriesExist(false);
 
             if (this.SessionState == SessionState.Start)
             {
-               this.securityCode = AppSettings.QrCode;
+               this.qrCode = AppSettings.QrCode;
                string pin = AppSettings.Pin;
 
                LogService.Debug($"IsPendingDynamicLink = {this.IsPendingDynamicLink}");
@@ -90,16 +75,16 @@ namespace SyroVia
                if (string.IsNullOrEmpty(AppSettings.PrimaryUrl) ||
                   AppSettings.LastScanCustomerId == Guid.Empty ||
                   AppSettings.LastScanUserId == Guid.Empty ||
-                  string.IsNullOrWhiteSpace(this.securityCode) ||
-                  AppSettings.SecurityMode == XSecurityMode.Undefined)
+                  string.IsNullOrWhiteSpace(this.qrCode) ||
+                  AppSettings.SecurityMode == null)
                {
                   NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView));
 
                   // The backing field is set before the log line so the log shows the new state;
                   // SetSessionState below then applies it through the normal path.
-                  this.sessionState = SessionState.NoCommsInfo;
+                  this.SessionState = SessionState.NoCommsInfo;
 
-                  LogService.Debug($"Waiting for security attachment request, {this.sessionState.ToString()}");
+                  LogService.Debug($"Waiting for security attachment request, {this.SessionState.ToString()}");
 
                   SetSessionState(SessionState.NoCommsInfo);
                }
@@ -108,24 +93,24 @@ namespace SyroVia
                   LogService.Debug("Got enough security details");
 
                   // Comms start only after every pairing value has been confirmed present.
-                  MessagingCenter.Send<CommsStartMessage>(new CommsStartMessage(false), CoreMessages.StartComms);
+                  MessagingCenter.Send<CommsStartMessage>(new CommsStartMessage(false), Constants.AppMessage.StartComms);
 
-                  string incomingDir = this.fileStorage.GetIncomingStorageDirectory();
+                  string incomingDir = this.fileSystem.GetIncomingStorageDirectory();
 
                   // A stored PIN is tried automatically only in LoadedOnly mode. In other modes
                   // the user must enter it, even when one is stored.
-                  if (!string.IsNullOrWhiteSpace(pin) && AppSettings.SecurityMode == XSecurityMode.LoadedOnly)
+                  if (!string.IsNullOrWhiteSpace(pin) && AppSettings.SecurityMode == XSecurityMode.SecurityLow)
                   {
                      var result = await this.CheckPinAsync(pin);
 
-                     if (result.Status != ResultStatus.Ok)
+                     if (result.Status != ResultStatus.Success)
                      {
                         // A failed automatic PIN check drops back to scanning instead of offering
                         // the PIN screen.
                         this.RevertToScan();
                      }
                   }
-                  else if (File.Exists(Path.Combine(incomingDir, StateService.PersistanceFilename)))
+                  else if (File.Exists(Path.Combine(incomingDir, Constants.SecurityFileName)))
                   {
                      NavigationService.Current.NavigateOnMainThread(typeof(PinView));
 
@@ -138,12 +123,12 @@ namespace SyroVia
                      NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView),
                         new Dictionary<string, object>(1)
                         {
-                           { AppResources.ParameterPreviousState, SessionState.WaitingForSecurity }
+                           { WelcomeViewModel.ArgumentNames.SessionState, SessionState.WaitingForSecurity }
                         }, false, true);
 
                      this.SetSessionState(SessionState.WaitingForSecurity);
 
-                     this.ApplyFilterToEverything();
+                     this.EstablishTimeOutHandler();
                   }
                }
             }
@@ -152,7 +137,7 @@ namespace SyroVia
 
       private async Task RefreshCurrentViewAsync()
       {
-         await this.ShowViewAsync(null, null, null);
+         await this.LoadDefaultForm(null, null, null);
       }
 
       private async Task ImportExternalFileAsync(string filePath)
@@ -179,7 +164,7 @@ namespace SyroVia
 
                   // The memory stream is passed on without being disposed here, and its position
                   // is left at the end after CopyTo.
-                  this.AttachExternalFile(new ExternalFile(filePath, memoryStream));
+                  this.CurrentExternalFile = new ExternalFile(filePath, memoryStream);
                }
             }
             catch (Exception err)
@@ -199,7 +184,7 @@ namespace SyroVia
          // Only WaitingForData causes a refresh; every other state just logs.
          if (this.SessionState == SessionState.WaitingForData)
          {
-            await this.RefreshViewAsync(true);
+            await this.InitialiseSessionState(true);
          }
 
          LogService.Debug($"Finished SwapViewAsync For {this.SessionState.ToString()}");
@@ -210,8 +195,8 @@ namespace SyroVia
       /// If we get a foul drop out request then the user is brought back to the Start screen with and adsverserial
       /// error saying that the server has dropped out.
       /// </summary>
-      private async Task ResetSession(string description, 
-         ControlState controlState)
+      internal async Task ResetSession(string description, 
+         ControlState controlState = ControlState.Normal)
       {
          LogService.Debug($"Resetting the session cus of controlstate = {controlState}\n" +
             $"Description: {description}\n");
@@ -229,9 +214,11 @@ namespace SyroVia
             {
                try
                {
+#if FOREIGN_DATA_FORM_VIEW // DataFormView exists nowhere
                   DataFormView actualForm = DataFormView.FindFromPage();
 
                   actualForm?.Validate();
+#endif
                }
                catch 
                { 
@@ -255,7 +242,7 @@ namespace SyroVia
          {
             if (controlState == ControlState.ForceNewData)
             {
-               this.qrState = null;
+               this.qrCode = string.Empty;
                this.CurrentForm = null;
 
                AppSettings.RecordIndexId = default;
@@ -269,7 +256,7 @@ namespace SyroVia
                AppSettings.PrimaryUrl = string.Empty;
                AppSettings.LastScanCustomerId = Guid.Empty;
                // The last user id is set to the current userId rather than cleared.
-               AppSettings.LastScanUserId = this.userId;
+               AppSettings.LastScanUserId = this.CurrentUser.UserId;
                AppSettings.HasInfrastructure = false;
             }
          }
@@ -278,13 +265,13 @@ namespace SyroVia
          // files instead so that fresh data can arrive.
          if (controlState != ControlState.ForceNewData)
          {
-            this.DisconnectFromWebServiceBroker();
+            this.incomingHandler.Stop();
 
-            MessagingCenter.Send<CommsStopMessage>(new CommsStopMessage(), CoreMessages.StopCommsService);
+            MessagingCenter.Send<CommsStopMessage>(new CommsStopMessage(), Constants.AppMessage.StopComms);
          }
          else
          {
-            this.localFileManager.CleanDownIncomingFiles();
+            this.directoryHelper.CleanDownIncomingFiles();
          }
 
          if (forceRefresh)
@@ -308,7 +295,7 @@ namespace SyroVia
                NavigationService.Current.NavigateOnMainThread(typeof(ErrorView),
                   new Dictionary<string, object>(1)
                   {
-                     { AppResources.ErrorMessageParameter, description }
+                     { ErrorViewModel.ArgumentNames.Message, description }
                   });
 
                this.SetSessionState(SessionState.Start);
@@ -325,8 +312,8 @@ namespace SyroVia
 
                // After ForceNewData, an existing state file leads to the PIN path. Otherwise the
                // app returns to waiting for a security scan.
-               if (File.Exists(Path.Combine(this.fileStorage.GetIncomingStorageDirectory(), 
-                  StateService.PersistanceFilename)))
+               if (File.Exists(Path.Combine(this.fileSystem.GetIncomingStorageDirectory(), 
+                  Constants.SecurityFileName)))
                {
                   // The result starts as Error, so with no stored PIN the PIN screen is shown.
                   var result = new Result 
@@ -344,7 +331,7 @@ namespace SyroVia
 
                   // A successful automatic PIN check stays on the current view with no further
                   // navigation.
-                  if (result.Status != ResultStatus.Ok)
+                  if (result.Status != ResultStatus.Success)
                   {
                      NavigationService.Current.NavigateOnMainThread(typeof(PinView));
 
@@ -361,13 +348,13 @@ namespace SyroVia
                      new Dictionary<string, object>(1)
                      {
                         {
-                           AppResources.ParameterPreviousState, 
+                           WelcomeViewModel.ArgumentNames.SessionState, 
                            SessionState.WaitingForSecurity
                         }
                      }, false, true);
 
                   // Make sure nothing on label is shown as the software reset.
-                  this.ApplyFilterToEverything();
+                  this.EstablishTimeOutHandler();
                }
             }
          }

@@ -10,15 +10,12 @@ using Xamarin.Essentials;
 using Dalrinor.Protobuf;
 using SyroVia.Common;
 using SyroVia.Comms;
-using SyroVia.Communications.API;
 using SyroVia.Data;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
-using SyroVia.Devices.Communications;
 using SyroVia.Diagnostics;
-using SyroVia.FileSystem;
+using SyroVia.Localisation;
 using SyroVia.Messages;
-using SyroVia.ServiceDesk;
 using SyroVia.ViewModels;
 using SyroVia.Views;
 
@@ -35,14 +32,14 @@ namespace SyroVia
         {
             Diagnostics.LogService.Debug("AuthoriseAsync from " + SessionState);
 
-            var userQrCodePath = Path.Combine(fileSystemManager.GetIncomingStorageDirectory(), SecuritySyncFilename);
+            var userQrCodePath = Path.Combine(fileSystem.GetIncomingStorageDirectory(), Constants.SecurityFileName);
 
             try
             {
                 // Authorising only stops early when both the comms info is empty and the QR file
                 // is absent; if either is present, parsing continues and a failure is caught by
                 // the outer handler.
-                if (commsInfo == string.Empty && !File.Exists(userQrCodePath))
+                if (qrCode == string.Empty && !File.Exists(userQrCodePath))
                 {
                     // Can't authorise without User QR Code
                     return false;
@@ -50,7 +47,7 @@ namespace SyroVia
 
                 // A non-empty value that is not valid Base64 or does not decrypt throws here and
                 // is caught below as a general failure.
-                var xCommsInfo = QRCode.Parser.ParseFrom(CryptoString.Decrypt(Convert.FromBase64String(commsInfo)));
+                var xCommsInfo = QRCode.Parser.ParseFrom(CryptoString.Decrypt(Convert.FromBase64String(qrCode)));
 
                 using (var stream = File.Open(userQrCodePath, FileMode.Open))
                 {
@@ -60,7 +57,7 @@ namespace SyroVia
                     var userKey = xCommsInfo.UserKey;
                     // User IDs are compared case-insensitively; if several entries match, only the
                     // first is re-keyed.
-                    var user = users.Users.FirstOrDefault((xs) => xs.UserId.ToLower() == userId);
+                    var user = users.Users.FirstOrDefault((xs) => xs.UserID.ToLower() == userId);
                     if (user == null)
                         return false;
 
@@ -72,7 +69,7 @@ namespace SyroVia
                         // Decrypt the Cloud data structure
                         var xUserToken = XUserToken.Parser.ParseFrom(
                             CryptoString.Decrypt(
-                                Convert.FromBase64String(user.UserToken), GetCurrentPassword(authKey, userKey)));
+                                Convert.FromBase64String(user.UserToken), Pin2Key(authKey, userKey)));
 
                         // The index is taken before the token is changed; it locates the same
                         // object found by the user ID match.
@@ -81,7 +78,7 @@ namespace SyroVia
                         // Recrypt data to local mobile - set new passsword
                         string newToken = Convert.ToBase64String(
                             CryptoString.Encrypt(
-                                xUserToken.ToByteArray(), GetCurrentPassword(authKeyNew, userKey)));
+                                xUserToken.ToByteArray(), Pin2Key(authKeyNew, userKey)));
 
                         user.UserToken = newToken;
 
@@ -129,10 +126,11 @@ namespace SyroVia
             ThreadHelper.RunOnMainThread(() =>
             {
                 NavigationService.Current.Initialise(new MainView());
-                NavigationService.Current.NavigateOnMainThread(typeof(LandingView), new Dictionary<string, object> { { NavigationParameterKeys.LandingViewModelState, landingViewModelState } });
+                NavigationService.Current.NavigateOnMainThread(typeof(LandingView), new Dictionary<string, object> { { LandingViewModel.ArgumentNames.State, landingViewModelState } });
             });
         }
 
+#if FOREIGN_NO_COMMS_VIEW // StopSession and the record type key form of another product exist nowhere
         /// <summary>
         /// Leave the Offline No Communications view and start a session on the record type's key form
         /// </summary>
@@ -154,6 +152,7 @@ namespace SyroVia
 
             await AttemptStartSessionAsync(recordType.KeyFormId, recordType.RecordTypeId, parameters);
         }
+#endif
 
         public async Task AttemptSessionReconnectAsync()
         {
@@ -185,7 +184,7 @@ namespace SyroVia
         {
             LogService.Debug("CurrentItemImported - " + message.ItemType + ", " + message.ActionType);
 
-            if (message.ItemType == XPacketType.Record)
+            if (message.ItemType == XPacketType.PtRecordIndex)
             {
                 switch (message.ActionType)
                 {
@@ -199,7 +198,7 @@ namespace SyroVia
                             {
                                 if (RecordNotifier.ShouldNotifyUser(recordIndex.ServerRecordIndexId.Value, out var recordName))
                                 {
-                                    ThreadHelper.RunOnMainThread(() => NavigationService.Current.DisplayAlertAsync("Record deleted", $"{recordName} has been deleted."));
+                                    ThreadHelper.RunOnMainThread(() => DialogService.DisplayAlert("Record deleted", $"{recordName} has been deleted.", AppResources.OK));
                                     // The pending ID is removed once alerted so the same deletion
                                     // is not reported twice.
                                     RecordNotifier.RemovePendingServerRecordIndexId(recordIndex.ServerRecordIndexId.Value);
@@ -209,29 +208,31 @@ namespace SyroVia
                             // rebuilt so it does not show the deleted record.
                             if (CurrentRecord?.LoadedState != RecordLoadedState.Full)
                             {
-                                ThreadHelper.RunOnMainThread(() => NavigateToCurrentViewAsync());
+                                ThreadHelper.RunOnMainThread(() => InitialiseSessionState(true));
                             }
                             break;
                         }
 
-                    case XAction.UpdateItem:
+                    case XAction.Update:
                         if (message.ItemId == CurrentRecord?.RecordIndexId)
                         {
-                            ThreadHelper.RunOnMainThread(() => CurrentRecord?.LoadDataAndRaiseEvents());
+                            ThreadHelper.RunOnMainThread(() => CurrentRecordChanged?.Invoke(this, new EventArgs<RecordIndex>(CurrentRecord)));
                         }
                         break;
 
+#if FOREIGN_GRID_ACTION // XAction has no UpdateGrid
                     case XAction.UpdateGrid:
                         if (message.ItemId == CurrentRecord?.RecordIndexId)
                         {
                             ThreadHelper.RunOnMainThread(() => NavigateToCurrentViewAsync());
                         }
                         break;
+#endif
                 }
 
             }
             // Carry on as normal unless something has changed which may effect the workflow
-            else if (message.ItemType == XPacketType.GridSync)
+            else if (message.ItemType == XPacketType.PtInfrastructure)
             {
                 // Something's changed, but don't initialise anything until we're
                 // confident infastructure exists
@@ -241,10 +242,10 @@ namespace SyroVia
                 // it can be built from the new infrastructure.
                 if (await new RecordIndexRepository().CountAsync() == 0)
                 {
-                    await RestartSessionAsync(true);
+                    await InitialiseSessionState(true);
                 }
             }
-            else if (message.ItemType == XPacketType.UserSync)
+            else if (message.ItemType == XPacketType.PtConfiguration)
             {
                 var configurationRepository = new ConfigurationRepository();
                 // A missing setting gives 0 minutes, which is passed on as a zero timeout.
@@ -252,7 +253,9 @@ namespace SyroVia
 
                 ActivityMonitor.Current.UpdateLogoutTimeout(TimeSpan.FromMinutes(logoutTimeout));
 
+#if FOREIGN_ENTRY_LIST // EntryListViewModel exists nowhere
                 ThreadHelper.RunOnMainThread(() => EntryListViewModel.HighlightCapture = true);
+#endif
             }
         }
     }

@@ -15,10 +15,9 @@ using SyroVia.Diagnostics;
 using SyroVia.IO;
 using SyroVia.Localisation;
 using SyroVia.Messages;
-using SyroVia.Services.Android;
-using SyroVia.Services.Models.Login;
 using SyroVia.Views;
 using ThreadHelper = SyroVia.Common.ThreadHelper;
+using h = SyroVia.obfusc;
 
 namespace SyroVia
 {
@@ -32,7 +31,7 @@ namespace SyroVia
             // the call returns true.
             if (!checkCanLeave)
             {
-                hxj(record);
+                CurrentRecord = record;
                 return canLeave;
             }
 
@@ -40,14 +39,14 @@ namespace SyroVia
 
             if (canLeave)
             {
-                await ldk(record);
+                await SetCurrentRecordAsync(record);
 
                 // The form and its data id are cleared only once leaving is allowed, so a refused
                 // leave keeps the open form intact.
                 CurrentForm = null;
                 CurrentFormDataId = null;
 
-                await hxj(true);
+                await InitialiseSessionState(true);
             }
 
             return canLeave;
@@ -60,10 +59,10 @@ namespace SyroVia
 
             // The current record is cleared before the record count is applied and the session
             // returns to Running.
-            hxj((RecordIndex)null);
-            await hxj(count);
+            CurrentRecord = null;
+            await SetLandingViewStateAsync(count);
 
-            hxj(SessionState.Running);
+            SetSessionState(SessionState.Running);
         }
         private async Task<bool> InitialiseDatabaseAsync()
         {
@@ -74,7 +73,7 @@ namespace SyroVia
             // not ready.
             return state == DatabaseState.Ready;
         }
-        private async Task<Result> ProcessQrCodeAsync(string qrCodeText)
+        internal async Task<Result> ScanQrAsync(string qrCodeText)
         {
             LogService.Debug(h.aeo(1898928372) + SessionState.ToString());
 
@@ -104,7 +103,7 @@ namespace SyroVia
                 {
                     // When the stored user matches hwx, the different-user and different-customer
                     // prompts are skipped, but local data is still torn down below.
-                    if (AppSettings.LastScanUserId != hwx)
+                    if (AppSettings.LastScanUserId != CurrentUser.UserId)
                     {
                         // A customer change takes priority over a user change, so only one prompt
                         // is shown; an empty stored customer id counts as no change.
@@ -183,7 +182,7 @@ namespace SyroVia
                 AppSettings.BackupUrl = qrCode.BackupURL;
                 AppSettings.LastScanUserId = new Guid(qrCode.UserID);
                 AppSettings.QrCode = qrCodeText;
-                hwt = qrCodeText;
+                this.qrCode = qrCodeText;
             }
             catch (Exception ex)
             {
@@ -202,18 +201,18 @@ namespace SyroVia
             Xamarin.Forms.MessagingCenter.Send(new CommsStartMessage(isDifferentUser), h.aeo(1898927690));
 
             // Check if here login or password
-            if (File.Exists(Path.Combine(hwo.GetIncomingStorageDirectory(), h.aeo(1898847067))))
+            if (File.Exists(Path.Combine(fileSystem.GetIncomingStorageDirectory(), h.aeo(1898847067))))
             {
                 NavigationService.Current.NavigateOnMainThread(typeof(PinView));
-                hxj(SessionState.WaitingForPin);
+                SetSessionState(SessionState.WaitingForPin);
             }
             else
             {
                 LogService.Debug(h.aeo(1898928522));
 
-                hxj(SessionState.WaitingForSecurity);
+                SetSessionState(SessionState.WaitingForSecurity);
                 NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView), new Dictionary<string, object> { { h.aeo(1898915118), SessionState.WaitingForSecurity } }, false, true);
-                ldm();
+                EstablishTimeOutHandler();
             }
 
             return new Result
@@ -239,7 +238,7 @@ namespace SyroVia
                 await Task.Delay(TimeSpan.FromSeconds(1));
 
                 // Delay the call so that some things can finish syncronising
-                hwl.ActionAfterDelayAsync(TimeSpan.FromSeconds(30), new Action(hxp));
+                backgroundTimer.ActionAfterDelayAsync(TimeSpan.FromSeconds(30), new Action(CheckHung));
             }
             else
             {
@@ -260,14 +259,14 @@ namespace SyroVia
 
             if (canLeave)
             {
-                await ldk(record);
+                await SetCurrentRecordAsync(record);
 
                 CurrentForm = null;
                 CurrentFormDataId = null;
 
                 await ThreadHelper.RunOnMainThreadAsync(() =>
                 {
-                    NavigationService.Current.NavigateOnMainThread(typeof(FormContentView), new Dictionary<string, object>() { { h.aeo(1898849004), formId } }, false);
+                    NavigationService.Current.NavigateOnMainThread(typeof(FormView), new Dictionary<string, object>() { { h.aeo(1898849004), formId } }, false);
                     return Task.CompletedTask;
                 });
             }

@@ -7,17 +7,13 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Dalrinor.CommsWebService;
-using Dalrinor.CommsWebService.Models;
-using Dalrinor.Translations;
 using SyroVia.Common;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
-using SyroVia.Entities;
 using SyroVia.Imaging;
-using SyroVia.Security;
 using SyroVia.Views;
-using Attachment = Dalrinor.CommsWebService.Attachment;
+using SyroVia.ViewModels;
 
 
 namespace SyroVia
@@ -30,7 +26,7 @@ namespace SyroVia
         /// </summary>
         public async Task InitialiseSessionState(bool appActive)
         {
-            LogService.Debug($"InitialiseSessionState | AppActive: {appActive}, SessionState: {SessionState}, DataState: {DataState}, CurrentRecord: {CurrentRecord?.Id}");
+            LogService.Debug($"InitialiseSessionState | AppActive: {appActive}, SessionState: {SessionState}, DataState: {DataState}, CurrentRecord: {CurrentRecord?.RecordIndexId}");
 
             // A running session that already holds a record needs no setup. It only returns to the
             // main page when the app is active.
@@ -40,7 +36,7 @@ namespace SyroVia
                 {
                     LogService.Debug("Running to Main Page");
 
-                    await ThreadHelper.RunOnMainThreadAsync(OnMainPageCreated);
+                    await ThreadHelper.RunOnMainThreadAsync(ShowDefaultViewAsync);
                 }
                 return;
             }
@@ -87,17 +83,17 @@ namespace SyroVia
                         //we have a full record index stored, could run offline!
                         LogService.Debug("loaded index is full");
 
-                        SetCurrentRecordIndexId(serverRecordIndexId);
+                        CurrentRecord = serverRecordIndexId;
                         // SetCurrentRecordIndexId must run first, because CurrentRecord is
                         // dereferenced straight after it.
                         CurrentRecord.LastAccessDate = DateTime.UtcNow;
                         await recordIndexRepository.UpdateAsync(CurrentRecord);
                         // Re-applies the current data state so that its handling runs again for
                         // the record just selected.
-                        await UpdateDataStateAsync(DataState);
+                        await OnDataStateChangedAsync(DataState);
                         LogService.Debug("Initializing Main Page");
 
-                        await ThreadHelper.RunOnMainThreadAsync(OnMainPageCreated);
+                        await ThreadHelper.RunOnMainThreadAsync(ShowDefaultViewAsync);
                     }
                     else
                     {
@@ -113,7 +109,7 @@ namespace SyroVia
                         {
                             LogService.Debug("queueing for transfer");
 
-                            await UpdateDataStateAsync(DataState);
+                            await OnDataStateChangedAsync(DataState);
                             if (AppSettings.HasInfrastructure == true && AppSettings.ServerRecordIndexId==null)
                             {
                                 LogService.Debug("automatically queue last for company as no record present");
@@ -155,8 +151,8 @@ namespace SyroVia
                 {
                     LogService.Debug($"Resolved Server Record Index Id: {serverRecordIndexId}");
 
-                    SetCurrentRecordIndexId(serverRecordIndexId);
-                    await ThreadHelper.RunOnMainThreadAsync(OnMainPageCreated);
+                    CurrentRecord = serverRecordIndexId;
+                    await ThreadHelper.RunOnMainThreadAsync(ShowDefaultViewAsync);
                 }
                 else
                 {
@@ -175,7 +171,7 @@ namespace SyroVia
         /// listed states it first tries the stored PIN and shows entry only if that PIN is
         /// rejected.
         /// </summary>
-        public async Task ProceedToPinAsync()
+        public async Task SecurityPacketArrivedAsync()
         {
             LogService.Debug("ProceedToPin | SessionState: " + SessionState.ToString());
 
@@ -184,20 +180,20 @@ namespace SyroVia
                 // The state changes before the token is cancelled, so work that ends on
                 // cancellation already sees WaitingForPin.
                 SetSessionState(SessionState.WaitingForPin);
-                _securityCancellationTokenSource?.Cancel();
-                _securityCancellationTokenSource = null;
+                tokenSource?.Cancel();
+                tokenSource = null;
 
                 // Without an activation token there is nothing to unlock with a PIN, so the
                 // welcome view opens and is told the session is waiting for a PIN.
                 if (AppSettings.ActivationToken != string.Empty)
                 {
-                    NavigateToPinEntry();
+                    ShowPinEntry();
                 }
                 else
                 {
                     NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView), new Dictionary<string, object>
                     {
-                        ["SessionState"] = SessionState.WaitingForPin
+                        [WelcomeViewModel.ArgumentNames.SessionState] = SessionState.WaitingForPin
                     }, false, true);
                 }
                 return;
@@ -222,7 +218,7 @@ namespace SyroVia
             if (result.Status != ResultStatus.Success)
             {
                 LogService.Debug("Stored pin was not accepted, requesting pin entry");
-                NavigateToPinEntry();
+                ShowPinEntry();
             }
         }
     }

@@ -17,8 +17,8 @@ using Dalrinor.CommsWebService;
 using SyroVia.Messages;
 using Xamarin.Forms;
 using Dalrinor.Expressions;
-using SyroVia.Forms;
 using SyroVia.Views;
+using SyroVia.ViewModels;
 
 #endregion
 
@@ -41,6 +41,10 @@ namespace SyroVia
         private string pendingQrCode;
         private SessionState previousState;
         private DateTime? processingBegan;
+        private string qrCode = string.Empty;
+        private SessionState sessionStateBeforeBackground;
+        private DateTime markedInactiveTime;
+        private string PendingDynamicLink;
         #endregion
         #region ctor
         private SessionStateManager()
@@ -117,35 +121,42 @@ namespace SyroVia
         {
             switch (SessionState)
             {
-                case SessionState.InitialState:
+                case SessionState.Start:
                 case SessionState.WaitingForSecurity:
                 case SessionState.WaitingForPin:
-                case SessionState.WaitingForData when DataState != DataState.Resyncing:
-                case SessionState.ReviewInProgress:
+                case SessionState.WaitingForData when DataState != DataState.ProcessingData:
+                case SessionState.NoCommsInfo:
                     {
                         return true;
                     }
+#if FOREIGN_SESSION_STATES // states of another product's session model; SessionState has none of them
                 case SessionState.ServerResetInProgress:
                 case SessionState.ShuttingDown:
                 case SessionState.PinLockout:
-                case SessionState.Activating:
                 case SessionState.SecurityFault:
+#endif
+                case SessionState.Activating:
                     {
-                        LogService.Warning($"Invalid Navigation away from View with SessionState: {SessionState}");
+                        LogService.Info($"Invalid Navigation away from View with SessionState: {SessionState}");
                         return false;
                     }
                 case SessionState.WaitingForData:
-                case SessionState.Active:
+                case SessionState.Running:
+                case SessionState.CommsOnly:
                     {
+#if FOREIGN_SHELL_NAVIGATION // AppShell exists nowhere; leaving a view asks about unsaved changes (ConfirmUnsavedChangesAsync)
                         var viewModel = (AppShell)Application.Current.MainPage;
                         await viewModel.GoToAsync("//form");
                         return false;
+#endif
+                        return await ConfirmUnsavedChangesAsync();
                     }
             }
 
             return false;
         }
 
+#if DUPLICATE_OF_SSM5 // built copy: StartSessionAsync in SessionStateManager.5.cs
         internal async Task StartSessionAsync(bool force)
         {
             LogService.Debug("StartSession State: " + SessionState);
@@ -154,27 +165,33 @@ namespace SyroVia
 
             NavigationService.Current.NavigateOnMainThread(typeof(PinView));
         }
+#endif
 
         public async Task RecordError(string errorMessage, string additionalContext, bool isSystemReport, bool includeLogs)
         {
+#if FOREIGN_LOG_UPLOAD // LogService has no SubmitLogsAsync and ErrorReport no LogKey; ErrorReportRepository.Save includes the logs itself
             long logKey = 0;
             if (includeLogs)
             {
                 logKey = await new LogService().SubmitLogsAsync(CurrentUser.UserName);
             }
+#endif
             var report = new ErrorReport()
             {
                 ErrorMessage = errorMessage,
                 AdditionalContext = additionalContext,
                 Timestamp = DateTime.UtcNow,
+#if FOREIGN_LOG_UPLOAD
                 LogKey = logKey
+#endif
             };
 
             await new ErrorReportRepository().Save(report
                 , isSystemReport
-                , CheckConnectionGuid(report.ConnectionId));
+                , includeLogs);
         }
 
+#if DUPLICATE_OF_SSM5 // built copy: ResetSession in SessionStateManager.5.cs
         internal async Task ResetSession(string message, ControlState controlState = ControlState.Normal)
         {
 
@@ -231,8 +248,10 @@ namespace SyroVia
                 }).DisableAwait();
             }
         }
+#endif
 
 
+#if DUPLICATE_OF_SSM3 // built copy: RefreshData in SessionStateManager.3.cs
         internal void RefreshData()
         {
             ThreadHelper.RunOnMainThread(() =>
@@ -243,7 +262,9 @@ namespace SyroVia
             });
 
         }
+#endif
 
+#if DUPLICATE_OF_SSM5 // built copy: SwapViewAsync in SessionStateManager.5.cs
         internal async Task SwapViewAsync()
         {
             if (NavigationService.Current.CurrentView is not FormView formView) return;
@@ -256,16 +277,18 @@ namespace SyroVia
             formVm.SwapControls();
             await formVm.LoadContentsAsync(formVm.CurrentPanelId).DisableAwait();
         }
+#endif
         internal void StartSignIn(bool force)
         {
             LogService.Debug("StartSignIn State: " + SessionState);
             if (SessionState == SessionState.WaitingForPin || force)
             {
-                if (force) UpdateSessionState(SessionState.Activating);
+                if (force) SetSessionState(SessionState.Activating);
                 NavigationService.Current.NavigateOnMainThread(typeof(PinView));
             }
         }
 
+#if DUPLICATE_OF_SSM4 // built copy: CheckPinAsync in SessionStateManager.4.cs
         internal async Task<Result> CheckPinAsync(string userEntry)
         {
             var repository = new ConfigurationRepository();
@@ -306,8 +329,10 @@ namespace SyroVia
             };
 
         }
+#endif
         internal async Task<bool> UpdateLocalSecurityPacket(string newPin, string originalPin)
         {
+#if FOREIGN_SEED_MODEL // seed repository, decoder factory and CryptographicData exist nowhere; the user token is re-keyed by AuthoriseCommsAsync (.6)
             var seedRepository = new SeedRepository();
             var outstandingPackets = CurrentUser.OutstandingPackets;
             var formKeys = outstandingPackets.Any() ?
@@ -335,13 +360,16 @@ namespace SyroVia
                 seeds.GroupBy(g => g.Key, g => g.Seed).ToList());
             
             return true;
+#endif
+            return await AuthoriseCommsAsync(originalPin, newPin).ConfigureAwait(false);
 
         }
 
-        internal async Task AddRecordAsync(IDictionary<string, object> data = null, int panelId = 0)
+        internal async Task AddRecordAsync(IDictionary<string, object> data = null, int recordTypeId = 0)
         {
             var repo = new RecordIndexRepository();
             
+#if FOREIGN_RECORD_LOCKING // panels, creators, lock modes and record changes of another product's record model exist nowhere
             panelId = panelId == 0 ? CurrentRecord.Panels.First(p => p.IsVisible).Id : panelId; 
 
             var panel = CurrentRecord.Panels.FirstOrDefault(s => s.Id == panelId);
@@ -426,8 +454,11 @@ namespace SyroVia
             await repo.UpdateAsync(newRecord, panel.Id).DisableAwait();
 
             if (changes.Any()) await repo.SaveChangesAsync(CurrentUser.UserName, changes.ToArray()).DisableAwait();
+#endif
+            var newRecord = new RecordIndex { RecordTypeId = recordTypeId, TempRecordIndexId = Guid.NewGuid() };
+            await repo.CreateAsync(newRecord).ConfigureAwait(false);
 
-            await ChangeCurrentRecordAsync(newRecord).DisableAwait();
+            await ChangeCurrentRecordAsync(newRecord).ConfigureAwait(false);
             
 
         }
@@ -436,21 +467,21 @@ namespace SyroVia
         {
             var repo = new RecordIndexRepository();
 
-            var newRecord = await repo.LoadAuthorisedRecordIndexDetailAsync(record.Id).DisableAwait();
+            var newRecord = await repo.LoadAsync(record.RecordIndexId).ConfigureAwait(false);
             if (newRecord is null) return false;
 
             CurrentRecord = newRecord;
 
             if (remember)
             {
-                AppSettings.RecordIndexId = newRecord.Id;
+                AppSettings.RecordIndexId = newRecord.RecordIndexId;
             }
             else
             {
-                AppSettings.ServerRecordIndexId = newRecord.Id;
+                AppSettings.ServerRecordIndexId = newRecord.RecordIndexId;
             }
 
-            await repo.UpdateAsync(CurrentRecord).DisableAwait();
+            await repo.UpdateAsync(CurrentRecord).ConfigureAwait(false);
 
             return true;
 
@@ -458,8 +489,8 @@ namespace SyroVia
 
         internal async Task ChangeCurrentRecordAsync(RecordIndex record, Guid formKey, bool forceRefresh)
         {
-            await ChangeCurrentRecordAsync(record).DisableAwait();
-            MessagingCenter.Send(new ChangeWorkflowMessage(formKey, forceRefresh, CurrentRecord.Id), nameof(ChangeWorkflowMessage));
+            await ChangeCurrentRecordAsync(record).ConfigureAwait(false);
+            MessagingCenter.Send(new ChangeWorkflowMessage(formKey, forceRefresh, CurrentRecord.RecordIndexId), nameof(ChangeWorkflowMessage));
         }
 
         internal Task DeactivateDeviceAsync()
@@ -467,9 +498,10 @@ namespace SyroVia
             return LogoutAsync(true);
         }
 
-        internal async Task FetchRecordAsync(RecordIndex record, Guid? formKey)
+        internal async Task FetchRecordAsync(RecordIndex record, Guid? formKey = null)
         {
-            await ChangeCurrentRecordAsync(record).DisableAwait();
+            await ChangeCurrentRecordAsync(record).ConfigureAwait(false);
+#if FOREIGN_TOAST_SERVICE // MessageService toasts, bulk-load settings and a settable CurrentView exist nowhere
             var toastDelay = AppSettings.ToastDelay;
             var message = $"{AppResources.NameRecord} '{record.Name}'";
             if (AppSettings.PersistRecordIndexId)
@@ -487,34 +519,43 @@ namespace SyroVia
                 }
                 return;
             }
-            NavigationService.Current.NavigateOnMainThread(typeof(LogonView), new Dictionary<string, object>
+#endif
+            NavigationService.Current.NavigateOnMainThread(typeof(FormView), new Dictionary<string, object>
             {
-                {nameof(DataViewModel.FormKey), formKey}
+                {FormViewModel.ArgumentNames.FormId, formKey}
             });
         }
 
         internal async Task FinishedProcessingAsync()
         {
+#if FOREIGN_PACKET_QUEUE // ConfigurationRepository.LoadAsync with OutstandingPackets and ShowTraceIfAppropriateAsync exist nowhere
             var repo = new ConfigurationRepository();
             var config = await repo.LoadAsync().DisableAwait();
             if (!config.OutstandingPackets.Any())
             {
                 await ShowTraceIfAppropriateAsync(false);
-                tokenSource.Cancel();
+#endif
+                tokenSource?.Cancel();
                 processingBegan = null;
                 UpdateDataState(DataState.Ready);
+#if FOREIGN_PACKET_QUEUE
             }
+#endif
+            await InitialiseSessionState(false).ConfigureAwait(false);
         }
 
+#if DUPLICATE_OF_SSM4 // built copy: OnResume in SessionStateManager.4.cs
         internal async Task OnResume()
         {
             var communicationService = CommsService.Current;
             communicationService.OnResume();
             await CheckServerAvailable();
         }
+#endif
 
 
 
+#if DUPLICATE_OF_SSM4 // built copy: OnSleep in SessionStateManager.4.cs
         internal async Task OnSleep()
         {
             if (IsBackgrounded) return;
@@ -530,9 +571,11 @@ namespace SyroVia
 
             await LogoutAsync(false);
         }
+#endif
 
         internal async Task LogoutAsync(bool deactivate)
         {
+#if FOREIGN_COMMS_SERVICE // CommsService.Current and ConfigurationRepository.LoadAsync/SaveAsync exist nowhere; ClearSession (.2) logs out
             var communicationService = CommsService.Current;
             if (!deactivate)
             {
@@ -558,6 +601,8 @@ namespace SyroVia
             {
                 NavigationService.Current.NavigateOnMainThread(typeof(LogonView));
             }
+#endif
+            await ClearSession(deactivate);
         }
 
         public Common.Result ActivateServerCodeAsync(string url, string token)
@@ -574,11 +619,11 @@ namespace SyroVia
             AppSettings.ActivationToken = token;
             AppSettings.PrimaryUrl = url;
 
-            UpdateSessionState(SessionState.WaitingForSecurity);
+            SetSessionState(SessionState.WaitingForSecurity);
             previousState = SessionState.WaitingForSecurity;
 
             EstablishTimeOutHandler();
-            MessagingCenter.Send(new CommsStartMessage(true), "CommsServiceManager");
+            MessagingCenter.Send(new CommsStartMessage(true), Constants.AppMessage.StartComms);
 
             return new Common.Result
             {
@@ -588,63 +633,64 @@ namespace SyroVia
 
         public async Task ActivateQrCodeAsync(string pendingQrCode)
         {
-            UpdateSessionState(SessionState.Activating);
+            SetSessionState(SessionState.Activating);
 
-            var qrResultMessage = await ScanQrAsync(pendingQrCode).DisableAwait();
+            var qrResultMessage = await ScanQrAsync(pendingQrCode).ConfigureAwait(false);
             if (qrResultMessage.Status != ResultStatus.Success)
             {
-                if (qrResultMessage.Status == ResultStatus.Mismatch) return;
-                await MessageService.Current.FireBackgroundNoticeAsync(qrResultMessage.Language).DisableAwait();
-                await Task.Delay(5000).DisableAwait();
-                await ResetSession(qrResultMessage.Language).DisableAwait();
+                if (qrResultMessage.Status == ResultStatus.CancelledLogin) return;
+                await DialogService.DisplayAlert(string.Empty, qrResultMessage.Message, AppResources.OK).ConfigureAwait(false);
+                await Task.Delay(5000).ConfigureAwait(false);
+                await ResetSession(qrResultMessage.Message).ConfigureAwait(false);
                 return;
             }
 
             AppSettings.IsFirstActivationAttempt = false;
 
-            UpdateSessionState(SessionState.Registering);
+            SetSessionState(SessionState.WaitingForSecurity);
 
             StartSignIn(true);
             try
             {
-                await MessageService.Current.FireBackgroundNoticeAsync(AppResources.ActivationSuccessful).DisableAwait();
+                await DialogService.DisplayAlert(string.Empty, AppResources.ActivationSuccessful, AppResources.OK).ConfigureAwait(false);
             }
             catch (Exception e)
             {
-                ErrorHandler.HandleException(e);
+                LogService.Error(e.Message, e);
             }
         }
 
         public async Task ActivateDynamicLinkAsync(string activationCode)
         {
-            UpdateSessionState(SessionState.Activating);
+            SetSessionState(SessionState.Activating);
 
-            var qrResultMessage = await DynamicLinkService.ScanDynamicLinkAsync(activationCode).DisableAwait();
+            var qrResultMessage = await ScanQrAsync(activationCode).ConfigureAwait(false);
             if (qrResultMessage.Status != ResultStatus.Success)
             {
-                if (qrResultMessage.Status == ResultStatus.Mismatch) return;
-                await MessageService.Current.FireBackgroundNoticeAsync(qrResultMessage.Language).DisableAwait();
-                await Task.Delay(5000).DisableAwait();
-                await ResetSession(qrResultMessage.Language).DisableAwait();
+                if (qrResultMessage.Status == ResultStatus.CancelledLogin) return;
+                await DialogService.DisplayAlert(string.Empty, qrResultMessage.Message, AppResources.OK).ConfigureAwait(false);
+                await Task.Delay(5000).ConfigureAwait(false);
+                await ResetSession(qrResultMessage.Message).ConfigureAwait(false);
                 return;
             }
 
             AppSettings.IsFirstActivationAttempt = false;
 
-            UpdateSessionState(SessionState.Registering);
+            SetSessionState(SessionState.WaitingForSecurity);
 
             StartSignIn(true);
             try
             {
-                await MessageService.Current.FireBackgroundNoticeAsync(AppResources.ActivationSuccessful).DisableAwait();
+                await DialogService.DisplayAlert(string.Empty, AppResources.ActivationSuccessful, AppResources.OK).ConfigureAwait(false);
             }
             catch (Exception e)
             {
-                ErrorHandler.HandleException(e);
+                LogService.Error(e.Message, e);
             }
         }
 
 
+#if FOREIGN_EXTERNAL_FILE // ExternalFile.PopulateFromDevice, IFileSystemService.DeleteFile and FileExportMessage exist nowhere
         public async Task AttachFileAsync(string pendingFile)
         {
             var file = new ExternalFile(pendingFile).PopulateFromDevice();
@@ -654,6 +700,7 @@ namespace SyroVia
 
             MessagingCenter.Send(new FileExportMessage(), "FileExport");
         }
+#endif
 
         public void ConsumeExternalFile()
         {
@@ -667,6 +714,7 @@ namespace SyroVia
                 "SyroViaTopic"
             };
 
+#if FOREIGN_LOADING_DIALOG // LoadingDialog, RecordIndex.RecordGuid and Shell routes exist nowhere
         public void HandlePushNotification(IDictionary<string, object> data)
         {
             if (data.ContainsKey("gcm.notification.body"))
@@ -701,6 +749,7 @@ namespace SyroVia
                 MessagingCenter.Send(default(ConnectionStateChangedMessage), "SendExceptionsService");
             });
         }
+#endif
 
         internal void UpdateDataState(DataState state)
         {
@@ -714,7 +763,7 @@ namespace SyroVia
 
         internal void NotifyCertificateTrustFailure()
         {
-            ThreadHelper.RunOnMainThread(() => new AlertDialog(AppResources.CertificateTrustWarning).Show());
+            ThreadHelper.RunOnMainThread(() => DialogService.DisplayAlert(AppResources.Warning, AppResources.CertificateTrustWarning, AppResources.OK));
         }
 
         internal static string CalculateChecksum(string userName)
@@ -730,6 +779,7 @@ namespace SyroVia
 
         #region Private Methods
 
+#if FOREIGN_NETWORK_CHECK // DatabaseService, NoNetworkView and ControlState.ReadOnly exist nowhere
         private async Task<bool> CheckServerAvailable()
         {
             try
@@ -753,12 +803,41 @@ namespace SyroVia
             }
             return true;
         }
+#endif
+
+        /// <summary>
+        /// A stored PIN that is not accepted sends the user back to pairing, as with no pairing at all.
+        /// </summary>
+        private void RevertToScan()
+        {
+            NavigationService.Current.NavigateOnMainThread(typeof(WelcomeView));
+            SetSessionState(SessionState.NoCommsInfo);
+        }
+
+        /// <summary>
+        /// The stored record, looked up as CurrentRecordIndexDefault does; with none stored and records
+        /// on the device, the user's first record.
+        /// </summary>
+        private Task<RecordIndex> GetLastForCompanyServerId(RecordIndexRepository repository, int recordCount)
+        {
+            return CurrentRecordIndexDefault(repository, recordCount > 0 ? 1 : 0);
+        }
+
+        /// <summary>
+        /// Asks comms for the record downloads it has queued.
+        /// </summary>
+        private Task QueueForTransferAsync(int recordCount)
+        {
+            LogService.Debug($"Queue for transfer, records on device: {recordCount}");
+            MessagingCenter.Send(new CommsRequestRecordsMessage(), MessageNames.CommsRequestIndividualRecordMessage);
+            return Task.CompletedTask;
+        }
 
         private void ShowPinEntry()
         {
             CurrentForm = null;
-            NavigationService.Current.NavigateOnMainThread(typeof(PinView), new Dictionary<string, object> { { "CheckPinErrorMessage", AppResources.EnterPinMessage } });
-            UpdateSessionState(SessionState.WaitingForPin);
+            NavigationService.Current.NavigateOnMainThread(typeof(PinView), new Dictionary<string, object> { { PinViewModel.ArgumentNames.Message, AppResources.EnterPinMessage } });
+            SetSessionState(SessionState.WaitingForPin);
         }
 
         private Task<RecordIndex> CurrentRecordIndexDefault(RecordIndexRepository repository, int initialisationState) 
@@ -787,6 +866,7 @@ namespace SyroVia
             return repo.UpdateAsync(CurrentRecord);
         }
 
+#if FOREIGN_IDENTITY_FORMS // identity forms, screens and DecoderFactory exist nowhere
         private async Task LoadIdentityFormAsync(Guid? identityKey, int? panelId, IDictionary<string, object> selectedValues)
         {
             if (identityKey is null)
@@ -814,6 +894,8 @@ namespace SyroVia
                     "NavigationServiceSignIn");
             }
         }
+#endif
+#if FOREIGN_SHELL_NAVIGATION // needs NavigateToFormViewAsync (Shell routes)
         private Task ReportHungStateAsync() 
         {
             if (NavigationService.Current.CurrentView is WaitForDataView ||
@@ -838,18 +920,23 @@ namespace SyroVia
             }
             return Task.CompletedTask;
         }
+#endif
     
         internal void NotifyVersionUpdateAvailable (bool checkAgain)
         {
             if (!checkAgain && checkForUpdate) return;
+#if FOREIGN_ALERT_DIALOG // AlertDialog and IFileSystemService.AppLocalFolder exist nowhere; the app's update prompt is UpdatePopup
             ThreadHelper.RunOnMainThread(() =>
             new AlertDialog(AppResources.UpdateAvailableWarning)
             .AddButton(AppResources.Details, () =>
                 Xamarin.Essentials.Launcher.OpenAsync(new Uri(DependencyService.Get<IFileSystemService>().AppLocalFolder))
             ).Show());
+#endif
+            ThreadHelper.RunOnMainThread(() => NavigationService.Current.ShowPopup(new UpdatePopup(checkAgain)));
             checkForUpdate = !checkAgain;
         }
 
+#if FOREIGN_DATABASE_SERVICE // DatabaseService, GlobalSettings and the initialisation settings exist nowhere; MonitorCommsState (.2) times out the security wait
         private async Task BackgroundTimerHandler()
         {
             await Task.Delay(1500);
@@ -923,7 +1010,9 @@ namespace SyroVia
                 await InitialiseDataModel(record, recordRepository, tenantRepository);
             }
         }
+#endif
 
+#if FOREIGN_DATABASE_SERVICE // serves BackgroundTimerHandler only
         private async Task FirstTimeUserHandler()
         {
             if (AppSettings.DefaultRecordIndexId != -1 && currentRecord is null)
@@ -940,7 +1029,9 @@ namespace SyroVia
             ReturnToActivation();
             await navigateToLogonView().DisableAwait();
         }
+#endif
 
+#if FOREIGN_DATABASE_SERVICE // GlobalSettings and ActivationView exist nowhere
         private void ReturnToActivation()
         {
             GlobalSettings.IsDeactivated = true;
@@ -950,7 +1041,9 @@ namespace SyroVia
             if (NavigationService.Current.CurrentView is not ActivationView)
                 NavigationService.Current.NavigateOnMainThread(typeof(ActivationView));
         }
+#endif
 
+#if FOREIGN_SHELL_NAVIGATION // NoNetworkView, Shell routes and ConnectionStateChangedMessage exist nowhere
         private async Task NavigateToFormViewAsync(bool checkHung)
         {
             if (checkHung && NavigationService.Current.CurrentView is FormView || NavigationService.Current.CurrentView is NoNetworkView)
@@ -964,7 +1057,9 @@ namespace SyroVia
                 MessagingCenter.Send(new ConnectionStateChangedMessage(), "SendExceptionsService");
             }
         }
+#endif
 
+#if FOREIGN_DATABASE_SERVICE // GlobalSettings and LogonView exist nowhere
         private void ReturnToLogon()
         {
             NavigationService.Current.CurrentView = null;
@@ -973,7 +1068,9 @@ namespace SyroVia
             previousState = SessionState.InitialState;
             NavigationService.Current.NavigateOnMainThread(typeof(LogonView));
         }
+#endif
 
+#if FOREIGN_DATABASE_SERVICE // LogonView and ConfigurationRepository.LoadAsync exist nowhere
         private async Task navigateToLogonView(bool checkPinSettings = false)
         {
             if (NavigationService.Current.CurrentView is LogonView) return;
@@ -986,10 +1083,11 @@ namespace SyroVia
             }
             NavigationService.Current.NavigateOnMainThread(typeof(LogonView));
         }
+#endif
 
         private async void CheckHung()
         {
-            if ((DataState == DataState.Ready || DataState == DataState.None) && NavigationService.Current.CurrentView is not FormView)
+            if ((DataState == DataState.Ready || DataState == DataState.Empty) && NavigationService.Current.CurrentView is not FormView)
             {
                 await Task.Delay(TimeSpan.FromSeconds(30));
                 if (NavigationService.Current.CurrentView is WaitForDataView ||
@@ -1012,16 +1110,16 @@ namespace SyroVia
         private void EstablishTimeOutHandler()
         {
             tokenSource = new CancellationTokenSource();
-            Task.Run(BackgroundTimerHandler, tokenSource.Token);
+            MonitorCommsState();
         }
 
 
         private void SubscribeToMessages()
         {
-            MessagingCenter.Subscribe<ItemImportedMessage>(this, "SessionStateManager", HandleResourceImport);
-            MessagingCenter.Subscribe<PacketDecodeMessage>(this, "Decoder", HandleDecode);
-            MessagingCenter.Subscribe<DataCollectorStateMessage>(this, "SessionStateManagerDataState", StateMessageHandler);
-            MessagingCenter.Subscribe<CommsControlMessage>(this, "SessionStateManagerMessages", HandleCommsControl);
+            MessagingCenter.Subscribe<ItemImportedMessage>(this, MessageNames.CommsRequestImportMessage, CurrentItemImported);
+            MessagingCenter.Subscribe<PacketDecodeMessage>(this, MessageNames.PacketDecodeMessage, Handle);
+            MessagingCenter.Subscribe<DataCollectorStateMessage>(this, MessageNames.DataCollectorStateMessage, Handle);
+            MessagingCenter.Subscribe<CommsControlMessage>(this, MessageNames.CommsControlMessage, Handle);
         }
 
         private void TeardownData()
@@ -1035,12 +1133,13 @@ namespace SyroVia
             if (SessionState == SessionState.WaitingForData || SessionState == SessionState.Activating ||
                 SessionState == SessionState.WaitingForSecurity)
             {
-                await ResetSession(AppResources.DataLoadFailed).DisableAwait();
+                await ResetSession(AppResources.DataLoadFailed).ConfigureAwait(false);
                 return false;
             }
             return true;
         }
 
+#if FOREIGN_SHELL_NAVIGATION // states of another session model; OnDataStateChangedAsync (.7) handles a data state change
         private async Task UpdateForDataStateAsync(DataState state)
         {
             if (DataState == DataState.WaitingForData && DataInInitialisedState && state == DataState.Ready)
@@ -1056,8 +1155,9 @@ namespace SyroVia
 
             await CheckForHungResync(state).DisableAwait();
         }
+#endif
 
-        private void UpdateSessionState(SessionState state)
+        private void SetSessionState(SessionState state)
         {
             if (state == SessionState) return;
 
@@ -1065,6 +1165,7 @@ namespace SyroVia
             SessionState = state;
         }
 
+#if FOREIGN_LOADING_DIALOG // CurrentUser.RecordIndices exists nowhere; serves HandlePushNotification only
         private Task WaitForDataLoad(Func<RecordIndex, bool> func)
         {
             var tokenSource = new CancellationTokenSource(60000);
@@ -1075,6 +1176,7 @@ namespace SyroVia
             }
             return Task.CompletedTask;
         }
+#endif
 
         private static byte[] XorInitialisationVector(string token, string securityHash)
         {

@@ -17,6 +17,15 @@ namespace FFImageLoading.Forms
             set => SetValue(SourceProperty, value);
         }
 
+        public static readonly BindableProperty AspectProperty =
+            BindableProperty.Create(nameof(Aspect), typeof(Aspect), typeof(CachedImage), Aspect.AspectFit);
+
+        public Aspect Aspect
+        {
+            get => (Aspect)GetValue(AspectProperty);
+            set => SetValue(AspectProperty, value);
+        }
+
         public List<ITransformation> Transformations { get; set; } = new List<ITransformation>();
     }
 }

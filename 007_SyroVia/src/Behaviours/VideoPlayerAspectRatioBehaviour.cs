@@ -66,8 +66,8 @@ namespace SyroVia.Behaviours
         /// </summary>
         void OnMediaItemPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {            
-            if(e.PropertyName == SyroVia.FormControls.BindingStringKeys.Media.VideoWidth 
-                || e.PropertyName == SyroVia.FormControls.BindingStringKeys.Media.VideoHeight)
+            if(e.PropertyName == nameof(SyroVia.FormControls.MediaItem.VideoWidth) 
+                || e.PropertyName == nameof(SyroVia.FormControls.MediaItem.VideoHeight))
             {
                 ParentResized();
             }

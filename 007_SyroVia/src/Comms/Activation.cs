@@ -3,7 +3,7 @@ namespace SyroVia.Comms
     /// <summary>
     /// Holds a token and a URL.
     /// </summary>
-    internal class Activation
+    public class Activation
     {
         private string token;
         private string url;

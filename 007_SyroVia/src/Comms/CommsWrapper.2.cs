@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Security;
 using System.ServiceModel;
+using System.ServiceModel.Security;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
@@ -525,7 +526,7 @@ namespace SyroVia.Comms
 				// Marks the connection as healthy again, so CatchMethod will log the next failure.
 				this.isPrevFailure = false;
 			}
-			catch (WebException ex) when (ex.Status == WebExceptionStatus.TrustFailure)
+			catch (Exception ex) when ((ex as WebException)?.Status == WebExceptionStatus.TrustFailure || ex is SecurityNegotiationException)
 			{
 				LogService.Debug("HelloHandler: Hello result = Connected_Insecure");
 
@@ -727,8 +728,17 @@ namespace SyroVia.Comms
 			// T is constructed through reflection with a (Binding, EndpointAddress) constructor
 			// and cast to XCommsServiceClient. T must have that constructor and derive from that
 			// client type.
-			return (XCommsServiceClient)Activator.CreateInstance(typeof(T),
+			var client = (XCommsServiceClient)Activator.CreateInstance(typeof(T),
 				BasicHttpBinding(), new EndpointAddress(addressPath));
+
+			// WCF checks the server certificate itself, with the validator of the other calls.
+			client.ClientCredentials.ServiceCertificate.SslCertificateAuthentication = new X509ServiceCertificateAuthentication
+			{
+				CertificateValidationMode = X509CertificateValidationMode.Custom,
+				CustomCertificateValidator = (ServerCertificateValidator)this.serverCertificateValidator
+			};
+
+			return client;
 		}
 
 		private string CreateServerUri(string servicePath)

@@ -211,8 +211,8 @@ namespace SyroVia.Comms
                                 continue;
                             }
 
-                            // Entries marked Ignore are read past with success unchanged.
-                            if (envelope.Action != XAction.Ignore)
+                            // Entries marked Rejection are read past with success unchanged.
+                            if (envelope.Action != XAction.Rejection)
                             {
                                 if (envelope.PacketType == XPacketType.PtInfrastructure)
                                 {

@@ -1,4 +1,6 @@
 using System;
+using System.IdentityModel.Selectors;
+using System.IdentityModel.Tokens;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Linq;
@@ -9,13 +11,13 @@ namespace SyroVia.Comms
     /// Provides a facility for validation of the SSL certificate of the server
     /// for handshake encryption of the external connection.
     /// </summary>
-    public class ServerCertificateValidator : IServerCertificateValidator
+    public class ServerCertificateValidator : X509CertificateValidator, IServerCertificateValidator
     {
         /// <summary>
         /// Pinned certificate hash strings. A server certificate whose hash is not listed here is
-        /// refused.
+        /// refused. The host may set the list of another server.
         /// </summary>
-        private static readonly string[] knownCertificateHashes = new[] {
+        public static string[] KnownCertificateHashes { get; set; } = new[] {
             "zA45/L3rhyXGP4/x4ty9GGu1rGY=",
             "ZrHnYOs2fz/zCuqaAxJ4hzrCxXI=",
             "l0galzefUH0erXbQBCca0rhj9is=",
@@ -57,7 +59,25 @@ namespace SyroVia.Comms
             // Both conditions must hold: the chain must have no policy errors, and the base64 SHA-1
             // hash must match an entry.
             return sslPolicyErrors == SslPolicyErrors.None &&
-                knownCertificateHashes.Contains(Convert.ToBase64String(certificate.GetCertHash()), StringComparer.Ordinal);
+                KnownCertificateHashes.Contains(Convert.ToBase64String(certificate.GetCertHash()), StringComparer.Ordinal);
+        }
+
+        /// <summary>
+        /// The same check for the WCF client, which hands over the certificate alone: the chain is
+        /// built here.
+        /// </summary>
+        public override void Validate(X509Certificate2 certificate)
+        {
+            using (var chain = new X509Chain())
+            {
+                chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                var errors = chain.Build(certificate) ? SslPolicyErrors.None : SslPolicyErrors.RemoteCertificateChainErrors;
+
+                if (!ValidateServerCertificate(this, certificate, chain, errors))
+                {
+                    throw new SecurityTokenValidationException("Server certificate refused");
+                }
+            }
         }
     }
 }

@@ -10,8 +10,13 @@ namespace SyroVia.Comms
 	/// This class lets us retrieve information for a connection mode
 	/// for external connections once we've reached the web service.
 	/// </summary>
-	internal class ServerLookup : IServerLookup
+	public class ServerLookup : IServerLookup
 	{
+		/// <summary>
+		/// Address of the activation lookup. The host may set that of another server.
+		/// </summary>
+		public static string ServerAddress { get; set; } = "https://connector.example";
+
 		private readonly IHttpClientFactory m_httpClientFactory;
 
 		/// <summary>
@@ -37,7 +42,7 @@ namespace SyroVia.Comms
 			// The client is disposed after this single request.
 			using (HttpClient client = m_httpClientFactory.Create())
 			{
-				client.BaseAddress = new Uri("https://connector.example");
+				client.BaseAddress = new Uri(ServerAddress);
 				// The body is the device Guid wrapped in a Query object and sent as UTF-8 JSON.
 				var content = await client.PostAsync(
 					"/api/Server",

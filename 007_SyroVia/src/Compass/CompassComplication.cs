@@ -219,6 +219,11 @@ namespace SyroVia.Compass
         }
 
         /// <summary>
+        /// The name the procedure workbooks key this complication's row by.
+        /// </summary>
+        public string ReferenceName => Description;
+
+        /// <summary>
         /// Values are stored as given. No check is made for null, empty or duplicate codes.
         /// </summary>
         public CompassComplication(

@@ -188,7 +188,7 @@ namespace SyroVia.Compass
             textElement.Draw(currentPage, rect, format);
 
             currentY += 30;
-            graphics.DrawString(compass.textStrings.SyveTix == null || compass.textStrings.SyveTix.Trim() == string.Empty ? "©CC2AI 2021 Empowering Clinicians to be more efficient, consistent, and accurate in the delivery of Informed Consent." : compass.textStrings.SyveTix, italicsSmallFont, PdfBrushes.Black, currentX, currentY);
+            graphics.DrawString(compass.textStrings.C2Ai == null || compass.textStrings.C2Ai.Trim() == string.Empty ? "©CC2AI 2021 Empowering Clinicians to be more efficient, consistent, and accurate in the delivery of Informed Consent." : compass.textStrings.C2Ai, italicsSmallFont, PdfBrushes.Black, currentX, currentY);
 
             // The stream is left at the end of the written data; callers reading it must seek back
             // to zero first.

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Web;
-using Xamarin.CommunityToolkit.Converters;
 
 namespace SyroVia.Converters
 {
@@ -35,16 +34,21 @@ namespace SyroVia.Converters
             // themselves.
             text = HttpUtility.HtmlEncode(text);
 
+#if DALRINOR_CLASSIC_MARKERS
             // Keeps formatting from old Dalrinor (Classic) RichText editor
+            // (left out: the DalrinorStrings markers exist nowhere in this source)
             text = text.Replace(DalrinorStrings.LineBreak_Old, DalrinorStrings.LineBreak_WebView);
+#endif
 
             // Makes sure \n char is dealt with properly
             text = text.Replace('\n', '\r');
 
+#if DALRINOR_CLASSIC_MARKERS
             // This replacement must follow the old-break replacement, or old-style breaks would
             // not reach the final marker.
             text = text.Replace(DalrinorStrings.LineBreak_WebView, DalrinorStrings.LineBreak_ViewHolder);
             text = text.Replace(DalrinorStrings.Tab_ViewHolder, DalrinorStrings.Tab_WebView);
+#endif
             return text;
         }
     }

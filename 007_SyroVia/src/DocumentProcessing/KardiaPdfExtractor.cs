@@ -22,7 +22,7 @@ namespace SyroVia.DocumentProcessing
         public bool CanExtract(MediaItem mediaItem)
         {
             // Only PDFs are handled, and only once at least one target has been registered.
-            return mediaItem.IsPdf() && m_targets.Any();
+            return mediaItem.IsPdf && m_targets.Any();
         }
 
         public void Clear()
@@ -57,8 +57,8 @@ namespace SyroVia.DocumentProcessing
 
                 foreach (IExtractionTarget extractor in kvpExtractionTargets.Value)
                 {
-                    // assignIfNull false asks targets not to overwrite with a null value.
-                    extractor.SetValue(extractedValue, assignIfNull: false);
+                    // Updates are not suppressed, so the form hears of each extracted value.
+                    extractor.SetValue(extractedValue, suppressUpdates: false);
                 }
             }
         }

@@ -19,15 +19,15 @@ namespace SyroVia.FormControls
             switch (a)
             {
                 case Dalrinor.Protobuf.XAlignment.BottomLeft:
-                case Dalrinor.Protobuf.XAlignment.MiddleLeft:
+                case Dalrinor.Protobuf.XAlignment.CenterLeft:
                 case Dalrinor.Protobuf.XAlignment.TopLeft:
                     return TextAlignment.Start;
                 case Dalrinor.Protobuf.XAlignment.BottomCenter:
-                case Dalrinor.Protobuf.XAlignment.MiddleCenter:
+                case Dalrinor.Protobuf.XAlignment.CenterCenter:
                 case Dalrinor.Protobuf.XAlignment.TopCenter:
                     return TextAlignment.Center;
                 case Dalrinor.Protobuf.XAlignment.BottomRight:
-                case Dalrinor.Protobuf.XAlignment.MiddleRight:
+                case Dalrinor.Protobuf.XAlignment.CenterRight:
                 case Dalrinor.Protobuf.XAlignment.TopRight:
                     return TextAlignment.End;
                 // Unlisted or unknown values fall back to Start, so text hugs the leading edge
@@ -52,9 +52,9 @@ namespace SyroVia.FormControls
                 case Dalrinor.Protobuf.XAlignment.TopCenter:
                 case Dalrinor.Protobuf.XAlignment.TopLeft:
                     return TextAlignment.Start;
-                case Dalrinor.Protobuf.XAlignment.MiddleRight:
-                case Dalrinor.Protobuf.XAlignment.MiddleCenter:
-                case Dalrinor.Protobuf.XAlignment.MiddleLeft:
+                case Dalrinor.Protobuf.XAlignment.CenterRight:
+                case Dalrinor.Protobuf.XAlignment.CenterCenter:
+                case Dalrinor.Protobuf.XAlignment.CenterLeft:
                     return TextAlignment.Center;
                 case Dalrinor.Protobuf.XAlignment.BottomCenter:
                 case Dalrinor.Protobuf.XAlignment.BottomLeft:
@@ -77,15 +77,15 @@ namespace SyroVia.FormControls
             switch (a)
             {
                 case Dalrinor.Protobuf.XAlignment.BottomRight:
-                case Dalrinor.Protobuf.XAlignment.MiddleRight:
+                case Dalrinor.Protobuf.XAlignment.CenterRight:
                 case Dalrinor.Protobuf.XAlignment.TopRight:
                     return LayoutAlignment.End;
                 case Dalrinor.Protobuf.XAlignment.BottomCenter:
-                case Dalrinor.Protobuf.XAlignment.MiddleCenter:
+                case Dalrinor.Protobuf.XAlignment.CenterCenter:
                 case Dalrinor.Protobuf.XAlignment.TopCenter:
                     return LayoutAlignment.Center;
                 case Dalrinor.Protobuf.XAlignment.BottomLeft:
-                case Dalrinor.Protobuf.XAlignment.MiddleLeft:
+                case Dalrinor.Protobuf.XAlignment.CenterLeft:
                 case Dalrinor.Protobuf.XAlignment.TopLeft:
                     return LayoutAlignment.Start;
                 // Unlike the text conversions, layout falls back to Center, so an unknown value
@@ -108,9 +108,9 @@ namespace SyroVia.FormControls
                 case Dalrinor.Protobuf.XAlignment.TopCenter:
                 case Dalrinor.Protobuf.XAlignment.TopLeft:
                     return LayoutAlignment.Start;
-                case Dalrinor.Protobuf.XAlignment.MiddleRight:
-                case Dalrinor.Protobuf.XAlignment.MiddleCenter:
-                case Dalrinor.Protobuf.XAlignment.MiddleLeft:
+                case Dalrinor.Protobuf.XAlignment.CenterRight:
+                case Dalrinor.Protobuf.XAlignment.CenterCenter:
+                case Dalrinor.Protobuf.XAlignment.CenterLeft:
                     return LayoutAlignment.Center;
                 case Dalrinor.Protobuf.XAlignment.BottomCenter:
                 case Dalrinor.Protobuf.XAlignment.BottomLeft:

@@ -271,11 +271,13 @@ namespace SyroVia.FormControls
         /// </summary>
         Color IFormControl.BackgroundColor
         {
+            get => base.BackgroundColor;
             set => base.BackgroundColor = value;
         }
 
         Color IFormControl.BorderColor
         {
+            get => base.BorderColor;
             set => base.BorderColor = value;
         }
 

@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
 
-using SyroVia.Data.Views;
-using SyroVia.Data.Controllers;
 using SyroVia.Data.Models;
-using SyroVia.Data.Database;
 using SyroVia.Diagnostics;
 
 using Xamarin.Essentials;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using Syncfusion.SfChart.XForms;
 
 using SyroVia.FormControls.Controllers;
-using SyroVia.FormControls.DataPointSource;
-using SyroVia.FormControls.Internal;
 
 namespace SyroVia.FormControls
 {

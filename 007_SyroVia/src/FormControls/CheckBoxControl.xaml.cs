@@ -70,6 +70,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.BackgroundColor
         {
+            get => BackgroundColor;
             set => BackgroundColor = value;
         }
 
@@ -81,6 +82,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.BorderColor
         {
+            get => BorderColor;
             set => BorderColor = value;
         }
 

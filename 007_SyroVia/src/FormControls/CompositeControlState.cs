@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyroVia.SharedControlLogic;
 
 namespace SyroVia.FormControls
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using SyroVia.Common;

@@ -4,7 +4,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Dalrinor.IO.Constants;
+using static SyroVia.Constants;
 
 namespace SyroVia.FormControls
 {
@@ -57,6 +57,6 @@ namespace SyroVia.FormControls
 
         double IFormControl.HeightRequest { get { return base.HeightRequest; } set { base.HeightRequest = value; } }
         double IFormControl.WidthRequest { get { return base.WidthRequest; } set { base.WidthRequest = value; } }
-        Color IFormControl.BackgroundColor { set { base.BackgroundColor = value; } }
+        Color IFormControl.BackgroundColor { get => base.BackgroundColor; set { base.BackgroundColor = value; } }
     }
 }

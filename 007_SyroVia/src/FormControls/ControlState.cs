@@ -168,7 +168,7 @@ namespace SyroVia.FormControls
                     continue;
                 }
 
-                if (DataType == XDataType.XBoolean)
+                if (DataType == XDataType.Boolean)
                 {
                     if (expressionVariable.Value is bool)
                     {
@@ -187,7 +187,7 @@ namespace SyroVia.FormControls
                     continue;
                 }
 
-                if (DataType == XDataType.XInteger)
+                if (DataType == XDataType.Integer)
                 {
                     variables.Add(expressionVariable.Key,
                         expressionVariable.Value is int
@@ -197,7 +197,7 @@ namespace SyroVia.FormControls
                     continue;
                 }
 
-                if (DataType == XDataType.XNumber)
+                if (DataType == XDataType.Float)
                 {
                     // Float, double and decimal keep their own type. Anything else is parsed as a
                     // float using the invariant culture, so "1.5" works on every device locale.
@@ -232,19 +232,19 @@ namespace SyroVia.FormControls
                 // Boolean, integer and number types always continue above, so they never reach
                 // this point; other data types pass their value through unchanged.
                 dynamic val = expressionVariable.Value;
-                if (DataType == XDataType.XBoolean &&
+                if (DataType == XDataType.Boolean &&
                     !(expressionVariable.Value is bool))
                 {
                     val = Convert.ToBoolean(expressionVariable.Value,
                         CultureInfo.InvariantCulture);
                 }
-                else if (DataType == XDataType.XInteger &&
+                else if (DataType == XDataType.Integer &&
                          !(expressionVariable.Value is int))
                 {
                     val = Convert.ToInt32(expressionVariable.Value,
                         CultureInfo.InvariantCulture);
                 }
-                else if (DataType == XDataType.XNumber &&
+                else if (DataType == XDataType.Float &&
                          !(expressionVariable.Value is double))
                 {
                     val = Convert.ToDouble(expressionVariable.Value,
@@ -294,8 +294,10 @@ namespace SyroVia.FormControls
                 OriginalAllItems = items
                     .Select(x =>
                     {
-                        var clone = x.Clone();
+                        var clone = x.Copy();
+#if ITEM_GROUPS_OF_ANOTHER_APP_VERSION // items hold no group in this app
                         clone.ItemGroup = null;
+#endif
                         return clone;
                     })
                     .ToList();
@@ -405,7 +407,7 @@ namespace SyroVia.FormControls
         {
             return
                 x.ControlType ==
-                XControlType.XMedia;
+                XControlType.MediaLibrary;
         }
 
         public int Compare(XControl x, XControl y)

@@ -249,13 +249,13 @@ namespace SyroVia.FormControls
         {
             get
             {
-                // A new dictionary is built on every read. The "Text" key maps an Item to its Text
+                // A new dictionary is built on every read. The "Text" key maps an Item to its Display text
                 // and yields null for anything else.
                 var mappings = new Dictionary<string, Func<object, object>>
                 {
                     // NOTE: This property only updates with Items whereas the text property updates with all changes
                     [ControlState.ControlName] = o => o,
-                    [ControlState.ControlName + "Text"] = o => (o as Item)?.Text,
+                    [ControlState.ControlName + "Text"] = o => (o as Item)?.Display,
                 };
                 return mappings;
             }

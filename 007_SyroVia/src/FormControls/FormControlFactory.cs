@@ -47,7 +47,7 @@ namespace SyroVia.FormControls
             FilteredListViewController filteredListViewController,
             IDictionaryRepository dictionaryRepository)
         {
-            _themes = themes.ToDictionary(key => key.ThemeID, value => (Theme)value);
+            _themes = themes.ToDictionary(key => key.ThemeID, value => new Theme(value));
             _recordIndexRepository = new RecordIndexRepository();
             _formDataRepository = new FormDataRepository();
             _formVersionRepository = new FormVersionRepository();
@@ -81,7 +81,7 @@ namespace SyroVia.FormControls
 
             switch (control.ControlType)
             {
-                case XControlType.Container:
+                case XControlType.Panel:
                     formControl = new PanelControl
                     {
                         Position = control.Position,
@@ -91,7 +91,7 @@ namespace SyroVia.FormControls
                 case XControlType.TextBox:
                     formControl = CreateTextControl(control, _languageController, _controlEvents);
                     break;
-                case XControlType.DateTime:
+                case XControlType.Date:
                     formControl = new DateControl(_controlEvents.OnValueChanged);
                     break;
                 case XControlType.Label:
@@ -118,10 +118,10 @@ namespace SyroVia.FormControls
                 case XControlType.RadioButton:
                     formControl = CreateRadioButtonControl(control, _languageController, _groupMemberController, caption, _controlEvents, control.Alignment, ParsePadding(control.Padding));
                     break;
-                case XControlType.Media:
-                case XControlType.Scanner:
+                case XControlType.PhotoUpload:
+                case XControlType.FileUpload:
                     formControl = CreateMediaControl(control, _mediaItemExtractingHelper, _controlEvents, _imageLoader, _formRenderState);
-                    if (control.ControlType == XControlType.Media)
+                    if (control.ControlType == XControlType.PhotoUpload)
                     {
                         // A Media control with a stored default value does not count as dirty. A
                         // Scanner keeps the value set from IsNavigation.
@@ -134,7 +134,7 @@ namespace SyroVia.FormControls
                 case XControlType.LinkButton:
                     formControl = CreateLinkButtonControl(control, _imageLoader, _languageController, caption, _controlEvents, state);
                     break;
-                case XControlType.Calculation:
+                case XControlType.Calc:
                     {
                         formControl = new CalculationControl(control.DataType, control.Decimals)
                         {
@@ -144,7 +144,7 @@ namespace SyroVia.FormControls
                         state.CanGetDirty = false;
                     }
                     break;
-                case XControlType.Frame:
+                case XControlType.Group:
                     {
                         formControl = new GroupControl();
                     }
@@ -173,7 +173,7 @@ namespace SyroVia.FormControls
                 case XControlType.Chart:
                     formControl = new ChartControl(new ChartController(control.Chart, control.Width, control.IsAutoUpdate));
                     break;
-                case XControlType.RatingBar:
+                case XControlType.Rating:
                     // The caption is a comma-separated list of keys, one per rating item. For
                     // example "Poor,Good,Great" gives three keys, and each key is registered for
                     // translation below.
@@ -183,7 +183,7 @@ namespace SyroVia.FormControls
                     {
                         NumberOfItems = control.Count,
                         Padding = ParsePadding(control.Padding),
-                        SelectionMode = control.IsRadioMode ? RatingControlSelectionMode.One : RatingControlSelectionMode.AllUpToSelected,
+                        SelectionMode = control.IsRadioMode ? RatingControlSelectionMode.Exclusive : RatingControlSelectionMode.Inclusive,
                         OverrideDefaultImages = !string.IsNullOrWhiteSpace(control.ImageID),
                     };
                     foreach (var key in keys)
@@ -193,17 +193,17 @@ namespace SyroVia.FormControls
 
                     formControl = ratingBarControl;
                     break;
-                case XControlType.IFrame:
+                case XControlType.Iframe:
                     {
                         formControl = CreateIFrameControl(control, state);
                     }
                     break;
-                case XControlType.CaptureDevice:
+                case XControlType.MediaLibrary:
                     {
                         formControl = CreateCaptureDeviceControl(control, _imageLoader, _formRenderState, _mediaItemExtractingHelper, _languageController, _controlEvents, state);
-                        // Camera-mode capture devices never mark the form dirty. Every other media
-                        // mode does.
-                        state.CanGetDirty = control.Media.MediaMode != XMediaMode.CameraLowRes && control.Media.MediaMode != XMediaMode.CameraHighRes;
+                        // Capture devices that take media only from the camera never mark the form
+                        // dirty. Every other upload mode does.
+                        state.CanGetDirty = control.Media.MediaUploadMode != XMediaUpload.Capture;
                     }
                     break;
                 case XControlType.MediaViewer:
@@ -219,7 +219,7 @@ namespace SyroVia.FormControls
                 case XControlType.RichText:
                     formControl = new RichTextControl(_controlEvents.OnValueChanged);
                     break;
-                case XControlType.PDF:
+                case XControlType.Pdf:
                     formControl = new PdfControl(_imageLoader, control.ImageID);
                     state.CanGetDirty = false;
                     break;
@@ -331,22 +331,22 @@ namespace SyroVia.FormControls
             var mediaHelper = new MediaLibraryControl(mediaItemExtractionController, new MediaFileItemsController(new MediaAlbumRepository(), new MediaFileRepository(), controlStateProvider, languageController, imageLoader), control.Width, control.Height, controlEvents.OnValueChanged, controlEvents.OnRequestAddMediaItem, controlEvents.OnRequestViewMediaItem);
             switch (control.Media.MediaType)
             {
-                case XMediaType.Mixed:
+                case XMediaType.AnyMedia:
                     mediaHelper.AllowedMediaTypes = MediaTypes.All;
                     break;
-                case XMediaType.Images:
+                case XMediaType.ImageMedia:
                     mediaHelper.AllowedMediaTypes = GetAllowedMediaTypes(control.Media.MediaUploadMode, MediaTypes.Image, MediaTypes.ImageFile);
                     break;
-                case XMediaType.Videos:
+                case XMediaType.VideoMedia:
                     mediaHelper.AllowedMediaTypes = GetAllowedMediaTypes(control.Media.MediaUploadMode, MediaTypes.Video, MediaTypes.VideoFile);
                     break;
-                case XMediaType.Audios:
+                case XMediaType.AudioMedia:
                     mediaHelper.AllowedMediaTypes = MediaTypes.Audio;
                     break;
-                case XMediaType.Documents:
+                case XMediaType.DocumentMedia:
                     mediaHelper.AllowedMediaTypes = MediaTypes.Document;
                     break;
-                case XMediaType.CameraBased:
+                case XMediaType.ImageAndVideoMedia:
                     mediaHelper.AllowedMediaTypes = GetAllowedMediaTypes(control.Media.MediaUploadMode, MediaTypes.CameraBased, MediaTypes.CameraFiles);
                     break;
                 default:
@@ -355,7 +355,7 @@ namespace SyroVia.FormControls
                     throw new ArgumentOutOfRangeException();
             }
 
-            mediaHelper.Mode = control.Media.MediaMode;
+            mediaHelper.Mode = (MediaMode)control.Media.MediaMode;
             mediaHelper.ImageSizeLimit = control.ImageSizeLimit;
             mediaHelper.FileSizeLimit = control.FileSizeLimit;
             mediaHelper.MediaLengthLimit = control.MediaLengthLimit;
@@ -430,22 +430,22 @@ namespace SyroVia.FormControls
 
             switch (control.UploadMode)
             {
-                case XUploadMode.ImageCapture:
+                case XUploadMode.CameraOnly:
                     mediaControl.AllowedMediaTypes = MediaTypes.Image;
                     break;
-                case XUploadMode.VideoCapture:
+                case XUploadMode.VideoOnly:
                     mediaControl.AllowedMediaTypes = MediaTypes.Video;
                     break;
-                case XUploadMode.ImageFile:
+                case XUploadMode.ImageFileOnly:
                     mediaControl.AllowedMediaTypes = MediaTypes.ImageFile;
                     break;
-                case XUploadMode.VideoFile:
+                case XUploadMode.VideoFileOnly:
                     mediaControl.AllowedMediaTypes = MediaTypes.VideoFile;
                     break;
                 default:
                     // With no explicit upload mode, a Media control allows only images. A Scanner
                     // allows both images and videos, whether captured or from file.
-                    mediaControl.AllowedMediaTypes = control.ControlType == XControlType.Media
+                    mediaControl.AllowedMediaTypes = control.ControlType == XControlType.PhotoUpload
                         ? MediaTypes.Image | MediaTypes.ImageFile
                         : MediaTypes.Image | MediaTypes.Video | MediaTypes.ImageFile | MediaTypes.VideoFile;
                     break;
@@ -574,7 +574,7 @@ namespace SyroVia.FormControls
                 return new MultiLineTextControl(controlEvents.OnValueChanged);
             }
 
-            if (control.DataType == XDataType.Integer || control.DataType == XDataType.Decimal)
+            if (control.DataType == XDataType.Integer || control.DataType == XDataType.Float)
             {
                 var numericTextControl = new NumericTextControl(control.DataType, control.Decimals, controlEvents.OnValueChanged)
                 {
@@ -611,13 +611,13 @@ namespace SyroVia.FormControls
             // view as null.
             switch (control.DataSource)
             {
-                case XDataSource.FormData:
+                case XDataSource.PlateDataSource:
                     itemsProvider = new ListViewFormDataItemsProvider(formDataRepository, formVersionRepository);
                     break;
-                case XDataSource.RecordIndex:
+                case XDataSource.RecordIndexDataSource:
                     itemsProvider = new ListViewRecordIndexItemsProvider(recordIndexRepository);
                     break;
-                case XDataSource.TableObject:
+                case XDataSource.TableObjectSource:
                     itemsProvider = new ListViewTableObjectItemsProvider(dictionaryRepository);
                     break;
             }
@@ -710,9 +710,10 @@ namespace SyroVia.FormControls
         {
             switch (control.ButtonMode)
             {
-                case XButtonMode.Record:
+                case XButtonMode.Normal:
                     controlState.ActionType = ActionType.Navigate;
                     break;
+#if BUTTON_MODES_OF_ANOTHER_APP_VERSION // Calendar, Roster, Attendance, Mmdc and Toolkit have no XButtonMode in 006
                 case XButtonMode.Calendar:
                     controlState.ActionType = ActionType.Unsupported;
                     break;
@@ -722,43 +723,48 @@ namespace SyroVia.FormControls
                 case XButtonMode.Attendance:
                     controlState.ActionType = ActionType.Unsupported;
                     break;
-                case XButtonMode.Pdf:
+#endif
+                case XButtonMode.ReportToPdf:
                     controlState.ActionType = ActionType.View;
                     break;
+#if BUTTON_MODES_OF_ANOTHER_APP_VERSION
                 case XButtonMode.Mmdc:
                     controlState.ActionType = ActionType.Unsupported;
                     break;
-                case XButtonMode.Files:
+#endif
+                case XButtonMode.File:
                     controlState.ActionType = ActionType.View;
                     break;
+#if BUTTON_MODES_OF_ANOTHER_APP_VERSION
                 case XButtonMode.Toolkit:
                     controlState.ActionType = ActionType.Unsupported;
                     break;
-                case XButtonMode.List:
+#endif
+                case XButtonMode.ToRecordList:
                     controlState.ActionType = ActionType.RecordList;
                     break;
-                case XButtonMode.MainMenu:
+                case XButtonMode.ShowMenu:
                     controlState.ActionType = ActionType.ShowMenu;
                     break;
                 case XButtonMode.Logout:
                     controlState.ActionType = ActionType.Logout;
                     break;
-                case XButtonMode.Self:
+                case XButtonMode.UserRecord:
                     controlState.ActionType = ActionType.UserRecord;
                     break;
                 case XButtonMode.NewRecord:
                     controlState.ActionType = ActionType.NewRecord;
                     break;
-                case XButtonMode.PushSimpleNotification:
+                case XButtonMode.Action:
                     // A push notification button is the one button mode that can make the form
                     // dirty.
                     controlState.ActionType = ActionType.SendPushNotification;
                     controlState.CanGetDirty = true;
                     break;
-                case XButtonMode.CaptureDeviceSettings:
+                case XButtonMode.DeviceConfig:
                     controlState.ActionType = ActionType.ShowCaptureDeviceSettings;
                     break;
-                case XButtonMode.MmdcSettings:
+                case XButtonMode.MmdcConfig:
                     controlState.ActionType = ActionType.ShowMmdcDeviceSettings;
                     break;
             }
@@ -770,7 +776,7 @@ namespace SyroVia.FormControls
 
         /// <summary>
         /// This combines the capture flag and the file flag according to the upload mode. For
-        /// example, CapturedAndFile with Image and ImageFile gives both flags. AllExceptLibrary
+        /// example, Any with Image and ImageFile gives both flags. VideoCaptureImageAny
         /// ignores the arguments and always returns image, video and image-file. Any other mode
         /// throws.
         /// </summary>
@@ -778,13 +784,13 @@ namespace SyroVia.FormControls
         {
             switch (uploadMode)
             {
-                case XMediaUpload.CapturedAndFile:
+                case XMediaUpload.Any:
                     return captureMediaType | mediaFilesType;
-                case XMediaUpload.Captured:
+                case XMediaUpload.Capture:
                     return captureMediaType;
-                case XMediaUpload.File:
+                case XMediaUpload.Storage:
                     return mediaFilesType;
-                case XMediaUpload.AllExceptLibrary:
+                case XMediaUpload.VideoCaptureImageAny:
                     return MediaTypes.Image | MediaTypes.Video | MediaTypes.ImageFile;
                 default:
                     throw new ArgumentOutOfRangeException();

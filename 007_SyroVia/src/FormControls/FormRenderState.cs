@@ -138,7 +138,7 @@ namespace SyroVia.FormControls {
 
 			var parentControlState = GetControlState(parentControlName, ControlScope.Root);
 
-			return CurrentViewState.Panels.Single(p => p.ControlId == parentControlState.ControlId);
+			return CurrentViewState.Panels.Single(p => p.ControlState.ControlId == parentControlState.ControlId);
 		}
 
 		/// <summary>
@@ -219,6 +219,36 @@ namespace SyroVia.FormControls {
 			return controlState;
 		}
 
+		/// <summary>
+		/// A root control gets one state under its name. A control inside a list gets one state per
+		/// scope, gathered in a composite state held under its name. A state already held for the
+		/// name and scope is handed back, so a form built again keeps its values.
+		/// </summary>
+		internal ControlState AddControlState(int controlId, string controlName, ControlScope controlScope) {
+			_ControlStateLookup.TryGetValue(controlName, out var controlState);
+			_ControlNameLookup[controlId] = controlName;
+
+			if (controlScope == ControlScope.Root) {
+				if (controlState == null) {
+					controlState = CreateControlState<ControlState>(controlId, controlName, controlScope);
+					_ControlStateLookup[controlName] = controlState;
+				}
+				return controlState;
+			}
+
+			if (controlState is not CompositeControlState compositeControlState) {
+				compositeControlState = CreateControlState<CompositeControlState>(controlId, controlName, ControlScope.Root);
+				_ControlStateLookup[controlName] = compositeControlState;
+			}
+
+			var specificControlState = compositeControlState.GetSpecificControlState(controlScope);
+			if (specificControlState == null) {
+				specificControlState = CreateControlState<ControlState>(controlId, controlName, controlScope);
+				compositeControlState.AddSpecificControlState(specificControlState);
+			}
+			return specificControlState;
+		}
+
 		private static TControlState CreateControlState<TControlState>(int controlId, string controlName, ControlScope controlScope)
 			where TControlState : ControlState, new()
 			=> new() {
@@ -252,14 +282,14 @@ namespace SyroVia.FormControls {
 			}
 
 			// For an uploaded-file source, the file is found by name, and among matching files the
-			// newest by FileDate is used; the control id is then taken from the matching control
+			// newest by SavedDate is used; the control id is then taken from the matching control
 			// data, or 0 when none matches.
-			if (chartConfiguration.SourceName != string.Empty && chartConfiguration.DataSource == XChartDataSource.DataSourceUploadedFile) {
+			if (chartConfiguration.SourceName != string.Empty && (ChartDataSource)chartConfiguration.DataSource == ChartDataSource.File) {
 				var filename = chartConfiguration.SourceName;
 				BaseChartControlDependency dependency = new ChartControlToFileNameDependency(filename);
-				var controlData = controlDataList?.FirstOrDefault(x => dependency.IsMatch(x));
-				string attachmentId = controlData?.Files.Where(f => dependency.IsMatch(f))
-					.OrderByDescending(f => f.FileDate)
+				var controlData = controlDataList?.FirstOrDefault(x => dependency.IsDependentOn(x));
+				string attachmentId = controlData?.Files.Where(f => dependency.IsDependentOn(f))
+					.OrderByDescending(f => f.SavedDate)
 					.FirstOrDefault()?.FileID;
 				controlId = controlData?.ControlID ?? 0;
 				_DataProvider.LoadAttachmentDataIntoConsumers(FormId, dependency, attachmentId, consumer, chartConfiguration, cascadeUpdate);
@@ -267,7 +297,7 @@ namespace SyroVia.FormControls {
 				// Otherwise the given control id is the source and its first file is used.
 				var sourceControlId = controlId;
 				BaseChartControlDependency dependency = new ChartControlToControlIdDependency(sourceControlId);
-				var controlData = controlDataList?.FirstOrDefault(x => dependency.IsMatch(x));
+				var controlData = controlDataList?.FirstOrDefault(x => dependency.IsDependentOn(x));
 				string attachmentId = controlData?.Files.FirstOrDefault()?.FileID;
 				_DataProvider.LoadAttachmentDataIntoConsumers(FormId, dependency, attachmentId, consumer, chartConfiguration, cascadeUpdate);
 			}
@@ -281,7 +311,7 @@ namespace SyroVia.FormControls {
 
 			var consumers = viewState.Controls.Values.OfType<IDataHistoryConsumer>().ToList();
 			// Only consumers that use history as their data source are passed to the provider.
-			var dataHistoryConsumers = new List<IDataHistoryConsumer>(consumers.Where(_ => _.UseHistoryAsDatasource));
+			var dataHistoryConsumers = new List<IDataHistoryConsumer>(consumers.Where(_ => !_.UseAttachmentAsDatasource));
 			_DataProvider.LoadFormDataIntoConsumers(formUniqueId, versionDate, dataHistoryConsumers);
 		}
 

@@ -125,22 +125,27 @@ namespace SyroVia.FormControls {
 		}
 
 		Color IFormControl.BackgroundColor {
+			get => BackgroundColor;
 			set => BackgroundColor = value;
 		}
 
 		FontAttributes IFormControl.FontAttributes {
+			get => FontAttributes;
 			set => FontAttributes = value;
 		}
 
 		string IFormControl.FontFamily {
+			get => FontFamily;
 			set => FontFamily = value;
 		}
 
 		double IFormControl.FontSize {
+			get => FontSize;
 			set => FontSize = value;
 		}
 
 		Color IFormControl.TextColor {
+			get => TextColor;
 			set => TextColor = value;
 		}
 

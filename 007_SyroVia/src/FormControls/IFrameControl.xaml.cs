@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel.Channels;
-using Xamarin.CommunityToolkit.Converters;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.CommunityToolkit.Extensions;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.CommunityToolkit.UI.Views;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Xaml.Diagnostics;
@@ -191,6 +188,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.BackgroundColor
         {
+            get => base.BackgroundColor;
             set
             {
                  // Writing the base property also recolours the WebView, whose background is bound
@@ -202,6 +200,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.BorderColor
         {
+            get => base.BorderColor;
             set
             {
                  base.BorderColor = value;

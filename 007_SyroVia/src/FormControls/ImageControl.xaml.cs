@@ -63,10 +63,12 @@ namespace SyroVia.FormControls {
 
         #region IFormControl implementation
         Color IFormControl.BackgroundColor {
+            get => base.BackgroundColor;
             set { base.BackgroundColor = value; }
         }
 
         Color IFormControl.BorderColor {
+            get => base.BorderColor;
             set { base.BorderColor = value; }
         }
         bool IFormControl.IsEnabled {

@@ -16,7 +16,7 @@ using SyroVia.Imaging;
 namespace SyroVia.FormControls
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class ImageRadioButtonControl : Frame, IGroupMember, IImageContainer, IEditable
+	public partial class ImageRadioButtonControl : Frame, IGroupMember, IImageContainer, IEditable, ITranslatable
     {
         /// <summary>
         /// Two-way by default, so a bound view model sees tap-driven checks as well as programmatic
@@ -211,19 +211,19 @@ namespace SyroVia.FormControls
         {
             // Right and Left put the image and label at opposite ends. Center sets no image
             // position.
-            if (alignment == XAlignment.Right) // right
+            if (alignment == XAlignment.ImgToRight) // right
             {
                 backImage.HorizontalOptions = LayoutOptions.End;
                 nameLabel.HorizontalOptions = LayoutOptions.Start;
                 nameLabel.Padding = padding;
             }
-            else if (alignment == XAlignment.Left) //left
+            else if (alignment == XAlignment.ImgToLeft) //left
             {
                 backImage.HorizontalOptions = LayoutOptions.Start;
                 nameLabel.HorizontalOptions = LayoutOptions.End;
                 nameLabel.Padding = padding;
             }
-            else if (alignment == XAlignment.Center) // center
+            else if (alignment == XAlignment.CenterCenter) // center
             {
                 nameLabel.HorizontalOptions = LayoutOptions.Center;
                 nameLabel.Padding = padding;

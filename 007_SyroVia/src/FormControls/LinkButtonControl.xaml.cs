@@ -1,10 +1,8 @@
-using WELTEDEX.MobileToolkit.Forms.Fonts.FontAwesomeFree.Solid;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SyroVia.Common;
-using SyroVia.FormControls.Presenters;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -102,17 +100,16 @@ namespace SyroVia.FormControls
         /// </summary>
         bool IExecutable.IsEnabled { get => base.IsEnabled; set => base.IsEnabled = value; }
         /// <summary>
-        /// Several IFormControl members are set-only and forward to the Button's own properties,
-        /// which stay readable through the Button type.
+        /// The IFormControl members forward to the Button's own properties.
         /// </summary>
-        Color IFormControl.BackgroundColor { set => base.BackgroundColor = value; }
-        Color IFormControl.BorderColor { set => base.BorderColor = value; }
+        Color IFormControl.BackgroundColor { get => base.BackgroundColor; set => base.BackgroundColor = value; }
+        Color IFormControl.BorderColor { get => base.BorderColor; set => base.BorderColor = value; }
         bool IFormControl.IsEnabled { get => base.IsEnabled; set => base.IsEnabled = value; }
-        FontAttributes IFormControl.FontAttributes { set => base.FontAttributes = value; }
-        string IFormControl.FontFamily { set => base.FontFamily = value; }
-        double IFormControl.FontSize { set => base.FontSize = value; }
+        FontAttributes IFormControl.FontAttributes { get => base.FontAttributes; set => base.FontAttributes = value; }
+        string IFormControl.FontFamily { get => base.FontFamily; set => base.FontFamily = value; }
+        double IFormControl.FontSize { get => base.FontSize; set => base.FontSize = value; }
         double IFormControl.HeightRequest { get => base.HeightRequest; set => base.HeightRequest = value; }
-        Color IFormControl.TextColor { set => base.TextColor = value; }
+        Color IFormControl.TextColor { get => base.TextColor; set => base.TextColor = value; }
         double IFormControl.WidthRequest { get => base.WidthRequest; set => base.WidthRequest = value; }
 
         /// <summary>

@@ -6,12 +6,10 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SyroVia.Common;
 using SyroVia.Diagnostics;
-using SyroVia.FormControls.Entities;
 using SyroVia.FormControls.Events;
 using SyroVia.FormControls.Expressions;
 using SyroVia.FormControls.Items;
 using SyroVia.FormControls.Items.Providers;
-using SyroVia.FormControls.Presenters;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -200,10 +198,10 @@ namespace SyroVia.FormControls
 
         private void ReplaceItems(List<Item> lastItemsList, List<Item> newItemsList)
         {
-            // A null previous list counts as empty. Rows are compared only by ModelId and order,
+            // A null previous list counts as empty. Rows are compared only by Id and order,
             // so the same IDs in the same order leave the view, height and selection untouched. A
             // null new list throws here.
-            if ((lastItemsList ?? new List<Item>()).SequenceEqual(newItemsList, new LambaEqualityComparer<Item>((a, b) => a.ModelId == b.ModelId)))
+            if ((lastItemsList ?? new List<Item>()).SequenceEqual(newItemsList, new LambaEqualityComparer<Item>((a, b) => a.Id == b.Id)))
                 return;
             items.ReplaceRange(newItemsList);
             var controlHeightRequest = HeightRequest;
@@ -244,8 +242,8 @@ namespace SyroVia.FormControls
             };
 
         double IFormControl.HeightRequest { get => base.HeightRequest; set => base.HeightRequest = value; }
-        Color IFormControl.BackgroundColor { set => base.BackgroundColor = value; }
-        Color IFormControl.BorderColor { set => base.BorderColor = value; }
+        Color IFormControl.BackgroundColor { get => base.BackgroundColor; set => base.BackgroundColor = value; }
+        Color IFormControl.BorderColor { get => base.BorderColor; set => base.BorderColor = value; }
         bool IFormControl.IsEnabled { get => base.IsEnabled; set => base.IsEnabled = value; }
         double IFormControl.WidthRequest { get => base.WidthRequest; set => base.WidthRequest = value; }
     }

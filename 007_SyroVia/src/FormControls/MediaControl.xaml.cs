@@ -12,7 +12,6 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using SyroVia.Common;
 using SyroVia.Controls;
-using SyroVia.Events;
 using SyroVia.FormControls;
 using SyroVia.FormControls.Events;
 using SyroVia.FormControls.Media;
@@ -305,7 +304,7 @@ namespace SyroVia.FormControls {
             }
 
             if (!IsReadOnly && IsEnabled) {
-                if(Mode == MediaMode.UploadOnly || Mode == MediaMode.UploadAndView) {
+                if(Mode == MediaMode.Upload || Mode == MediaMode.UploadAndView) {
                     CreatePlusButton();
                 }
             }
@@ -482,7 +481,7 @@ namespace SyroVia.FormControls {
                 if (CanConsume(extension)) {
                     var stream = new MemoryStream(Encoding.UTF8.GetBytes(readingStr ?? string.Empty));
 
-                    var mediaItem = await mediaController.StoreMediaItemAsync(extension, stream, false, ThumbnailSizes.MaxMediaControlThumbnailSize);
+                    var mediaItem = await mediaController.StoreMediaItemAsync(extension, stream, false, ThumbnailSizes.MaxMediaControlThumbnailSize, 0);
 
                     if (mediaItem is { }) {
                         Consume(mediaItem);

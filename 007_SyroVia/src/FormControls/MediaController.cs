@@ -21,6 +21,7 @@ using SyroVia.Localisation;
 using SyroVia.Media;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using MediaFile = Plugin.Media.Abstractions.MediaFile;
 
 namespace SyroVia.FormControls
 {
@@ -410,7 +411,8 @@ namespace SyroVia.FormControls
                     fileStream, 
                     Path.GetExtension(filePath), 
                     temporaryDirectory,
-                    SessionStateManager.Current.CurrentUser.DataKey);
+                    SessionStateManager.Current.CurrentUser.DataKey,
+                    false);
                 // Nothing further is created when storing fails, so the caller receives null, as
                 // it does for a cancelled pick.
                 if (string.IsNullOrEmpty(id))
@@ -493,7 +495,8 @@ namespace SyroVia.FormControls
                     fileStream, 
                     fileExtension, 
                     temporaryDirectory,
-                    SessionStateManager.Current.CurrentUser.DataKey);
+                    SessionStateManager.Current.CurrentUser.DataKey,
+                    false);
                 fileId = id;
                 localFilePath = fileRepository.GetFilePath(temporaryDirectory, fileId);
                 fileSystemDirectory = temporaryDirectory;

@@ -150,19 +150,19 @@ namespace SyroVia.FormControls
         /// </summary>
         internal static MediaTypes MediaTypeFromFileType(XMediaType fileType)
         {
-            if (fileType == XMediaType.Document)
+            if (fileType == XMediaType.DocumentMedia)
             {
                 return MediaTypes.Document;
             }
-            if (fileType == XMediaType.Photo)
+            if (fileType == XMediaType.ImageMedia)
             {
                 return MediaTypes.ImageFile;
             }
-            if (fileType == XMediaType.Video)
+            if (fileType == XMediaType.VideoMedia)
             {
                 return MediaTypes.VideoFile;
             }
-            if (fileType != XMediaType.Audio)
+            if (fileType != XMediaType.AudioMedia)
             {
                 return MediaTypes.None;
             }
@@ -174,7 +174,7 @@ namespace SyroVia.FormControls
             string extension = Path.GetExtension(filePath);
             if (extension == null)
             {
-                return XMediaType.None;
+                return XMediaType.AnyMedia;
             }
             string text = extension.ToLowerInvariant();
             switch (text)
@@ -183,24 +183,24 @@ namespace SyroVia.FormControls
                 case ".doc":
                 case ".docx":
                 case ".xls":
-                    return XMediaType.Document;
+                    return XMediaType.DocumentMedia;
                 case ".bmp":
                 case ".gif":
                 case ".jpg":
                 case ".png":
                 case ".tiff":
-                    return XMediaType.Photo;
+                    return XMediaType.ImageMedia;
                 case ".avi":
                 case ".m4v":
                 case ".mkv":
                 case ".mp4":
                 case ".wmv":
-                    return XMediaType.Video;
+                    return XMediaType.VideoMedia;
                 case ".mp3":
                 case ".m4a":
-                    return XMediaType.Audio;
+                    return XMediaType.AudioMedia;
                 default:
-                    return XMediaType.None;
+                    return XMediaType.AnyMedia;
             }
         }
 

@@ -38,6 +38,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.BackgroundColor
         {
+            get => base.BackgroundColor;
             set => base.BackgroundColor = value;
         }
 
@@ -81,6 +82,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.BorderColor
         {
+            get => base.BorderColor;
             set => base.BorderColor = value;
         }
 
@@ -112,7 +114,7 @@ namespace SyroVia.FormControls
             // Runs only when the BoxView on top of the grid is tapped. That transparent overlay
             // takes the taps meant for the viewers beneath it.
             _tapGestureRecognizerMediaViewerItem.Command = new AsyncCommand(() =>
-                _viewMediaItemAction.Invoke(this, new ViewMediaItemEventArgs(ControlState)));
+                _viewMediaItemAction.Invoke(this, new ViewMediaItemEventArgs(ControlState, 0, false)));
         }
 
         public object? SetValue(object value)

@@ -7,7 +7,7 @@ using Xamarin.Forms.Xaml;
 namespace SyroVia.FormControls
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class MultiLineTextControl : Editor, IEditable, IExtractionTarget, IExternalDeviceCaptureTarget
+	public partial class MultiLineTextControl : Editor, IEditable, IExtractionTarget, IExternalDeviceCaptureTarget, IValueProvider
     {
         private Color _borderColor;
         private bool _suppressUpdates;

@@ -12,7 +12,7 @@ using SyroVia.ViewModels;
 namespace SyroVia.FormControls
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class NumericTextControl : SyroVia.Controls.Entry, IEditable, ITranslatable, IExternalDeviceCaptureTarget
+	public partial class NumericTextControl : SyroVia.Controls.Entry, IEditable, ITranslatable, IExternalDeviceCaptureTarget, IValueProvider
     {
         private bool _suppressUpdates;
         private readonly XDataType _controlDataType;

@@ -41,15 +41,15 @@ namespace SyroVia.FormControls {
         /// caption clears it.
         /// </summary>
         void SetAlignment(Dalrinor.Protobuf.XAlignment a, Thickness b) {
-            if (a == Dalrinor.Protobuf.XAlignment.Right) {
+            if (a == Dalrinor.Protobuf.XAlignment.ImgToRight) {
                 this.image.HorizontalOptions = LayoutOptions.End;
                 this.label.HorizontalOptions = LayoutOptions.Start;
                 this.label.Padding = b;
-            } else if (a == Dalrinor.Protobuf.XAlignment.Left) {
+            } else if (a == Dalrinor.Protobuf.XAlignment.ImgToLeft) {
                 this.image.HorizontalOptions = LayoutOptions.Start;
                 this.label.HorizontalOptions = LayoutOptions.End;
                 this.label.Padding = b;
-            } else if (a == Dalrinor.Protobuf.XAlignment.Center) {
+            } else if (a == Dalrinor.Protobuf.XAlignment.CenterCenter) {
                 this.label.HorizontalOptions = LayoutOptions.Center;
                 this.label.Padding = b;
             } else {
@@ -84,8 +84,8 @@ namespace SyroVia.FormControls {
 
         #region IFormControl implementation
 
-        Color IFormControl.BackgroundColor { set { base.BackgroundColor = value; } }
-        Color IFormControl.BorderColor { set { base.BorderColor = value; } }
+        Color IFormControl.BackgroundColor { get => base.BackgroundColor; set { base.BackgroundColor = value; } }
+        Color IFormControl.BorderColor { get => base.BorderColor; set { base.BorderColor = value; } }
 
         bool IFormControl.IsEnabled {
             get => base.IsEnabled;

@@ -5,9 +5,6 @@ using System.Net;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Dalrinor.Protobuf;
-using SyroVia.Controls.ControlStates;
-using SyroVia.Forms;
-using SyroVia.Translations;
 using SyroVia.ViewModels;
 
 namespace SyroVia.FormControls
@@ -176,10 +173,12 @@ namespace SyroVia.FormControls
 
       Color IFormControl.BackgroundColor
       {
+         get => base.BackgroundColor;
          set => base.BackgroundColor = value;
       }
       Color IFormControl.BorderColor
       {
+         get => base.BorderColor;
          set => base.BorderColor = value;
       }
 

@@ -11,7 +11,7 @@ namespace SyroVia.FormControls
       public StaticMediaItem() : base()
       {
          this.MediaType = MediaTypes.None;
-         this.FileType = XMediaType.FsNoType;
+         this.FileType = XMediaType.AnyMedia;
          this.FileId = Guid.Empty.ToString();
          this.Filename = "File Deleted";
          this.FilePath = string.Empty;

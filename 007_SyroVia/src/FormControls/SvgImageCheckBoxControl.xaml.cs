@@ -151,19 +151,19 @@ namespace SyroVia.FormControls
 
         private void HandleAlignment(XAlignment a, Thickness b)
         {
-            if (a == XAlignment.Left)
+            if (a == XAlignment.ImgToRight)
             {
                 _image.HorizontalOptions = LayoutOptions.End;
                 _label.HorizontalOptions = LayoutOptions.Start;
                 _label.Padding = b;
             }
-            else if (a == XAlignment.Right)
+            else if (a == XAlignment.ImgToLeft)
             {
                 _image.HorizontalOptions = LayoutOptions.Start;
                 _label.HorizontalOptions = LayoutOptions.End;
                 _label.Padding = b;
             }
-            else if (a == XAlignment.Center)
+            else if (a == XAlignment.CenterCenter)
             {
                 _label.HorizontalOptions = LayoutOptions.Center;
                 _label.Padding = b;

@@ -4,16 +4,12 @@ using Dalrinor.Protobuf;
 using Xamarin.Forms;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Essentials;
-using SyroVia.ExtensionMethods;
 using SyroVia.Controls;
 using SyroVia.FormControls.Controllers;
-using SyroVia.Fonts;
 using SyroVia.Common;
 
 using FFImageLoading.Forms;
-using SyroVia.ExtensionMethods.Imaging;
 using SyroVia.Imaging;
-using SyroVia.Models;
 using CachedImage = FFImageLoading.Forms.CachedImage;
 using FFImageLoading.Svg.Forms;
 
@@ -281,19 +277,19 @@ namespace SyroVia.FormControls
         /// </summary>
         private void SetAlignment(XAlignment alignment, Thickness padding)
         {
-            if (alignment == XAlignment.Middle)
+            if (alignment == XAlignment.ImgToRight)
             {
                 _imageView.HorizontalOptions = LayoutOptions.End;
                 _textLabel.HorizontalOptions = LayoutOptions.Start;
                 _textLabel.Padding = padding;
             }
-            else if (alignment == XAlignment.Right)
+            else if (alignment == XAlignment.ImgToLeft)
             {
                 _imageView.HorizontalOptions = LayoutOptions.Start;
                 _textLabel.HorizontalOptions = LayoutOptions.End;
                 _textLabel.Padding = padding;
             }
-            else if (alignment == XAlignment.Center)
+            else if (alignment == XAlignment.CenterCenter)
             {
                 // Center leaves the image's HorizontalOptions at their default.
                 _textLabel.HorizontalOptions = LayoutOptions.Center;
@@ -358,11 +354,13 @@ namespace SyroVia.FormControls
         #region IEditable Members
         Color IFormControl.BackgroundColor
         {
+            get => BackgroundColor;
             set { BackgroundColor = value; }
         }
 
         Color IFormControl.BorderColor
         {
+            get => BorderColor;
             set { BorderColor = value; }
         }
 

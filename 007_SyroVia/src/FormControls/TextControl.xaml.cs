@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 using Dalrinor.Protobuf;
 using SyroVia.Controls;
 using SyroVia.Effects;
-using SyroVia.Helpers;
 using SyroVia.ViewModels;
 using Dalrinor.Expressions;
 
@@ -200,6 +199,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.BackgroundColor
         {
+            get => this.BackgroundColor;
             set
             {
                 this.BackgroundColor = value;
@@ -232,6 +232,7 @@ namespace SyroVia.FormControls
 
         FontAttributes IFormControl.FontAttributes
         {
+            get => this.FontAttributes;
             set
             {
                 this.FontAttributes = value;
@@ -240,6 +241,7 @@ namespace SyroVia.FormControls
 
         string IFormControl.FontFamily
         {
+            get => this.FontFamily;
             set
             {
                 this.FontFamily = value;
@@ -248,6 +250,7 @@ namespace SyroVia.FormControls
 
         double IFormControl.FontSize
         {
+            get => this.FontSize;
             set
             {
                 this.FontSize = value;
@@ -268,6 +271,7 @@ namespace SyroVia.FormControls
 
         Color IFormControl.TextColor
         {
+            get => this.TextColor;
             set
             {
                 this.TextColor = value;

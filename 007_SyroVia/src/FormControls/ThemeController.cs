@@ -105,7 +105,7 @@ namespace SyroVia.FormControls
                         // this switch and falls to the platform defaults below.
                         switch (this.theme.FontName)
                         {
-                            case XFontName.Arial:
+                            case XFontName.Helvetica:
                                 switch (Device.RuntimePlatform)
                                 {
                                     case Device.iOS:
@@ -118,7 +118,7 @@ namespace SyroVia.FormControls
 
                                 break;
 
-                            case XFontName.CourierNew:
+                            case XFontName.MonoSpace:
                                 switch (Device.RuntimePlatform)
                                 {
                                     case Device.iOS:
@@ -131,7 +131,7 @@ namespace SyroVia.FormControls
 
                                 break;
 
-                            case XFontName.TimesNewRoman:
+                            case XFontName.Serif:
                                 switch (Device.RuntimePlatform)
                                 {
                                     case Device.iOS:
@@ -144,7 +144,7 @@ namespace SyroVia.FormControls
 
                                 break;
 
-                            case XFontName.Verdana:
+                            case XFontName.SansSerif:
                                 switch (Device.RuntimePlatform)
                                 {
                                     case Device.iOS:
@@ -159,9 +159,11 @@ namespace SyroVia.FormControls
 
                                 break;
 
+#if FONT_OF_ANOTHER_APP_VERSION // XFontName has no Roboto
                             // Roboto is returned unchanged on every platform.
                             case XFontName.Roboto:
                                 return "Roboto";
+#endif
 
                         }
 

@@ -41,7 +41,7 @@ namespace SyroVia.FormControls {
             set => this.controlState = value; 
         }
 
-        Xamarin.Forms.Color IFormControl.BackgroundColor { set => this.BackgroundColor = value; }
+        Xamarin.Forms.Color IFormControl.BackgroundColor { get => this.BackgroundColor; set => this.BackgroundColor = value; }
 
         bool IFormControl.IsEnabled { 
             get => this.IsEnabled; 
@@ -53,18 +53,18 @@ namespace SyroVia.FormControls {
             set => this.IsEnabled = value; 
         }
 
-        FontAttributes IFormControl.FontAttributes { set => this.FontAttributes = value; }
+        FontAttributes IFormControl.FontAttributes { get => this.FontAttributes; set => this.FontAttributes = value; }
         
-        string IFormControl.FontFamily { set => this.FontFamily = value; }
+        string IFormControl.FontFamily { get => this.FontFamily; set => this.FontFamily = value; }
 
-        double IFormControl.FontSize { set => this.FontSize = value; }
+        double IFormControl.FontSize { get => this.FontSize; set => this.FontSize = value; }
 
         double IFormControl.HeightRequest { 
             get => this.HeightRequest; 
             set => this.HeightRequest = value; 
         }
 
-        Xamarin.Forms.Color IFormControl.TextColor { set => this.TextColor = value; }
+        Xamarin.Forms.Color IFormControl.TextColor { get => this.TextColor; set => this.TextColor = value; }
 
         double IFormControl.WidthRequest { 
             get => this.WidthRequest; 

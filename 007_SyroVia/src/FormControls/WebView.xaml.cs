@@ -76,6 +76,7 @@ namespace SyroVia.FormControls {
         }
 
         Xamarin.Forms.Color IFormControl.BackgroundColor { 
+            get => this.BackgroundColor;
             set => this.BackgroundColor = value; 
         }
 

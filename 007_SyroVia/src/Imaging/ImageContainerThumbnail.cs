@@ -34,6 +34,7 @@ namespace SyroVia.Imaging
 			// Extensions are matched by their FNV-1a hash of the lowercased text, so the case
 			// labels must be hashes of lowercase extensions including the dot.
 			System.UInt32 hashedExtension = ComputeExtensionHash(lowercaseExtension);
+#if DOCUMENT_ICONS_OF_ANOTHER_APP_VERSION // the document icons (Properties.Resources) are not part of this source
 			switch (hashedExtension) {
 				case 1680899145U: // ".pdf"
 				case 71852739U: // ".txt"
@@ -50,6 +51,7 @@ namespace SyroVia.Imaging
 				case 3767956097U:
 					return new ImageContainerThumbnail(() => new MemoryStream(Properties.Resources.ExcelIcon), true);
 			}
+#endif
 			// Any extension without a matching hash falls back to the bundled PNG, which is not
 			// SVG.
 			return new ImageContainerThumbnail(ImageSource.FromResource("SyroVia.UIResources.Icons.UnknownIcon.png"), false);

@@ -32,7 +32,7 @@ namespace SyroVia.Imaging
                             thumbnailData,
                             containerName,
                             SessionStateManager.Current.CurrentUser.DataKey,
-							overwrite: false
+							withDeleteOriginal: false
 							);
 						return true;
                     } else {
@@ -50,7 +50,7 @@ namespace SyroVia.Imaging
                             thumbnailData,
                             containerName,
                             SessionStateManager.Current.CurrentUser.DataKey,
-							overwrite: false
+							withDeleteOriginal: false
 							);
 						return true;
 					}
@@ -97,7 +97,7 @@ namespace SyroVia.Imaging
             return null;
         }
 
-        internal static async Task<Stream> ResizeImageAsync(Stream imageStream, IImageResizer imageResizer, int maxSize) {
+        internal static async Task<Stream> ResizeImageAsync(this Stream imageStream, IImageResizer imageResizer, int maxSize) {
             if (imageStream == null)
                 return null;
             maxSize = maxSize == 0 ? AppSettings.MediaImageSizeLimit ?? 0 : maxSize;

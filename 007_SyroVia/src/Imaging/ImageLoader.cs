@@ -32,7 +32,7 @@ namespace SyroVia.Imaging
             this.imageResizer = DependencyService.Get<IImageResizer>(DependencyFetchTarget.GlobalInstance);
             this.fileSystemService = DependencyService.Get<IFileSystemService>(DependencyFetchTarget.GlobalInstance);
 
-            MessagingCenter.Subscribe<FileImportedMessage>(this, Strings.FILE_IMPORTED, this.OnFileImported);
+            MessagingCenter.Subscribe<FileImportedMessage>(this, nameof(FileImportedMessage), this.OnFileImported);
         }
 
         private async void OnFileImported(FileImportedMessage message)
@@ -53,7 +53,7 @@ namespace SyroVia.Imaging
                         Func<ImageContainerThumbnail> thumbnail = await this.GenerateThumbnailAsync(pendingImage.Item2, message.FileId);
                         // Item1 is the position of the id in the comma-separated list, so each
                         // container puts the image back in its original slot.
-                        pendingImage.Item2.SetSource(message.FileId, () => File.OpenRead(this.fileRepository.GetFileInfo(message.FileId).FullName), thumbnail, pendingImage.Item1);
+                        pendingImage.Item2.SetSource(message.FileId, () => File.OpenRead(this.fileRepository.GetFilePath(message.FileId)), thumbnail, pendingImage.Item1);
                     }
 
                     lock (this.imageQueueLock)
@@ -88,7 +88,7 @@ namespace SyroVia.Imaging
                 if (this.fileRepository.Exists(fileId, false))
                 {
                     Func<ImageContainerThumbnail> thumbnail = await this.GenerateThumbnailAsync(container, fileId);
-                    container.SetSource(fileId, () => File.OpenRead(this.fileRepository.GetFileInfo(fileId).FullName), thumbnail, i);
+                    container.SetSource(fileId, () => File.OpenRead(this.fileRepository.GetFilePath(fileId)), thumbnail, i);
                     result = true;
                 }
 
@@ -108,7 +108,7 @@ namespace SyroVia.Imaging
                     LogService.Debug("Importing image '" + fileId + "'" + (this.pendingImages.ContainsKey(fileId) ? " (second image container)" : String.Empty));
                     // A request is sent for every missing id, even when another container already
                     // waits on the same id.
-                    MessagingCenter.Send(new CommsRequestFilesMessage(new string[] { fileId }), Strings.REQUEST_MESSAGE_FILES);
+                    MessagingCenter.Send(new CommsRequestFilesMessage(new string[] { fileId }), nameof(CommsRequestFilesMessage));
 
                     Tuple<int, IImageContainer> index = new Tuple<int, IImageContainer>(i, container);
                     lock (this.imageQueueLock)
@@ -149,7 +149,7 @@ namespace SyroVia.Imaging
         {
             this.pendingImages.Clear();
             // Unsubscribing stops late import messages from touching cleared containers.
-            MessagingCenter.Unsubscribe<FileImportedMessage>(this, Strings.FILE_IMPORTED);
+            MessagingCenter.Unsubscribe<FileImportedMessage>(this, nameof(FileImportedMessage));
         }
     }
 }

@@ -4543,5 +4543,131 @@ namespace SyroVia.Localisation {
                 return ResourceManager.GetString("Yes", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Activation successful.
+        /// </summary>
+        public static string ActivationSuccessful {
+            get {
+                return ResourceManager.GetString("ActivationSuccessful", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The server's certificate is not trusted, so the device cannot connect to it.
+        /// </summary>
+        public static string CertificateTrustWarning {
+            get {
+                return ResourceManager.GetString("CertificateTrustWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The data failed to load.
+        /// </summary>
+        public static string DataLoadFailed {
+            get {
+                return ResourceManager.GetString("DataLoadFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This PIN has been used before. Please choose a different PIN..
+        /// </summary>
+        public static string DuplicatePinError {
+            get {
+                return ResourceManager.GetString("DuplicatePinError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to What would you like to do with your changes?.
+        /// </summary>
+        public static string CommonQuestion {
+            get {
+                return ResourceManager.GetString("CommonQuestion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Undo.
+        /// </summary>
+        public static string Undo {
+            get {
+                return ResourceManager.GetString("Undo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Group value {0} = {1} read from group {2}.
+        /// </summary>
+        public static string GetGroupValueLogMessage {
+            get {
+                return ResourceManager.GetString("GetGroupValueLogMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to +{0}.
+        /// </summary>
+        public static string MediaControlOverflow {
+            get {
+                return ResourceManager.GetString("MediaControlOverflow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Normal.
+        /// </summary>
+        public static string Normal {
+            get {
+                return ResourceManager.GetString("Normal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clinical.
+        /// </summary>
+        public static string Clinical {
+            get {
+                return ResourceManager.GetString("Clinical", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Research.
+        /// </summary>
+        public static string Research {
+            get {
+                return ResourceManager.GetString("Research", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sports.
+        /// </summary>
+        public static string Sports {
+            get {
+                return ResourceManager.GetString("Sports", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Kiosk.
+        /// </summary>
+        public static string Kiosk {
+            get {
+                return ResourceManager.GetString("Kiosk", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Failed to set.
+        /// </summary>
+        public static string FailedToSet {
+            get {
+                return ResourceManager.GetString("FailedToSet", resourceCulture);
+            }
+        }
     }
 }

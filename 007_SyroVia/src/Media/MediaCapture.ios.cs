@@ -11,12 +11,12 @@ namespace SyroVia.Media
 
         public static Task<CameraCaptureResult> CapturePhotoAsync(CameraCaptureOptions options)
         {
-            // The options reach the camera page only under this ViewModelArguments key; the
+            // The options reach the camera page only under its view model's Options key; the
             // receiving view model must read the same key.
             return NavigationService.Current.ShowAsync<CameraPage, CameraCaptureResult>(
                 new Dictionary<string, object>()
                 {
-                    { ViewModelArguments.CameraCaptureOptions, options },
+                    { ViewModels.CameraPageViewModel.ArgumentNames.Options, options },
                 }, true);
         }
     }

@@ -76,7 +76,7 @@ namespace SyroVia.ViewModels
             // thread to keep UI-bound state changes there.
             ThreadHelper.RunOnMainThread(() =>
             {
-                Result = scanResult.Text;
+                Result = new BarcodeScanResult(scanResult.Text);
             });
         }
     }

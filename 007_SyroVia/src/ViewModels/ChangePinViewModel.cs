@@ -12,7 +12,6 @@ using SyroVia.Common;
 using SyroVia.Diagnostics;
 using SyroVia.IO;
 using SyroVia.Localisation;
-using SyroVia.Services;
 
 namespace SyroVia.ViewModels
 {
@@ -227,7 +226,7 @@ namespace SyroVia.ViewModels
             {
                 Result result = await SessionStateManager.Current.CheckPinAsync(pTruncatedCode);
 
-                if (result.Status != CommonResultStatus.Success)
+                if (result.Status != ResultStatus.Success)
                 {
                     ShowError(result.Message);
                     invalidCount++;
@@ -314,11 +313,11 @@ namespace SyroVia.ViewModels
 
             // The PIN and the returned data are stored locally only when the server reports no
             // error, so a rejected change leaves local state untouched.
-            if (response.Error.Code == ErrorReturnType.ErrorCode.NoError)
+            if (response.Error.Code == ErrorReturnType.ErrorCode.SuccessOk)
             {
                 AppSettings.Pin = Pin;
 
-                FileWriter.WriteIncomingData(response.Data, AppFiles.Name);
+                FileWriter.WriteIncomingData(response.Data, Constants.SecurityFileName);
 
                 State = ChangePinState.Complete;
             }

@@ -131,7 +131,7 @@ namespace SyroVia.ViewModels
                     var formData = await GetFormData(externalFormIds, _formIndexIdOfRecord, cancellationToken);
 
                     if (latestCreateDateUtc.HasValue)
-                        formData = formData.Where(_ => _.CreateDate == default || _.CreateDate <= latestCreateDateUtc).ToList();
+                        formData = formData.Where(_ => _.LastEditDate == default || _.LastEditDate <= latestCreateDateUtc).ToList();
 
                     // Consumers are updated one at a time as each load finishes, so earlier
                     // consumers may show data before later ones are loaded.
@@ -160,7 +160,7 @@ namespace SyroVia.ViewModels
                     if (form == null)
                         continue;
 
-                    var dataForForm = await formDataRepo.ListAsync(form, formIndexIdOfRecord, includeControlData: true);
+                    var dataForForm = await formDataRepo.ListAsync(form, formIndexIdOfRecord);
                     formDataRecords = dataForForm.ToList();
                     cancellationToken.ThrowIfCancellationRequested();
                     _cachedFormData[formId] = formDataRecords;
@@ -207,8 +207,8 @@ namespace SyroVia.ViewModels
         /// <returns>Read only collection of Series - where each item is a series with a Data Series of data points for that series</returns>
         public static IReadOnlyList<SeriesHistory> GetValueHistoryFromJson(IEnumerable<JObject> rawData, XChartConfig config)
         {
-            // OrderedDictionary keeps series in first-seen order. The final sort by Label decides
-            // the returned order.
+            // OrderedDictionary keeps series in first-seen order. The final sort by series name
+            // decides the returned order.
             var valueHistories = new OrderedDictionary();
             foreach (var valueDict in rawData)
             {
@@ -241,7 +241,7 @@ namespace SyroVia.ViewModels
                 }
             }
 
-            return valueHistories.Cast<DictionaryEntry>().Select(_ => new SeriesHistory(_)).OrderBy(_ => _.Label).ToList().AsReadOnly();
+            return valueHistories.Cast<DictionaryEntry>().Select(_ => new SeriesHistory { SeriesName = _.Key.ToString(), DataPoints = ((List<DataPoint>) _.Value).AsReadOnly() }).OrderBy(_ => _.SeriesName).ToList().AsReadOnly();
         }
 
         private void OnFileImported(FileImportedMessage msg)
@@ -330,9 +330,8 @@ namespace SyroVia.ViewModels
             var cancellationToken = _cachedAttachmentCancellationTokenSource.Token;
             foreach (var pair in _dependentCharts)
             {
-                // Only the first file of the first control whose Property matches the chart's
-                // field is used.
-                var attachmentData = msg.Data.DataProto.Controls.FirstOrDefault(_ => pair.Key.FieldId == _.Property)?.Files.FirstOrDefault()?.FileID;
+                // Only the first file of the first control the chart depends on is used.
+                var attachmentData = msg.Data.DataProto.Controls.FirstOrDefault(_ => pair.Key.IsDependentOn(_.ControlID))?.Files.FirstOrDefault()?.FileID;
                 if (attachmentData.IsNullOrWhiteSpace())
                     continue;
 

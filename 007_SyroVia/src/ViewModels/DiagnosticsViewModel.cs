@@ -18,6 +18,7 @@ namespace SyroVia.ViewModels
 
     using Xamarin.CommunityToolkit.ObjectModel;
     using Xamarin.Forms;
+    using h = SyroVia.obfusc;
 
     /// <summary>
     /// Represents the view model that provides diagnostic data to the diagnostics view.
@@ -267,7 +268,7 @@ namespace SyroVia.ViewModels
             // GroupBy keeps the order in which each group is first seen, so sections appear in
             // that order and items keep their insertion order within each one. Calling this method
             // twice adds a duplicate set of sections.
-            foreach (var grp in items.GroupBy(item => item.Group))
+            foreach (var grp in items.GroupBy(item => item.Section))
             {
                 this.Sections.Add(new DiagnosticsSection(grp.Key, grp.ToList()));
             }
@@ -321,7 +322,7 @@ namespace SyroVia.ViewModels
                 typeof(ReportIssuePage),
                 new Dictionary<string, object>
                    {
-                       { ReportIssueViewModel.ArgumentNames.PreviousView, typeof(DiagnosticsView) }
+                       { ReportIssueViewModel.ArgumentNames.ReturnViewType, typeof(DiagnosticsView) }
                    },
                 false,
                 false);
@@ -388,9 +389,7 @@ namespace SyroVia.ViewModels
                 () =>
                     {
                         this.connectionMessage.Detail = AppSettings.CommsMessage;
-                        // Uses the transaction id carried by the message rather than the stored
-                        // setting.
-                        this.allGoodStatus.Detail = string.Format(h.aeo(1898836043), message.TransactionId, AppSettings.UploadItemsCount, AppSettings.CommsError?.Code);
+                        this.allGoodStatus.Detail = string.Format(h.aeo(1898836043), AppSettings.TransactionId, AppSettings.UploadItemsCount, AppSettings.CommsError?.Code);
                         this.lastContactItem.Detail = string.Format(
                             h.aeo(1898835798),
                             AppSettings.LastContact?.ToLocalTime().ToString(CultureInfo.CurrentUICulture),

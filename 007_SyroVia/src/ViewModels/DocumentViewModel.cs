@@ -111,13 +111,9 @@ namespace SyroVia.ViewModels
             Task.Run(
                 () =>
                     {
-                        mediaItem.Open(
-                            stream =>
-                                {
-                                    // The stream is handed straight to the binding, and this view
-                                    // model does not dispose it.
-                                    this.Text = stream;
-                                });
+                        // The stream is handed straight to the binding, and this view
+                        // model does not dispose it.
+                        this.Text = mediaItem.SourceStream;
                     });
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Dalrinor.Protobuf;
-using SyroVia.Extensions;
 using SyroVia.FormControls;
 using SyroVia.Imaging;
 
@@ -31,7 +30,7 @@ namespace SyroVia.ViewModels
             string str = ctrlData.Value;
             switch (ctrl.ControlType)
             {
-                case XControlType.Edit:
+                case XControlType.TextBox:
                 case XControlType.Label:
                     {
                         // When this flag is set, Edit and Label values stay as raw text and skip
@@ -48,7 +47,7 @@ namespace SyroVia.ViewModels
                         // The ISO pattern is tried first and the instance pattern second. With the
                         // default "yyyy-MM-dd", both attempts accept the same shape. Text that
                         // matches neither pattern gives null rather than an exception.
-                        if (DateTime.TryParseExact(str, Patterns.ISO8601_DefaultDatePattern, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var date))
+                        if (DateTime.TryParseExact(str, ControlDataFormats.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var date))
                         {
                             return date;
                         }
@@ -60,7 +59,7 @@ namespace SyroVia.ViewModels
 
                         return null;
                     }
-                case XControlType.ComboBox:
+                case XControlType.DropDown:
                     {
                         if (keepStringDataForComboControl)
                         {
@@ -72,7 +71,9 @@ namespace SyroVia.ViewModels
                         return ctrl.OriginalItems.FirstOrDefault(i => i.Value == str)?.Text;
                     }
                 case XControlType.CheckBox:
+#if OTHER_PRODUCT_CONTROL_TYPES
                 case XControlType.Switch:
+#endif
                     {
                         if (!bool.TryParse(str, out var bl))
                         {
@@ -92,13 +93,13 @@ namespace SyroVia.ViewModels
 
                         return time;
                     }
-                case XControlType.StaticLink:
+                case XControlType.LinkButton:
                     {
                         return str;
                     }
 
-                case XControlType.Photo:
-                case XControlType.BarcodeReader:
+                case XControlType.PhotoUpload:
+                case XControlType.FileUpload:
                     {
                         var res = new List<MediaItem>();
                         // Each file becomes one media item. If there are no files, the result is
@@ -127,10 +128,12 @@ namespace SyroVia.ViewModels
 
                         return rating;
                     }
-                case XControlType.RichTextEditorNoLoading:
+                case XControlType.RichText:
                     {
                         return str;
                     }
+#if OTHER_PRODUCT_CONTROL_TYPES
+                // Control types of another product; no 006 counterpart (they fall to default).
                 case XControlType.UrlStorage:
                 case XControlType.Geolocation:
                 case XControlType.Datasource:
@@ -149,6 +152,7 @@ namespace SyroVia.ViewModels
                 case XControlType.Tile:
                 case XControlType.ItemsCollection:
                     return null;
+#endif
                 default:
                     return null;
             }
@@ -172,19 +176,9 @@ namespace SyroVia.ViewModels
                         return b;
                     }
 
-                case XDataType.Date:
+                case XDataType.DateOnly:
                     {
-                        if (!DateTime.TryParseExact(str, Patterns.ISO8601_DefaultDatePattern, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var date))
-                        {
-                            return null;
-                        }
-
-                        return date;
-                    }
-
-                case XDataType.DateAndTime:
-                    {
-                        if (!DateTime.TryParseExact(str, Patterns.ISO8601_DefaultDateTimePattern, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var date))
+                        if (!DateTime.TryParseExact(str, ControlDataFormats.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var date))
                         {
                             return null;
                         }
@@ -194,9 +188,19 @@ namespace SyroVia.ViewModels
 
                 case XDataType.DateTime:
                     {
+                        if (!DateTime.TryParseExact(str, ControlDataFormats.DateTimeFullFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var date))
+                        {
+                            return null;
+                        }
+
+                        return date;
+                    }
+
+                case XDataType.DateTimeNoSec:
+                    {
                         // DateTime values are read with the same time pattern that
                         // ConvertToProtobufValue writes them with.
-                        if (!DateTime.TryParseExact(str, Dalrinor.Patterns.Enterprise.TimePattern, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var time))
+                        if (!DateTime.TryParseExact(str, ControlDataFormats.DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var time))
                         {
                             return null;
                         }
@@ -204,7 +208,7 @@ namespace SyroVia.ViewModels
                         return time;
                     }
 
-                case XDataType.Decimal:
+                case XDataType.Float:
                     {
                         // NumberStyles.Any with the invariant culture accepts thousands
                         // separators, signs and exponents. For example, "1,234.5" gives 1234.5 as
@@ -255,17 +259,17 @@ namespace SyroVia.ViewModels
                     return Convert.ToBoolean(value, CultureInfo.InvariantCulture);
                 case XDataType.Integer:
                     return Convert.ToInt64(value, CultureInfo.InvariantCulture);
-                case XDataType.Decimal:
+                case XDataType.Float:
                     return Convert.ToDouble(value, CultureInfo.InvariantCulture);
-                case XDataType.DateAndTime:
+                case XDataType.DateTime:
                     return Convert.ToDateTime(value, CultureInfo.InvariantCulture);
-                case XDataType.Date:
+                case XDataType.DateOnly:
                     {
                         // The time of day is dropped, so 2020-05-05 17:30 becomes midnight of that
                         // day.
                         return Convert.ToDateTime(value, CultureInfo.InvariantCulture).Date;
                     }
-                case XDataType.DateTime:
+                case XDataType.DateTimeNoSec:
                     {
                         var dt = Convert.ToDateTime(value, CultureInfo.InvariantCulture);
 
@@ -300,19 +304,19 @@ namespace SyroVia.ViewModels
 
                     switch (dataType)
                     {
-                        case XDataType.Date:
-                            return dt.ToString(Patterns.ISO8601_DefaultDatePattern, CultureInfo.InvariantCulture);
-                        case XDataType.DateTime:
-                            return dt.ToString(Dalrinor.Patterns.Enterprise.TimePattern, CultureInfo.InvariantCulture);
+                        case XDataType.DateOnly:
+                            return dt.ToString(ControlDataFormats.DateFormat, CultureInfo.InvariantCulture);
+                        case XDataType.DateTimeNoSec:
+                            return dt.ToString(ControlDataFormats.DateTimeFormat, CultureInfo.InvariantCulture);
 
-                        case XDataType.DateAndTime:
-                            return dt.ToString(Patterns.ISO8601_DefaultDateTimePattern, CultureInfo.InvariantCulture);
+                        case XDataType.DateTime:
+                            return dt.ToString(ControlDataFormats.DateTimeFullFormat, CultureInfo.InvariantCulture);
 
                         default:
                             return dt.ToString(CultureInfo.InvariantCulture);
                     }
                 case TimeSpan t:
-                    return t.ToString(Dalrinor.Patterns.Enterprise.TimePattern, CultureInfo.InvariantCulture);
+                    return t.ToString(ControlDataFormats.TimeFormat, CultureInfo.InvariantCulture);
                 case bool bl:
                     return bl.ToString(CultureInfo.InvariantCulture);
                 case Int32 i32:
@@ -344,22 +348,22 @@ namespace SyroVia.ViewModels
             {
                 case XControlType.Label:
                     return null;
-                case XControlType.Edit:
+                case XControlType.TextBox:
                     switch (ctrl.DataType)
                     {
                         case XDataType.String:
                             return string.Empty;
                         case XDataType.Integer:
                             return null;
-                        case XDataType.Decimal:
+                        case XDataType.Float:
                             return null;
                         case XDataType.Boolean:
                             return false;
-                        case XDataType.DateAndTime:
-                            return null;
-                        case XDataType.Date:
-                            return null;
                         case XDataType.DateTime:
+                            return null;
+                        case XDataType.DateOnly:
+                            return null;
+                        case XDataType.DateTimeNoSec:
                             return null;
 
                         default:
@@ -373,29 +377,34 @@ namespace SyroVia.ViewModels
                     // has to pick it explicitly.
                     return !isDateMandatory ? DateTime.Today : (DateTime?)null;
 
-                case XControlType.BarcodeReader:
+                case XControlType.FileUpload:
                     return null;
-                case XControlType.Photo:
+                case XControlType.PhotoUpload:
                     return null;
 
                 case XControlType.CheckBox:
+#if OTHER_PRODUCT_CONTROL_TYPES
                 case XControlType.Switch:
+#endif
                     return false;
                 case XControlType.Time:
                     // The same flag controls Time: Zero when it is not mandatory, null when it is.
                     return !isDateMandatory ? TimeSpan.Zero : (TimeSpan?)null;
-                case XControlType.StaticLink:
+                case XControlType.LinkButton:
                     return string.Empty;
                 case XControlType.Rating:
                     // A new rating starts at 0, not null.
                     return 0;
+                case XControlType.DropDown:
+                case XControlType.RichText:
+#if OTHER_PRODUCT_CONTROL_TYPES
+                // Control types of another product; no 006 counterpart.
                 case XControlType.UrlStorage:
                 case XControlType.Geolocation:
                 case XControlType.Datasource:
                 case XControlType.LinkToEntity:
                 case XControlType.NaturalLanguage:
                 case XControlType.Button:
-                case XControlType.ComboBox:
                 case XControlType.CheckBoxList:
                 case XControlType.EditMatrix:
                 case XControlType.EditList:
@@ -404,10 +413,10 @@ namespace SyroVia.ViewModels
                 case XControlType.Signature:
                 case XControlType.GridLayout:
                 case XControlType.LinearLayout:
-                case XControlType.RichTextEditorNoLoading:
                 case XControlType.AuditTrails:
                 case XControlType.Tile:
                 case XControlType.ItemsCollection:
+#endif
                 default:
                     return null;
             }
@@ -429,18 +438,18 @@ namespace SyroVia.ViewModels
                     case XDataType.Integer:
                         var intVal = Convert.ToInt64(val);
                         return intVal.ToString(CultureInfo.CurrentCulture);
-                    case XDataType.Decimal:
+                    case XDataType.Float:
                         // The value is rounded first and then formatted with "#,#", which writes
                         // group separators and no fraction digits. For example, 1234.56 gives
                         // "1,235" in en-US, and 0 gives an empty string.
                         return Math.Round(Convert.ToDecimal(val), decimals).ToString("#,#", CultureInfo.CurrentCulture);
-                    case XDataType.Date:
+                    case XDataType.DateOnly:
                         // The value is converted with the invariant culture but displayed in the
                         // current culture's short date form.
                         return Convert.ToDateTime(val, CultureInfo.InvariantCulture).ToString("d", CultureInfo.CurrentCulture);
-                    case XDataType.DateTime:
+                    case XDataType.DateTimeNoSec:
                         return Convert.ToDateTime(val, CultureInfo.InvariantCulture).ToString("g", CultureInfo.CurrentCulture);
-                    case XDataType.DateAndTime:
+                    case XDataType.DateTime:
                         return Convert.ToDateTime(val, CultureInfo.InvariantCulture).ToString("#,#", CultureInfo.CurrentCulture);
                     default:
                         return Convert.ToString(val);
@@ -476,7 +485,7 @@ namespace SyroVia.ViewModels
                         // becomes 4. The cast to int throws OverflowException for values outside
                         // the Int32 range.
                         return (int)Math.Round(d, 0);
-                    case XDataType.Decimal:
+                    case XDataType.Float:
                         // Rounding keeps at most the requested number of decimals. For example,
                         // 1.23456 with 2 decimals gives 1.23.
                         return Math.Round(d, decimals);

@@ -24,9 +24,9 @@ using SyroVia.FormControls.Extraction;
 using SyroVia.FormControls.Items;
 using SyroVia.FormControls.Media;
 using SyroVia.Imaging;
-using SyroVia.Messaging;
 using SyroVia.PlatformServices;
 using FormVersion = SyroVia.Data.Models.FormVersion;
+using ViewState = SyroVia.FormControls.ViewState;
 
 namespace SyroVia.ViewModels
 {
@@ -67,10 +67,14 @@ namespace SyroVia.ViewModels
 		private bool _isLoaded;
 		private bool _isDisposed;
 		private int _controlCount;
+#if CLEAR_FORM_OF_ANOTHER_APP_VERSION // the clear-form command is left out with ClearFormAsync
 		private readonly ICommand _clearFormCommand;
+#endif
 		private bool _isShowingMediaView;
 		private readonly ICommand _loadCurrentCommand;
 		private Size _viewSize;
+		private int? _recordTypeId;
+		private bool _isItemSelectionActive;
 
 		public FormViewModel()
 		{
@@ -98,13 +102,17 @@ namespace SyroVia.ViewModels
 			{
 				_filteredDropdownController, _filteredListViewController, _expressionManager
 			};
+#if CLEAR_FORM_OF_ANOTHER_APP_VERSION // the clear-form command is left out with ClearFormAsync
 			_clearFormCommand = new AsyncCommand(ClearFormAsync);
+#endif
 			_loadCurrentCommand = new AsyncCommand(LoadCurrentRecord);
 		}
 
 		public event EventHandler<EventArgs> Saved;
 
+#if CLEAR_FORM_OF_ANOTHER_APP_VERSION // the clear-form command is left out with ClearFormAsync
 		public ICommand ClearFormCommand => _clearFormCommand;
+#endif
 
 		public StackLayout CurrentForm
 		{
@@ -135,7 +143,11 @@ namespace SyroVia.ViewModels
 		public PanelControl HeaderPanel
 		{
 			get => _headerPanel;
-			set => SetProperty(ref _headerPanel, value);
+			set
+			{
+				SetProperty(ref _headerPanel, value);
+				OnPropertyChanged(nameof(HeaderPanelIsVisible));
+			}
 		}
 
 		public bool HeaderPanelIsVisible => HeaderPanel?.IsVisible ?? false;
@@ -204,6 +216,7 @@ namespace SyroVia.ViewModels
 		public StatusBarStyle StatusBarForegroundStyle =>
 			(StatusBarStyle) Application.Current.Resources["StatusBarColor"];
 
+#if SCANPAGE_OF_ANOTHER_APP_VERSION // ScanPage exists nowhere in this app; built: OnRequestScanBarcode (FormViewModel.5.cs)
 		private async void OnControlRequestedBarcode(object sender, EventArgs e)
 		{
 			try
@@ -220,6 +233,7 @@ namespace SyroVia.ViewModels
 			{
 			}
 		}
+#endif
 
 		private static bool TryGetGuidRecordPointer(string stringValue, int recordIndex, out Guid result)
 		{
@@ -270,6 +284,7 @@ namespace SyroVia.ViewModels
 			return true;
 		}
 
+#if NAVIGATOR_OF_ANOTHER_APP_VERSION // Navigator and the navigation-target state exist nowhere in this app; built: ProcessActionAsync (FormViewModel.9.cs)
 		private async Task NavigateToRecord(ControlState controlState, object navigationTarget)
 		{
 			try
@@ -296,6 +311,7 @@ namespace SyroVia.ViewModels
 					"Form version not found. It might not be assigned to you."));
 			}
 		}
+#endif
 
 		private void UpdateFormHeight(IFormControl control, ControlState controlState, double oldHeight, double newHeight)
 		{
@@ -319,24 +335,23 @@ namespace SyroVia.ViewModels
 			panel.HeightRequest = Math.Max(panel.MinimumHeightRequest,
 				newHeight + controlBounds.Top + controlView.TranslationY);
 
-			LayoutEm();
+			CalculateFormDimensions();
 		}
 
-		private async void PropagateControlValueChange(IValueProvider sender, ControlState controlState, object value)
+		private void PropagateControlValueChange(IValueProvider sender, ControlState controlState, object value)
 		{
 			var change = new ControlValueChange(
-				true,
+				controlState.ControlId,
 				controlState.ControlName,
-				controlState.RenderedControlId,
 				controlState.ControlScope,
 				value,
+				true,
 				true);
-			// Every handler receives the change in parallel. The method is async void, so any
-			// handler exception is not observed by the caller.
-			await Task.WhenAll(_valueChangedHandlers
-				.Select(x => x.OnControlValueChangedAsync(change, cancellationToken: default)).ToList());
+			// Every handler receives the change, in order, through ApplyControlValueChange.
+			ApplyControlValueChange(change);
 		}
 
+#if MEDIA_IMPORT_OF_ANOTHER_APP_VERSION // ImportMediaAsync, ImageContainer and the media-property state exist nowhere in this app; built: ShowInAddMediaView, ViewMediaItemAsync, OnRequestItemSelection
 		private async Task ExportMedia(IMediaContainer mediaContainer, AddMediaItemEventArgs e)
 		{
 			try
@@ -431,6 +446,7 @@ namespace SyroVia.ViewModels
 				}
 			});
 		}
+#endif
 
 		private bool IsFormDirty()
 		{
@@ -448,8 +464,8 @@ namespace SyroVia.ViewModels
 
 			// Document and image choosers convert to a List<MediaItem>. Their images are loaded
 			// synchronously here, so this call blocks until every image has loaded.
-			if (formControl.ControlType == (XControlType.DocumentChooser) ||
-				formControl.ControlType == XControlType.ImageChooser)
+			if (formControl.ControlType == (XControlType.FileUpload) ||
+				formControl.ControlType == XControlType.PhotoUpload)
 			{
 				foreach (var mediaItem in (List<MediaItem>) value)
 				{
@@ -499,7 +515,7 @@ namespace SyroVia.ViewModels
 					continue;
 				}
 
-				var controlData = formControlsData?.FirstOrDefault(x => x.ControlId == formControl.ControlID);
+				var controlData = formControlsData?.FirstOrDefault(x => x.ControlID == formControl.ControlID.ToIntInvariant());
 				if (IsReadOnly)
 				{
 					// In a read-only record, every control except navigation controls becomes
@@ -525,19 +541,19 @@ namespace SyroVia.ViewModels
 					// Stored control data is passed to the items provider only for read-only
 					// records. New entries load their items without it.
 					RelateSelectionControl(selectionControl, controlState, formControl, IsReadOnly ? controlData : null);
-					selectionControl.RequestSelectItem += HandleSelectItemRequest;
+					selectionControl.RequestSelectItem += OnRequestItemSelection;
 				}
 
 				if (control is IBarcodeScanControl barCodeControl)
 				{
-					barCodeControl.RequestScanBarcode += OnControlRequestedBarcode;
+					barCodeControl.RequestScanBarcode += OnRequestScanBarcode;
 				}
 
 				controlState.DoesUpdateDisplayDate = formControl.IsDisplayDate;
 
 				if (control is IMediaContainer imageChooserControl)
 				{
-					RelateMediaControl(imageChooserControl, controlState, formControl, controlData);
+					InitializeItemsController(imageChooserControl, controlState, formControl, controlData);
 					controlState.CanHoldData = true;
 				}
 
@@ -550,7 +566,7 @@ namespace SyroVia.ViewModels
 				}
 
 				// Check for attaching a case validation handler.
-				HookupTextCaseChangedHandlers(formControlsData, textCaseChangedHandlers, formControl, control, controlState);
+				LoadControlData(formControlsData, textCaseChangedHandlers, formControl, control, controlState);
 
 				// Register the expressions for this control to update parent object when value changes.
 				_expressionManager.RegisterControlExpressions(
@@ -576,9 +592,9 @@ namespace SyroVia.ViewModels
 					controlState.DataType = formControl.DataType;
 					// Up/down buttons always store their data as text, whatever data type the
 					// design declares.
-					if (formControl.ControlType == XControlType.UpDownButton)
+					if (formControl.ControlType == XControlType.Increment)
 					{
-						controlState.DataType = XDataType.Text;
+						controlState.DataType = XDataType.String;
 					}
 				}
 
@@ -602,7 +618,7 @@ namespace SyroVia.ViewModels
 				// absolute position. Any other control is moved by translation so that its
 				// position expressions can shift it later.
 				if (formControl.XExpression == string.Empty && formControl.YExpression == string.Empty ||
-					formControl.ControlType == XControlType.Vector)
+					formControl.ControlType == XControlType.Unknown)
 				{
 					containerControl.AddChild(control,
 						new Point(formControl.X, formControl.Y));
@@ -704,6 +720,7 @@ namespace SyroVia.ViewModels
 			}
 		}
 
+#if XCONTROLDATASERVICE_OF_ANOTHER_APP_VERSION // XControlDataService exists nowhere in this app; nothing calls this
 		/// <summary>
 		/// Returns all the form controls in a data structure that can be easily called when handling the loading of the form's views.
 		/// </summary>
@@ -719,6 +736,7 @@ namespace SyroVia.ViewModels
 				return controlsData;
 			});
 		}
+#endif
 
 		private XView GetBestDesignForScreen(FormVersion formVersion, Size screenSize)
 		{
@@ -727,11 +745,16 @@ namespace SyroVia.ViewModels
 
 		private string GetExportIdOrDefault(string exportId)
 		{
+#if SLOT_COUNTER_OF_ANOTHER_APP_VERSION // IncrementalIdea exists nowhere in this app
 			return string.Equals(exportId, "SLOT_COUNTER", StringComparison.OrdinalIgnoreCase)
 				? IncrementalIdea
 				: exportId;
+#else
+			return exportId;
+#endif
 		}
 
+#if CLEAR_FORM_OF_ANOTHER_APP_VERSION // FormRenderState.ClearFormAsync, ExpressionManager.UpdateControlsFromExpressions and LoadAttachementDataIntoHistoryConsumers exist nowhere in this app; nothing binds ClearFormCommand
 		private async Task ClearFormAsync()
 		{
 			await _renderState.ClearFormAsync();
@@ -748,6 +771,7 @@ namespace SyroVia.ViewModels
 				;
 			}
 		}
+#endif
 
 		private async Task LoadCurrentRecord()
 		{
@@ -756,6 +780,7 @@ namespace SyroVia.ViewModels
 				return;
 			}
 
+#if NAVIGATOR_OF_ANOTHER_APP_VERSION // Navigator, LoadRecordAsync and read-only groups exist nowhere in this app; built: NewWindowAsync (FormViewModel.6.cs)
 			// When the active group is read-only, the form is closed instead of reloading the
 			// record.
 			if (_groupMemberController.ActiveGroupIsReadOnly)
@@ -765,6 +790,9 @@ namespace SyroVia.ViewModels
 			}
 
 			await LoadRecordAsync(_recordIndexId.GetValueOrDefault(), null);
+#else
+			await NewWindowAsync();
+#endif
 		}
 
 		private void ApplyControlValueChange(ControlValueChange change)
@@ -798,7 +826,7 @@ namespace SyroVia.ViewModels
 				selectionControl,
 				_renderState.RecordIndexId,
 				SessionStateManager.Current.CurrentUser.UserId,
-				() => LayoutEm());
+				() => CalculateFormDimensions());
 		}
 	}
 }

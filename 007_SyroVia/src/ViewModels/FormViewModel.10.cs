@@ -8,21 +8,14 @@ using Xamarin.Forms;
 
 using Dalrinor.Protobuf;
 
-using SyroVia.Commands;
 using SyroVia.Common;
-using SyroVia.Config;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
 using SyroVia.FormControls;
-using SyroVia.FormControls.EventArgsClasses;
 using SyroVia.FormControls.Events;
 using SyroVia.Imaging;
 using SyroVia.Localisation;
-using SyroVia.Models;
-using SyroVia.Services;
-using SyroVia.Threading;
-using SyroVia.Xml;
 
 namespace SyroVia.ViewModels
 {
@@ -44,6 +37,7 @@ namespace SyroVia.ViewModels
             return (await new RecordTypeRepository().LoadAsync(recordTypeId.Value)).KeyFormId == formId;
         }
 
+#if FORM_CONTROLLER_OF_ANOTHER_APP_VERSION // record, formController and the form-data loaders exist nowhere in this app
         /// <summary>
         /// Loads the record for this form. This will either load data into the form or initialise the form with the data already loaded.
         /// </summary>
@@ -89,6 +83,7 @@ namespace SyroVia.ViewModels
             // set record index values
             formController.SetRecordIndexValues(SessionStateManager.Current.CurrentRecord);
         }
+#endif
 
         /// <summary>
         /// Display record in add media view
@@ -104,19 +99,21 @@ namespace SyroVia.ViewModels
             try
             {
                 // restrict media view display to current orientation, this prevents a crash
-                SetShowingMediaView(true);
+                UpdateIsShowingMediaView(true);
                 // Orientation is locked before being read, so origOrientation matches what stays
                 // on screen while the media view is shown.
+#if ORIENTATION_LOCK_OF_ANOTHER_APP_VERSION // LockOrientation and RestoreOrientation exist nowhere in this app
                 LockOrientation(true);
                 var origOrientation = DeviceDisplay.MainDisplayInfo.Orientation;
+#endif
 
-                ActivityMonitor.Current.NotifyActivity(UserActivityType.AddMediaViewDisplayed, recordId);
+                ActivityMonitor.Current.NotifyActivity(UserActivityType.AddMediaViewDisplayed, _renderState.FormId);
 
                 // special case: this prevents the add button from appearing super wide while display is in animation
                 await mediaContainer.ItemsController.AddAsync(MediaItem.EmptyMediaItem, mediaContainer).ConfigureAwait(true);
 
                 // get the media item from the add media service
-                var mediaItem = await addMediaService.AddMediaItemAsync(
+                var mediaItem = await _mediaController.AddMediaItemAsync(
                     eventArgs.AllowedMediaTypes,
                     ThumbnailSizes.MaxMediaControlThumbnailSize,
                     eventArgs.FileSizeLimit,
@@ -124,7 +121,7 @@ namespace SyroVia.ViewModels
                     mediaContainer.ItemsController.DefaultMetadata).ConfigureAwait(true);
 
                 // resume control behaviour as normal
-                ActivityMonitor.Current.NotifyActivity(UserActivityType.AddMediaViewDismissed, recordId);
+                ActivityMonitor.Current.NotifyActivity(UserActivityType.AddMediaViewDismissed, _renderState.FormId);
                 // The placeholder is removed before the real item is added, including when the
                 // user cancels, so it never remains in the container.
                 mediaContainer.ItemsController.Remove(MediaItem.EmptyMediaItem, mediaContainer);
@@ -133,6 +130,7 @@ namespace SyroVia.ViewModels
                 if (mediaItem != null)
                     await mediaContainer.ItemsController.AddAsync(mediaItem, mediaContainer).ConfigureAwait(true);
 
+#if ORIENTATION_LOCK_OF_ANOTHER_APP_VERSION // LockOrientation and RestoreOrientation exist nowhere in this app
                 // set orientation back to original.
                 ThreadHelper.RunOnMainThread(() =>
                 {
@@ -140,6 +138,7 @@ namespace SyroVia.ViewModels
                     // finally block unlocks orientation either way.
                     RestoreOrientation(origOrientation);
                 });
+#endif
             }
             catch (Exception ex)
             {
@@ -152,8 +151,10 @@ namespace SyroVia.ViewModels
             {
                 // Always cleared, so a failed capture does not leave the view stuck, which would
                 // make every later call return early.
-                SetShowingMediaView(false);
+                UpdateIsShowingMediaView(false);
+#if ORIENTATION_LOCK_OF_ANOTHER_APP_VERSION // LockOrientation and RestoreOrientation exist nowhere in this app
                 LockOrientation(false);
+#endif
             }
         }
     }

@@ -1,7 +1,4 @@
 using WELTEDEX.MobileToolkit.Fonts;
-using WELTEDEX.MobileToolkit.Forms.Fonts.FontAwesomeFree.Regular;
-using WELTEDEX.MobileToolkit.Forms.Fonts.FontAwesomeFree.Solid;
-using Syncfusion.SfRichTextEditor.XForms;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,20 +8,13 @@ using SyroVia.Common;
 using SyroVia.Data;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
-using SyroVia.FileSystem;
 using SyroVia.FormControls;
 using SyroVia.FormControls.Events;
 using SyroVia.FormControls.Items;
 using SyroVia.Localisation;
-using SyroVia.Models;
-using SyroVia.Services;
-using Dalrinor.Expressions.Values.Bindings;
-using SyroVia.Services.MockRunner.Actions;
 using Xamarin.Forms;
 using SyroVia.ViewModels;
 using System.Diagnostics;
-using SyroVia.Models.Serialisation;
-using SyroVia.Data.Extensions;
 using System.Net.Mail;
 
 namespace SyroVia.ViewModels
@@ -41,6 +31,7 @@ namespace SyroVia.ViewModels
             return (recordIndex == null) ? 0 : await messageRepository.UnreadMessageCountAsync(recordIndex.RecordIndexId);
         }
 
+#if RENDER_VISITOR_OF_ANOTHER_APP_VERSION // FormDefinition, RenderVisitor, MockActionRunner and the form cache exist nowhere in this app; built: LoadAsync (FormViewModel.7.cs)
         public async Task LoadFormAsync(Size pageSize, Size formSize)
         {
             using (StopwatchProfiler formProfiler = new StopwatchProfiler("FormViewModel.LoadFormAsync", true))
@@ -197,6 +188,7 @@ namespace SyroVia.ViewModels
                 }).Unwrap().ConfigureAwait(false);
             }
         } // LoadFormAsync
+#endif
 
         public async Task ViewMediaItemAsync(IFormControl control, ViewMediaItemEventArgs e)
         {
@@ -205,14 +197,14 @@ namespace SyroVia.ViewModels
 
             try
             {
-                SetMediaViewOperation(true);
+                UpdateIsShowingMediaView(true);
                 var mediaContainer = control as IMediaContainer;
 
                 var state = e.ControlState;
                 var mediaItems = state.MediaItems;
                 if (mediaItems.Any())
                 {
-                    ActivityMonitor.Current.NotifyActivity(UserActivityType.MediaViewDisplayed, _selectedFormId);
+                    ActivityMonitor.Current.NotifyActivity(UserActivityType.MediaViewDisplayed, _renderState.FormId);
 
                     // Media tag filter
                     IList<MediaItem> mediaItemsUnfiltered = new List<MediaItem>();
@@ -222,7 +214,7 @@ namespace SyroVia.ViewModels
                     if (!string.IsNullOrEmpty(mediaContainer?.TagFilter))
                     {
                         // Filter and save unfiltered separately:
-                        FilterMediaItems(state.MediaItems, mediaContainer?.TagFilter, 
+                        AssignVersionToForms(state.MediaItems, mediaContainer?.TagFilter, 
                             out mediaItems, out mediaItemsUnfiltered);
                     }
                     // Fetch the media at the indicated index from the modified (filtered)list.
@@ -244,7 +236,7 @@ namespace SyroVia.ViewModels
                             mediaContainer.ItemsController.Remove(mediaItem, mediaContainer);
                         }
 
-                        ActivityMonitor.Current.NotifyActivity(UserActivityType.MediaViewDismissed, _selectedFormId);
+                        ActivityMonitor.Current.NotifyActivity(UserActivityType.MediaViewDismissed, _renderState.FormId);
                         return;
                     }
                     else
@@ -262,7 +254,7 @@ namespace SyroVia.ViewModels
                              }, true);
                     }
 
-                    ActivityMonitor.Current.NotifyActivity(UserActivityType.MediaViewDismissed, _selectedFormId);
+                    ActivityMonitor.Current.NotifyActivity(UserActivityType.MediaViewDismissed, _renderState.FormId);
 
                     if (result != null && mediaContainer != null)
                     {
@@ -309,7 +301,7 @@ namespace SyroVia.ViewModels
             }
             finally
             {
-                SetMediaViewOperation(false);
+                UpdateIsShowingMediaView(false);
             }
         }
 
@@ -333,26 +325,26 @@ namespace SyroVia.ViewModels
             // Each field takes the form's value only when the root control exists and its value is
             // non-null. Otherwise the loaded or existing value is kept, so an absent control never
             // blanks a field.
-            recordIndex.Address1 = _form.GetControlState(nameof(RecordIndex.Address1), ControlScope.Root)?.ValueString ?? recordIndex.Address1;
-            recordIndex.Address2 = _form.GetControlState(nameof(RecordIndex.Address2), ControlScope.Root)?.ValueString ?? recordIndex.Address2;
-            recordIndex.County = _form.GetControlState(nameof(RecordIndex.County), ControlScope.Root)?.ValueString ?? recordIndex.County;
+            recordIndex.Address1 = _renderState.GetControlState(nameof(RecordIndex.Address1), ControlScope.Root)?.ValueString ?? recordIndex.Address1;
+            recordIndex.Address2 = _renderState.GetControlState(nameof(RecordIndex.Address2), ControlScope.Root)?.ValueString ?? recordIndex.Address2;
+            recordIndex.County = _renderState.GetControlState(nameof(RecordIndex.County), ControlScope.Root)?.ValueString ?? recordIndex.County;
             // A control value that is not a DateTime fails the "as" cast and leaves the stored
             // date unchanged. The Status cast to int below works the same way.
-            recordIndex.DateOfBirth = (_form.GetControlState(nameof(RecordIndex.DateOfBirth), ControlScope.Root)?.Value as DateTime?) ?? recordIndex.DateOfBirth;
-            recordIndex.Email = _form.GetControlState(nameof(RecordIndex.Email), ControlScope.Root)?.ValueString ?? recordIndex.Email;
-            recordIndex.FirstNames = _form.GetControlState(nameof(RecordIndex.FirstNames), ControlScope.Root)?.ValueString ?? recordIndex.FirstNames;
-            recordIndex.IdNumber = _form.GetControlState(nameof(RecordIndex.IdNumber), ControlScope.Root)?.ValueString ?? recordIndex.IdNumber;
+            recordIndex.DateOfBirth = (_renderState.GetControlState(nameof(RecordIndex.DateOfBirth), ControlScope.Root)?.Value as DateTime?) ?? recordIndex.DateOfBirth;
+            recordIndex.Email = _renderState.GetControlState(nameof(RecordIndex.Email), ControlScope.Root)?.ValueString ?? recordIndex.Email;
+            recordIndex.FirstNames = _renderState.GetControlState(nameof(RecordIndex.FirstNames), ControlScope.Root)?.ValueString ?? recordIndex.FirstNames;
+            recordIndex.IdNumber = _renderState.GetControlState(nameof(RecordIndex.IdNumber), ControlScope.Root)?.ValueString ?? recordIndex.IdNumber;
             recordIndex.LastAccessDate = DateTime.UtcNow;
             recordIndex.LastEditBy = SessionStateManager.Current.CurrentUser.UserName;
             recordIndex.LastEditDate = DateTime.UtcNow;
-            recordIndex.MobilePhone = _form.GetControlState(nameof(RecordIndex.MobilePhone), ControlScope.Root)?.ValueString ?? recordIndex.MobilePhone;
-            recordIndex.Phone = _form.GetControlState(nameof(RecordIndex.Phone), ControlScope.Root)?.ValueString ?? recordIndex.Phone;
-            recordIndex.PostCode = _form.GetControlState(nameof(RecordIndex.PostCode), ControlScope.Root)?.ValueString ?? recordIndex.PostCode;
-            recordIndex.Status = (_form.GetControlState(nameof(RecordIndex.Status), ControlScope.Root)?.Value as int?) ?? recordIndex.Status.GetValueOrDefault();
-            recordIndex.Surname = _form.GetControlState(nameof(RecordIndex.Surname), ControlScope.Root)?.ValueString ?? recordIndex.Surname;
-            recordIndex.TownCity = _form.GetControlState(nameof(RecordIndex.TownCity), ControlScope.Root)?.ValueString ?? recordIndex.TownCity;
+            recordIndex.MobilePhone = _renderState.GetControlState(nameof(RecordIndex.MobilePhone), ControlScope.Root)?.ValueString ?? recordIndex.MobilePhone;
+            recordIndex.Phone = _renderState.GetControlState(nameof(RecordIndex.Phone), ControlScope.Root)?.ValueString ?? recordIndex.Phone;
+            recordIndex.PostCode = _renderState.GetControlState(nameof(RecordIndex.PostCode), ControlScope.Root)?.ValueString ?? recordIndex.PostCode;
+            recordIndex.Status = (_renderState.GetControlState(nameof(RecordIndex.Status), ControlScope.Root)?.Value as int?) ?? recordIndex.Status.GetValueOrDefault();
+            recordIndex.Surname = _renderState.GetControlState(nameof(RecordIndex.Surname), ControlScope.Root)?.ValueString ?? recordIndex.Surname;
+            recordIndex.TownCity = _renderState.GetControlState(nameof(RecordIndex.TownCity), ControlScope.Root)?.ValueString ?? recordIndex.TownCity;
 
-            ControlState profileImageState = _form.GetControlState(nameof(RecordIndex.ProfileImageId), ControlScope.Root);
+            ControlState profileImageState = _renderState.GetControlState(nameof(RecordIndex.ProfileImageId), ControlScope.Root);
             // Unlike the fields above, this always overwrites. A missing control or an empty media
             // list sets ProfileImageId to null. Otherwise it takes the first item's FileId.
             recordIndex.ProfileImageId = profileImageState != null ? profileImageState.MediaItems.FirstOrDefault()?.FileId : null;
@@ -365,7 +357,7 @@ namespace SyroVia.ViewModels
                 await recordIndexRepository.CreateAsync(recordIndex);
 
             // This receives the original parameter, which is null for a newly created record.
-            await UpdateRecordIndexFieldsAsync(recordIndexId, recordIndex);
+            await UpdateRecordGroup(recordIndex, recordIndexId);
 
             return recordIndex;
         }

@@ -10,40 +10,24 @@ using Dalrinor.Expressions;
 using SyroVia.Data.Models;
 using SyroVia.FormControls;
 using SyroVia.FormControls.Items;
-using SyroVia.FormControls.Objects;
 using SyroVia.Data.Repositories;
-using SyroVia.ObjectModel.LinkedLists;
 using Xamarin.Forms;
 using System.Collections;
 using SyroVia.FormControls.Expressions;
 using SyroVia.Data;
-using SyroVia.RestServices;
 using Xamarin.Essentials;
-using SyroVia.History;
 using System.ComponentModel;
-using SyroVia.Comms.Responses;
-using SyroVia.Signalling;
-using SyroVia.Utilities.Expressions;
 using MetadataExtractor;
 using SyroVia.Comms.Handlers;
 using MetadataExtractor.Formats.Exif;
-using SyroVia.Utilities;
 using SyroVia.FormControls.Media;
 using SyroVia.Diagnostics;
-using SyroVia.Pages;
 using System.Net.Http;
 using SyroVia.Comms;
-using SyroVia.Tracking;
 using SyroVia.Localisation;
 using Newtonsoft.Json.Linq;
 using SyroVia;
-using SyroVia.FormControls.Media.Display;
 using Plugin.FirebasePushNotification;
-using SyroVia.Managers;
-using SyroVia.ViewControllers;
-using SyroVia.PdfCreator;
-using SyroVia.FormControls.Pdf;
-using SyroVia.Notifications;
 
 namespace SyroVia.ViewModels
 {
@@ -61,9 +45,13 @@ namespace SyroVia.ViewModels
                 var fileRepo = new FileRepository();
                 var recordIndexRepo = new RecordIndexRepository();
 
+#if PROPERTY_BINDING_OF_ANOTHER_APP_VERSION // ControlState.PropertyId (property-bound controls) exists nowhere in this app
                 // Only controls without a PropertyId are packed; property-bound controls get no
                 // XControlData from here.
                 foreach (var controlState in formViewState.ControlStates.Where(m => string.IsNullOrWhiteSpace(m.PropertyId)))
+#else
+                foreach (var controlState in _renderState.ControlStates)
+#endif
                 {
                     XControlData controlData = new XControlData { Value = controlState.ValueString, ControlID = controlState.ControlId };
 
@@ -105,11 +93,11 @@ namespace SyroVia.ViewModels
                                 mediaItem.FileId = await fileRepo.TransferToFileStorageAsync(mediaItem.FilePath);
 
                                 // If there is a thumbnail at the side of the file, that needs to be also transferred across
-                                if (mediaItem.HasThumbnail)
+                                if (mediaItem.AcceptsThumbnails)
                                 {
                                     // FilePath is not changed by the transfer, so the thumbnail is
                                     // found beside the local file with the thumbnail extension.
-                                    var thumbnailPath = Path.ChangeExtension(mediaItem.FilePath, Extensions.Thumbnail);
+                                    var thumbnailPath = Path.ChangeExtension(mediaItem.FilePath, Dalrinor.IO.Format.Image.JPEG.PreferredExtension);
                                     await fileRepo.TransferToFileStorageAsync(thumbnailPath);
                                 }
 
@@ -165,6 +153,7 @@ namespace SyroVia.ViewModels
             });
         }
 
+#if EXTERNAL_VALUES_OF_ANOTHER_APP_VERSION // the external value repository, property-bound controls and background save modes exist nowhere in this app
         /// <summary>
         /// Retrieves property values for the given form from its design and stores them in the external value repository.
         /// </summary>
@@ -255,6 +244,7 @@ namespace SyroVia.ViewModels
                 }
             }
         }
+#endif
 
         #endregion
     }

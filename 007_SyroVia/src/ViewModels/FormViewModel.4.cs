@@ -13,22 +13,14 @@ using Xamarin.Forms;
 using Dalrinor.Expressions;
 using Dalrinor.Protobuf;
 
-using SyroVia.Binding;
 using SyroVia.Common;
 using SyroVia.Controls;
-using SyroVia.Controls.Notifications;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
-using SyroVia.Extensions;
 using SyroVia.FormControls;
-using SyroVia.FormControls.Controls;
 using SyroVia.FormControls.Items;
-using SyroVia.Info;
-using SyroVia.Themes;
-using SyroVia.TransitAPI;
 using SyroVia.Views;
-using SyroVia.Views.Dialogs;
 
 namespace SyroVia.ViewModels
 {
@@ -43,7 +35,7 @@ namespace SyroVia.ViewModels
         /// </summary>
         private async Task UpdateRecordGroup(RecordIndex recordIndex, int? parentRecordId)
         {
-            ControlState membershipControlState = mFormView.ControlStates.FirstOrDefault(item => item.GroupType == ControlState.GroupTypes.Membership);
+            ControlState membershipControlState = _renderState.ControlStates.FirstOrDefault(item => item.HasGroupItems);
             if (membershipControlState != null)
             {
                 RecordGroupRepository repository = new RecordGroupRepository();
@@ -74,6 +66,7 @@ namespace SyroVia.ViewModels
 
         #region Private Methods //////////////////////////////////////////
 
+#if DICTIONARY_TARGETS_OF_ANOTHER_APP_VERSION // dictionary targets, DialogNotification, FinishEditOnBackground, IndexControl, ConfigurationControl and mExpressionEvaluator exist nowhere in this app
         /// <summary>
         /// Retrieves custom dictionary values and assigns them to their associated diagnostic items.
         /// </summary>
@@ -192,6 +185,7 @@ namespace SyroVia.ViewModels
             else
                 LogService.Error("Failed to apply mapping for external form " + section.Key + " - Could not locate matching form version!");
         }
+#endif
         #endregion
     }
 }

@@ -20,15 +20,15 @@ namespace SyroVia.ViewModels
         {
             var dItems = new List<DiagnosticsItem>
             {
-                new DiagnosticsItem(AppResources.FormDetails, String.Format(CultureInfo.CurrentCulture, "{0} (V{1})", renderState.FormName, renderState.CurrentVersion), AppResources.ApplicationSection),
-                new DiagnosticsItem(AppResources.ViewDetails, renderState.ViewDetails, AppResources.ApplicationSection)
+                new DiagnosticsItem(AppResources.FormDetails, String.Format(CultureInfo.CurrentCulture, "{0} (V{1})", _renderState.FormName, _renderState.CurrentVersion), AppResources.ApplicationSection),
+                new DiagnosticsItem(AppResources.ViewDetails, _renderState.ViewDetails, AppResources.ApplicationSection)
             };
             // The error row is still added when there is no error, with a null value.
-            dItems.Add(new DiagnosticsItem(AppResources.FormError, renderState.Error?.Message, AppResources.ApplicationSection));
-            dItems.Add(new DiagnosticsItem(AppResources.FormLoadTime, renderState.LoadTime.ToString(), AppResources.ApplicationSection));
-            dItems.Add(new DiagnosticsItem(AppResources.ControlCount, controlCount.ToString(), AppResources.ApplicationSection));
-            dItems.Add(new DiagnosticsItem(AppResources.ExpressionCount, expressionManager.ExpressionCount.ToString(), AppResources.ApplicationSection));
-            dItems.Add(new DiagnosticsItem(AppResources.EvaluationCount, expressionManager.EvaluationCount.ToString(), AppResources.ApplicationSection));
+            dItems.Add(new DiagnosticsItem(AppResources.FormError, _renderState.Error?.Message, AppResources.ApplicationSection));
+            dItems.Add(new DiagnosticsItem(AppResources.FormLoadTime, _renderState.LoadTime.ToString(), AppResources.ApplicationSection));
+            dItems.Add(new DiagnosticsItem(AppResources.ControlCount, _controlCount.ToString(), AppResources.ApplicationSection));
+            dItems.Add(new DiagnosticsItem(AppResources.ExpressionCount, _expressionManager.ExpressionCount.ToString(), AppResources.ApplicationSection));
+            dItems.Add(new DiagnosticsItem(AppResources.EvaluationCount, _expressionManager.EvaluationCount.ToString(), AppResources.ApplicationSection));
 
             var viewParameters = new Dictionary<string, object>
             {
@@ -61,13 +61,13 @@ namespace SyroVia.ViewModels
 					formControl.ControlState.Value = barcodeResult.Code;
 
 					// Re-evaluate 
-					ProcessValueChange(new ControlValueChange(
+					ApplyControlValueChange(new ControlValueChange(
 						formControl.ControlState.ControlId,
 						formControl.ControlState.ControlName,
 						formControl.ControlState.ControlScope,
 						barcodeResult.Code,
-						evaluateAllExpressions: true,
-						evaluateDependencyLinks: true));
+						isUserDriven: true,
+						updateControlValue: true));
 				}
 			}
 		}
@@ -76,23 +76,23 @@ namespace SyroVia.ViewModels
 		{
 			// The flag drops a second request while the selection page is still open, so two pages
 			// never stack for the same or another control.
-			if (!isItemSelectionActive && sender is IItemsControl itemsControl)
+			if (!_isItemSelectionActive && sender is IItemsControl itemsControl)
 			{
 				try
 				{
-					isItemSelectionActive = true;
+					_isItemSelectionActive = true;
 					ControlState controlState = e.ControlState;
 
 					ActivityMonitor.Current.NotifyActivity(UserActivityType.GroupSelectViewDisplayed);
 
 					// Display item selection
-					bool allowSelection = !IsReadOnly && renderState.IsKeyForm;
+					bool allowSelection = !IsReadOnly && _renderState.IsKeyForm;
 					ItemSelectionViewResult itemSelectionResult = await NavigationService.Current.ShowAsync<ItemSelectionView, ItemSelectionViewResult>(
 						new Dictionary<string, object>
 						{
-							{ "Items", controlState.Items.Select(i => (Item)i.Clone()).ToArray() },
-							{ "Mode", allowSelection ? ItemSelectionMode.MultiSelect : ItemSelectionMode.Readonly },
-							{ "Subtitle", allowSelection 
+							{ ItemSelectionViewModel.ArgumentNames.Items, controlState.Items.Select(i => i.Copy()).ToArray() },
+							{ ItemSelectionViewModel.ArgumentNames.SelectionMode, allowSelection ? ItemSelectionMode.Multiple : ItemSelectionMode.None },
+							{ ItemSelectionViewModel.ArgumentNames.Title, allowSelection 
 								? String.Format(CultureInfo.CurrentCulture, AppResources.SelectGroups, AppSettings.GroupTitle)
 								: String.Format(CultureInfo.CurrentCulture, AppResources.ViewGroups, AppSettings.GroupTitle) }
 						});
@@ -111,7 +111,7 @@ namespace SyroVia.ViewModels
 				{
 					// Reset in finally so a failed or cancelled page does not leave item selection
 					// blocked for the rest of the form's life.
-					isItemSelectionActive = false;
+					_isItemSelectionActive = false;
 				}
 			}
 		}

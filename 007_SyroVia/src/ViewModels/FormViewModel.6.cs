@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
-using SyroVia.Commands;
 using SyroVia.Common;
 using SyroVia.Data;
 using SyroVia.Data.Models;
@@ -13,15 +12,10 @@ using SyroVia.Diagnostics;
 using SyroVia.FormControls;
 using SyroVia.FormControls.Expressions;
 using SyroVia.Localisation;
-using SyroVia.Resources;
-using SyroVia.ViewModels.Interface;
 using SyroVia.Views;
 using Dalrinor.Protobuf;
 
 using Xamarin.Forms;
-using Expression = SyroVia.FormControls.Expressions.Expression;
-using LinkItem = Dalrinor.Protobuf.LinkItem;
-using XTypedValue = Dalrinor.Protobuf.XTypedValue;
 
 namespace SyroVia.ViewModels
 {
@@ -71,7 +65,7 @@ namespace SyroVia.ViewModels
 			{
 				NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object>
 				{
-					[ParameterNames.FormId] = currentForm.FormId
+					[ArgumentNames.FormId] = currentForm.FormId
 				}, false, false);
 			}
 		}
@@ -85,7 +79,7 @@ namespace SyroVia.ViewModels
 		{
 			// IsValidState receives the selector one lower, so a Selector of 1 is checked as
 			// position 0.
-			if (IsValidState(controlState.ActionContext, controlState.Selector - 1, out var controlIndex))
+			if (TryGetGuidRecordPointer(controlState.ActionContext, controlState.Selector - 1, out var controlIndex))
 			{
 				if (recordIndex != null && controlIndex != Guid.Empty)
 				{
@@ -107,6 +101,30 @@ namespace SyroVia.ViewModels
 			}
 		}
 
+		/// <summary>
+		/// Runs the action once the current form has been saved as the save mode asks; a cancelled
+		/// save prompt runs nothing.
+		/// </summary>
+		private async Task RunActionAsync(Guid formId, XSaveMode saveMode, Func<Task> action)
+		{
+			if (await SaveFormConsensus(saveMode, false))
+			{
+				await action();
+			}
+		}
+
+		/// <summary>
+		/// Opens the given form once the current form has been saved as the save mode asks.
+		/// </summary>
+		private Task NavigateToAsync(Guid formId, XSaveMode saveMode)
+		{
+			return RunActionAsync(formId, saveMode, () => NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object>
+			{
+				[ArgumentNames.FormId] = formId
+			}));
+		}
+
+#if LOGOUT_PROMPTS_OF_ANOTHER_APP_VERSION // the logout prompts and LogoutAsync of the form exist nowhere in this app; nothing calls this
 		/// <summary>
 		/// Asks the user how to deal with the current record before logging out.
 		/// </summary>
@@ -148,5 +166,6 @@ namespace SyroVia.ViewModels
 
 			return await LogoutAsync();
 		}
+#endif
 	}
 }

@@ -6,25 +6,15 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using SyroVia.Common;
-using SyroVia.Common.Operations;
-using SyroVia.Common.Operations.Events;
-using SyroVia.Control;
-using SyroVia.Controls.Views;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.FormControls;
 using SyroVia.FormControls.Charts;
-using SyroVia.FormControls.Controls;
-using SyroVia.FormControls.Controls.Containers;
 using SyroVia.FormControls.Events;
-using SyroVia.FormControls.ExpressionSupport;
 using SyroVia.FormControls.Expressions;
 using SyroVia.Localisation;
-using SyroVia.Pages;
-using SyroVia.Util;
 using Dalrinor.Protobuf;
-using SyroVia.Print;
-using SyroVia.FormControls.Rubrics;
+using ViewState = SyroVia.FormControls.ViewState;
 
 namespace SyroVia.ViewModels
 {
@@ -36,7 +26,7 @@ namespace SyroVia.ViewModels
         /// change events, all expressions and AfterLoad, from a reload of the same instance, which
         /// only reapplies appearance expressions.
         /// </summary>
-        public async Task<ViewState> LoadAsync(Size availableSize, Size constraint)
+        internal async Task<ViewState> LoadAsync(Size availableSize, Size constraint)
         {
             using var profiler = new StopwatchProfiler("FormViewModel.LoadAsync", true);
 
@@ -48,20 +38,20 @@ namespace SyroVia.ViewModels
             var userGroupRepository = new UserGroupRepository();
             var configurationRepository = new ConfigurationRepository();
 
-            var formVersion = await formVersionRepository.LoadFormAsync(FormInstance.FormId);
+            var formVersion = await formVersionRepository.LoadFormAsync(_renderState.FormId);
             profiler.Print("LoadFormAsync");
 
-            var form = await formRepository.LoadAsync(CompanyId);
+            var form = await formRepository.LoadAsync(_renderState.FormId);
             profiler.Print("LoadAsync");
 
             SessionStateManager.Current.CurrentForm = form;
-            SessionStateManager.Current.CurrentFormDataId = FormDataId;
-            FormInstance.IsKeyForm = await IsFormKeyForm(CompanyId, SessionStateManager.Current.CurrentRecord?.RecordTypeId ?? RecordTypeId);
+            SessionStateManager.Current.CurrentFormDataId = _recordIndexId;
+            _renderState.IsKeyForm = await ExistingMediaItems(SessionStateManager.Current.CurrentRecord?.RecordTypeId ?? _recordTypeId, _renderState.FormId);
             profiler.Print("IsFormKeyForm");
 
             var formData = (FormData)null;
-            foreach (var additionalForm in AdditionalForms)
-                additionalForm.Initialise(FormInstance, AdditionalForms);
+            foreach (var additionalForm in _valueChangedHandlers)
+                additionalForm.Initialise(_renderState, _valueChangedHandlers);
             profiler.Print("AfterWork");
 
             #endregion
@@ -72,42 +62,42 @@ namespace SyroVia.ViewModels
             // We don't need to do this if we've already loaded this form once i.e. we've "reloaded" the same form
             // e.g. if the same form needs to be canvas scaled we don't want to set it to evaluate again
 
-            bool evaluteAfterLoad = FormInstance.HasLoadedControlStates == false;
+            bool evaluteAfterLoad = _renderState.HasLoadedControlStates == false;
 
             // The same first-load check is repeated here rather than reading evaluteAfterLoad,
             // which has the same value at this point.
-            if (!string.IsNullOrEmpty(formVersion.DesignProto.BeforeLoad) && FormInstance.HasLoadedControlStates == false)
-                ExpressionManager.Evaluate<bool>(formVersion.DesignProto.BeforeLoad, ControlScope.Root);
+            if (!string.IsNullOrEmpty(formVersion.DesignProto.BeforeLoad) && _renderState.HasLoadedControlStates == false)
+                _expressionManager.Evaluate<bool>(formVersion.DesignProto.BeforeLoad, ControlScope.Root);
 
             #endregion
 
             #region Load Data
 
-            var recordIndexId = FormInstance.RecordIndexId;
+            var recordIndexId = _renderState.RecordIndexId;
             if (recordIndexId != null && IsReadOnly == false)
             {
-                formData = await formDataRepository.LoadLatestAsync(CompanyId, recordIndexId.Value);
+                formData = await formDataRepository.LoadLatestAsync(_renderState.FormId, recordIndexId.Value);
                 profiler.Print("LoadLatestAsync");
             }
             else if (IsReadOnly) // Load the dynamically presented form
             {
-                formData = await formDataRepository.LoadAsync(FormDataId.Value);
+                formData = await formDataRepository.LoadAsync(_recordIndexId.Value);
                 profiler.Print("LoadLatestAsync_ReadOnly");
-                FormInstance.CurrentVersion = formData.Version;
+                _renderState.CurrentVersion = formData.Version;
             }
 
             // A CurrentVersion of zero means no version was pinned, so the latest version is used.
             // In read-only mode it was just taken from the saved data, so the form shows the
             // version the data was entered against.
-            if (FormInstance.CurrentVersion == 0)
+            if (_renderState.CurrentVersion == 0)
             {
                 //load latest version
-                formVersion = await formVersionRepository.LoadFormAsync(CompanyId);
+                formVersion = await formVersionRepository.LoadFormAsync(_renderState.FormId);
             }
             else
             {
                 //load specified version
-                formVersion = await formVersionRepository.LoadFormAsync(CompanyId, FormInstance.CurrentVersion);
+                formVersion = await formVersionRepository.LoadFormAsync(_renderState.FormId, _renderState.CurrentVersion);
             }
             profiler.Print("LoadFormAsync");
 
@@ -117,14 +107,16 @@ namespace SyroVia.ViewModels
                 throw new System.ArgumentException(AppResources.MissingFormMessage);
 
             // This call is not awaited, so it runs alongside the rest of the load.
+#if ENTRY_STATISTICS_OF_ANOTHER_APP_VERSION // UpdateEntryStatisticsAsync exists nowhere in this app
             UpdateEntryStatisticsAsync(formVersion);
             profiler.Print("UpdateEntryStatisticsAsync");
+#endif
 
             #endregion
 
             #region Initialise Form
 
-            var formComponents = GetFormComponents(formVersion, availableSize);
+            var formComponents = GetBestDesignForScreen(formVersion, availableSize);
             profiler.Print("GetFormComponents");
 
             var constraintValue = constraint;
@@ -138,49 +130,53 @@ namespace SyroVia.ViewModels
             var viewState = new ViewState(constraintValue);
 
             // Store the view state on the form instance
-            if (FormInstance.ViewStates.ContainsKey(constraintValue) == false)
+            if (_renderState.ViewStates.ContainsKey(constraintValue) == false)
             {
-                FormInstance.ViewStates.Add(constraintValue, viewState);
+                _renderState.ViewStates.Add(constraintValue, viewState);
             }            
             else
             {
-                FormInstance.ViewStates[constraintValue] = viewState;
+                _renderState.ViewStates[constraintValue] = viewState;
             }
             
-            FormInstance.CurrentViewSize = constraintValue;
+            _renderState.CurrentViewSize = constraintValue;
             ActivityMonitor.Current.IsTrackingActivity = form.RecordUserActivity;
-            FormInstance.FormName = form.Name;
+            _renderState.FormName = form.Name;
             // This records the version actually loaded, so a later load of this instance asks for
             // the same version.
-            FormInstance.CurrentVersion = formVersion.Version;
+            _renderState.CurrentVersion = formVersion.Version;
 
+#if THUMBNAIL_OPTIONS_OF_ANOTHER_APP_VERSION // ThumbOptions (thumbnail options) exist nowhere in this app
             await ThumbOptions.InitialiseAsync(CompanyId, FormInstance.RecordIndexId, formVersion.DesignProto.Resources);
+#endif
 
             profiler.Print("ThumbnailOptions");
 
-            var usersGroups = (await userGroupRepository.ListGroupsForUserAsync(Common.SessionStateManager.Current.CurrentUser.UserId)).ToList();
+            var usersGroups = (await userGroupRepository.ListGroupsForUserAsync(SessionStateManager.Current.CurrentUser.UserId)).ToList();
             profiler.Print("Users Groups");
 
-            ExpressionManager.SetUsersGroups(usersGroups);
+            _expressionManager.SetUsersGroups(usersGroups);
 
-            var expressionManager = ExpressionManager;        
-            var instanceCounts = await formRepository.ListFormInstanceCountsAsync(FormInstance.RecordIndexId);
+            var expressionManager = _expressionManager;        
+            var instanceCounts = await formRepository.ListFormInstanceCountsAsync(_renderState.RecordIndexId);
             expressionManager.SetInstanceCounts(instanceCounts);
 
             profiler.Print("ExpressionManager Data");
 
-            _recordIndices = new Dictionary<string, IList<string>>(StringComparer.OrdinalIgnoreCase);
-            FormInstance.PriorId = formData?.IdForPrior;
+            _dicCriteria = new Dictionary<string, IList<string>>(StringComparer.OrdinalIgnoreCase);
+            _renderState.PriorId = formData?.IdForPrior;
             // The last-edit date is kept only when showing saved data read-only. When editing, it
             // is cleared.
+#if DATA_LABEL_OF_ANOTHER_APP_VERSION // LastEditDate and UpdateDataLabel exist nowhere in this app
             LastEditDate = IsReadOnly ? formData?.LastEditDate : default(DateTime?);
+#endif
 
-            var formControlFactory = new FormControlFactory(formVersion.DesignProto.Themes, FormHost, FormInstance, ConfirmationOptions, ThumbOptions, InitialisationOptions, ExpressionManager, new FormControlEvents(LoadNestedFormAsync, ShowEnlargedImage, OnControlValueChanged, OnAddMediaItemAsync, OnViewMediaItemAsync), FormService, OfflineService);
+            var formControlFactory = new FormControlFactory(formVersion.DesignProto.Themes, _imageLoader, _renderState, _mediaItemExtractionController, _languageController, _groupMemberController, _expressionManager, new FormControlEvents(ProcessActionAsync, UpdateFormHeight, PropagateControlValueChange, ShowInAddMediaView, ViewMediaItemAsync), _filteredListViewController, _dictionaryRepository);
 
             if (!string.IsNullOrWhiteSpace(formComponents.BackColor))
             {
                 var color = (Color)new ColorTypeConverter().ConvertFromInvariantString(formComponents.BackColor);
-                FormInstance.ErrorBackgroundColor = color;
+                _renderState.ErrorBackgroundColor = color;
                 viewState.BackgroundColor = color;
             }
 
@@ -189,9 +185,9 @@ namespace SyroVia.ViewModels
 
             // Page controls are grouped by page index here and excluded from the list of controls
             // that are built directly.
-            var controlsByPageIndex = formComponents.Controls.GroupBy(x => x.PageIndex).ToDictionary(x => x.Key, x => x.ToList());
-            var nonPageControls = formComponents.Controls.Where(x => x.IsPageControl() == false);
-            var orderedControls = formComponents.Controls.Where(x => x.IsPageControl() == false).OrderBy(x => x.ZIndex).ToList();
+            var controlsByPageIndex = formComponents.Controls.GroupBy(x => x.ParentID).ToDictionary(x => x.Key, x => x.ToList());
+            var nonPageControls = formComponents.Controls.Where(x => x.ParentID == 0);
+            var orderedControls = formComponents.Controls.Where(x => x.ParentID == 0).OrderBy(x => x.ZIndex).ToList();
 
             //  Get the data for data bound controls
             var data = formData?.DataProto.Controls;
@@ -205,7 +201,7 @@ namespace SyroVia.ViewModels
 
             // The first control in z-order with a non-zero seed sets the seed. If none has one,
             // null is passed.
-            ExpressionManager.SetSeed(orderedControls.FirstOrDefault(x => x.Seed != 0)?.Seed);
+            _expressionManager.SetSeed(orderedControls.FirstOrDefault(x => x.Seed != 0)?.Seed);
             profiler.Print("SetSeed");
 
             //  Add any control files to their parent component (we need to do this as we don't store control files along with the control itself. They're linked to a parent via their guids)
@@ -233,38 +229,42 @@ namespace SyroVia.ViewModels
 
             // The deferredValueControlEvents dictionary is filled here and used only on a first
             // load, after default expressions have run.
-            BuildControls(form, viewState, _recordIndices, formControlFactory, nonPageControls, data, deferredValueControlEvents, controlsByPageIndex);
+            PopulatePanels(form, viewState, _dicCriteria, formControlFactory, nonPageControls, data, deferredValueControlEvents, controlsByPageIndex);
             profiler.Print("BuildControls");
 
             #endregion
 
             profiler.Print("UpdateDataLabel");
 
+#if DATA_LABEL_OF_ANOTHER_APP_VERSION // LastEditDate and UpdateDataLabel exist nowhere in this app
             UpdateDataLabel(form.Name, formData?.LastEditDate, formData?.LastEditBy, formData?.DisplayDate);
+#endif
 
             profiler.Print("form.Name");
 
             // Detail forms are linked using the record indices gathered while building the
             // controls, so this must come after BuildControls.
+#if DETAIL_FORMS_OF_ANOTHER_APP_VERSION // AssociateDetailFormControlsAsync exists nowhere in this app
             await AssociateDetailFormControlsAsync(_recordIndices, formVersionRepository, formDataRepository);
             profiler.Print("AssociateDetailFormControlsAsync");
+#endif
 
-            if (FormInstance.HasLoadedControlStates == false)
+            if (_renderState.HasLoadedControlStates == false)
             {
                 profiler.Print("ActionableEvents starting");
 
                 // Controls whose value change is deferred are left out, so only the remaining
                 // input values count as value providers for default and main expression
                 // evaluation.
-                var valueProviderIds = new HashSet<string>(FormInstance
+                var valueProviderIds = new HashSet<string>(_renderState
                     .ControlStates
-                    .Where(x => x.IsInputValue())
-                    .Select(x => x.ControlID).Except(deferredValueControlEvents.Keys));
+                    .Where(x => x.CanHoldData)
+                    .Select(x => x.ControlName).Except(deferredValueControlEvents.Keys));
 
                 profiler.Print("valueProviderIds");
 
                 //  Change: Need to do this or change events happen before events for the subcomponent itself (we want them the other way around)
-                ExpressionManager.EvaluateDefaultExpressions(valueProviderIds);
+                _expressionManager.EvaluateDefaultExpressions(valueProviderIds);
 
                 profiler.Print("valueProvidersDiscovered");
 
@@ -276,30 +276,30 @@ namespace SyroVia.ViewModels
                 profiler.Print($"{deferredValueControlEvents.Count} deferredValueControlEvents done");
 
                 //  Now load up the expression manager with all of the value entry controls such that they can supply value
-                ExpressionManager.EvaluateExpressions(valueProviderIds);
+                _expressionManager.EvaluateExpressions(valueProviderIds);
 
                 profiler.Print("evaluateExpressions");
 
                 //  Now do onLoaded for everything. This is needed as SOME expression types really are supposed to happen after on loaded (i.e. appearance)
-                foreach (var additionalForm in AdditionalForms)
+                foreach (var additionalForm in _valueChangedHandlers)
                     additionalForm.OnLoaded();
 
                 profiler.Print("afterWorkOnLoaded");
 
                 // And finally hide any dynamic pages
                 if (!string.IsNullOrEmpty(formVersion.DesignProto.AfterLoad) & evaluteAfterLoad)
-                    ExpressionManager.Evaluate<bool>(formVersion.DesignProto.AfterLoad, ControlScope.Root);
+                    _expressionManager.Evaluate<bool>(formVersion.DesignProto.AfterLoad, ControlScope.Root);
             }
             else
             {
                 // On a reload, control values come from saved state, but hide and show results are
                 // not stored in that state, so only appearance expressions are evaluated again.
-                ExpressionManager.EvaluateExpressions(ExpressionType.Appearance); // Apply any hide expressions as these aren't recorded in the form control state
+                _expressionManager.EvaluateExpressions(ExpressionType.Appearance); // Apply any hide expressions as these aren't recorded in the form control state
             }
 
             // This is set only after every step above has finished, so a failure part way through
             // leaves the next load treated as a first load.
-            FormInstance.HasLoadedControlStates = true;
+            _renderState.HasLoadedControlStates = true;
 
             return viewState;
         }

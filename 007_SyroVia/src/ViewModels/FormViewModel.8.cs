@@ -8,28 +8,29 @@ namespace SyroVia.ViewModels
     using SyroVia.Data.Repositories;
     using SyroVia.Localisation;
     using Dalrinor.Protobuf;
+    using h = SyroVia.obfusc;
 
     public partial class FormViewModel : ViewModelBase, IDisposable
     {
         public async Task<bool> SaveFormConsensus(XSaveMode saveMode, bool hasErrors)
         {
-            var hasChanges = HasUnsavedChanges();
+            var hasChanges = IsFormDirty();
 
-            // Returns true with nothing saved when read-only, or when the mode is not New and
-            // either nothing changed or the mode is Skip. Force always proceeds, even without
-            // changes; New always proceeds unless read-only.
-            if (IsReadOnly || saveMode != XSaveMode.New && ((!hasChanges || saveMode == XSaveMode.Skip) && saveMode != XSaveMode.Force))
+            // Returns true with nothing saved when read-only, or when the mode is not SaveAndSeal
+            // and either nothing changed or the mode is NeverSave. AlwaysSave always proceeds, even
+            // without changes; SaveAndSeal always proceeds unless read-only.
+            if (IsReadOnly || saveMode != XSaveMode.SaveAndSeal && ((!hasChanges || saveMode == XSaveMode.NeverSave) && saveMode != XSaveMode.AlwaysSave))
             {
                 return true;
             }
 
             var doSave = true;
 
-            if (saveMode == XSaveMode.Prompt)
+            if (saveMode == XSaveMode.NoSave)
             {
                 // The action sheet must be shown on the main thread; RunOnMainThreadAsync yields a
                 // task of the sheet's task, so Unwrap awaits the user's actual choice.
-                var action = await ThreadHelper.RunOnMainThreadAsync(() => RootPage.DisplayActionSheetAsync(
+                var action = await ThreadHelper.RunOnMainThreadAsync(() => DialogService.DisplayActionSheet(
                     AppResources.CommonQuestion,
                     AppResources.Cancel,
                     null,
@@ -53,8 +54,8 @@ namespace SyroVia.ViewModels
                 return true;
             }
 
-            // The first argument is true only for New mode.
-            if (await SaveDataItemAsync(saveMode == XSaveMode.New, false, hasErrors, saveMode) == false)
+            // The first argument is true only for SaveAndSeal mode.
+            if (await SaveInternalAsync(saveMode == XSaveMode.SaveAndSeal, false, hasErrors, saveMode) == false)
             {
                 return false;
             }
@@ -62,6 +63,7 @@ namespace SyroVia.ViewModels
             return true;
         }
 
+#if SESSION_PROCESSING_OF_ANOTHER_APP_VERSION // ViewModelBase.ProcessSessionAsync exists nowhere in this app
         public override async Task<bool> ProcessSessionAsync()
         {
             // The current session is logged out before the base class re-establishes it.
@@ -69,36 +71,57 @@ namespace SyroVia.ViewModels
 
             return await base.ProcessSessionAsync();
         }
+#endif
 
         public async Task UpdateLayoutForDisplaySizeAsync(Size displaySize)
         {
             // Unchanged display sizes return early, before the semaphore, so repeated calls cost
             // nothing.
-            if (!IsDisplaySizeChanged(displaySize))
+            if (ViewSize == displaySize)
             {
                 return;
             }
 
-            SetDisplaySize(displaySize);
+            UpdateViewSize(displaySize);
 
             // Serialises layout updates so overlapping size changes cannot apply view sizes
             // concurrently.
-            await _layoutSemaphore.WaitAsync();
+            await _resizingRefreshSemaphore.WaitAsync();
 
             try
             {
-                var viewSize = _viewSizeService.GetViewSizeForDisplaySize(displaySize, _formContext.AvailableViewSizes);
+                var viewSize = _displayService.GetViewSizeForDisplaySize(displaySize, _renderState.AvailableViewSizes);
 
                 // Size.Zero is still applied, as is any size that differs from the current one.
-                if (viewSize == Size.Zero || viewSize != _formContext.CurrentViewSize)
+                if (viewSize == Size.Zero || viewSize != _renderState.CurrentViewSize)
                 {
                     await ApplyViewSizeAsync(displaySize, viewSize).ConfigureAwait(false);
                 }
             }
             finally
             {
-                _layoutSemaphore.Release();
+                _resizingRefreshSemaphore.Release();
             }
+        }
+
+        private async Task ApplyViewSizeAsync(Size displaySize, Size viewSize)
+        {
+            try
+            {
+                var viewState = await LoadAsync(displaySize, viewSize);
+
+                await ThreadHelper.RunOnMainThreadAsync(() =>
+                    RenderForm(viewState.Panels, viewState.BackgroundColor, viewState.HorizontalAlignment));
+            }
+            catch (Exception ex)
+            {
+                await ThreadHelper.RunOnMainThreadAsync(() => ShowErrorAsync(ex)).Unwrap();
+            }
+        }
+
+        private async void ReloadForm()
+        {
+            await ApplyViewSizeAsync(ViewSize, _renderState.CurrentViewSize);
         }
 
         public async Task ShowErrorAsync(Exception error)
@@ -110,7 +133,7 @@ namespace SyroVia.ViewModels
 
             var errorLayout = new StackLayout
             {
-                BackgroundColor = _formContext.ErrorBackgroundColor,
+                BackgroundColor = _renderState.ErrorBackgroundColor,
                 Spacing = 0d,
                 Orientation = StackOrientation.Vertical,
                 VerticalOptions = LayoutOptions.Start,
@@ -140,7 +163,7 @@ namespace SyroVia.ViewModels
 
             // A report is stored only when the message differs from the previous error's, so
             // repeated identical failures are not saved again.
-            if (!string.Equals(_lastError?.Message, error.Message, StringComparison.Ordinal))
+            if (!string.Equals(_loadException?.Message, error.Message, StringComparison.Ordinal))
             {
                 var repository = new ErrorReportRepository();
                 var session = SessionStateManager.Current;
@@ -154,8 +177,8 @@ namespace SyroVia.ViewModels
                 await repository.Save(report, true, true);
             }
 
-            _formContext.Error = error;
-            _lastError = error;
+            _renderState.Error = error;
+            _loadException = error;
 
             var retryButton = new Button
             {

@@ -1,27 +1,22 @@
 using Plugin.SimpleAudioPlayer;
 using Syncfusion.SfPdfViewer.XForms;
 using Syncfusion.XForms.ComboBox;
-using Syncfusion.XForms.ListView;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Dalrinor.Protobuf;
-using SyroVia.Azure;
 using SyroVia.Comms;
 using SyroVia.Comms.Handlers;
 using SyroVia.Common;
-using SyroVia.Data.Builders;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
+using SyroVia.Diagnostics;
 using SyroVia.FormControls;
 using SyroVia.FormControls.Items;
 using SyroVia.PlatformServices;
-using SyroVia.Services;
-using SyroVia.TaskHandlers;
 using SyroVia.Views;
-using SyroVia.Views.Controls;
 using RecordIndex = SyroVia.Data.Models.RecordIndex;
 using RecordType = SyroVia.Data.Models.RecordType;
 
@@ -33,21 +28,21 @@ namespace SyroVia.ViewModels
         /// Handles one form action button. Each case only reports activity, loads a record or
         /// dispatches work; nothing is retried, and ActionType.None and Unsupported do nothing.
         /// </summary>
-        public async Task ProcessActionAsync(FormActionState actionState, object selectedValue)
+        public async Task ProcessActionAsync(ControlState actionState, object selectedValue)
         {
-            DebugDiagnostics.LogException($"Processing action: {actionState.ActionType}", 0, "", 0);
+            LogService.Debug($"Processing action: {actionState.ActionType}");
 
-            ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _instanceId);
+            ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _renderState.FormId);
 
             switch (actionState.ActionType)
             {
                 case ActionType.View:
-                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.ViewRecordRequested, _instanceId));
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _renderState.FormId));
 
                     break;
 
                 case ActionType.RecordList:
-                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.RecordListRequested, _instanceId));
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _renderState.FormId));
 
                     break;
 
@@ -75,14 +70,14 @@ namespace SyroVia.ViewModels
                         ri = await repo.LoadAsync(scope.ScopeId);
                     }
 
-                    await SwitchRecordAsync(actionState, ri);
+                    await InitialiseControlAsync(ri, actionState);
                     break;
                 }
                 case ActionType.Navigate:
 
                     // Selector is 1-based, so Selector 1 picks the first target in ActionContext.
                     // No navigation happens if no target id is found.
-                    if (TryGetTargetId(actionState.ActionContext, actionState.Selector - 1, out var potentialGuid))
+                    if (TryGetGuidRecordPointer(actionState.ActionContext, actionState.Selector - 1, out var potentialGuid))
                     {
                         await NavigateToAsync(potentialGuid, actionState.SaveMode);
                     }
@@ -99,17 +94,17 @@ namespace SyroVia.ViewModels
                         ri1 = await repo1.LoadByServerIdAsync(SessionStateManager.Current.CurrentUser.ServerRecordIndexId.Value);
                     }
 
-                    await SwitchRecordAsync(actionState, ri1);
+                    await InitialiseControlAsync(ri1, actionState);
                     break;
 
                 case ActionType.Logout:
-                    // && binds tighter than ||, so a dirty form is required only for Required.
-                    // Always and Auto save even when nothing changed.
-                    if (actionState.SaveMode == XSaveMode.Required && _formState.IsDirty() || actionState.SaveMode == XSaveMode.Always || actionState.SaveMode == XSaveMode.Auto)
+                    // && binds tighter than ||, so a dirty form is required only for AutoSave.
+                    // AlwaysSave saves even when nothing changed.
+                    if (actionState.SaveMode == XSaveMode.AutoSave && _renderState.IsDirty || actionState.SaveMode == XSaveMode.AlwaysSave)
                     {
                         // A failed save returns before LogoutRequested is raised, so the user
                         // stays logged in and the form keeps its data.
-                        if (!await SaveAsync(false, false, true, actionState.SaveMode))
+                        if (!await SaveInternalAsync(false, false, true, actionState.SaveMode))
                         {
                             IsBusy = false;
 
@@ -118,19 +113,19 @@ namespace SyroVia.ViewModels
                         }
                     }
 
-                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.LogoutRequested, _instanceId));
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _renderState.FormId));
 
                     await LinkButtonLogoutAsync();
                     break;
 
                 case ActionType.ShowMenu:
-                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.ShowMenuRequested, _instanceId));
+                    ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _renderState.FormId));
                     break;
 
                 case ActionType.SendPushNotification:
                     var serverRecordIndexId = SessionStateManager.Current.CurrentRecord.ServerRecordIndexId;
 
-                    if (_formState.CurrentViewState.Controls[ReceivedUpdate.ControlId] is IPushNotificationSender notifier)
+                    if (_renderState.CurrentViewState.Controls[actionState.ControlId] is IPushNotificationSender notifier)
                     {
                         // This reads .Value on serverRecordIndexId without a null check, so the
                         // current record needs a server id here.
@@ -142,29 +137,33 @@ namespace SyroVia.ViewModels
                         if (response.Result.Status == 2)
                         {
                             // This will save the data first
-                            if (TryGetTargetId(actionState.ActionContext, actionState.Selector - 1, out var intersect))
+                            if (TryGetGuidRecordPointer(actionState.ActionContext, actionState.Selector - 1, out var intersect))
                             {
                                 await NavigateToAsync(intersect, actionState.SaveMode);
                             }
                         }
                         else if (response.Result.Status == 9)
                         {
-                            ReceivedUpdate.Selector = response.Result.Status;
-                            ReceivedUpdate.Value = response.Result.Status;
+                            actionState.Selector = response.Result.Status;
+                            actionState.Value = response.Result.Status;
                             // Refresh runs on the main thread and is not awaited, so the change
                             // notification below can be raised before the refresh has finished.
+#if CONTROL_REFRESH_OF_ANOTHER_APP_VERSION // Refresh and IPushNotificationSender.ControlIdsToUpdate exist nowhere in this app
                             ThreadHelper.RunOnMainThread(() => Refresh(notifier.ControlIdsToUpdate));
-                            ActivityMonitor.Current.NotifyControlValueChanged(ReceivedUpdate.ControlId, _instanceId);
+#endif
+                            ActivityMonitor.Current.NotifyControlValueChanged(actionState.ControlId, _renderState.FormId);
                         }
                     }
 
                     break;
 
                 case ActionType.NewRecord:
+#if RECORD_TEMPLATES_OF_ANOTHER_APP_VERSION // TryGetTemplateId and StartNewRecord exist nowhere in this app
                     if (TryGetTemplateId(actionState.ActionContext, out string templateId))
                     {
                         await ThreadHelper.RunOnMainThreadAsync(() => StartNewRecord(templateId));
                     }
+#endif
 
                     break;
 
@@ -172,7 +171,7 @@ namespace SyroVia.ViewModels
 
                     // Without a capture service there is nothing to configure, so the action is
                     // ignored.
-                    if (_captureService == null)
+                    if (_externalDeviceCaptureService == null)
                     {
                         break;
                     }
@@ -181,10 +180,10 @@ namespace SyroVia.ViewModels
                     {
                         // Capture is stopped while the settings are shown and restarted afterwards
                         // with the current form state.
-                        _captureService?.StopCapture();
+                        _externalDeviceCaptureService?.StopCapture(clearTargets: false);
 
-                        await _captureService?.ShowDeviceCaptureSettingsAsync();
-                        await _captureService?.StartAutomatedCaptureAsync(_formState);
+                        await _externalDeviceCaptureService?.ShowDeviceCaptureSettingsAsync();
+                        await _externalDeviceCaptureService?.StartAutomatedCaptureAsync(_renderState);
                     });
                     break;
 
@@ -199,10 +198,10 @@ namespace SyroVia.ViewModels
                     {
                         // The MMDC settings case still stops and restarts the capture service, not
                         // the MMDC service, around showing its settings.
-                        _captureService?.StopCapture();
+                        _externalDeviceCaptureService?.StopCapture(clearTargets: false);
 
                         await _mmdcDeviceService?.ShowDeviceSettingsAsync();
-                        await _captureService?.StartAutomatedCaptureAsync(_formState);
+                        await _externalDeviceCaptureService?.StartAutomatedCaptureAsync(_renderState);
                     });
                     break;
 
@@ -215,7 +214,7 @@ namespace SyroVia.ViewModels
         /// <summary>
         /// async void: the caller cannot await this, and exceptions are not returned to the caller.
         /// </summary>
-        private async void OpenMediaAction(FormActionState actionState)
+        private async void OpenMediaAction(ControlState actionState)
         {
             var url = actionState.ActionContext;
 
@@ -253,7 +252,7 @@ namespace SyroVia.ViewModels
 
             else if (url.ToLowerInvariant().StartsWith("share:"))
             {
-                ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.ShareRequested, null));
+                ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, null));
             }
             else
             {
@@ -268,7 +267,7 @@ namespace SyroVia.ViewModels
 
                 if (task.IsAudio)
                 {
-                    await _mediaPlayer.PlayMediaItemAsync(task);
+                    await _mediaController.PlayMediaItemAsync(task);
                 }
                 else
                 {

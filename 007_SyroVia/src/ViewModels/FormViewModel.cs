@@ -8,20 +8,16 @@ using Google.Protobuf.Collections;
 using Dalrinor.Protobuf;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
-using SyroVia.Extensions;
 using SyroVia.FormControls;
 using SyroVia.FormControls.Controllers;
 using SyroVia.FormControls.Items;
-using SyroVia.FormControls.Attachments;
 using SyroVia.FormControls.Expressions;
 using SyroVia.Imaging;
 using SyroVia.PlatformServices;
-using SyroVia.Tasks;
-using FormControlValueConverter = SyroVia.FormControls.FormControlValueConverter;
 using Color = Xamarin.Forms.Color;
 using SyroVia.Diagnostics;
-using SyroVia.Messaging;
 using Item = SyroVia.FormControls.Items.Item;
+using ViewState = SyroVia.FormControls.ViewState;
 
 namespace SyroVia.ViewModels
 {
@@ -42,10 +38,11 @@ namespace SyroVia.ViewModels
                 xControl,
                 xControlData,
                 control,
-                irs.RecordIndexId,
+                _renderState.RecordIndexId,
                 SessionStateManager.Current.CurrentUser.UserId);
         }
 
+#if SITE_FORMS_OF_ANOTHER_APP_VERSION // site forms, ParameterList, toasts and page popping exist nowhere in this app; built: LoadAsync (FormViewModel.7.cs)
         private async Task LoadFormVersionInfo(
             FormRepository formRepository,
             FormDataRepository formDataRepository,
@@ -135,6 +132,7 @@ namespace SyroVia.ViewModels
             toastNotificationService.Show(exception.Message);
             await PopAsync();
         }
+#endif
 
         private void RenderForm(
             IEnumerable<PanelControl> panels,
@@ -160,12 +158,12 @@ namespace SyroVia.ViewModels
             // properties. If several panels share a position, the last one wins.
             foreach (var panel in panels)
             {
-                if (panel.Position == XPanelPosition.Header)
+                if (panel.Position == XPanelPosition.FixedTop)
                 {
                     HeaderPanel = panel;
                     HeaderPanel.HorizontalOptions = new LayoutOptions(verticalAlignment, false);
                 }
-                else if (panel.Position == XPanelPosition.Footer)
+                else if (panel.Position == XPanelPosition.FixedBottom)
                 {
                     FooterPanel = panel;
                     FooterPanel.HorizontalOptions = new LayoutOptions(verticalAlignment, false);
@@ -196,11 +194,11 @@ namespace SyroVia.ViewModels
             if (IsReadOnly)
             {
                 var xControlData = xControlDataRecords?.FirstOrDefault(
-                    cd => (LoaderControlFilter?.Invoke(cd) ?? true) && cd.ControlId == controlState.ControlId); 
+                    cd => cd.ControlID == controlState.ControlId); 
 
                 if (xControlData != null)
                 {
-                    object controlValue = GetControlValue(xControl, xControlData, false, true);
+                    object controlValue = GetControlValueOrDefault(xControl, xControlData, false, true);
 
                     controlState.Value = formControl.SetValue(controlValue);
 
@@ -219,22 +217,21 @@ namespace SyroVia.ViewModels
                 {
                     controlState.SetDefaultValue(FormControlValueConverter.GetDefaultValue(xControl, false));
                     if (xControl.IsReplicated &&
-                        xControl.ControlType != XControlType.Config)
+                        xControl.ControlType != XControlType.Handler)
                     {
                         var xControlData = xControlDataRecords?.FirstOrDefault(
-                            cd => (LoaderControlFilter?.Invoke(cd) ?? true) && 
-                                  cd.ControlId == controlState.ControlId);
+                            cd => cd.ControlID == controlState.ControlId);
 
                         if (xControlData != null)
                         {
-                            var controlValue = GetControlValue(xControl, xControlData, true, true);
+                            var controlValue = GetControlValueOrDefault(xControl, xControlData, true, true);
 
                             // Replicated values are deferred into defaultValueLoader and applied
                             // later as external values. Dictionary.Add throws if two controls
                             // share the same xControl.Name.
                             defaultValueLoader.Add(xControl.Name, () =>
                             {
-                                irj.SetExternalValue(controlState.ControlName, controlValue);
+                                _expressionManager.SetExternalValue(controlState.ControlName, controlValue);
                             });
                         }
                         else
@@ -273,7 +270,7 @@ namespace SyroVia.ViewModels
 
                 if (controlState.Value == null)
                 {
-                    controlState.Value = compositeControl.ItemsList.FirstOrDefault(item => item.DataValue != null && !string.IsNullOrWhiteSpace(item.DataValue.ToString()));
+                    controlState.Value = compositeControl.ItemsList.FirstOrDefault(item => item.Value != null && !string.IsNullOrWhiteSpace(item.Value.ToString()));
                 }
             }
 
@@ -290,6 +287,7 @@ namespace SyroVia.ViewModels
             }
         }
 
+#if FORM_SAVE_HELPER_OF_ANOTHER_APP_VERSION // FormSaveHelper, SettingsStateManager and the record-index context exist nowhere in this app; built: SaveInternalAsync (FormViewModel.11.cs)
         private async Task<bool> SaveFormDataAsync(
             bool isSaveClick,
             bool performLogoutAfterSave,
@@ -396,10 +394,11 @@ namespace SyroVia.ViewModels
                 return ri;
             }
         }
+#endif
 
         private void CalculateFormDimensions()
         {
-            if (irx)
+            if (_isShowingMediaView)
             {
                 return;
             }
@@ -439,12 +438,13 @@ namespace SyroVia.ViewModels
                 UpdateControl(pair.Value, pair.Value.ControlState);
             }
 
-            irs.LoadHistoricFormDataIntoControls(
-                irr,
-                irq,
+            _renderState.LoadHistoricFormDataIntoControls(
+                _formInstanceId,
+                _displayDate,
                 viewState);
         }
 
+#if VIEW_ORDER_OF_ANOTHER_APP_VERSION // ControlState.ViewOrder exists nowhere in this app; nothing calls this
         /// <summary>
         /// panelsToRerender must hold an entry for every panel id, and each list must be at least
         /// as long as that panel's control list, or the indexing throws.
@@ -476,7 +476,9 @@ namespace SyroVia.ViewModels
                 }
             }
         }
+#endif
 
+#if SITE_FORMS_OF_ANOTHER_APP_VERSION // Constants.Attribute exists nowhere in this app; only LoadFormVersionInfo calls this
         private void SetFormMetaData(
             string attributePrefix,
             DateTime? completionDate,
@@ -502,19 +504,20 @@ namespace SyroVia.ViewModels
             irj.SetExternalValue(Constants.Attribute.UploadDate, localUploadedDate);
             irj.SetExternalValue(attributePrefix + ".UploadDate", localUploadedDate);
         }
+#endif
 
         private void CreateVersionMetaData(FormVersion formVersionInformation)
         {
-            var availableViewSizes = isd.GetFormDesignSizes(formVersionInformation.DesignProto.Views);
+            var availableViewSizes = _displayService.GetFormDesignSizes(formVersionInformation.DesignProto.Views);
 
-            irs.AvailableViewSizes.Clear();
-            irs.AvailableViewSizes.AddRange(availableViewSizes);
+            _renderState.AvailableViewSizes.Clear();
+            _renderState.AvailableViewSizes.AddRange(availableViewSizes);
         }
 
         private void CreateRecordMetaData(
             List<DiagnosticsItem> diagnosticItems)
         {
-            var orderedControlStates = irs.ControlStates.OrderBy(c => c.ControlName);
+            var orderedControlStates = _renderState.ControlStates.OrderBy(c => c.ControlName);
 
             foreach (var controlState in orderedControlStates)
             {
@@ -523,6 +526,7 @@ namespace SyroVia.ViewModels
             }
         }
 
+#if DICTIONARY_TAGS_OF_ANOTHER_APP_VERSION // Dictionary.Tag, Constants.Attribute and these repository calls exist nowhere in this app
         private async Task CreateSummaryItemsAsync(List<DiagnosticsItem> diagnosticItems)
         {
             var currentTransaction = await formDataRepository.LoadFormDataByIdAsync(irr);
@@ -586,6 +590,7 @@ namespace SyroVia.ViewModels
                 
             }
         }
+#endif
 
         /// <summary>
         /// Items that share any tag with the comma-separated list go to the control list; all
@@ -656,7 +661,7 @@ namespace SyroVia.ViewModels
         {
             get
             {
-                return HasUnsavedChanges();
+                return IsFormDirty();
             }
         }
 
@@ -679,27 +684,31 @@ namespace SyroVia.ViewModels
         {
             base.OnStopActivity();
 
-            LogService.Debug($"Form Input Comparison Values for editing (r: {this.irr})");
+            LogService.Debug($"Form Input Comparison Values for editing (r: {this._formInstanceId})");
 
-            isg?.StopCapture(stopIfRunning: true);
+            _externalDeviceCaptureService?.StopCapture(clearTargets: true);
         }
 
         internal override Task<bool> SaveChangesAsync()
         {
-            return SaveFormDataAsync(
-                isSaveClick: false,
-                performLogoutAfterSave: false,
-                refreshContentOnSuccess: true,
-                saveMode: XSaveMode.Manual);
+            return SaveInternalAsync(
+                isLocked: false,
+                isAutoSave: false,
+                isBackgroundSave: false,
+                saveMode: XSaveMode.AlwaysSave);
         }
 
         internal async Task OnDisplaySizeChangedAsync(Size targetSize)
         {
+#if FORM_PRESENTATION_OF_ANOTHER_APP_VERSION // SetFormSizeAsync and FormPresentationMode exist nowhere in this app
             await SetFormSizeAsync(
                 calculationSize: irs.CurrentViewSize, 
                 calculationSizeForValidityCheck: FormPresentationMode == FormPresentationMode.Tablet 
                     ? (Size?)targetSize 
                     : null);
+#else
+            await UpdateLayoutForDisplaySizeAsync(targetSize);
+#endif
         }
 
 
@@ -707,25 +716,27 @@ namespace SyroVia.ViewModels
         {
             if (arguments != null)
             {
-                // The record identifier argument is required whenever arguments are passed. If it
-                // is missing, the indexer throws.
-                irr = (Guid)arguments[FormDataPage.RecordIndexIdentifier];
+                // The form id argument is required whenever arguments are passed. If it is
+                // missing, the indexer throws.
+                _formInstanceId = (Guid)arguments[ArgumentNames.FormId];
+                _renderState.FormId = _formInstanceId;
+                _renderState.RecordIndexId = SessionStateManager.Current.CurrentRecord?.RecordIndexId;
 
-                if (arguments.ContainsKey(FormDataPage.SiteFormId))
+                if (arguments.ContainsKey(ArgumentNames.RecordTypeId))
                 {
-                    irp = (int)arguments[FormDataPage.SiteFormId];
+                    _recordTypeId = (int?)arguments[ArgumentNames.RecordTypeId];
                 }
 
-                if (arguments.ContainsKey(FormDataPage.SiteFormVersionId))
+                if (arguments.ContainsKey(ArgumentNames.FormDataId))
                 {
-                    isi = (int?)arguments[FormDataPage.SiteFormVersionId];
+                    _recordIndexId = (int?)arguments[ArgumentNames.FormDataId];
                 }
 
-                if (arguments.ContainsKey(FormDataPage.ColumnValues))
+                if (arguments.ContainsKey(ArgumentNames.AdditionalControlValues))
                 {
-                    if (arguments[FormDataPage.ColumnValues] is IDictionary<string, object> columnValues)
+                    if (arguments[ArgumentNames.AdditionalControlValues] is IDictionary<string, object> columnValues)
                     {
-                        this.irf = columnValues;
+                        this._presetFormData = columnValues;
                     }
                 }
             }
@@ -758,23 +769,24 @@ namespace SyroVia.ViewModels
             bool wasDisposeCalled;
 
             // handle possible reentrance or thread safety issues here
-            lock (isk)
+            lock (_viewSizeChangedLock)
             {
-                wasDisposeCalled = isl;
-                isl = isDisposing;
+                wasDisposeCalled = _isDisposed;
+                _isDisposed = isDisposing;
             }
 
             if (!wasDisposeCalled)
             {
                 // dispose of managed and unmanged resources in stages where necessary. 
-                irv.Dispose();
-                isa.Dispose();
-                irs.Dispose();
-                isf.Dispose();
-                irt.Clear();
+                _expressionManager.Dispose();
+                _imageLoader.Dispose();
+                _renderState.Dispose();
+                _externalFileController.Dispose();
+                _valueChangedHandlers.Clear();
             }
         }
 
+#if FORM_DATA_HELPER_OF_ANOTHER_APP_VERSION // FormDataHelper exists nowhere in this app; nothing calls RefreshFormSize
         private void RefreshFormSize()
         {
             // Fire-and-forget: exceptions from the resize are not observed by the caller.
@@ -811,5 +823,6 @@ namespace SyroVia.ViewModels
 
             return findResponse;
         }
+#endif
     }
 }

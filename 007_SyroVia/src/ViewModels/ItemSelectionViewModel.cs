@@ -58,7 +58,7 @@ namespace SyroVia.ViewModels
           {
             // Only already-selected items are displayed, while the full list is kept for the
             // result.
-            this.DisplayedItems = allItems.Where(c => c.Selected).ToList();
+            this.DisplayedItems = allItems.Where(c => c.IsSelected).ToList();
             this.selectedItems = allItems;
           }
         }
@@ -67,8 +67,8 @@ namespace SyroVia.ViewModels
         {
           if (arguments[ArgumentNames.SelectionMode] is ItemSelectionMode mode)
           {
-            // Any mode other than NoSelection makes the displayed items selectable.
-            var selectable = mode != ItemSelectionMode.NoSelection;
+            // Any mode other than None makes the displayed items selectable.
+            var selectable = mode != ItemSelectionMode.None;
             foreach (var item in this.DisplayedItems)
             {
               item.CanSelect = selectable;

@@ -258,10 +258,12 @@ namespace SyroVia.ViewModels
             {
                 mediaItems = UwpMediaItems;
             }
+#if TIDY_UP_OF_ANOTHER_APP_VERSION // MediaItem.TidyUp exists nowhere in this app
             foreach (var mi in mediaItems)
             {
                 mi.TidyUp();
             }
+#endif
             // A copy of the list is passed, so later changes to the bound collection do not alter
             // the result.
             IDialogResult result = new MediaViewResult(mediaItems.ToList());

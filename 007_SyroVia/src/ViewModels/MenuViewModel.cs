@@ -10,7 +10,6 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Dalrinor.Protobuf;
-using SyroVia.Collections;
 using SyroVia.Common;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
@@ -541,8 +540,8 @@ namespace SyroVia.ViewModels
 
                             await NavigationService.Current.ShowAsync<WebBrowserPage>(new Dictionary<string, object>
                             {
-                                { WebBrowserParamLabels.PageTitle, title },
-                                { WebBrowserParamLabels.SourceUrl, url }
+                                { WebBrowserPageViewModel.ArgumentNames.Title, title },
+                                { WebBrowserPageViewModel.ArgumentNames.Url, url }
                             }, true);
                         }
 
@@ -622,12 +621,12 @@ namespace SyroVia.ViewModels
                     usedForm.IsConflicted ? conflictBackgroundColor : savedBackgroundColor;
 
                 item.StatusTextColor = formTextColor;
-                item.NavigateAction = () => DisplaySelectedForm(usedForm.Data.FormId, usedForm.Id);
+                item.NavigateAction = () => DisplaySelectedForm(usedForm.FormId, usedForm.FormDataId);
 
                 // Entries without a display image show a generic file icon.
                 item.ImageSource = string.IsNullOrWhiteSpace(usedForm.DisplayImageId)
                     ? (ImageSource)"fa-solid-file"
-                    : ImageSource.FromStream(() => fileRepository.GetImageStreamAsync(usedForm.DisplayImageId));
+                    : ImageSource.FromStream(() => fileRepository.GetFileStream(usedForm.DisplayImageId));
 
                 menuItems.Add(item);
             }
@@ -726,7 +725,7 @@ namespace SyroVia.ViewModels
             {
                 await NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object>
                 {
-                    { FormParamLabels.FormId, formId },
+                    { FormViewModel.ArgumentNames.FormId, formId },
                 });
             }
 
@@ -751,8 +750,8 @@ namespace SyroVia.ViewModels
             {
                 await NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object>
                 {
-                    { FormParamLabels.FormId, formId },
-                    { FormParamLabels.FormDataId, formDataId }
+                    { FormViewModel.ArgumentNames.FormId, formId },
+                    { FormViewModel.ArgumentNames.FormDataId, formDataId }
                 });
             }
 
@@ -788,7 +787,7 @@ namespace SyroVia.ViewModels
                         // The scanned code is passed as the ID number of the new record.
                         await SessionStateManager.Current.AddRecordAsync(new Dictionary<string, object>
                         {
-                            { SearchParamLabels.IdNumber, result.Code}
+                            { nameof(RecordIndex.IdNumber), result.Code}
                         });
                     }
                 }
@@ -818,7 +817,7 @@ namespace SyroVia.ViewModels
                         await LoadMenuAsync();
                         CurrentRecord = record;
                     }
-                    else if (record.LoadedState == RecordLoadedState.None)
+                    else if (record.LoadedState == RecordLoadedState.Light)
                     {
                         await SessionStateManager.Current.FetchRecordAsync(record.RecordIndex);
                     }
@@ -873,7 +872,7 @@ namespace SyroVia.ViewModels
         {
             // Imports are ignored while a search is running, because that search will replace
             // Records anyway, and when the item is not a record index.
-            if (obj.ItemType != XPacketType.RecordIndex || IsSearching)
+            if (obj.ItemType != XPacketType.PtRecordIndex || IsSearching)
             {
                 return;
             }

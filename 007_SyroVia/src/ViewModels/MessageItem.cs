@@ -50,7 +50,7 @@ namespace SyroVia.ViewModels
 
         public ICommand ShowAttachmentCommand { get; }
 
-        public Message Message { get; private set; }
+        public Message Message { get; internal set; }
 
         private void SetMessage(Message message)
         {
@@ -85,6 +85,8 @@ namespace SyroVia.ViewModels
             get { return Message.DateCreated; }
             set { Message.DateCreated = value; }
         }
+
+        public bool IsUnread => DateRead == null;
 
         public DateTime? DateRead
         {

@@ -151,12 +151,13 @@ namespace SyroVia.ViewModels
             // Register for import in order to show new message from the service.
             MessagingCenter.Subscribe<ItemImportedMessage>(this, nameof(ItemImportedMessage), async item =>
             {
-                if (item.ItemType == XPacketType.Message)
+                if (item.ItemType == XPacketType.PtMessage)
                 {
                     // Passing false leaves scrolling to ShowLatestItem, so an incoming message
                     // does not force the view to that specific item.
                     await this.LoadItemAsync(item.ItemId, false);
                 }
+#if OTHER_PRODUCT_PACKET_TYPES // message file, event and committee packets have no 006 counterpart
                 else if (item.ItemType == XPacketType.MessageFile || item.ItemType == XPacketType.MessageEvent || item.ItemType == XPacketType.MessageCommittee)
                 {
                     // CanSendMessages raises a bindable property change, so it is set on the main
@@ -167,6 +168,7 @@ namespace SyroVia.ViewModels
                         this.CanSendMessages = await fRepo.CanSendMessagesAsync();
                     });
                 }
+#endif
             });
 
             // Loading is not awaited so navigation finishes at once; Messages stays null until the
@@ -239,7 +241,7 @@ namespace SyroVia.ViewModels
         private async Task OnAttachPhotoAsync()
         {
             // Returns null when the user cancels, in which case any earlier attachment is kept.
-            var mediaItem = await this.attachmentController.AddMediaItemAsync(MediaTypes.Image | MediaTypes.ImageFile, ThumbnailSizes.MaxMessageThumbnailSize);
+            var mediaItem = await this.attachmentController.AddMediaItemAsync(MediaTypes.Image | MediaTypes.ImageFile, ThumbnailSizes.MaxMessageThumbnailSize, 0, 0, null);
             if (mediaItem != null)
             {
                 this.attachedMediaItem = mediaItem;
@@ -285,12 +287,12 @@ namespace SyroVia.ViewModels
                     LogService.Debug($"Staging message attachment with ID {mf.FileId}");
 
                     // Process thumbnail.
-                    if (mf.HasThumbnail)
+                    if (mf.IsImage || mf.IsVideo)
                     {
                         // The thumbnail sits beside the file with the thumbnail extension, for
-                        // example photo.jpg becomes photo plus ImageLoader.ThumbnailExtension; it
+                        // example photo.mp4 becomes photo with the JPEG extension; it
                         // is stored too so the recipient can show it without the full image.
-                        await this.fileRepository.TransferToFileStorageAsync(Path.ChangeExtension(mf.FilePath, ImageLoader.ThumbnailExtension));
+                        await this.fileRepository.TransferToFileStorageAsync(Path.ChangeExtension(mf.FilePath, Dalrinor.IO.Format.Image.JPEG.PreferredExtension));
                     }
 
                     mf.SavedDate = DateTime.UtcNow;
@@ -330,7 +332,7 @@ namespace SyroVia.ViewModels
                 // SentToServer right after queueing so it is not queued twice.
                 if (outgoingItem != null)
                 {
-                    OutgoingDataWriter.WriteData(mf.FileId, XPacketType.File, XAction.Upsert, mf.FileId, false);
+                    OutgoingDataWriter.WriteData(mf.FileId, XPacketType.PtFile, XAction.Insert, mf.FileId, false);
                     outgoingItem.SentToServer = true;
                     await this.fileRepository.UpdateServerFileAsync(outgoingItem);
                 }

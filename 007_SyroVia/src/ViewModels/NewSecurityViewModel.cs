@@ -7,7 +7,6 @@ using Plugin.Media;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using SyroVia.Common;
-using SyroVia.Data.DataAccess;
 using SyroVia.Diagnostics;
 using SyroVia.Localisation;
 using SyroVia.Messages;
@@ -45,7 +44,7 @@ namespace SyroVia.ViewModels
             // code messages.
             MessagingCenter.Subscribe<ActivationCodeReceivedMessage>(
                 this,
-                CommonConstants.ActivationCodeReceivedMessage,
+                MessageKeys.ActivationCodeReceived,
                 ActivationCodeReceived);
 
             // Runs during construction, before any arguments are applied.
@@ -101,9 +100,9 @@ namespace SyroVia.ViewModels
         {
             if (arguments != null)
             {
-                if (arguments.ContainsKey(ArgumentNames.SessionState))
+                if (arguments.ContainsKey(WelcomeViewModel.ArgumentNames.SessionState))
                 {
-                    object value = arguments[ArgumentNames.SessionState];
+                    object value = arguments[WelcomeViewModel.ArgumentNames.SessionState];
                     if (value is SessionState sessionState)
                     {
                         if (sessionState == SessionState.WaitingForSecurity)
@@ -125,9 +124,9 @@ namespace SyroVia.ViewModels
 
                 // Applied after the state mapping, so a passed error message overrides the
                 // clearing above.
-                if (arguments.ContainsKey(ArgumentNames.ErrorMessage))
+                if (arguments.ContainsKey(WelcomeViewModel.ArgumentNames.ErrorMessage))
                 {
-                    ErrorMessage = arguments[ArgumentNames.ErrorMessage] as string;
+                    ErrorMessage = arguments[WelcomeViewModel.ArgumentNames.ErrorMessage] as string;
                 }
             }
 
@@ -157,7 +156,7 @@ namespace SyroVia.ViewModels
             var result = await SessionStateManager.Current.ScanQrAsync(_activationCode);
             // A cancelled login is not shown as an error; only other non-Ok results set the
             // message.
-            if (result.Status != ResultStatus.Ok &&
+            if (result.Status != ResultStatus.Success &&
                 result.Status != ResultStatus.CancelledLogin)
             {
                 ErrorMessage = result.Message;
@@ -258,7 +257,7 @@ namespace SyroVia.ViewModels
         private async Task ActivationCodeReceived(string code)
         {
             var result = await SessionStateManager.Current.ScanQrAsync(code);
-            if (result.Status != ResultStatus.Ok &&
+            if (result.Status != ResultStatus.Success &&
                 result.Status != ResultStatus.CancelledLogin)
             {
                 ErrorMessage = result.Message;
@@ -298,7 +297,7 @@ namespace SyroVia.ViewModels
 
             if (!disposed)
             {
-                MessagingCenter.Unsubscribe<ActivationCodeReceivedMessage>(this, CommonConstants.ActivationCodeReceivedMessage);
+                MessagingCenter.Unsubscribe<ActivationCodeReceivedMessage>(this, MessageKeys.ActivationCodeReceived);
             }
         }
 

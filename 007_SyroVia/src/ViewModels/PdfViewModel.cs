@@ -60,10 +60,10 @@ namespace SyroVia.ViewModels
             // Loading runs on a worker thread, so PdfStream is also set from that thread.
             Task.Run(() =>
             {
-                Stream stream = new MemoryStream(mediaItem.Data);
+                Stream stream = mediaItem.SourceStream;
                 // Case-sensitive suffix check: names ending in "sexa" are opened as zip
                 // containers, and anything else is treated as a bare PDF.
-                if ("sexa" == mediaItem.Name.Substring(mediaItem.Name.Length - 4))
+                if ("sexa" == mediaItem.Filename.Substring(mediaItem.Filename.Length - 4))
                 {
                     ZipArchive zipFile = new ZipArchive(stream, ZipArchiveMode.Read);
                     if (null != zipFile)
@@ -92,9 +92,11 @@ namespace SyroVia.ViewModels
                             // stays unchanged.
                             if (!foundPdf)
                             {
+#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
                                 DependencyService
                                     .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
                                     .PdfCantBeViewed("Could not find pdf file in container.");
+#endif
                             }
                         }
                     }
@@ -129,21 +131,27 @@ namespace SyroVia.ViewModels
             }
             catch (PdfDocumentException)
             {
+#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
                 DependencyService
                     .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
                     .PdfCantBeViewed(ExceptionType.PdfReadFile.ToString() + "External");
+#endif
             }
             catch (PdfException)
             {
+#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
                 DependencyService
                     .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
                     .PdfCantBeViewed(ExceptionType.PdfReadFile.ToString() + "External");
+#endif
             }
             catch (Exception)
             {
+#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
                 DependencyService
                     .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
                     .PdfCantBeViewed(ExceptionType.PdfReadFile.ToString() + "External");
+#endif
             }
             return isValid;
         }

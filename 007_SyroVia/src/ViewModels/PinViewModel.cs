@@ -78,7 +78,7 @@ namespace SyroVia.ViewModels
 
             // Record selection is switched off as soon as this screen is built, before any code is
             // entered.
-            MessagingCenter.Send(new ToggleRecordSelectionMessage(false), MessengerMessage.RecordsSelectToggled);
+            MessagingCenter.Send(new ToggleRecordSelectionMessage(false), nameof(ToggleRecordSelectionMessage));
         }
 
         public ICommand CancelCommand => cancelCommand;
@@ -256,7 +256,7 @@ namespace SyroVia.ViewModels
                     var activationResult = SessionStateManager.Current.ActivateServerCodeAsync(serverActivation.Url, serverActivation.Token);
                     // A non-Ok result stops here. Any exception, including a null lookup result,
                     // is reported as the generic activation error.
-                    if (activationResult.Status != Common.ResultStatus.Ok)
+                    if (activationResult.Status != Common.ResultStatus.Success)
                     {
                         RaiseFailure(activationResult.Message);
                         return;
@@ -273,7 +273,7 @@ namespace SyroVia.ViewModels
                 var pin = Code.Substring(0, 4);
                 var checkPinResult = await SessionStateManager.Current.CheckPinAsync(pin);
 
-                if (checkPinResult.Status != Common.ResultStatus.Ok)
+                if (checkPinResult.Status != Common.ResultStatus.Success)
                 {
                     RaiseFailure(checkPinResult.Message);
                     errorCount++;

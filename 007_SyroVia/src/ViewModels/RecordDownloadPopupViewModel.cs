@@ -66,12 +66,12 @@ namespace SyroVia.ViewModels
         {
             // The subscription lives from construction until a result is raised. Either path
             // removes it, so only one result is raised per popup.
-            MessagingCenter.Subscribe<ItemImportedMessage>(this, MessengerMessage.ItemImported, (i) => WaitForNotification(i));
+            MessagingCenter.Subscribe<ItemImportedMessage>(this, MessageNames.CommsRequestImportMessage, (i) => WaitForNotification(i));
         }
 
         private void RemoveSubscriptions()
         {
-            MessagingCenter.Unsubscribe<ItemImportedMessage>(this, MessengerMessage.ItemImported);
+            MessagingCenter.Unsubscribe<ItemImportedMessage>(this, MessageNames.CommsRequestImportMessage);
         }
 
         private void WaitForNotification(ItemImportedMessage message)
@@ -79,7 +79,7 @@ namespace SyroVia.ViewModels
             // Only a Record insert counts as the download finishing. Other imported item types and
             // actions are ignored. The imported item is not compared with this popup's record, so
             // any record insert closes the popup.
-            if (message.ItemType == XpacketType.Record && message.ActionType == XAction.Insert)
+            if (message.ItemType == XpacketType.PtRecordIndex && message.ActionType == XAction.Insert)
             {
                 RemoveSubscriptions();
                 // The message may arrive on a background thread, and the result is raised on the

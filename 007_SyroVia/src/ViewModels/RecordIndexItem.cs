@@ -7,7 +7,6 @@ using SyroVia.Data.Models;
 using SyroVia.Diagnostics;
 using SyroVia.Imaging;
 using SyroVia.Localisation;
-using SyroVia.Services;
 
 namespace SyroVia.ViewModels
 {
@@ -19,7 +18,7 @@ namespace SyroVia.ViewModels
         private RecordIndex _recordIndex;
         private readonly bool _isDummy;
 
-        public RecordIndexItem(RecordIndex recordIndex, bool isDummy)
+        public RecordIndexItem(RecordIndex recordIndex, bool isDummy = false)
         {
             // The record is set before any property can be read, since every accessor dereferences
             // it.

@@ -8,7 +8,6 @@ using Xamarin.Essentials;
 
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
-using SyroVia.Services;
 using SyroVia.Views;
 
 namespace SyroVia.ViewModels

@@ -29,7 +29,7 @@ namespace SyroVia.ViewModels
             // A ten-second timeout bounds the request; a timeout surfaces as an exception and
             // becomes a failure response.
             multicastClient.Timeout = System.TimeSpan.FromSeconds(10);
-            string multicastApi = "https://" + AppSettings.PrimaryUrl + "/pnf/send";
+            string multicastApi = AppSettings.PrimaryUrl + "/pnf/send";
             // The payload embeds the same endpoint URL together with a nested request description
             // that the server is expected to relay.
             string multicastData = GetMulticastPayload(multicastApi, AppSettings.DeviceId, recordId, actionUiValue);

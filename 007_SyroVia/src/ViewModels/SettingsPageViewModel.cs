@@ -160,6 +160,11 @@ namespace SyroVia.ViewModels
             return NavigationService.Current.NavigateToAsync(typeof(ReportIssuePage), null, false, false);
         }
 
+        private Task ShowLogAsync()
+        {
+            return NavigationService.Current.ShowAsync<LogView>();
+        }
+
         /// <summary>
         /// Navigates back to the form only if the session allows leaving the current view and a
         /// form is open; otherwise nothing happens.
@@ -171,7 +176,7 @@ namespace SyroVia.ViewModels
             {
                 var viewArguments = new Dictionary<string, object>
                 {
-                    [FormView.ArgumentNames.FormIdArgument] = SessionStateManager.Current.CurrentForm.FormId,
+                    [FormViewModel.ArgumentNames.FormId] = SessionStateManager.Current.CurrentForm.FormId,
                 };
 
                 await NavigationService.Current.NavigateToAsync(typeof(FormView), viewArguments, false, false);

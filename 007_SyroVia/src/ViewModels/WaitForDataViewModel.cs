@@ -26,7 +26,7 @@ namespace SyroVia.ViewModels
 
         public WaitForDataViewModel()
         {
-            stuckChecker = new ActionAfter(count: 10, interval: TimeSpan.FromSeconds(10));
+            stuckChecker = new ActionAfter(occurences: 10, inTime: TimeSpan.FromSeconds(10));
             showDiagnosticsCommand = new Command(OnDiagnosticsTapped);
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using SyroVia.Data.Models;
-using SyroVia.Models;
 using SyroVia.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyroVia.Models;
 using SyroVia.ViewModels;
 
 namespace SyroVia.Views

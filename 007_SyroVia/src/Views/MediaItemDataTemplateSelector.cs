@@ -52,18 +52,18 @@ namespace SyroVia.Views
             var mediaItem = item as MediaItem;
             if (mediaItem != null)
             {
-                if (mediaItem.IsImage())
+                if (mediaItem.IsImage)
                 {
                     return ImageTemplate;
                 }
-                else if(mediaItem.IsVideo() || mediaItem.IsAudio())
+                else if(mediaItem.IsVideo || mediaItem.IsAudio)
                 {
                     return VideoTemplate;
                 }
-                else if(mediaItem.IsPdf())
+                else if(mediaItem.IsPdf)
                 {
                     return PdfTemplate;
-                } else if(mediaItem.IsData())
+                } else if(mediaItem.IsData)
                 {
                     return DataTemplate;
                 }

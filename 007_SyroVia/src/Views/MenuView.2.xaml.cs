@@ -1,3 +1,5 @@
+// Left out: a second InitializeComponent for MenuView.xaml, built in code from hidden strings (EncodedStrings.Get).
+#if HIDDEN_STRINGS_MENUVIEW_LAYOUT
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SyroVia.Controls;
@@ -310,3 +312,4 @@ namespace SyroVia.Views
         }
     }
 }
+#endif

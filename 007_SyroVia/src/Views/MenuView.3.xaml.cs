@@ -1,15 +1,14 @@
 using Xamarin.Forms;
 using SyroVia.ViewModels;
 using Dalrinor;
-using SyroVia.Services;
 using FFImageLoading.Forms;
 using Xamarin.Essentials;
 using Xamarin.Forms.Xaml;
 using System.ComponentModel.Design.Serialization;
 using SyroVia.Effects;
+using SyroVia.Converters;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
-using SyroVia.AppConfiguration;
 using FFImageLoading.Svg.Forms;
 using FFImageLoading.Transformations;
 
@@ -19,12 +18,10 @@ namespace SyroVia.Views
     {
         /// <summary>
         /// Binds the side menu to the view model in code rather than in XAML; every binding below
-        /// is only set up when the context is already a MenuViewModel when this constructor runs.
+        /// is only set up when the context is already a MenuViewModel when this method runs.
         /// </summary>
-        public MenuView ()
+        private void BindViewModel()
         {
-            InitializeComponent();
-
             MenuViewModel viewModel = null;
             // The cast throws if the context is some other type; a null context skips all
             // bindings, leaving the menu unbound.
@@ -77,11 +74,11 @@ namespace SyroVia.Views
                 add_button.SetBinding(Button.IsVisibleProperty, new Binding("CanAddRecord"));
                 add_button.SetBinding(Button.CommandProperty, new Binding("AddRecordCommand"));
 
-                kqq.BindingContext = viewModel;
+                searchBar.BindingContext = viewModel;
                 // Two-way so typing updates SearchText and the view model can also clear or set
                 // the query.
-                kqq.SetBinding(SearchBar.TextProperty, new Binding("SearchText", BindingMode.TwoWay));
-                kqq.SetBinding(SearchBar.SearchCommandProperty, new Binding("SearchCommand"));
+                searchBar.SetBinding(SearchBar.TextProperty, new Binding("SearchText", BindingMode.TwoWay));
+                searchBar.SetBinding(SearchBar.SearchCommandProperty, new Binding("SearchCommand"));
 
                 scan_button.BindingContext = viewModel;
                 scan_button.SetBinding(Button.IsVisibleProperty, new Binding("ShowScanButton"));
@@ -97,7 +94,7 @@ namespace SyroVia.Views
                 menu_container.BindingContext = viewModel;
                 // Inverted so the menu container and the search results swap visibility on the one
                 // IsSearching flag.
-                menu_container.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsSearching", converter: new BoolPropertyInverter()));
+                menu_container.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsSearching", converter: new BooleanInverseConverter()));
 
                 menu_list.BindingContext = viewModel;
 

@@ -33,6 +33,7 @@ namespace SyroVia.Views
 
             _menuViewModel = new MenuViewModel();
             ViewModel = _menuViewModel;
+            BindViewModel();
             // The view subscribes to its own view model, which it owns for its whole lifetime.
             _menuViewModel.ShowRecordSelectionChanged += OnShowRecordSelectionChanged;
 

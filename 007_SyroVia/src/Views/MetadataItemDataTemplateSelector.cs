@@ -66,20 +66,20 @@ namespace SyroVia.Views
                 // result null and falls through to the empty layout.
                 switch (itemVal.DataType)
                 {
-                    case XMetaSchemaItemDataType.String:
+                    case XMetaSchemaItemDataType.MsString:
                         permittedTemplate = StringTemplate;
                         break;
-                    case XMetaSchemaItemDataType.Select:
+                    case XMetaSchemaItemDataType.MsSelection:
                         permittedTemplate = SelectionTemplate;
                         break;
-                    case XMetaSchemaItemDataType.Boolean:
+                    case XMetaSchemaItemDataType.MsBoolean:
                         permittedTemplate = BooleanTemplate;
                         break;
                 }
             }
             else
             {
-                itemVal = new MetadataItem(string.Empty, item.ToString(), XMetaSchemaItemDataType.String, new List<MetadataItemOption>(), false, null);
+                itemVal = new MetadataItem(string.Empty, item.ToString(), XMetaSchemaItemDataType.MsString, new List<MetadataItemOption>(), false, null);
             }
 
             // When no template matched, an empty template whose content is null is returned

@@ -2,6 +2,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System;
 using SyroVia.ViewModels;
+using h = SyroVia.obfusc;
 
 namespace SyroVia.Views
 {
@@ -10,8 +11,11 @@ namespace SyroVia.Views
 	{
 		private bool isShaking;
 
+#if DUPLICATE_OF_XAMLG
+		// Declared by the code generated from PinView.xaml.
 		[System.CodeDom.Compiler.GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
 		private Frame pinFrame;
+#endif
 		public PinView()
 		{
 			this.InitializeComponent();

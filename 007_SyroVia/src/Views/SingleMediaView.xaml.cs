@@ -2,9 +2,6 @@ using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SyroVia.Behaviours;
-using SyroVia.Enums;
-using SyroVia.Extensions;
-using SyroVia.Services;
 using SyroVia.ViewModels;
 
 namespace SyroVia.Views

@@ -67,7 +67,7 @@ namespace SyroVia.Views
 
             ViewModel.OnAppearing();
 
-            MessagingCenter.Send( new CurrentViewChangedMessage(), Consts.MessageCenter.CURRENT_VIEW_CHANGED );
+            MessagingCenter.Send( new CurrentViewChangedMessage(), nameof(CurrentViewChangedMessage) );
         }
 
         public virtual void OnResumeActivity()

@@ -175,7 +175,12 @@ namespace CommsServer
                     infrastructure.Groups.AddRange(state.Groups.Where(g => groups.Contains(g.GroupID)));
                     infrastructure.Users.AddRange(state.Users.Where(u => u.CustomerId == user.CustomerId).Select(state.UserMessage));
                     infrastructure.UserGroups.AddRange(state.UserGroups.Where(g => groups.Contains(g.GroupID)));
-                    infrastructure.Records.AddRange(state.Records.Where(r => recordIds.Contains(r.RecordID)));
+                    if (device.ClientType != ClientType.DCLight)
+                    {
+                        // A DCLight device fetches its records by id (GetRecordIDs, GetRecordPacket).
+                        infrastructure.Records.AddRange(state.Records.Where(r => recordIds.Contains(r.RecordID)));
+                    }
+
                     infrastructure.RecordGroups.AddRange(state.RecordGroups.Where(g => recordIds.Contains(g.RecordID)));
                     infrastructure.RecordTypes.AddRange(state.RecordTypes);
                     infrastructure.Dictionaries.AddRange(state.Dictionaries.Where(d => d.RecordID == 0 && (d.UserID == "" || d.UserID == user.UserId.ToString())));
@@ -184,7 +189,7 @@ namespace CommsServer
                     {
                         Error = Ok(),
                         ServerList = new string[0],
-                        Data = Packets.Download(user.DataKey, "Infrastructure",
+                        Data = Packets.Download(user.DataKey,
                             new[] { Packets.Entry(XPacketType.PtInfrastructure, XAction.Insert, 0, infrastructure) }),
                     };
                 });
@@ -220,7 +225,7 @@ namespace CommsServer
                         return new RecordPacketReturnType
                         {
                             Error = Ok(), FileNameList = new string[0], FormVersionIDList = new int[0],
-                            Data = Packets.Download(user.DataKey, "Record_" + recordID,
+                            Data = Packets.Download(user.DataKey,
                                 new[] { Packets.Entry(XPacketType.PtRecordIndex, XAction.Insert, recordID, recordIndex) }),
                         };
                     }
@@ -245,7 +250,7 @@ namespace CommsServer
                     return new RecordPacketReturnType
                     {
                         Error = Ok(), FileNameList = fileNames, FormVersionIDList = formVersionIds,
-                        Data = Packets.Download(user.DataKey, "Record_" + recordID,
+                        Data = Packets.Download(user.DataKey,
                             new[] { Packets.Entry(XPacketType.PtRecord, XAction.Insert, recordID, record) }),
                     };
                 });
@@ -267,7 +272,7 @@ namespace CommsServer
                 Error = Ok(),
                 FormVersionID = formVersion.FormVersionID,
                 FileNameList = state.FileIds(formVersion).ToArray(),
-                Data = Packets.Download(user.DataKey, "FormVersion_" + formVersion.FormVersionID,
+                Data = Packets.Download(user.DataKey,
                     new[] { Packets.Entry(XPacketType.PtFormVersion, XAction.Insert, formVersion.FormVersionID, formVersion) }),
             };
         }
@@ -310,9 +315,9 @@ namespace CommsServer
                     return new FormCatalogReturnType
                     {
                         Error = Ok(),
-                        Form = Packets.Download(user.DataKey, "Form_" + form.FormID,
+                        Form = Packets.Download(user.DataKey,
                             new[] { Packets.Entry(XPacketType.PtForm, XAction.Insert, form.FormID, form) }),
-                        Data = Packets.Download(user.DataKey, "FormGroups_" + form.FormID,
+                        Data = Packets.Download(user.DataKey,
                             state.FormGroups.Where(g => g.FormID == form.FormID && groups.Contains(g.GroupID))
                                 .Select(g => Packets.Entry(XPacketType.PtFormGroup, XAction.Insert, g.FormGroupID, g))),
                         FormDataIDList = state.FormData.Where(f => f.FormID == form.FormID && recordIds.Contains(f.RecordID)).Select(f => f.FormDataID).ToArray(),
@@ -341,7 +346,7 @@ namespace CommsServer
                         Error = Ok(),
                         FormDataID = formDataID,
                         FileNameList = ServerState.FileIds(formData).Where(state.Files.ContainsKey).Distinct().ToArray(),
-                        Data = Packets.Download(user.DataKey, "FormData_" + formDataID,
+                        Data = Packets.Download(user.DataKey,
                             new[] { Packets.Entry(XPacketType.PtFormData, XAction.Insert, formDataID, formData) }),
                     };
                 });
@@ -362,7 +367,7 @@ namespace CommsServer
                         Error = Ok(),
                         FileName = fileName,
                         DataType = DataReturnType.dataType.File,
-                        Data = Packets.Download(user.DataKey, "File_" + fileName,
+                        Data = Packets.Download(user.DataKey,
                             new[] { new SecureArchiveEntry(Packets.EntryName(XPacketType.PtFile, XAction.Insert, fileName), new System.IO.MemoryStream(content)) }),
                     };
                 });
@@ -406,7 +411,7 @@ namespace CommsServer
                         Error = Ok(),
                         TransactionID = transactionID,
                         DataType = DataReturnType.dataType.Packet,
-                        Data = Packets.Download(user.DataKey, "Transaction_" + transactionID,
+                        Data = Packets.Download(user.DataKey,
                             transaction.Entries.Select(e => new SecureArchiveEntry(e.Key, e.Value))),
                     };
                 });

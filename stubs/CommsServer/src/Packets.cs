@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
 using Dalrinor.IO;
@@ -22,10 +21,10 @@ namespace CommsServer
         }
 
         /// <summary>
-        /// A secure archive under the user's data key (compressed, as IncomingHandler opens it),
-        /// inside a zip with one "*.xdc.inc" entry: the app writes each reply as Sync_*.zip.
+        /// A secure archive under the user's data key (compressed, as IncomingHandler opens it):
+        /// the app writes each reply's Data as it is to Incoming/Sync_*.xdc.inc.
         /// </summary>
-        internal static byte[] Download(string dataKey, string name, IEnumerable<SecureArchiveEntry> entries)
+        internal static byte[] Download(string dataKey, IEnumerable<SecureArchiveEntry> entries)
         {
             var archive = new MemoryStream();
 
@@ -41,15 +40,7 @@ namespace CommsServer
                 writer.Close();
             }
 
-            var zip = new MemoryStream();
-
-            using (var zipArchive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-            using (Stream stream = zipArchive.CreateEntry(name + ".xdc.inc").Open())
-            {
-                stream.Write(archive.ToArray());
-            }
-
-            return zip.ToArray();
+            return archive.ToArray();
         }
 
         internal static SecureArchiveEntry Entry(XPacketType packetType, XAction action, object id, IMessage message)
@@ -103,9 +94,8 @@ namespace CommsServer
 
         /// <summary>
         /// The user token of the security list, encrypted with the key made from the PIN and the
-        /// user key. The app decrypts it with Pin2Key(pin, QRCode.UserKey), which is missing in
-        /// 007: this derivation (SHA-256 of the UTF-8 PIN followed by the user key) stands until
-        /// the app side and this server agree on one.
+        /// user key as the app's Pin2Key(pin, QRCode.UserKey) makes it: SHA-256 of the UTF-8 PIN
+        /// followed by the user key.
         /// </summary>
         internal static string UserToken(XUserToken token, string pin, string userKey)
         {

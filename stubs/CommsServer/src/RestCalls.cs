@@ -171,13 +171,13 @@ namespace CommsServer
         }
 
         /// <summary>
-        /// The app's decoders (SetPinResponse, SendPushNotificationResponse) take the one child of
-        /// the envelope's Body, check that it is named Body and read the response inside it.
+        /// A SOAP 1.1 envelope whose Body holds the one response element, as the app's decoders
+        /// (SetPinResponse, SendPushNotificationResponse) read it.
         /// </summary>
         static IResult Envelope(string response, string ns, string content)
         {
-            return Results.Text("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><Body><" + response + " xmlns=\"" + ns + "\">"
-                + content + "</" + response + "></Body></s:Body></s:Envelope>", "text/xml; charset=utf-8");
+            return Results.Text("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + response + " xmlns=\"" + ns + "\">"
+                + content + "</" + response + "></s:Body></s:Envelope>", "text/xml; charset=utf-8");
         }
     }
 }

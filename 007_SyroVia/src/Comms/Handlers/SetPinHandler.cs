@@ -31,7 +31,7 @@ namespace SyroVia.Comms.Handlers
             {
                 serverUrl = AppSettings.BackupUrl;
             }
-            string requestUrl = "https://" + serverUrl + "/CommsWebService.asmx";
+            string requestUrl = serverUrl + "/CommsWebService.asmx";
             // The body is SOAP XML. Here newPin comes before oldPin, the reverse of this method's
             // parameters.
             string jsonRequestMessage = BuildPostRequest(requestUrl, AppSettings.DeviceId, newPin, oldPin);

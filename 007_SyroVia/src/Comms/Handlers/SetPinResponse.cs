@@ -48,7 +48,7 @@ namespace SyroVia.Comms.Handlers
                         {
                             throw new Exception("Unexpected number of body elements: " + elementCount.ToString());
                         }
-                        return DecodeBody(bodyElements.Single());
+                        return DecodeBody(element);
                     default:
                         throw new Exception("Unexpected envelop child element name: " + element.Name.LocalName);
                 }

@@ -1,3 +1,4 @@
+using SyroVia.Compass;
 using static SyroVia.Compass.CompassComplication;
 
 namespace SyroVia.Controls.Compass
@@ -10,6 +11,14 @@ namespace SyroVia.Controls.Compass
     {
         public CompassComplicationRisk()
         {
+        }
+
+        public CompassComplicationRisk(CompassComplication complication, double riskPercentage)
+        {
+            Group = complication.Group;
+            Code = complication.Code;
+            Description = complication.Description;
+            RiskPercentage = riskPercentage;
         }
 
         public ComplicationGroup Group { get; set; }

@@ -69,9 +69,9 @@ namespace SyroVia.Controls.Compass
                 // throw.
                 var fieldValues =
                      _csp.ControlStates.Where(
-                         s => s.Name.StartsWith(CompassInputs.cßInputs, StringComparison.OrdinalIgnoreCase))
-                             .ToDictionary(key => key.Name.Substring(CompassInputs.cßInputs.Length),
-                                           val => val.Value, StringComparer.OrdinalIgnoreCase);
+                         s => s.ControlName.StartsWith(CompassInputs.cßInputs, StringComparison.OrdinalIgnoreCase))
+                             .ToDictionary(key => key.ControlName.Substring(CompassInputs.cßInputs.Length),
+                                           val => val.ValueString, StringComparer.OrdinalIgnoreCase);
                 // obtain the form data needed for the report and check it
                 var model = new CompassModelBuilder().ValidateDataAndCreateModel(fieldValues);
                 // The engine works out all risks and complication codes from the validated model,

@@ -19,14 +19,14 @@ namespace SyroVia.Controls.Compass
             double targetDeathRisk)
         {
             var frontBand = (from band in workbook[CompassInputs.cscSheetRiskHeaders]
-                .Select((risk, i) => new RiskBand { Risk = risk, Index = i })
+                .Select((risk, i) => new RiskBand(risk, i))
                              where band.Index % 2 == 0
                              where band.Risk <= targetDeathRisk
                              orderby band.Index descending
                              select band).FirstOrDefault();
 
             var backBand = (from band in workbook[CompassInputs.cscSheetRiskHeaders]
-                .Select((risk, i) => new RiskBand {Risk = risk, Index = i})
+                .Select((risk, i) => new RiskBand(risk, i))
                             where band.Index%2 == 0
                             where band.Risk >= targetDeathRisk
                             orderby band.Index

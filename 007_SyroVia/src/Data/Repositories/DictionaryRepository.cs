@@ -120,7 +120,7 @@ namespace SyroVia.Data.Repositories
 					LastEditDate = d.LastEditDate.Ticks
 				};
 
-				OutgoingDataWriter.WriteData(xd, XPacketType.DictionaryUpdateRequest, XAction.Insert, d.DictionaryId.ToString(), false);
+				OutgoingDataWriter.WriteData(xd, XPacketType.PtDictionary, XAction.Insert, d.DictionaryId.ToString(), false);
 
 				return true;
 			}

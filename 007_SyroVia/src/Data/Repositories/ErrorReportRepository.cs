@@ -52,7 +52,7 @@ namespace SyroVia.Data.Repositories
                 };
 
                 // The entry name is built from the report's timestamp ticks.
-                OutgoingDataWriter.WriteData(new[] { new Tuple<IMessage, string>(report, OutgoingDataWriter.GetEntryName(XPacketType.PtErrorReport, XAction.None, report.Timestamp.ToString())) }, filesToKeep, true);
+                OutgoingDataWriter.WriteData(new[] { new Tuple<IMessage, string>(report, OutgoingDataWriter.GetEntryName(XPacketType.PtErrorReport, XAction.Insert, report.Timestamp.ToString())) }, filesToKeep, true);
 
                 return true;
             }

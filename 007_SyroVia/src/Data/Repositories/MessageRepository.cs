@@ -107,6 +107,44 @@ namespace SyroVia.Data.Repositories
         internal Task<int> UpdateAsync(Message message) =>
             Database.GetConnection().UpdateAsync(message);
 
+        /// <summary>
+        /// Server id of the newest message of the current record that another user wrote, or null.
+        /// </summary>
+        internal async Task<int?> LastIncomingMessageAsync()
+        {
+            var recordIndexId = SessionStateManager.Current.CurrentRecord?.RecordIndexId;
+            var userId = SessionStateManager.Current.CurrentUser.UserId;
+
+            var message = await Database.GetConnection().Table<Message>()
+                .Where(m => m.RecordIndexId == recordIndexId && m.ServerMessageId != null && (m.UserId == null || m.UserId != userId))
+                .OrderByDescending(m => m.DateCreated).FirstOrDefaultAsync().ConfigureAwait(false);
+
+            return message?.ServerMessageId;
+        }
+
+        /// <summary>
+        /// Stores a message the user wrote and queues it, naming its files, for upload.
+        /// </summary>
+        internal async Task SaveAsync(Message message, IEnumerable<string> fileIds)
+        {
+            await Database.GetConnection().InsertAsync(message).ConfigureAwait(false);
+
+            var recordIndex = message.RecordIndexId == null ? null : await new RecordIndexRepository().LoadAsync((int)message.RecordIndexId).ConfigureAwait(false);
+            var xMessage = new XMessage
+            {
+                TempMessageID = message.TempMessageId.ToProtobuf(),
+                ResponseID = message.ResponseId.ToProtobuf(),
+                RecordID = recordIndex?.ServerRecordIndexId ?? 0,
+                UserID = message.UserId.ToProtobuf(),
+                Subject = message.Subject.ToProtobuf(),
+                Message = message.Body.ToProtobuf(),
+                DateCreated = message.DateCreated.ToProtobuf()
+            };
+            xMessage.FileID.AddRange(fileIds.Where(f => !string.IsNullOrEmpty(f)));
+
+            OutgoingDataWriter.WriteData(xMessage, XPacketType.PtMessage, XAction.Insert, xMessage.TempMessageID);
+        }
+
         private async Task<Message> FromContractAsync(XMessage message)
         {
             var recordIndex = await new RecordIndexRepository().LoadByServerIdAsync(message.RecordID).ConfigureAwait(false);

@@ -146,17 +146,16 @@ namespace SyroVia.FormControls.Controllers
             Clear();
 
             // The axis is date based if any single point in any history is a timestamp.
-            IsXAxisDateBased = seriesDataPoints.Any(x => x.DataPoints.Any(x => x.Type == ProtobufChartType.Timestamp));
+            IsXAxisDateBased = seriesDataPoints.Any(x => x.DataPoints.Any(x => x is DateTimeDataPoint));
 
             CreateSeriesFromHistory(seriesDataPoints);
 
             foreach (var pointSet in seriesDataPoints)
             {
-                // A history set fills every series that shares its SourceFormId, not only the one
-                // matched by name.
-                foreach (var chartSeries in SeriesData.Where(x => x.SourceFormId == pointSet.SourceFormId))
+                // A history set fills every series whose source series has its name.
+                foreach (var chartSeries in SeriesData.Where(x => x.SourceSeriesName == pointSet.SeriesName))
                 {
-                    foreach (var point in pointSet.DataPoints.Select(ChartDataItem.FromDataPoint))
+                    foreach (var point in pointSet.DataPoints.Select(p => p.ToChartDataItem(chartSeries.Label)))
                     {
                         chartSeries.DataItems.Add(point);
                     }
@@ -193,7 +192,7 @@ namespace SyroVia.FormControls.Controllers
                     case ProtobufChartType.Bubble:
                     case ProtobufChartType.Doughnut:
                     case ProtobufChartType.Pie:
-                    case ProtobufChartType.Polar:
+                    case ProtobufChartType.PolarArea:
                     case ProtobufChartType.Spline:
                     case ProtobufChartType.Radar:
                     case ProtobufChartType.Point:
@@ -201,7 +200,7 @@ namespace SyroVia.FormControls.Controllers
                         CreateChartSeries(template, ConvertChartType(template.Type), template.Label, Xamarin.Forms.Color.FromHex(template.Color));
                         break;
 
-                    case ProtobufChartType.RangeHigh:
+                    case ProtobufChartType.RangeUpper:
                         if (rangeHighSource != null)
                         {
                             CreateChartSeries(template, ChartType.Line, rangeHighSource.Label, Xamarin.Forms.Color.FromHex(rangeHighSource.Color));
@@ -210,7 +209,7 @@ namespace SyroVia.FormControls.Controllers
                         rangeHighSource = template;
                         break;
 
-                    case ProtobufChartType.RangeLow:
+                    case ProtobufChartType.RangeLower:
                         if (rangeLowSource != null)
                         {
                             CreateChartSeries(template, ChartType.Line, rangeLowSource.Label, Xamarin.Forms.Color.FromHex(rangeLowSource.Color));
@@ -416,12 +415,12 @@ namespace SyroVia.FormControls.Controllers
                 case ProtobufChartType.Bar:  return ChartType.Bar;
                 case ProtobufChartType.Spline: return ChartType.Spline;
                 case ProtobufChartType.Radar: return ChartType.Radar;
-                case ProtobufChartType.Polar: return ChartType.Polar;
+                case ProtobufChartType.PolarArea: return ChartType.Polar;
                 case ProtobufChartType.Pie: return ChartType.Pie;
                 case ProtobufChartType.Doughnut: return ChartType.Doughnut;
                 case ProtobufChartType.Bubble: return ChartType.Bubble;
-                case ProtobufChartType.RangeHigh:
-                case ProtobufChartType.RangeLow:
+                case ProtobufChartType.RangeUpper:
+                case ProtobufChartType.RangeLower:
                     return ChartType.RangeArea;
                 // Unlisted types map to None rather than throwing.
                 default: return ChartType.None;
@@ -434,7 +433,7 @@ namespace SyroVia.FormControls.Controllers
         /// </summary>
         double? GetDouble(ChartController. Selection selection, string dataController)
         {
-            if (!double.TryParse(selection.Datas.FirstOrDefault(x => x.Identifier == dataController)?.Value, out var value))
+            if (!double.TryParse(selection.Datas.FirstOrDefault(x => x.ControlID.ToString() == dataController)?.Value, out var value))
             {
                 return null;
             }
@@ -443,6 +442,17 @@ namespace SyroVia.FormControls.Controllers
         }
 
         #endregion
+
+        /// <summary>
+        /// Flattens a saved form entry: its field values, its display date, its title and its form.
+        /// </summary>
+        static Selection Selector(FormData formData) => new Selection
+        {
+            Datas = formData.DataProto.Controls,
+            DateTimeLocal = formData.SortDate.ToLocalTime(),
+            Label = formData.DataProto.Title,
+            FormId = formData.FormId,
+        };
 
         /// <summary>
         /// A single saved form entry with its field values, flattened for charting.

@@ -67,7 +67,7 @@ namespace SyroVia.FormControls.Controllers
 
             // Only a consumer registered under the ExternalFileConsumer name, in any letter case,
             // is accepted.
-            if(!string.Equals(nameof(ExternalFileConsumer), name, StringComparison.OrdinalIgnoreCase))
+            if(!string.Equals("ExternalFileConsumer", name, StringComparison.OrdinalIgnoreCase))
                 return;
             
             _externalFileConsumer = externalFileConsumer;

@@ -72,7 +72,7 @@ namespace SyroVia.FormControls.Controllers
             // and a name without a suffix gives a null key, which also throws.
             _translationsByLanguage =
                 resources.ToDictionary(c => GetLanguageSuffix(c.Name),
-                    c => c.Values.ToDictionary(v => v.Key, v => v.Value,
+                    c => c.ResourceValues.ToDictionary(v => v.Key, v => v.Value,
                         StringComparer.OrdinalIgnoreCase), StringComparer.OrdinalIgnoreCase);
 
             // The configuration is read once per controller; -1 marks it as not yet loaded.

@@ -11,18 +11,17 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Dalrinor.Expressions;
 using Dalrinor.Protobuf;
-using SyroVia.AppObjects;
 using SyroVia.Comms;
 using SyroVia.Common;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
-using SyroVia.Enum;
 using SyroVia.FormControls.Expressions.Functions;
 using SyroVia.Media;
 using SyroVia.Messages;
 using SyroVia.ViewModels;
 using Expression = Expressive.Expression;
+using Group = SyroVia.Data.Models.Group;
 
 namespace SyroVia.FormControls.Expressions
 {
@@ -62,6 +61,13 @@ namespace SyroVia.FormControls.Expressions
         /// </summary>
         private readonly IDictionary<int, IList<ControlScope>> _parentScopeMap =
             new Dictionary<int, IList<ControlScope>>();
+
+        /// <summary>
+        /// The controls whose formulas RegisterControlExpressions registered, by control id and scope,
+        /// so each of their participants knows its control.
+        /// </summary>
+        private readonly IDictionary<(int, ControlScope), (IFormControl, XControlType)> _participantControls =
+            new Dictionary<(int, ControlScope), (IFormControl, XControlType)>();
 
         /// <summary>
         /// Built on first use rather than in Initialise. Its functions capture _renderState and the
@@ -116,14 +122,14 @@ namespace SyroVia.FormControls.Expressions
             // Evaluated without render behaviour, so repeat and one-scope re-evaluation is skipped
             // for this type-only pass.
             Evaluate(_dependentControlMap.Values.SelectMany(l => l)
-                .Where(p => p.Type == expressionType), null, false);
+                .Where(p => p.ExpressionType == expressionType), null, false);
         }
 
         public void EvaluateExpressions(HashSet<string> changedVariables)
         {
-            // Filters on AppearanceContext, not on the key the participant was registered under.
+            // Filters on the participant's name, not on the key the participant was registered under.
             Evaluate(_dependentControlMap.Values.SelectMany(l => l)
-                .Where(p => changedVariables.Contains(p.AppearanceContext)), null, true);
+                .Where(p => changedVariables.Contains(p.Name)), null, true);
         }
 
         public void EvaluateExpressionsForScope(ControlScope scope)
@@ -137,7 +143,7 @@ namespace SyroVia.FormControls.Expressions
             // Reads the default-value map, so only default formulas run here, and without render
             // behaviour.
             Evaluate(_dataValueControlMap.Values.SelectMany(l => l)
-                .Where(l => messageVariables.Contains(l.AppearanceContext)), null, false);
+                .Where(l => messageVariables.Contains(l.Name)), null, false);
         }
 
         internal void EvaluateDependentExpressions(string dataValueChangeVariable, string[] overridingRecordIndexIds = null)
@@ -414,6 +420,18 @@ namespace SyroVia.FormControls.Expressions
             }
         }
 
+        public TValueType Evaluate<TValueType>(string expressionText,
+            ControlScope controlScope = default,
+            int? overridingRecordIndexId = null)
+        {
+            // A one-off participant: it is not registered, so nothing re-runs it when its variables change.
+            var expression = CreateExpression(_renderState.FormName, expressionText, new Dictionary<string, IList<string>>());
+            var participant = new ExpressionParticipant(0, _renderState.FormName, expression,
+                ExpressionType.Value, null, controlScope, expressionText, overridingRecordIndexId);
+
+            return GetValue<TValueType>(participant);
+        }
+
         private Context CreateExpressionContext()
         {
             // Case is ignored both for names in formula text and for string equality, matching the
@@ -430,9 +448,9 @@ namespace SyroVia.FormControls.Expressions
             // SetInstanceCounts before any formula calls these.
             context.RegisterFunction("CountLocked", (e, v) => _instanceCounts.TryGetValue(e[0].Evaluate(v).ToString(), out var instance) ? instance.InstanceCount : 0);
             context.RegisterFunction("Count", (e, v) => _instanceCounts.TryGetValue(e[0].Evaluate(v).ToString(), out var instance) ? instance.LockedCount : 0);
-            // Compares group names with Equals on the evaluated argument. A non-string argument
-            // never matches. With no groups set, the result is false.
-            context.RegisterFunction("IsUserInGroup", (e, v) => _userGroups?.FirstOrDefault(g => g.GroupName.Equals(e[0].Evaluate(v))) is {});
+            // Compares group descriptions with Equals on the evaluated argument. A non-string
+            // argument never matches. With no groups set, the result is false.
+            context.RegisterFunction("IsUserInGroup", (e, v) => _userGroups?.FirstOrDefault(g => g.Description.Equals(e[0].Evaluate(v))) is {});
 
             context.RegisterFunction("GetData", (e, v) =>
             {
@@ -472,7 +490,11 @@ namespace SyroVia.FormControls.Expressions
 
             // Triggers a send from inside a formula, so it runs every time its participant is
             // evaluated.
-            context.RegisterFunction("AttemptSend", (e, v) => _outgoingDirectoryHelper.AttemptSendData());
+            context.RegisterFunction("AttemptSend", (e, v) =>
+            {
+                MessagingCenter.Send(new RequestCommsRefreshMessage(false), Constants.AppMessage.RequestCommsRefresh);
+                return true;
+            });
 
 
             context.RegisterFunction("TodayFromParts", GetTodayAsParts);
@@ -498,7 +520,8 @@ namespace SyroVia.FormControls.Expressions
 
             context.RegisterFunction("FirstChecked", (e, v) => RecordControlValues.FirstChecked(
                 _expressionVariables));
-            context.RegisterFunction("HasFormBeenSaved",(e, v) => SessionStateManager.Current.CurrentRecord?.FormInstances?.Exists(f => f?.FormVersionId == (string)e[0].Evaluate(v)));
+            // A form counts as saved when the current record holds an instance of it.
+            context.RegisterFunction("HasFormBeenSaved",(e, v) => _instanceCounts.TryGetValue(e[0].Evaluate(v).ToString(), out var instance) && instance.InstanceCount > 0);
 
             // The second argument must evaluate to an object array. Example: delimiter ", " with
             // [1, 2] gives "1, 2". Any other type becomes null after "as", and ConvertAll throws.
@@ -574,6 +597,15 @@ namespace SyroVia.FormControls.Expressions
                 .ToDictionary(k => k.Key, v => v.Value);
         }
         
+        /// <summary>
+        /// Today's date as its parts: year, month and day, e.g. [2024, 5, 6].
+        /// </summary>
+        private static object GetTodayAsParts(IExpression[] parameters, IDictionary<string, object> variables)
+        {
+            var today = DateTime.Today;
+            return new object[] { today.Year, today.Month, today.Day };
+        }
+
         private static T CalculateExpressionResult<T>(object expressionResultValue, object defaultValue)
         {
             try
@@ -660,16 +692,17 @@ namespace SyroVia.FormControls.Expressions
                     var result = GetValue<object>(participant);
                     swForeach.Print("GetValue End");
 
-                    swForeach.Print("participant.DelegateAction Start");
+                    swForeach.Print("participant.SetValueAction Start");
                     
                     var appliedChanges = false;
                     var skipRender = false;
                     // A delegate decides whether the change counts as applied. Without one, only
                     // IDataControl participants get a value written back.
-                    if (participant.DelegateAction != null)
+                    if (participant.SetValueAction != null)
                     {
-                        appliedChanges = participant.DelegateAction.Invoke(participant.ParticipantId, result);
+                        appliedChanges = participant.SetValueAction.Invoke(participant.Name, result);
                     }
+#if DATA_CONTROLS_OF_ANOTHER_APP_VERSION // IDataControl, a participant's data type and the login record update exist nowhere in this app; every registration here supplies an action
                     else
                     {
                         try
@@ -714,10 +747,13 @@ namespace SyroVia.FormControls.Expressions
                         }
                 
                     }
-                    swForeach.Print("participant.DelegateAction End");
+#endif
+                    swForeach.Print("participant.SetValueAction End");
 
+#if DATA_CONTROLS_OF_ANOTHER_APP_VERSION // the render state keeps no data values apart from the control states
                     // Update data value dependants
                     _renderState.UpdateData(participant.Variable, result);
+#endif
 
                     if (!skipRender)
                     {
@@ -728,12 +764,14 @@ namespace SyroVia.FormControls.Expressions
                             if (result is List<MediaItem> mediaItems)
                                 mediaContainer.ControlState.SetMediaItems(mediaItems);
                         }
-                        else if (appliedChanges && participant.Control is {} && participant.ControlType != XControlType.Button)
+                        else if (appliedChanges && participant.Control is {} && participant.ControlType != XControlType.LinkButton)
                         {
-                            _renderState.OnControlValueChanged(participant.Control.ControlState,
-                                new [] { participant.Variable },
-                                participant.Control.ControlState.ControlScope,
-                                participant.Control.ControlState.DiscreteContentArea);
+                            // The handlers hear of the change as they do from the other
+                            // controllers, so formulas that read this control run in turn.
+                            foreach (var subscriber in _subscribers)
+                                subscriber.OnControlValueChanged(new ControlIdentifier(participant.Control.ControlState.ControlId,
+                                        participant.Control.ControlState.ControlName),
+                                    new [] { participant.Name });
                         }
 
                     }
@@ -743,17 +781,18 @@ namespace SyroVia.FormControls.Expressions
                 }
                 catch (ExpressiveException e)
                 {
-                    LogService.Error($"General error evaluating {participant.ParticipantId}", e);
+                    LogService.Error($"General error evaluating {participant.Name}", e);
                 }
                 catch (Exception e)
                 {
-                    LogService.Error($"Expression exception evaluating variable {participant.Variable}", e);
+                    LogService.Error($"Expression exception evaluating variable {participant.Name}", e);
                 }
             }
 
             sw.Print("Evaluate Clean-up");
             // Nested passes pass false, so render behaviour expands at most one level and cannot
             // recurse indefinitely.
+#if EXPRESSION_RENDER_BEHAVIOUR_OF_ANOTHER_APP_VERSION // render preferences (RenderOne, RenderRepeat) exist nowhere in this app: FormRenderState has none
             if (evaluateRenderBehaviour)
             {
                 // RenderOneRepeat matches this first branch, so its else-if arm is reached only
@@ -774,6 +813,7 @@ namespace SyroVia.FormControls.Expressions
                     Evaluate(enumerable, overridingRecordIndexIds, false);
                 }
             }
+#endif
             sw.Print("Evaluate Disposing");
             sw.Dispose();
         }
@@ -828,10 +868,10 @@ namespace SyroVia.FormControls.Expressions
 
         private string ReplaceVariables(string original, string regexVariable, string regexReplacement)
         {
-            // The pattern is escaped so the label is matched literally. "$" is escaped in the
+            // The pattern is escaped so the label is matched literally. "$" is doubled in the
             // replacement because Regex.Replace treats "$" as a substitution marker.
             return Regex.Replace(original, Regex.Escape(regexVariable),
-                regexReplacement.Replace(@"$", @"\$"),
+                regexReplacement.Replace(@"$", @"$$"),
                 RegexOptions.IgnoreCase);
         }
 
@@ -862,7 +902,7 @@ namespace SyroVia.FormControls.Expressions
             IDictionary<string, IList<string>> referenceVariables,
             ExpressionType expressionType,
             ControlScope controlScope,
-            int? overridingRecordIndexId)
+            int? overridingRecordIndexId = null)
         {
             // Counted before parsing, so formulas that fail to parse are included in
             // ExpressionCount.
@@ -877,6 +917,8 @@ namespace SyroVia.FormControls.Expressions
 
                 var participant = new ExpressionParticipant(participantId, participantName, expression,
                     expressionType, delegateAction, controlScope, expressionText, overridingRecordIndexId);
+                if (_participantControls.TryGetValue((participantId, controlScope), out var participantControl))
+                    (participant.Control, participant.ControlType) = participantControl;
             
                 // Maintain parent options map
                 if (_parentScopeMap.ContainsKey(controlScope.ParentScopeId))
@@ -971,14 +1013,16 @@ namespace SyroVia.FormControls.Expressions
             IFormControl formControl,
             ControlState controlState,
             ControlScope controlScope, 
-            int? overridingRecordIndexId)
+            int? overridingRecordIndexId = null)
         {
+            _participantControls[(formControl.ControlState.ControlId, controlScope)] = (formControl, control.ControlType);
+
             // Appearance delegates unbox with (int). A result of any other numeric type throws
             // InvalidCastException, which Evaluate logs, and the property is left unchanged.
             RegisterAppearanceExpression(formControl.ControlState.ControlId, control.Name, control.XExpression,
                 delegate(string name, object value)
                 {
-                    formControl.X = (int) value;
+                    ((View) formControl).TranslationX = (int) value;
                     // Returning false means the position change never triggers
                     // OnControlValueChanged.
                     return false;
@@ -988,7 +1032,7 @@ namespace SyroVia.FormControls.Expressions
             RegisterAppearanceExpression(formControl.ControlState.ControlId, control.Name, control.YExpression,
                 delegate(string name, object value)
                 {
-                    formControl.Y = (int) value;
+                    ((View) formControl).TranslationY = (int) value;
                     return false;
                 },
                 referenceVariables, controlScope, overridingRecordIndexId);
@@ -1004,7 +1048,7 @@ namespace SyroVia.FormControls.Expressions
             RegisterAppearanceExpression(formControl.ControlState.ControlId, control.Name, control.WidthExpression,
                 delegate(string name, object value)
                 {
-                    formControl.Width = (int) value;
+                    formControl.WidthRequest = (int) value;
                     return false;
                 },
                 referenceVariables, controlScope, overridingRecordIndexId);
@@ -1012,7 +1056,7 @@ namespace SyroVia.FormControls.Expressions
             RegisterAppearanceExpression(formControl.ControlState.ControlId, control.Name, control.HeightExpression,
                 delegate(string name, object value)
                 {
-                    formControl.Height = (int) value;
+                    formControl.HeightRequest = (int) value;
                     return false;
                 },
                 referenceVariables, controlScope, overridingRecordIndexId);
@@ -1043,8 +1087,7 @@ namespace SyroVia.FormControls.Expressions
                         // a user edit.
                         return _renderState.UpdateControlValue(name, formControl.ControlState.ControlScope,
                             appliedValue,
-                            reEvaluateDependencies: false,
-                            suppressMessage: true);
+                            sendToMonitor: false);
                     },
                     referenceVariables,
                     ExpressionType.DefaultValue, controlScope, overridingRecordIndexId);
@@ -1145,6 +1188,7 @@ namespace SyroVia.FormControls.Expressions
                     ExpressionType.Validation, controlScope, overridingRecordIndexId);
             }
 
+#if LOGIN_BUTTON_OF_ANOTHER_APP_VERSION // XButtonMode has no Login and no Login() function is registered
             if (control.ControlType == XControlType.Button && control.ButtonMode == XButtonMode.Login &&
                 control.LinkID != string.Empty)
             {
@@ -1169,8 +1213,9 @@ namespace SyroVia.FormControls.Expressions
                     referenceVariables,
                     ExpressionType.LinkID, controlScope, overridingRecordIndexId);
             }
+#endif
             
-            if (control.ControlType == XControlType.Frame && control.LinkID != string.Empty)
+            if (control.ControlType == XControlType.Iframe && control.LinkID != string.Empty)
             {
                 var linkId = control.LinkID;
 
@@ -1238,10 +1283,10 @@ namespace SyroVia.FormControls.Expressions
                             appliedValue = null;
                         }
 
-                        if (control.ControlType == XControlType.Button &&
+                        if (control.ControlType == XControlType.LinkButton &&
                             formControl is ILinkButtonControl buttonLinkControl)
                         {
-                            if (control.ButtonMode == XButtonMode.SendNotification)
+                            if (control.ButtonMode == XButtonMode.Action)
                             {
                                 // Uses the raw value, not the converted one. A null value throws
                                 // NullReferenceException here.
@@ -1262,8 +1307,7 @@ namespace SyroVia.FormControls.Expressions
                             formControl.SetValue(appliedValue);
 
                         return _renderState.UpdateControlValue(name, formControl.ControlState.ControlScope, appliedValue,
-                            reEvaluateDependencies: false,
-                            suppressMessage: false);
+                            sendToMonitor: true);
                     };
                 }
 
@@ -1280,7 +1324,7 @@ namespace SyroVia.FormControls.Expressions
             Func<string, object, bool> delegateAction,
             IDictionary<string, IList<string>> referenceVariables,
             ControlScope controlScope,
-            int? overridingRecordIndexId)
+            int? overridingRecordIndexId = null)
         {
             // Blank appearance formulas are not registered, so the property keeps its static
             // value.
@@ -1309,6 +1353,7 @@ namespace SyroVia.FormControls.Expressions
             _dependentControlMap.Clear();
             _dataValueControlMap.Clear();
             _expressionVariables.Clear();
+            _participantControls.Clear();
             
             // A new lazy context is created per form, so functions bind to this form's render
             // state and repositories.

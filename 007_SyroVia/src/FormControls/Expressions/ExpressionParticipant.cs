@@ -1,5 +1,6 @@
 using Expressive;
 using System;
+using Dalrinor.Protobuf;
 
 namespace SyroVia.FormControls.Expressions
 {
@@ -61,6 +62,14 @@ namespace SyroVia.FormControls.Expressions
         public int? OverridingRecordIndexId => _overridingRecordIndexId;
 
         public ControlScope Scope => _scope;
+
+        /// <summary>
+        /// The control whose formula this is, with its design type; null for a formula registered
+        /// apart from a control.
+        /// </summary>
+        public IFormControl Control { get; set; }
+
+        public XControlType ControlType { get; set; }
 
         public Func<string, object, bool> SetValueAction => _setValueAction;
 

@@ -6,9 +6,7 @@ using System.Threading.Tasks;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
-using SyroVia.Extensions;
 using SyroVia.Imaging;
-using SyroVia.Utility;
 using Dalrinor.Protobuf;
 using Xamarin.Forms;
 
@@ -30,7 +28,7 @@ namespace SyroVia.FormControls.Extraction
         public async Task<IEnumerable<MediaAlbum>> Extract(IEnumerable<ControlState> controlStates)
         {
             var result         = new List<MediaAlbum>();
-            var controlMedias = controlStates.Where(c => MediaUtils.MediaControlTypes.Contains(c.ControlType));
+            var controlMedias = controlStates.Where(c => c.HasMedia || c.OriginalMediaItems.Any());
 
             foreach (var controlState in controlMedias)
             {
@@ -49,17 +47,17 @@ namespace SyroVia.FormControls.Extraction
                     XMetadata metadataProto = new XMetadata();
                     metadataProto.Items.AddRange(mediaItem.Metadata.Select(m => new XMetadataItem
                     {
-                        Key     = m.Key,
-                        Name    = m.Name,
-                        Value   = m.Value,
-                        IsHtml  = m.IsHtml
+                        MetaSchemaItemID = m.MetaSchemaItemId,
+                        DisplayName      = m.DisplayName,
+                        Value            = m.Value,
+                        ValueDisplay     = m.ValueDisplay
                     }));
 
                     metadataProto.Exif.AddRange(mediaItem.Exif.Select(m => new XExifItem
                     {
-                        Key   = m.Key,
-                        Name  = m.Name,
-                        Value = m.Value
+                        Directory   = m.Directory,
+                        Name        = m.Name,
+                        Description = m.Description
                     }));
 
                     XTag tagProto = new XTag();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SyroVia.Common;
 
 namespace SyroVia.FormControls.Items
 {
@@ -13,11 +14,11 @@ namespace SyroVia.FormControls.Items
             var controlData = formData.DataProto.Controls;
             var controlDesign = formVersion.DesignProto.Views[0].Controls;
 
-            // Data controls are paired with design controls of the first view by Index; data
-            // without a matching design index is dropped. Titles are keys ignoring case, so two
-            // design titles differing only in case make ToDictionary throw.
-            _properties = controlData.Join(controlDesign, cd => cd.Index, cds => cds.Index, (cd, cds) => (cds.Title, cd.Value))
-                .ToDictionary(cdatup => cdatup.Title, cdatup => (object)cdatup.Value, StringComparer.OrdinalIgnoreCase);
+            // Data controls are paired with design controls of the first view by control id; data
+            // without a matching design control is dropped. Names are keys ignoring case, so two
+            // design names differing only in case make ToDictionary throw.
+            _properties = controlData.Join(controlDesign, cd => cd.ControlID, cds => cds.ControlID.ToIntInvariant(), (cd, cds) => (cds.Name, cd.Value))
+                .ToDictionary(cdatup => cdatup.Name, cdatup => (object)cdatup.Value, StringComparer.OrdinalIgnoreCase);
         }
 
         public override IDictionary<string, object> Properties

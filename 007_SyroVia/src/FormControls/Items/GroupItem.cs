@@ -1,3 +1,5 @@
+using Dalrinor.Core;
+
 namespace SyroVia.FormControls.Items
 {
 	/// <summary>

@@ -11,7 +11,7 @@ namespace SyroVia.FormControls.Items
 		bool _isVisible;
 		string _value;
 
-		public Item(string display, string value, int? filterControlId, string filterControlValue, int id = 0)
+		public Item(string display, string value, int? filterControlId = null, string filterControlValue = null, int id = 0)
 		{
 			SetDisplay(display);
 			_value = value;

@@ -17,7 +17,7 @@ namespace SyroVia.FormControls.Items
         /// The id entry must be present and parse as an int. A missing key, a null value, or
         /// non-numeric text throws before the item exists.
         /// </summary>
-        public TableObjectDataSourceItem(IReadOnlyDictionary<string, object> properties) : base(int.Parse(properties[ComponentData.ID_PROPERTY_NAME]?.ToString()))
+        public TableObjectDataSourceItem(IReadOnlyDictionary<string, object> properties) : base(int.Parse(properties[Data.Models.TableObject.TableObjectID]?.ToString()))
         {
             // The row is copied into a case-insensitive dictionary. Source keys that differ only
             // by case make ToDictionary throw.

@@ -14,6 +14,7 @@ using XMetaSchemaItemOption = Dalrinor.Protobuf.XMetaSchemaItemOption;
 using XMetadata = Dalrinor.Protobuf.XMetadata;
 using XMetadataItem = Dalrinor.Protobuf.XMetadataItem;
 using XMediaMode = Dalrinor.Protobuf.XMediaMode;
+using XMediaUpload = Dalrinor.Protobuf.XMediaUpload;
 using XControlData = Dalrinor.Protobuf.XControlData;
 using XAlbumType = Dalrinor.Protobuf.XAlbumType;
 
@@ -119,7 +120,7 @@ namespace SyroVia.FormControls.Media
             // record gets a null album and keeps whatever owner was set before.
             InitializeAlbum(control, userId, recordIndexId);
 
-            if (control.Media.MediaMode == XMediaMode.Capture)
+            if (control.Media.MediaUploadMode == XMediaUpload.Capture)
             {
                 // Server-only capture drops files at once; otherwise the policy left from an
                 // earlier load stays in place.
@@ -145,25 +146,25 @@ namespace SyroVia.FormControls.Media
                 var albums = control.Media.MediaAlbumType switch
                 {
                     XAlbumType.Global => await _mediaAlbumRepository.ListGlobalAsync(),
-                    XAlbumType.Group => await _mediaAlbumRepository.ListForGroupAsync(control.Media.MediaAlbumGroupID),
-                    XAlbumType.User => await _mediaAlbumRepository.ListForUserAsync(userId),
-                    XAlbumType.RecordIndex => recordIndexId == null ? new List<MediaAlbum>() : await _mediaAlbumRepository.ListForRecordIndexAsync(recordIndexId.Value),
+                    XAlbumType.SelectedGroup => await _mediaAlbumRepository.ListForGroupAsync(control.Media.MediaAlbumGroupID),
+                    XAlbumType.CurrentUser => await _mediaAlbumRepository.ListForUserAsync(userId),
+                    XAlbumType.CurrentRecord => recordIndexId == null ? new List<MediaAlbum>() : await _mediaAlbumRepository.ListForRecordIndexAsync(recordIndexId.Value),
                     _ => throw new ArgumentOutOfRangeException()
                 };
 
                 var files = control.Media.MediaAlbumType switch
                 {
                     XAlbumType.Global => await _mediaFileRepository.ListGlobalAsync(),
-                    XAlbumType.Group => await _mediaFileRepository.ListForGroupAsync(control.Media.MediaAlbumGroupID),
-                    XAlbumType.User => await _mediaFileRepository.ListForUserAsync(userId),
-                    XAlbumType.RecordIndex => recordIndexId == null ? new List<MediaFile>() : await _mediaFileRepository.ListForRecordIndexAsync(recordIndexId.Value),
+                    XAlbumType.SelectedGroup => await _mediaFileRepository.ListForGroupAsync(control.Media.MediaAlbumGroupID),
+                    XAlbumType.CurrentUser => await _mediaFileRepository.ListForUserAsync(userId),
+                    XAlbumType.CurrentRecord => recordIndexId == null ? new List<MediaFile>() : await _mediaFileRepository.ListForRecordIndexAsync(recordIndexId.Value),
                     _ => throw new ArgumentOutOfRangeException()
                 };
 
-                // Only files whose AlbumId matches one of the listed albums survive this inner
-                // join, so a file pointing at an album outside the list is dropped; newest saved
-                // items come first.
-                var mediaItems = albums.Join(files, g => g.Id, i => i.AlbumId, (album, file) => (album, file))
+                // Only files whose FileId matches one of the listed albums survive this inner
+                // join, so a file of an album outside the list is dropped; newest saved items
+                // come first.
+                var mediaItems = albums.Join(files, g => g.FileId, i => i.FileId, (album, file) => (album, file))
                                        .Select(f => new MediaItem(f.file, f.album))
                                        .OrderByDescending(i => i.SavedDate)
                                        .ToList();
@@ -196,7 +197,7 @@ namespace SyroVia.FormControls.Media
             {
                 // SingleOrDefault throws if the stored metadata has two entries with the same
                 // schema id.
-                var mProto = item?.MetadataProto?.Items.SingleOrDefault(i => i.SchemaItemID == mSpec.ID);
+                var mProto = item?.MetadataProto?.Items.SingleOrDefault(i => i.MetaSchemaItemID == mSpec.ID);
 
                 var options = new List<MetadataItemOption>();
 
@@ -218,7 +219,7 @@ namespace SyroVia.FormControls.Media
 
                 // An option field with no stored value defaults to its first option, or null when
                 // there are no options.
-                if (mProto == null && mSpec.DataType == XMetaSchemaItemDataType.Option)
+                if (mProto == null && mSpec.DataType == XMetaSchemaItemDataType.MsSelection)
                 {
                     metadataItem.Value = (options).FirstOrDefault()?.Value;
                 }
@@ -242,11 +243,11 @@ namespace SyroVia.FormControls.Media
             {
                 case XAlbumType.Global:
                     return new GlobalMediaAlbum(mediaAlbumId, serverId, temporaryId);
-                case XAlbumType.Group:
+                case XAlbumType.SelectedGroup:
                     return new GroupMediaAlbum(groupId, mediaAlbumId, serverId, temporaryId);
-                case XAlbumType.User:
+                case XAlbumType.CurrentUser:
                     return new UserMediaAlbum(userId, mediaAlbumId, serverId, temporaryId);
-                case XAlbumType.RecordIndex:
+                case XAlbumType.CurrentRecord:
                     return recordIndexId.HasValue
                         ? new RecordIndexMediaAlbum(recordIndexId.Value, mediaAlbumId, serverId, temporaryId)
                         : null;
@@ -259,7 +260,7 @@ namespace SyroVia.FormControls.Media
         {
             return mItem?.MetadataProto == null
                 ? new List<ExifItem>()
-                : mItem.MetadataProto.Exif.Select(i => new ExifItem(i.Name, i.Value, i.Group?.ID, i.Group?.Name)).ToList();
+                : mItem.MetadataProto.Exif.Select(i => new ExifItem(i.Directory, i.Name, i.Description)).ToList();
         }
 
         private ICollection<string> GetMediaTags(MediaFile item)
@@ -286,13 +287,13 @@ namespace SyroVia.FormControls.Media
                     // carry a null owner.
                     _mediaOwner = null;
                     break;
-                case XAlbumType.Group:
+                case XAlbumType.SelectedGroup:
                     _mediaOwner = null;
                     break;
-                case XAlbumType.User:
+                case XAlbumType.CurrentUser:
                     _mediaOwner = new User { UserId = userId };
                     break;
-                case XAlbumType.RecordIndex:
+                case XAlbumType.CurrentRecord:
                     if (recordIndexId.HasValue)
                     {
                         _mediaOwner = new RecordIndex { RecordIndexId = recordIndexId.Value };

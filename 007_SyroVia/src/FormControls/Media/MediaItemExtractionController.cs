@@ -29,7 +29,7 @@ namespace SyroVia.FormControls.Media
         {
             // The matching extractors are copied to an array first, so the lazy filter is not
             // re-run while extractors run.
-            foreach (var extractor in _extractors.Where(e => e.MediaType == mediaItem.FileType).ToArray())
+            foreach (var extractor in _extractors.Where(e => e.CanExtract(mediaItem)).ToArray())
             {
                 extractor.Extract(mediaItem);
             }

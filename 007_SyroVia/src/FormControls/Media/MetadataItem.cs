@@ -95,7 +95,7 @@ namespace SyroVia.FormControls.Media
             {
                 // List items show the matching option's label, or an empty string when none
                 // matches.
-                if (DataType == XMetaSchemaItemDataType.List)
+                if (DataType == XMetaSchemaItemDataType.MsSelection)
                     return Options.FirstOrDefault(t => t.Value == Value)?.DisplayName ?? string.Empty;
 
                 return Value ?? string.Empty;

@@ -2,6 +2,7 @@ using Expressive.Expressions;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using SyroVia.Common;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
 using SyroVia.ViewModels;
@@ -38,9 +39,9 @@ namespace SyroVia.FormControls.Expressions.Functions
                 return Task.Run(async () =>
                 {
                     Data.Models.FormVersion formVersion = await FormVersionRepository.LoadFormAsync(nameParts[0]);
-                    // Only the first view is searched, and only controls with local data; more
+                    // Only the first view is searched, and only controls whose data is saved; more
                     // than one match throws from SingleOrDefault.
-                    Dalrinor.Protobuf.XControl control = formVersion?.DesignProto.Views[0].Controls.SingleOrDefault(c => c.HasLocalData && c.Name == nameParts[1]);
+                    Dalrinor.Protobuf.XControl control = formVersion?.DesignProto.Views[0].Controls.SingleOrDefault(c => c.SaveMode != Dalrinor.Protobuf.XSaveMode.NeverSave && c.Name == nameParts[1]);
                     if(control == null)
                     {
                         return null;
@@ -53,7 +54,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                     {
                         throw new ArgumentOutOfRangeException(nameof(parameters), string.Format("Index {0} does not exist.", index));
                     }
-                    var controlData = allFormData[index].DataProto.Controls.SingleOrDefault(c => c.Name == control.Name);
+                    var controlData = allFormData[index].DataProto.Controls.SingleOrDefault(c => c.ControlID == control.ControlID.ToIntInvariant());
                     return controlData == null ? null : FormControlValueConverter.ConvertToExpectedType(control, controlData, false, true);
                 }).Result;
             }

@@ -15,7 +15,7 @@ namespace SyroVia.FormControls.Expressions.Functions
         private readonly IFormDataRepository _formDataRepository;
         private readonly IFormVersionRepository _formVersionRepository;
         private readonly IRecordIndexIdProvider _recordIndexIdProvider;
-        private readonly IFormControlValueConverter _formControlValueConverter = new FormControlValueConverter(LocatorKeys.ResourceManagerDefault);
+        private readonly IFormControlValueConverter _formControlValueConverter = new FormControlValueConverter();
         private System.Collections.Generic.IDictionary<string, object> _variables;
 
         protected ControlValueFunctionBase(IFormVersionRepository formVersionRepository, IFormDataRepository formDataRepository, IRecordIndexIdProvider recordIndexIdProvider)

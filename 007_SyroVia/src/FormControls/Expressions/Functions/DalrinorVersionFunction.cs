@@ -1,3 +1,4 @@
+using Expressive;
 using Expressive.Expressions;
 using Expressive.Functions;
 using SyroVia.Diagnostics;

@@ -33,7 +33,7 @@ namespace SyroVia.FormControls.Expressions.Functions
         {
             // Any null argument throws when ToString is called on it.
             string controlName = parameters[0].Evaluate(Variables).ToString();
-            // itemIndex is matched against the item Key, not its position in the list.
+            // itemIndex is matched against the item Id, not its position in the list.
             int itemIndex = Convert.ToInt32(parameters[1].Evaluate(Variables).ToString());
             string key = parameters[2].Evaluate(Variables).ToString();
             ControlState controlState = _controlStateProvider.GetControlState(controlName, ControlScope.Root);
@@ -46,15 +46,15 @@ namespace SyroVia.FormControls.Expressions.Functions
             {
                 return null;
             }
-            DataSourceItem dataSourceItem = items.OfType<DataSourceItem>().FirstOrDefault(p => (p.Key == itemIndex));
+            DataSourceItem dataSourceItem = items.OfType<DataSourceItem>().FirstOrDefault(p => (p.Id == itemIndex));
 
             if (dataSourceItem == null || dataSourceItem.Properties == null)
             {
                 return null;
             }
 
-            // Properties are stored under a prefixed name, so the key from the expression gets the
-            // prefix added first.
+            // Properties are stored under the data source's property prefix, so the key from the
+            // expression gets the prefix added first.
             string propertyKey = SyroVia.FormControls.DataSourceAttributes.PropertyPrefix + key;
 
             return dataSourceItem.Properties.TryGetValue(propertyKey, out object value) ? value : null;

@@ -101,13 +101,13 @@ namespace SyroVia.FormControls.Expressions.Functions
             switch (type.ToUpperInvariant())
             {
                 case "D":
-                    return _formControlValueConverter.ConvertFromProtobufValue(Dalrinor.Protobuf.XDataType.Decimal, dictionary.Value);
+                    return _formControlValueConverter.ConvertFromProtobufValue(Dalrinor.Protobuf.XDataType.Float, dictionary.Value);
                 case "F":
                     return _formControlValueConverter.ConvertFromProtobufValue(Dalrinor.Protobuf.XDataType.Float, dictionary.Value);
                 case "I":
                     return _formControlValueConverter.ConvertFromProtobufValue(Dalrinor.Protobuf.XDataType.Integer, dictionary.Value);
                 case "L":
-                    return _formControlValueConverter.ConvertFromProtobufValue(Dalrinor.Protobuf.XDataType.Date, dictionary.Value);
+                    return _formControlValueConverter.ConvertFromProtobufValue(Dalrinor.Protobuf.XDataType.DateOnly, dictionary.Value);
                 case "S":
                     return _formControlValueConverter.ConvertFromProtobufValue(Dalrinor.Protobuf.XDataType.String, dictionary.Value);
                 default:

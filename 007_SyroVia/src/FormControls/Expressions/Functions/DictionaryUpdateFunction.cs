@@ -92,17 +92,17 @@ namespace SyroVia.FormControls.Expressions.Functions
             switch (saveType.ToUpperInvariant())
             {
                 case "D":
-                    return XDataType.Decimal;
+                    return XDataType.Float;
                 case "F":
                     return XDataType.Float;
                 case "I":
                     return XDataType.Integer;
                 case "L":
-                    return XDataType.Date;
+                    return XDataType.DateOnly;
                 case "S":
                     return XDataType.String;
                 case "T":
-                    return XDataType.Time;
+                    return XDataType.DateTime;
                 default:
                     return XDataType.String;
             }

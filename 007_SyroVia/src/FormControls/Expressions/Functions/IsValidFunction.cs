@@ -1,4 +1,5 @@
 using System;
+using Expressive;
 using Expressive.Exceptions;
 using Expressive.Expressions;
 using Expressive.Functions;

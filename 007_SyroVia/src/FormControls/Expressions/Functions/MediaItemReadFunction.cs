@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Expressive.Expressions;
 using Expressive.Functions;
-using SyroVia.Assets;
 
 namespace SyroVia.FormControls.Expressions.Functions
 {
@@ -35,7 +34,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                     {
                         var wanted = parameters[2].Evaluate(Variables) as string;
 
-                        return mediaItem.Metadata.FirstOrDefault(x => x.MetaName == wanted)?.ValueDisplay;
+                        return mediaItem.Metadata.FirstOrDefault(x => x.DisplayName == wanted)?.ValueDisplay;
                     }
                     else if (prop.Equals("tag", StringComparison.InvariantCultureIgnoreCase))
                     {

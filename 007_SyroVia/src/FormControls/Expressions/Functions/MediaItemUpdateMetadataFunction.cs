@@ -36,7 +36,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                     if (controlState != null)
                         controlState.CanGetDirty = true;
                     var mediaItem = controlState?.MediaItems?.FirstOrDefault(x => x.Guid == System.Guid.Parse(mediaItemId));
-                    var update = mediaItem?.Metadata.FirstOrDefault(x => x.MetaName == metaDataName);
+                    var update = mediaItem?.Metadata.FirstOrDefault(x => x.DisplayName == metaDataName);
 
                     if (update != null)
                     {
@@ -44,7 +44,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                         // A list field with options takes the new value as an index into Options
                         // and stores that option's Value. A non-numeric value leaves it unchanged,
                         // but true is still returned.
-                        if (update.DataType == Dalrinor.Protobuf.XMetaSchemaItemDataType.List && update.Options.Count() > 0)
+                        if (update.DataType == Dalrinor.Protobuf.XMetaSchemaItemDataType.MsSelection && update.Options.Count() > 0)
                         {
                             if (Int32.TryParse(data, out int selectedIndex))
                             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Expressive;
 using Expressive.Exceptions;
 using Expressive.Expressions;
 using Expressive.Functions;
@@ -10,7 +11,6 @@ using SyroVia.Common;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
-using SyroVia.FormControls.InternalTypes;
 
 namespace SyroVia.FormControls.Expressions.Functions
 {
@@ -34,14 +34,14 @@ namespace SyroVia.FormControls.Expressions.Functions
       if (!RecordIndexId.HasValue)
         return new List<object>();
 
-      // args[0] is the form name and args[1] the control tag.
+      // args[0] is the form name and args[1] the control's external id.
       var args = GetControlNameParts(parameters, 1);
 
       var task = Task.Run(async () =>
       {
         var form = await FormVersionRepository.LoadFormAsync(args[0]);
-        // Only the first view is searched; SingleOrDefault throws if two controls share the tag.
-        var control = form?.DesignProto.Views[0].Controls.SingleOrDefault(f => f.Tag == args[1]);
+        // Only the first view is searched; SingleOrDefault throws if two controls share the id.
+        var control = form?.DesignProto.Views[0].Controls.SingleOrDefault(f => f.ExternalID == args[1]);
         if (control == null)
           return (List<object>)null;
 
@@ -50,7 +50,7 @@ namespace SyroVia.FormControls.Expressions.Functions
         // Records without data for the control, and null values, are dropped, so the list can be
         // shorter than the record count.
         return formDatas
-          .Select(d => d.DataProto.ControlData.SingleOrDefault(c => c.ControlId == controlId))
+          .Select(d => d.DataProto.Controls.SingleOrDefault(c => c.ControlID == controlId))
           .Where(c => c != null)
           .Select(c => (object)c.Value)
           .Where(c => c != null)

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Expressive.Expressions;
 using Expressive.Functions;
-using SyroVia.FormControls.State;
 
 namespace SyroVia.FormControls.Expressions.Functions
 {

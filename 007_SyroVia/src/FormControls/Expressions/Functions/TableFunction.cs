@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
 using SyroVia.Diagnostics;
-using SyroVia.FormControls.Data;
 
 namespace SyroVia.FormControls.Expressions.Functions
 {
@@ -176,10 +175,10 @@ namespace SyroVia.FormControls.Expressions.Functions
                 // New ids are one more than the current maximum. For ids 1, 2 and 5 the new row
                 // gets 6; an empty table starts at 1. Ids freed by deletion are never reused while
                 // a higher id remains.
-                var max = rows.Count == 0 ? 0 : rows.Max(e => Convert.ToInt32(e[TableConstant.id]));
+                var max = rows.Count == 0 ? 0 : rows.Max(e => Convert.ToInt32(e[TableObject.TableObjectID]));
                 max++;
 
-                newRow[TableConstant.id] = max;
+                newRow[TableObject.TableObjectID] = max;
                 foreach (var keyValue in values)
                 {
                     // Values are copied after the id is set, so an id key in the JSON overwrites
@@ -287,7 +286,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                     return false;
                 }
                 // Removes every row carrying this id, so duplicate ids are all deleted together.
-                tableObj.Rows.RemoveAll(r => Convert.ToInt32(r[TableConstant.id]) == index);
+                tableObj.Rows.RemoveAll(r => Convert.ToInt32(r[TableObject.TableObjectID]) == index);
                 return this.SaveTable(tableName, tableObj.ToJson());
 
             }
@@ -308,7 +307,7 @@ namespace SyroVia.FormControls.Expressions.Functions
             return Task.Run(async () =>
              {
                  return await this.dictionaryRepository.SaveAsync(recordIndexIdProvider.GetRecordIndexId() ?? 0
-                     , userId, tableName, json, Dalrinor.Protobuf.XDataType.TABLE, openType);
+                     , userId, tableName, json, Dalrinor.Protobuf.XDataType.Table, openType);
              }).Result;
         }
 
@@ -484,7 +483,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                     }
                     if (cons.All(b => b))
                     {
-                        return Convert.ToInt32(row[TableConstant.id]);
+                        return Convert.ToInt32(row[TableObject.TableObjectID]);
                     }
                 }
                 return -1;

@@ -29,7 +29,7 @@ namespace SyroVia.FormControls.Items.Providers
 
 			// Each item is registered with its untranslated text, so later translation overwrites
 			// Display.
-			foreach (var item in designControl.OriginalItems.Select(xitem => new Item(xitem.Text, xitem.Value, xitem.FilterControlID, xitem.FilterControlValue, xitem.ID)))
+			foreach (var item in designControl.OriginalItems.Select(xitem => new Item(xitem.Text, xitem.Value, xitem.FilterID, xitem.FilterValue, xitem.ID)))
 			{
 				_languageController.Register(item, item.Display);
 

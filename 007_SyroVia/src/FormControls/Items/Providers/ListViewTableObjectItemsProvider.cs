@@ -88,7 +88,9 @@ namespace SyroVia.FormControls.Items.Providers
             // appear.
             var items = table.Rows
                 .Select(r => new TableObjectDataSourceItem(r))
+#if TABLE_ROW_RECORDS_OF_ANOTHER_APP_VERSION // table rows carry no record index in this app
                 .Where(t=>t.AssociatedRecordIndex!=null)
+#endif
                 .Cast<Item>()
                 .ToList();
 

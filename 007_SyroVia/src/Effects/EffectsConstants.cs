@@ -1,0 +1,10 @@
+namespace SyroVia
+{
+    /// <summary>
+    /// Names used by the effects.
+    /// </summary>
+    internal static partial class Constants
+    {
+        internal const string CornerRadius = "CornerRadius";
+    }
+}

@@ -1,0 +1,9 @@
+namespace SyroVia.ViewModels
+{
+    /// <summary>
+    /// The data a dialog hands back to whoever opened it.
+    /// </summary>
+    public interface IDialogResult
+    {
+    }
+}

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Security;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading.Tasks;
+using Dalrinor.CommsWebService;
+using Dalrinor.IO;
+using Dalrinor.Protobuf;
+using SyroVia.Comms;
+using SyroVia.Comms.Handlers;
+using SyroVia.Data;
+using SyroVia.Data.Models;
+using SyroVia.Data.Repositories;
+using SyroVia.IO;
+using SyroVia.PlatformServices;
+using Xamarin.Forms;
+using Xunit;
+
+// The app's database, settings and folders are static: its test classes must not run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SyroVia.Tests
+{
+    /// <summary>
+    /// Sync up and down through the local database: packets written for upload, packets read from
+    /// a download, and the repositories that queue what the user saves. Each test leaves no
+    /// database and no packets behind, so a later test starts from none.
+    /// </summary>
+    public class CommsDataTests : IDisposable
+    {
+        static readonly string Key = Convert.ToBase64String(Enumerable.Range(1, 32).Select(i => (byte)i).ToArray());
+
+        public CommsDataTests()
+        {
+            new CoreTests();
+            DependencyService.Register<IDeviceInformationProvider, TestDevice>();
+            DeletePackets();
+        }
+
+        public void Dispose()
+        {
+            new Database().Destroy();
+            DeletePackets();
+        }
+
+        private static void DeletePackets()
+        {
+            var files = new CoreTests.TestFileSystem();
+            foreach (var file in Directory.GetFiles(files.GetOutgoingStorageDirectory()).Concat(Directory.GetFiles(files.GetIncomingStorageDirectory())))
+            {
+                File.Delete(file);
+            }
+        }
+
+        private static async Task StartAsync()
+        {
+            SessionStateManager.Current.CurrentUser.DataKey = Key;
+            SessionStateManager.Current.CurrentUser.UserId = Guid.NewGuid();
+            await AppSettings.InitialiseAsync();
+            var database = new Database();
+            await database.InitialiseAsync(Key);
+            if (Database.State != DatabaseState.Ready)
+            {
+                await database.RunUpdatesAsync();
+            }
+        }
+
+        [Fact]
+        public async Task OutgoingPacketIsReadBackUnderTheDataKey()
+        {
+            await StartAsync();
+            var path = OutgoingDataWriter.WriteData(new XRecordIndex { RecordID = 77, Surname = "Smith" }, XPacketType.PtRecordIndex, XAction.Insert, "77");
+
+            Assert.Contains(new OutgoingDirectoryHelper().GetPending(), f => f.FullName == path);
+            using (var reader = new SecureArchiveReader(Convert.FromBase64String(Key), true))
+            {
+                reader.Open(path);
+                var names = new List<string>();
+                var content = new MemoryStream();
+                foreach (var entry in reader.Entries)
+                {
+                    names.Add(entry.Name);
+                    entry.WriteTo(content);
+                }
+
+                Assert.Equal(new[] { "12_0_77" }, names);
+                Assert.Equal("Smith", XRecordIndex.Parser.ParseFrom(content.ToArray()).Surname);
+            }
+        }
+
+        [Fact]
+        public async Task IncomingPacketIsDecodedIntoTheRepositories()
+        {
+            await StartAsync();
+            var userId = Guid.NewGuid();
+            var archive = new MemoryStream();
+            using (var writer = new SecureArchiveWriter(Convert.FromBase64String(Key), true))
+            {
+                writer.Open(archive, true);
+                writer.AddEntry("19_0_" + userId, new XUser { UserID = userId.ToString(), FirstName = "Ann" });
+                writer.AddEntry("5_0_1", new XConfiguration { Key = XKey.RecordTitle, Value = "Patient" });
+                writer.Close();
+            }
+
+            FileWriter.WriteIncomingDataZip(archive.ToArray());
+            new IncomingHandler().Start();
+            var incoming = new CoreTests.TestFileSystem().GetIncomingStorageDirectory();
+            for (int i = 0; i < 100 && Directory.GetFiles(incoming, "*.xdc.inc").Length > 0; i++)
+            {
+                await Task.Delay(100);
+            }
+
+            Assert.Equal("Ann", (await new UserRepository().LoadAsync(userId)).FirstName);
+            Assert.Equal("Patient", await new ConfigurationRepository().GetStringAsync(ConfigurationKey.RecordTitle));
+        }
+
+        [Fact]
+        public async Task FormDataMediaFilesMessagesAndErrorReportsAreQueuedForUpload()
+        {
+            await StartAsync();
+            var outgoing = new CoreTests.TestFileSystem().GetOutgoingStorageDirectory();
+            int Pending() => Directory.GetFiles(outgoing, "*.xapk").Length;
+
+            await new RecordIndexRepository().CreateAsync(new XRecordIndex { RecordID = 900, Surname = "X" }, RecordLoadedState.Light);
+            var record = await new RecordIndexRepository().LoadByServerIdAsync(900);
+            var formId = Guid.NewGuid();
+            Assert.True(await new FormDataRepository().CreateAsync(new XFormData { FormDataID = 31, FormID = formId.ToString(), RecordID = 900, Version = 1 }));
+            var formData = (await new FormDataRepository().LoadAllAsync(formId, record.RecordIndexId)).Single();
+            int before = Pending();
+            Assert.True(await new FormDataRepository().SaveAsync(formData, record, new List<XControlData>(), new MediaAlbum[0]));
+            Assert.Equal(before + 1, Pending());
+
+            before = Pending();
+            await Database.GetConnection().RunInTransactionAsync(db => new MediaFileRepository().Save(new MediaFile { FileId = "abc.jpg", OriginalName = "a.jpg", Description = "d", LastEditBy = "u" }, db));
+            Assert.Equal("a.jpg", (await new MediaFileRepository().LoadByFileIdAsync("abc.jpg")).OriginalName);
+            Assert.Equal(before + 1, Pending());
+
+            Assert.True(await new DictionaryRepository().CreateAsync(new XDictionary { DictionaryID = 4, Name = "global.ward", Value = "A1", UniqueID = Guid.NewGuid().ToString() }));
+            Assert.Equal("A1", (await new DictionaryRepository().ReadGlobalAsync("global.ward")).Value);
+
+            before = Pending();
+            await new MessageRepository().SaveAsync(new Message { RecordIndexId = record.RecordIndexId, Body = "Seen", TempMessageId = Guid.NewGuid(), DateCreated = DateTime.UtcNow }, new[] { "abc.jpg" });
+            Assert.Equal(before + 1, Pending());
+
+            before = Pending();
+            Assert.True(await new ErrorReportRepository().Save(new ErrorReport { ErrorMessage = "boom", Timestamp = DateTime.UtcNow }, true, true));
+            Assert.Equal(before + 1, Pending());
+        }
+
+        public class TestDevice : IDeviceInformationProvider
+        {
+            public double ScaleFactor => 1;
+
+            public double ScreenHeight => 640;
+
+            public double ScreenWidth => 360;
+
+            public double SoftButtonHeight => 0;
+
+            public double StatusBarHeight => 0;
+
+            public string Id => "device-1";
+        }
+    }
+
+    /// <summary>
+    /// The server's replies outside the WCF client: PIN change and push-notification response
+    /// envelopes, and the pinned certificate check.
+    /// </summary>
+    public class CommsReplyTests
+    {
+        private static string Envelope(string body) =>
+            "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header/><s:Body>" + body + "</s:Body></s:Envelope>";
+
+        [Fact]
+        public void PinChangeAndPushRepliesAreReadFromTheEnvelopeBody()
+        {
+            var pin = SetPinResponse.Decode(Envelope("<SetPinResponse xmlns=\"http://BrireFen.com/ws/\"><Error><errorMessage>The old PIN is wrong</errorMessage><code>NotAuthorised</code></Error><Data>AQID</Data><timeFetched>x</timeFetched></SetPinResponse>"));
+            Assert.Equal(ErrorReturnType.ErrorCode.NotAuthorised, pin.Error.Code);
+            Assert.Equal(new byte[] { 1, 2, 3 }, pin.Data);
+
+            Assert.Equal(2, SendPushNotificationResponse.Decode(Envelope("<SendPushNotificationResponse><Status>2</Status></SendPushNotificationResponse>")).Result.Status);
+            Assert.ThrowsAny<Exception>(() => SendPushNotificationResponse.Decode(Envelope("<Other/>")));
+        }
+
+        [Theory]
+        [InlineData(true, SslPolicyErrors.None, true)]
+        [InlineData(true, SslPolicyErrors.RemoteCertificateChainErrors, false)]
+        [InlineData(false, SslPolicyErrors.None, false)]
+        public void ServerCertificateIsAcceptedOnlyWhenPinnedAndTrusted(bool pinned, SslPolicyErrors errors, bool accepted)
+        {
+            using (RSA rsa = RSA.Create(2048))
+            using (X509Certificate2 certificate = new CertificateRequest("CN=localhost", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
+                .CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1)))
+            {
+                string[] known = ServerCertificateValidator.KnownCertificateHashes;
+                ServerCertificateValidator.KnownCertificateHashes = pinned ? new[] { Convert.ToBase64String(certificate.GetCertHash()) } : known;
+                try
+                {
+                    var validator = new ServerCertificateValidator();
+                    Assert.Equal(accepted, validator.ValidateServerCertificate(null, certificate, null, errors));
+
+                    // The WCF client's check builds the chain itself: a self-signed certificate
+                    // this machine does not trust is refused even when pinned.
+                    Assert.ThrowsAny<Exception>(() => validator.Validate(certificate));
+                }
+                finally
+                {
+                    ServerCertificateValidator.KnownCertificateHashes = known;
+                }
+            }
+        }
+    }
+}
