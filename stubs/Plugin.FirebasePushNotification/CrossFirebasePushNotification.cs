@@ -1,4 +1,4 @@
-// Stand-in for Plugin.FirebasePushNotification: topics are kept, no token is ever issued and no notification arrives.
+// Stand-in for Plugin.FirebasePushNotification: topics are kept, no token is ever issued, and a notification arrives only when the host or a test delivers one.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -22,6 +22,12 @@ namespace Plugin.FirebasePushNotification
 
     public class FirebasePushNotificationDataEventArgs : EventArgs
     {
+        public FirebasePushNotificationDataEventArgs(IDictionary<string, object> data)
+        {
+            Data = data;
+        }
+
+        public IDictionary<string, object> Data { get; }
     }
 
     public class FirebasePushNotificationResponseEventArgs : EventArgs
@@ -77,5 +83,8 @@ namespace Plugin.FirebasePushNotification
         public void RegisterForPushNotifications()
         {
         }
+
+        /// <summary>Firebase cannot reach this device, so the host or a test hands a notification's data in here.</summary>
+        public void ReceiveNotification(IDictionary<string, object> data) => OnNotificationReceived?.Invoke(this, new FirebasePushNotificationDataEventArgs(data));
     }
 }

@@ -15,7 +15,6 @@ using Java.IO;
 using Xamarin.Forms.Platform.Android;
 using SyroVia.Diagnostics;
 using SyroVia.Droid.Controls.Callbacks;
-using SyroVia.Forms;
 using SyroVia.Media;
 using Camera = Android.Hardware.Camera;
 

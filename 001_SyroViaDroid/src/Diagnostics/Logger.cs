@@ -25,10 +25,10 @@ namespace SyroVia.Droid.Diagnostics
             switch (levelToLog)
             {
                 case LogLevel.Debug: Android.Util.Log.Debug(TAG, logBuilder); break;
-                case LogLevel.Information: Android.Util.Log.Info(TAG, logBuilder); break;
-                case LogLevel.Warning: Android.Util.Log.Warn(TAG, logBuilder); break;
+                case LogLevel.Info: Android.Util.Log.Info(TAG, logBuilder); break;
+                case LogLevel.Warn: Android.Util.Log.Warn(TAG, logBuilder); break;
                 case LogLevel.Error: Android.Util.Log.Error(TAG, logBuilder); break;
-                case LogLevel.Critical: Android.Util.Log.Wtf(TAG, logBuilder); break;
+                case LogLevel.Fatal: Android.Util.Log.Wtf(TAG, logBuilder); break;
             }
         }
 

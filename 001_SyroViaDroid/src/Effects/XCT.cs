@@ -1,7 +1,6 @@
 using System;
 using Android.Content;
 using Android.OS;
-using Android.Webkit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;

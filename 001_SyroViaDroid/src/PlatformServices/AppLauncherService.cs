@@ -22,7 +22,7 @@ namespace SyroVia.Droid.PlatformServices
         {
             try
             {
-                var intent = Application.Context.PackageManager.GetLaunchIntentForPackage(stringUri);
+                var intent = Android.App.Application.Context.PackageManager.GetLaunchIntentForPackage(stringUri);
                 if (intent != null )
                 {
                     intent.AddFlags(ActivityFlags.NewTask);
@@ -58,7 +58,7 @@ namespace SyroVia.Droid.PlatformServices
                 var rateIntent = GetRateIntent(uri);
                 // This is started from the application context, which needs the NewTask flag that
                 // GetRateIntent sets.
-                Application.Context.StartActivity(rateIntent);
+                Android.App.Application.Context.StartActivity(rateIntent);
                 return;
             }
             catch (System.Exception ex)
@@ -70,7 +70,7 @@ namespace SyroVia.Droid.PlatformServices
             {
                 var uri = "https://play.google.com/store/apps/details?id=" + appId;
                 var rateIntent = GetRateIntent(uri);
-                Application.Context.StartActivity(rateIntent);
+                Android.App.Application.Context.StartActivity(rateIntent);
             }
             catch (System.Exception ex)
             {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Android.Widget;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Graphics.Drawables.Shapes;
 using Xamarin.Forms.Platform.Android;
 using Android.Content.Res;
 using Android.Content;

@@ -13,7 +13,6 @@ using XColor = Xamarin.Forms.Color;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms;
 using SyroVia.Common;
-using FCFont = SyroVia.VClasses.Font;
 
 namespace SyroVia.Droid.Renderers
 {
@@ -102,7 +101,7 @@ namespace SyroVia.Droid.Renderers
                 case nameof(Element.TextColor):
                     Control.SetTextColor(Element.TextColor.ToAndroid());
                     break;
-                case nameof(Element.Font):
+                case nameof(Element.FontFamily):
                 case nameof(Element.FontSize):
                 case nameof(Element.FontAttributes):
                     UpdateFont();

@@ -88,10 +88,17 @@ namespace Android.App
     {
         public Window Window { get; } = new Window();
 
+        /// <summary>The intent the activity was started with.</summary>
+        public Intent Intent { get; set; }
+
         public bool IsFinishing { get; private set; }
 
-        /// <summary>The host sees IsFinishing and ends the activity.</summary>
-        public void Finish() => IsFinishing = true;
+        /// <summary>The system ends the activity.</summary>
+        public void Finish()
+        {
+            IsFinishing = true;
+            SystemServer.FinishActivity?.Invoke(this);
+        }
 
         protected virtual void OnCreate(Bundle savedInstanceState) => Application.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
 
@@ -104,17 +111,47 @@ namespace Android.App
         protected virtual void OnStop() => Application.Dispatch(c => c.OnActivityStopped(this));
 
         protected virtual void OnDestroy() => Application.Dispatch(c => c.OnActivityDestroyed(this));
+
+        // The calls the system makes as the activity comes and goes; the host plays the system.
+        internal void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
+
+        internal void PerformStart() => OnStart();
+
+        internal void PerformResume() => OnResume();
+
+        internal void PerformPause() => OnPause();
+
+        internal void PerformStop() => OnStop();
+
+        internal void PerformDestroy() => OnDestroy();
     }
 
     public abstract class Service : ContextWrapper
     {
+        public virtual void OnCreate()
+        {
+        }
+
         public abstract IBinder OnBind(Intent intent);
 
         public virtual StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
 
-        public void StopSelf()
+        public virtual void OnDestroy()
         {
         }
+
+        /// <summary>Asks the system to stop this service; without one, nothing happens.</summary>
+        public void StopSelf() => SystemServer.StopService?.Invoke(this);
+    }
+
+    /// <summary>The system's side of the app's requests. The host plays the system and sets these.</summary>
+    internal static class SystemServer
+    {
+        internal static Action<Intent> StartService { get; set; }
+
+        internal static Action<Service> StopService { get; set; }
+
+        internal static Action<Activity> FinishActivity { get; set; }
     }
 
     public enum StartCommandResult
@@ -132,5 +169,13 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+
+        public bool MainLauncher { get; set; }
     }
 }

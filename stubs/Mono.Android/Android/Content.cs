@@ -32,6 +32,9 @@ namespace Android.Content
             }
         }
 
+        /// <summary>The system starts the service the intent names; without one, nothing starts.</summary>
+        public virtual void StartService(Intent service) => Android.App.SystemServer.StartService?.Invoke(service);
+
         /// <summary>No activity but the app's own runs here, so any other one is not found.</summary>
         public virtual void StartActivity(Intent intent)
         {
@@ -68,6 +71,7 @@ namespace Android.Content
 
     public class Intent : Java.Lang.Object
     {
+        public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
 
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
@@ -81,6 +85,14 @@ namespace Android.Content
         {
             Data = uri;
         }
+
+        public Intent(Context packageContext, Type type)
+        {
+            Component = type;
+        }
+
+        /// <summary>The class of the app's component that the intent names, if any.</summary>
+        internal Type Component { get; }
 
         public string Action { get; }
 

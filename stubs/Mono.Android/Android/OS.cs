@@ -4,6 +4,7 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         Kitkat = 19,
+        M = 23,
         Tiramisu = 33,
     }
 

@@ -40,6 +40,8 @@ namespace Android.Views
 
         public Drawable Background { get; private set; }
 
+        public StatusBarVisibility SystemUiVisibility { get; set; }
+
         public int PaddingLeft { get; private set; }
 
         public int PaddingTop { get; private set; }
@@ -120,6 +122,26 @@ namespace Android.Views
             {
             }
         }
+    }
+
+    /// <summary>There is no orientation sensor, so no change is ever reported.</summary>
+    public abstract class OrientationEventListener : Java.Lang.Object
+    {
+        public const int OrientationUnknown = -1;
+
+        protected OrientationEventListener(Context context)
+        {
+        }
+
+        public void Enable()
+        {
+        }
+
+        public void Disable()
+        {
+        }
+
+        public abstract void OnOrientationChanged(int orientation);
     }
 
     public sealed class Surface : Java.Lang.Object

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Content;
+using AndroidHost;
+using Firebase.DynamicLinks;
+using Plugin.FirebasePushNotification;
+using SyroVia.Diagnostics;
+using SyroVia.Droid;
+using SyroVia.IO;
+using SyroVia.Localisation;
+using SyroVia.Messages;
+using SyroVia.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("SyroVia.Tests.AppStartsLast", "SyroVia.Tests")]
+
+namespace SyroVia.Tests
+{
+    /// <summary>
+    /// The program started as stubs/AndroidHost starts it, in a data directory of its own, with
+    /// alerts answered OK. It has started when its session shows the first screen.
+    /// </summary>
+    public sealed class StartedApp : IDisposable
+    {
+        public StartedApp()
+        {
+            // A device starts the app in a new process, with no session yet; here earlier tests
+            // may have made one.
+            typeof(SessionStateManager).GetField("current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            DataDirectory = Path.Combine(Path.GetTempPath(), "SyroVia.StartTests", Guid.NewGuid().ToString("N"));
+            FormsAppCompatActivity.AnswerAlert = alert => true;
+            System = AndroidSystem.Start(DataDirectory);
+            FirstView = WaitForAsync(() => NavigationService.Current.CurrentView, view => view != null && !(view is LandingView)).Result;
+        }
+
+        public string DataDirectory { get; }
+
+        public AndroidSystem System { get; }
+
+        public Page FirstView { get; }
+
+        /// <summary>Runs on the app's main thread, as the user's touches do.</summary>
+        public Task RunAsync(Action action) => System.MainThread.RunAsync(action);
+
+        public Task<T> RunAsync<T>(Func<T> function) => System.MainThread.RunAsync(function);
+
+        /// <summary>Reads on the main thread until the condition holds, for at most 20 seconds.</summary>
+        public async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> condition)
+        {
+            T value = default;
+            for (var started = DateTime.UtcNow; DateTime.UtcNow - started < TimeSpan.FromSeconds(20); await Task.Delay(100))
+            {
+                Assert.Null(System.MainThread.Crash);
+                value = await RunAsync(read);
+                if (condition(value))
+                {
+                    break;
+                }
+            }
+
+            return value;
+        }
+
+        public void Dispose() => System.Stop();
+    }
+
+    /// <summary>
+    /// The app, once started, keeps process-wide state (its file system, session and outgoing
+    /// folder) that the other tests set up for themselves, so its start tests run after them.
+    /// </summary>
+    public sealed class AppStartsLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections) =>
+            testCollections.OrderBy(collection => collection.DisplayName == nameof(StartTests));
+    }
+
+    [CollectionDefinition(nameof(StartTests), DisableParallelization = true)]
+    public class StartTestsCollection : ICollectionFixture<StartedApp>
+    {
+    }
+
+    /// <summary>The jobs of the start, on the program started once for them.</summary>
+    [Collection(nameof(StartTests))]
+    public class StartTests
+    {
+        readonly StartedApp app;
+
+        public StartTests(StartedApp app)
+        {
+            this.app = app;
+        }
+
+        static async Task<IEnumerable<string>> PlatformLogAsync() => await DependencyService.Get<ILogger>().GetLogAsync(10000);
+
+        [Fact]
+        public async Task Start_CreatesAppWithPlatformServices_AndShowsWelcomeView()
+        {
+            string marker = "Start " + Guid.NewGuid();
+            LogService.Info(marker);
+
+            Assert.IsType<App>(Application.Current);
+            Assert.IsType<WelcomeView>(app.FirstView);
+            Assert.IsType<SyroVia.Droid.IO.FileSystemService>(DependencyService.Get<IFileSystemService>());
+            // The stand-in screen: 1080 x 1920 pixels at density 3.
+            Assert.Equal((360, 640, 3.0), (AppSettings.ScreenWidth, AppSettings.ScreenHeight, AppSettings.ScreenScaleFactor));
+            Assert.Contains(await PlatformLogAsync(), line => line.Contains("I/SyroVia") && line.Contains(marker));
+        }
+
+        [Fact]
+        public void Files_StorageFoldersAndSettingsFile_AreUnderTheDataDirectory()
+        {
+            var fileSystem = DependencyService.Get<IFileSystemService>();
+            string files = Path.Combine(app.DataDirectory, "files");
+
+            Assert.Equal(
+                new[] { "Files", "Incoming", "Outgoing", "Temporary" }.Select(folder => Path.Combine(files, folder)),
+                new[] { fileSystem.GetFileStorageDirectory(), fileSystem.GetIncomingStorageDirectory(), fileSystem.GetOutgoingStorageDirectory(), fileSystem.GetTemporaryStorageDirectory() });
+            // The start makes the folders comms needs; the others are made as files arrive.
+            Assert.True(Directory.Exists(fileSystem.GetIncomingStorageDirectory()) && Directory.Exists(fileSystem.GetOutgoingStorageDirectory()));
+            Assert.True(File.Exists(Path.Combine(files, "appsettings.json")));
+        }
+
+        [Fact]
+        public async Task Comms_StartForceStop_RunTheCommsService()
+        {
+            int polls = 0;
+            var subscriber = new object();
+            MessagingCenter.Subscribe<DataCollectorStateMessage>(subscriber, MessageNames.DataCollectorStateMessage, message =>
+            {
+                // Each poll ends by telling whether data is still to come.
+                if (message.Message == AppResources.DownloadingDataMessage || message.Message == AppResources.ConnectedUpToDateMessage)
+                {
+                    Interlocked.Increment(ref polls);
+                }
+            });
+
+            // A repeated start command reaches the running service, which does not start a second loop.
+            MessagingCenter.Send(new CommsStartMessage(true), Constants.AppMessage.StartComms);
+            MessagingCenter.Send(new CommsStartMessage(true), Constants.AppMessage.StartComms);
+            Assert.IsType<CommsService>(Assert.Single(await app.WaitForAsync(() => app.System.Services, services => services.Count == 1)));
+            await app.WaitForAsync(() => polls, count => count >= 2);
+            MessagingCenter.Send(new CommsForceMessage(), "CommsForceMessage");
+            MessagingCenter.Send(new CommsStopMessage(), Constants.AppMessage.StopComms);
+
+            Assert.Empty(await app.WaitForAsync(() => app.System.Services, services => services.Count == 0));
+            MessagingCenter.Unsubscribe<DataCollectorStateMessage>(subscriber, MessageNames.DataCollectorStateMessage);
+            var log = await PlatformLogAsync();
+            Assert.True(polls >= 2);
+            Assert.Single(log, line => line.Contains("DataCommunicator: Initialise: newDevice = True"));
+            Assert.Contains(log, line => line.Contains("CommsForceMessage handler"));
+        }
+
+        [Fact]
+        public async Task DynamicLink_HandsTheActivationCodeToTheSession()
+        {
+            var link = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://syrovia.example/link?qr=0123456789"));
+
+            // As MainActivity does with the link that opened it.
+            await app.RunAsync(() => FirebaseDynamicLinks.Instance.GetDynamicLink(link).AddOnCompleteListener(app.System.Activity, DynamicLinkHandler.Instance));
+
+            Assert.Equal(SessionState.Activating, await app.WaitForAsync(() => SessionStateManager.Current.SessionState, state => state == SessionState.Activating));
+            // The made-up code is refused: the session is reset and tells so.
+            Assert.IsType<ErrorView>(await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is ErrorView));
+        }
+
+        [Theory]
+        [InlineData("ms-MY", "ms")]
+        [InlineData("gsw-CH", "de-CH")]
+        public async Task Localise_MapsTheDeviceLocale_ToADotnetCulture(string deviceLocale, string expected)
+        {
+            var localise = DependencyService.Get<ILocalise>();
+            var culture = await app.RunAsync(() =>
+            {
+                var deviceCulture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo(deviceLocale);
+                try
+                {
+                    return localise.GetCurrentCultureInfo();
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = deviceCulture;
+                }
+            });
+
+            Assert.Equal(expected, culture.Name);
+        }
+
+        [Fact]
+        public void Push_SubscribesToTheSessionTopics()
+        {
+            Assert.Equal(SessionStateManager.Current.GetPushNotificationTopics(), CrossFirebasePushNotification.Current.SubscribedTopics);
+        }
+    }
+}
