@@ -853,6 +853,13 @@ namespace SyroVia.Bluetooth
                     {
                         // Fire event to notify subscribing parties that the device has been identified.
                         deviceIdentifiedEvent?.Invoke(this, new DeviceEventArgs(bleDevice));
+
+                        // The device was read and its link closed; those waiting for that
+                        // disconnect hear of it once it is identified.
+                        if (serverSideServiceUuids.Any())
+                        {
+                            deviceDisconnectedEvent?.Invoke(this, new DeviceEventArgs(bleDevice));
+                        }
                     }
                 }
             });

@@ -215,11 +215,9 @@ namespace SyroVia.Bluetooth
                            (_connectTokenSource?.IsCancellationRequested == false))
                     {
                         var connected = false;
-                        // A device qualifies only if its Id string was registered as a key in
-                        // _captureTargets, which holds only ids starting with "Ble".
+                        // The known device of the registered type is the one to connect to.
                         var device = BleManager.Instance().KnownDevices().FirstOrDefault(_ =>
-                            _captureTargets.ContainsKey(_.Id.ToString()) &&
-                            _ != null);
+                            _ != null && IsCaptureDeviceType(_));
 
                         // An empty Guid is treated as no device, so the loop falls through to the
                         // waiting or scanning branches.
@@ -520,7 +518,7 @@ namespace SyroVia.Bluetooth
         }
 
         /// <summary>
-        /// Used by StartCaptureAsync to pick the first known device of the registered type; a null
+        /// Used by both captures to pick the first known device of the registered type; a null
         /// result is passed on unchanged.
         /// </summary>
         private bool IsCaptureDeviceType(BleDevice device)

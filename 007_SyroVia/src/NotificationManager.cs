@@ -49,6 +49,7 @@ namespace SyroVia
                 // Add app event handlers for push notification events
                 CrossFirebasePushNotification.Current.OnNotificationReceived += (s, p) =>
                 {
+                    SessionStateManager.Current.HandlePushNotification(p.Data);
                 };
 
                 // These handlers are added on each call, so repeated initialisation attaches them

@@ -338,8 +338,8 @@ namespace SyroVia
                     NavigationService.Current.Initialise(new MainView());
                     var parameters = new Dictionary<string, object>
                     {
-                        {"RecordTypeId", formId },
-                        {"Id", id }
+                        {FormViewModel.ArgumentNames.FormId, formId },
+                        {FormViewModel.ArgumentNames.FormDataId, id }
                     };
                     if (imports != null)
                     {

@@ -329,6 +329,8 @@ namespace SyroVia
                         }
                         else
                         {
+                            // Incoming handling stopped when the app went to the background.
+                            this.incomingHandler.Start();
                             await this.InitialiseSessionState(true);
                         }
                     }

@@ -714,7 +714,6 @@ namespace SyroVia
                 "SyroViaTopic"
             };
 
-#if FOREIGN_LOADING_DIALOG // LoadingDialog, RecordIndex.RecordGuid and Shell routes exist nowhere
         public void HandlePushNotification(IDictionary<string, object> data)
         {
             if (data.ContainsKey("gcm.notification.body"))
@@ -736,20 +735,25 @@ namespace SyroVia
             {
                 if (NavigationService.Current.CurrentView is FormView formView)
                 {
-                    if (!await MessageService.Current.DisplayAlertAsync("User Story", "Message received - continue?", AppResources.Ok, AppResources.Cancel).DisableAwait()) return;
+                    if (!await DialogService.DisplayAlert("User Story", "Message received - continue?", AppResources.OK, AppResources.Cancel).ConfigureAwait(false)) return;
                 }
 
-                var recordToSearchFor = new Func<RecordIndex, bool>(p => $"{{{p.RecordGuid}}}" == recordGuid);
-                using var loadingDialog = new LoadingDialog(recordToSearchFor);
-                await loadingDialog.ShowAsync();
-                await Task.Run(() => WaitForDataLoad(recordToSearchFor));
+                // A record not yet on the device is requested from comms instead.
+                var record = await new RecordIndexRepository().ReadByTempIdAsync(new Guid(recordGuid)).ConfigureAwait(false);
+                if (record is null)
+                {
+                    MessagingCenter.Send(new CommsRequestRecordsMessage(), MessageNames.CommsRequestIndividualRecordMessage);
+                    return;
+                }
+                await ChangeCurrentRecordAsync(record).ConfigureAwait(false);
 
-                await NavigationService.Current.NavigateAsync("//form");
-                MessagingCenter.Send(new ChangeWorkflowMessage(new Guid(identityGuid), false, CurrentRecord.Id), nameof(ChangeWorkflowMessage));
+                NavigationService.Current.NavigateOnMainThread(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, new Guid(identityGuid) } });
+                MessagingCenter.Send(new ChangeWorkflowMessage(new Guid(identityGuid), false, CurrentRecord.RecordIndexId), nameof(ChangeWorkflowMessage));
+#if FOREIGN_LOADING_DIALOG // ConnectionStateChangedMessage exists nowhere
                 MessagingCenter.Send(default(ConnectionStateChangedMessage), "SendExceptionsService");
+#endif
             });
         }
-#endif
 
         internal void UpdateDataState(DataState state)
         {

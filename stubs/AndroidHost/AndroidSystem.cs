@@ -84,6 +84,12 @@ namespace AndroidHost
                 Activity.PerformDestroy();
             }
 
+            // The process ends, and its running services with it.
+            foreach (var service in Services)
+            {
+                StopService(service);
+            }
+
             MainThread.Quit();
         }
 

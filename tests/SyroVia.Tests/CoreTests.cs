@@ -29,7 +29,8 @@ namespace SyroVia.Tests
     {
         static CoreTests()
         {
-            TestFileSystem.Root = Path.Combine(Path.GetTempPath(), "SyroViaCoreTests", Guid.NewGuid().ToString("N"));
+            // The folders of the started app: the app keeps the first file system it is given for its process.
+            TestFileSystem.Root = Path.Combine(StartedApp.DeviceDirectory, "files");
             Xamarin.Essentials.Platform.DataDirectory = Path.Combine(TestFileSystem.Root, "device");
             Device.PlatformServices = new TestPlatformServices();
             DependencyService.Register<IFileSystemService, TestFileSystem>();

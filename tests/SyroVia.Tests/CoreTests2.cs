@@ -138,6 +138,11 @@ namespace SyroVia.Tests
             Assert.Equal("a.jpg", (await new MediaFileRepository().LoadByFileIdAsync("abc.jpg")).OriginalName);
             Assert.Equal(before + 1, Pending());
 
+            before = Pending();
+            await Database.GetConnection().RunInTransactionAsync(db => new MediaAlbumRepository().Save(new MediaAlbum { FileId = "abc.jpg", RecordIndexId = record.RecordIndexId, LastEditBy = "u" }, db));
+            Assert.Equal("abc.jpg", (await new MediaAlbumRepository().ListForRecordIndexAsync(record.RecordIndexId)).Single().FileId);
+            Assert.Equal(before + 1, Pending());
+
             Assert.True(await new DictionaryRepository().CreateAsync(new XDictionary { DictionaryID = 4, Name = "global.ward", Value = "A1", UniqueID = Guid.NewGuid().ToString() }));
             Assert.Equal("A1", (await new DictionaryRepository().ReadGlobalAsync("global.ward")).Value);
 

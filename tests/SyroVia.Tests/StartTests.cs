@@ -10,6 +10,7 @@ using Android.Content;
 using AndroidHost;
 using Firebase.DynamicLinks;
 using Plugin.FirebasePushNotification;
+using SyroVia.Data;
 using SyroVia.Diagnostics;
 using SyroVia.Droid;
 using SyroVia.IO;
@@ -36,11 +37,24 @@ namespace SyroVia.Tests
             // A device starts the app in a new process, with no session yet; here earlier tests
             // may have made one.
             typeof(SessionStateManager).GetField("current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            DataDirectory = Path.Combine(Path.GetTempPath(), "SyroVia.StartTests", Guid.NewGuid().ToString("N"));
+            // The app keeps its folders and database for the life of its process, so every start in
+            // this process uses one data directory, emptied first: a new device.
+            new Database().Destroy();
+            if (Directory.Exists(DeviceDirectory))
+            {
+                foreach (var file in Directory.GetFiles(DeviceDirectory, "*", SearchOption.AllDirectories))
+                {
+                    File.Delete(file);
+                }
+            }
+
+            DataDirectory = DeviceDirectory;
             FormsAppCompatActivity.AnswerAlert = alert => true;
             System = AndroidSystem.Start(DataDirectory);
             FirstView = WaitForAsync(() => NavigationService.Current.CurrentView, view => view != null && !(view is LandingView)).Result;
         }
+
+        internal static readonly string DeviceDirectory = Path.Combine(Path.GetTempPath(), "SyroVia.StartTests", Guid.NewGuid().ToString("N"));
 
         public string DataDirectory { get; }
 
@@ -74,13 +88,14 @@ namespace SyroVia.Tests
     }
 
     /// <summary>
-    /// The app, once started, keeps process-wide state (its file system, session and outgoing
-    /// folder) that the other tests set up for themselves, so its start tests run after them.
+    /// The app keeps process-wide state (settings, session, comms) that a later start in the same
+    /// process inherits: the tests that start no app run first, then the start tests, then the
+    /// signed-in tests against the comms server.
     /// </summary>
     public sealed class AppStartsLast : ITestCollectionOrderer
     {
         public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections) =>
-            testCollections.OrderBy(collection => collection.DisplayName == nameof(StartTests));
+            testCollections.OrderBy(collection => collection.DisplayName == nameof(StartTests) ? 0 : collection.DisplayName == nameof(CommsServerFixture) ? 2 : 1);
     }
 
     [CollectionDefinition(nameof(StartTests), DisableParallelization = true)]
@@ -143,6 +158,9 @@ namespace SyroVia.Tests
                 }
             });
 
+            // The platform log is shared by every start in this process: count only what this test adds.
+            var initialised = (await PlatformLogAsync()).Count(line => line.Contains("DataCommunicator: Initialise: newDevice = True"));
+
             // A repeated start command reaches the running service, which does not start a second loop.
             MessagingCenter.Send(new CommsStartMessage(true), Constants.AppMessage.StartComms);
             MessagingCenter.Send(new CommsStartMessage(true), Constants.AppMessage.StartComms);
@@ -155,7 +173,7 @@ namespace SyroVia.Tests
             MessagingCenter.Unsubscribe<DataCollectorStateMessage>(subscriber, MessageNames.DataCollectorStateMessage);
             var log = await PlatformLogAsync();
             Assert.True(polls >= 2);
-            Assert.Single(log, line => line.Contains("DataCommunicator: Initialise: newDevice = True"));
+            Assert.Equal(initialised + 1, log.Count(line => line.Contains("DataCommunicator: Initialise: newDevice = True")));
             Assert.Contains(log, line => line.Contains("CommsForceMessage handler"));
         }
 
@@ -196,9 +214,23 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public void Push_SubscribesToTheSessionTopics()
+        public async Task Push_SubscribesToTheSessionTopics_AndHandsANotificationToTheSession()
         {
             Assert.Equal(SessionStateManager.Current.GetPushNotificationTopics(), CrossFirebasePushNotification.Current.SubscribedTopics);
+
+            var recordGuid = Guid.NewGuid();
+            var requested = new TaskCompletionSource<CommsRequestRecordsMessage>();
+            var subscriber = new object();
+            MessagingCenter.Subscribe<CommsRequestRecordsMessage>(subscriber, MessageNames.CommsRequestIndividualRecordMessage, message => requested.TrySetResult(message));
+            // As Firebase hands in a data message naming the form to open on a record; before sign-in no record is on the device.
+            await app.RunAsync(() => ((FirebasePushNotificationManager)CrossFirebasePushNotification.Current).ReceiveNotification(
+                new Dictionary<string, object> { ["IdentityGuid"] = Guid.NewGuid().ToString("B"), ["RecordGuid"] = recordGuid.ToString("B") }));
+
+            var request = await requested.Task.WaitAsync(TimeSpan.FromSeconds(20));
+            MessagingCenter.Unsubscribe<CommsRequestRecordsMessage>(subscriber, MessageNames.CommsRequestIndividualRecordMessage);
+            // The session looked the record up by the notification's guid and, not finding it, asked comms for its downloads.
+            Assert.Contains(await PlatformLogAsync(), line => line.Contains("Reading record index: " + recordGuid));
+            Assert.Empty(request.ServerRecordIds);
         }
     }
 }

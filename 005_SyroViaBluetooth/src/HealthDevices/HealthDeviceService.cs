@@ -349,13 +349,13 @@ namespace SyroVia.Bluetooth.HealthDevices
         }
 
         /// <summary>
-        /// Despite the name, this returns the characteristic UUIDs, one per measurement
-        /// characteristic, in declared order. The Nonin oximeter, for example, yields two values.
-        /// It throws InvalidOperationException when no device has the id.
+        /// The service UUIDs, one per measurement characteristic, in declared order. The Nonin
+        /// oximeter, for example, yields two values. It throws InvalidOperationException when no
+        /// device has the id.
         /// </summary>
         public static ushort[] MeasurementServicesForHealthDevice(int id)
         {
-            return Devices.First(device => device.ID == id).MeasurementCharacteristics.Select(c => c.CharacteristicUuid).ToArray();
+            return Devices.First(device => device.ID == id).MeasurementCharacteristics.Select(c => c.ServiceUuid).ToArray();
         }
 
         /// <summary>

@@ -161,8 +161,9 @@ namespace SyroVia.Bluetooth.ViewModels
 
             ActivityMonitor.Current.NotifyActivity();
 
-            // Do not start scanning if already scanning
-            if (State == BTScanState.Scanning)
+            // Do not start scanning if already scanning. Until the scanner is initialised the
+            // end of its first short scan starts the scan (OnScan).
+            if (State == BTScanState.Scanning || !BleManager.Instance().IsScannerInitialised())
             {
                 return;
             }

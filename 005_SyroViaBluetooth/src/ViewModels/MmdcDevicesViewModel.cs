@@ -108,7 +108,8 @@ namespace SyroVia.Bluetooth.ViewModels
             ActivityMonitor.Current.NotifyActivity();
             // Returning to the page during a scan keeps the current list and selection; otherwise
             // the list is reset and a new scan starts.
-            if (_mmdcState == MmdcScanState.Scanning) return;
+            // Until the scanner is initialised its first short scan finds the devices.
+            if (_mmdcState == MmdcScanState.Scanning || !BleManager.Instance().IsScannerInitialised()) return;
 
             AvailableDevices.Clear();
             SelectedDevice = null;
@@ -126,6 +127,12 @@ namespace SyroVia.Bluetooth.ViewModels
             if (_mmdcState == MmdcScanState.Identifying || _mmdcState == MmdcScanState.Closing) return;
 
             ActivityMonitor.Current.NotifyActivity();
+            // The device found is listed once.
+            var device = ((DeviceEventArgs)e).Device;
+            ThreadHelper.RunOnMainThread(() =>
+            {
+                if (AvailableDevices.All(d => d.Id != device.Id)) AvailableDevices.Add(device);
+            });
             _mmdcState = MmdcScanState.Scanning;
             // Each discovery restarts the scan with a fresh 30 second window, so scanning
             // continues as long as devices keep appearing.

@@ -77,12 +77,9 @@ namespace SyroVia.Bluetooth.ViewModels
 		{
 			get => this.currentMode;
 
-			// The property name passed for change notification is a localised resource string, so
-			// bindings only refresh if they match that text.
 			set => this.SetProperty<KeyValuePair<int, string>>(
 				backingStore: ref this.currentMode,
-				value: value,
-				propertyName: SyroVia.Localisation.AppResources.Mode);
+				value: value);
 		}
 
 		private KeyValuePair<int, string> defaultMode;
@@ -93,8 +90,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
 			set => this.SetProperty<KeyValuePair<int, string>>(
 				backingStore: ref this.defaultMode,
-				value: value,
-				propertyName: SyroVia.Localisation.AppResources.DefaultMode);
+				value: value);
 		}
 
 		private int timeout;
@@ -108,8 +104,7 @@ namespace SyroVia.Bluetooth.ViewModels
 
 			set => this.SetProperty<int>(
 				backingStore: ref this.timeout,
-				value: value,
-				propertyName: SyroVia.Localisation.AppResources.Timeout);
+				value: value);
 		}
 
 		#endregion

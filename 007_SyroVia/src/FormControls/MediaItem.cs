@@ -100,9 +100,9 @@ namespace SyroVia.FormControls
         }
 
         /// <summary>
-        /// Taken from the file id, or from the path when there is no file id; null when neither is set.
+        /// Taken from the file id, or from the path when there is no file id; empty when neither is set.
         /// </summary>
-        public string Extension => Path.GetExtension(string.IsNullOrEmpty(FileId) ? FilePath : FileId);
+        public string Extension => Path.GetExtension(string.IsNullOrEmpty(FileId) ? FilePath ?? string.Empty : FileId);
 
         public XMediaType FileType { get; set; }
 

@@ -383,6 +383,7 @@ namespace SyroVia.ViewModels
                     return null;
 
                 case XControlType.CheckBox:
+                case XControlType.RadioButton:
 #if OTHER_PRODUCT_CONTROL_TYPES
                 case XControlType.Switch:
 #endif

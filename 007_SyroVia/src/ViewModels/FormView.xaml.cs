@@ -675,7 +675,7 @@ namespace SyroVia.ViewModels
 						panelController.ControlState.ControlId,
 						panel.Name,
 						panel.IsVisible,
-						(x, y) => panelController.IsVisible = bool.Parse(x),
+						(x, y) => panelController.IsVisible = bool.Parse(y.ToString()),
 						dictionaryCriteria,
 						ExpressionType.Visibility,
 						ControlScope.Root);

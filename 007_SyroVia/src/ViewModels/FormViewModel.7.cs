@@ -158,7 +158,11 @@ namespace SyroVia.ViewModels
             _expressionManager.SetUsersGroups(usersGroups);
 
             var expressionManager = _expressionManager;        
+#if FORM_INSTANCES_OF_ANOTHER_APP_VERSION // the FormInstance table its query joins exists nowhere in this app
             var instanceCounts = await formRepository.ListFormInstanceCountsAsync(_renderState.RecordIndexId);
+#else
+            var instanceCounts = new Dictionary<string, FormInstanceCount>();
+#endif
             expressionManager.SetInstanceCounts(instanceCounts);
 
             profiler.Print("ExpressionManager Data");

@@ -398,7 +398,9 @@ namespace SyroVia.ViewModels
 
         private void CalculateFormDimensions()
         {
-            if (_isShowingMediaView)
+            // Items loaded while the form is first built arrive before its stack exists;
+            // RenderForm measures the form once it does.
+            if (_isShowingMediaView || CurrentForm == null)
             {
                 return;
             }

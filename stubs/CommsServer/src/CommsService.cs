@@ -63,10 +63,13 @@ namespace CommsServer
                         device.PushNotificationsToken = value.PushNotificationsToken;
                     }
 
+                    ControlState controlState = device.ControlState;
+                    device.ControlState = ControlState.Normal;
+
                     return new HelloReturnType
                     {
                         Error = Ok(),
-                        ControlState = ControlState.Normal,
+                        ControlState = controlState,
                         MinimumVersion = customer.MinimumVersion,
                         TargetVersion = customer.TargetVersion,
                         SecurityMode = customer.SecurityMode,

@@ -12,6 +12,8 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using SoapCore;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SyroVia.Tests")]
+
 namespace CommsServer
 {
     static class Program
@@ -24,6 +26,14 @@ namespace CommsServer
         /// </summary>
         static void Main(string[] args)
         {
+            Build(args, out _).Run();
+        }
+
+        /// <summary>
+        /// The server with its state, ready to run (tests start it in-process and change its state).
+        /// </summary>
+        internal static WebApplication Build(string[] args, out ServerState state)
+        {
             WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
 
             int port = int.Parse(builder.Configuration["port"] ?? "5443");
@@ -33,7 +43,7 @@ namespace CommsServer
             Directory.CreateDirectory(dataFolder);
 
             X509Certificate2 certificate = ServerCertificate.LoadOrCreate(dataFolder);
-            var state = new ServerState(seedPath, dataFolder, baseUrl);
+            state = new ServerState(seedPath, dataFolder, baseUrl);
 
             builder.WebHost.ConfigureKestrel(kestrel => kestrel.Listen(IPAddress.Loopback, port, listen => listen.UseHttps(certificate)));
             builder.Services.AddSoapCore();
@@ -69,7 +79,7 @@ namespace CommsServer
 
             Console.WriteLine($"Comms server at {baseUrl}, data in {dataFolder}");
             Console.WriteLine($"Certificate {Path.Combine(dataFolder, "server.pem")}, SHA-1 (base64) {Convert.ToBase64String(certificate.GetCertHash())}");
-            app.Run();
+            return app;
         }
     }
 }

@@ -22,7 +22,9 @@ namespace CommsServer
             {
                 using (RSA rsa = RSA.Create(2048))
                 {
-                    var request = new CertificateRequest("CN=localhost", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                    // A name of its own, so that a chain is built from this certificate alone
+                    // where other servers' certificates are trusted too.
+                    var request = new CertificateRequest($"CN=localhost, OU=CommsServer {Guid.NewGuid():N}", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
                     var names = new SubjectAlternativeNameBuilder();
                     names.AddDnsName("localhost");
                     names.AddIpAddress(IPAddress.Loopback);

@@ -53,6 +53,9 @@ namespace CommsServer
         public string PushNotificationsToken { get; set; }
         public DateTime LastContact { get; set; }
         public string LastStatus { get; set; }
+
+        /// <summary>The command for the device's next Hello, sent once (ForceNewData, ForceShutdown...).</summary>
+        public ControlState ControlState { get; set; }
     }
 
     class Transaction
@@ -285,6 +288,19 @@ namespace CommsServer
         {
             var transaction = new Transaction { Id = ++HighestTransactionId, CustomerId = customerId, Security = security };
             Transactions.Add(transaction);
+            return transaction;
+        }
+
+        /// <summary>
+        /// A record changed on the server (by an operator or a test): it replaces the record of
+        /// the same id and goes to the devices of the customer in a new transaction.
+        /// </summary>
+        public Transaction ChangeRecord(Guid customerId, XRecordIndex record)
+        {
+            Records.RemoveAll(r => r.RecordID == record.RecordID);
+            Records.Add(record);
+            Transaction transaction = NewTransaction(customerId, false);
+            transaction.Entries.Add(new KeyValuePair<string, IMessage>(Packets.EntryName(XPacketType.PtRecordIndex, XAction.Update, record.RecordID), record));
             return transaction;
         }
 

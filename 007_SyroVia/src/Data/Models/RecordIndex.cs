@@ -18,6 +18,8 @@ namespace SyroVia.Data.Models
         public int RecordIndexId { get; set; }
         public int? ServerRecordIndexId { get; set; }
         public Guid? TempRecordIndexId { get; set; }
+        public Guid? OrganizationId { get; set; }
+        public Guid? OrganizationTempId { get; set; }
 
         public int RecordTypeId { get; set; } 
         public string Address1 { get; set; }

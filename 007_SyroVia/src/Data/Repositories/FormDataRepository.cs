@@ -293,9 +293,10 @@ namespace SyroVia.Data.Repositories
 
                 await Database.GetConnection().RunInTransactionAsync(db =>
                 {
-                    // Update only. If no row with this key exists, nothing is written, yet the
-                    // method still returns true.
-                    db.Update(formData);
+                    if (db.Update(formData) == 0)
+                    {
+                        db.Insert(formData);
+                    }
                     QueueFilesForUpload(controlData.SelectMany(c => c.Files).Select(f => f.FileID).Where(f => !string.IsNullOrEmpty(f)), db);
                 }).ConfigureAwait(false);
 

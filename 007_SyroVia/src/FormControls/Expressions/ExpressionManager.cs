@@ -1373,10 +1373,10 @@ namespace SyroVia.FormControls.Expressions
             _expressionVariables["AppQueue-TotalSentSize"] = AppSettings.SystemOutgoingTotalSize;
 
             // Unsubscribing first keeps a repeated Initialise from attaching a second handler.
-            MessagingCenter.Unsubscribe<DataCollectorStateMessage>(this, nameof(DataCollectorStateMessage));
+            MessagingCenter.Unsubscribe<DataCollectorStateMessage>(this, MessageNames.DataCollectorStateMessage);
             MessagingCenter.Unsubscribe<DataTransferDetailsUpdatedMessage>(this, nameof(DataTransferDetailsUpdatedMessage));
 
-            MessagingCenter.Subscribe<DataCollectorStateMessage>(this, nameof(DataCollectorStateMessage),
+            MessagingCenter.Subscribe<DataCollectorStateMessage>(this, MessageNames.DataCollectorStateMessage,
                 delegate { ProcessEvaluationMessageVariables(); });
 
             MessagingCenter.Subscribe<DataTransferDetailsUpdatedMessage>(this,
@@ -1435,7 +1435,7 @@ namespace SyroVia.FormControls.Expressions
         /// </summary>
         public void Dispose()
         {
-            MessagingCenter.Unsubscribe<DataCollectorStateMessage>(this, nameof(DataCollectorStateMessage));
+            MessagingCenter.Unsubscribe<DataCollectorStateMessage>(this, MessageNames.DataCollectorStateMessage);
             MessagingCenter.Unsubscribe<DataTransferDetailsUpdatedMessage>(this, nameof(DataTransferDetailsUpdatedMessage));
         }
 
