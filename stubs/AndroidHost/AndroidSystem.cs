@@ -84,11 +84,13 @@ namespace AndroidHost
                 Activity.PerformDestroy();
             }
 
-            // The process ends, and its running services with it.
+            // The process ends, and its running services and its application with it.
             foreach (var service in Services)
             {
                 StopService(service);
             }
+
+            Application?.UnregisterActivityLifecycleCallbacks(Application);
 
             MainThread.Quit();
         }

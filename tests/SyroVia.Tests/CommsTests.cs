@@ -38,7 +38,6 @@ namespace SyroVia.Tests
     [TestCaseOrderer("SyroVia.Tests.CommsTests+ByName", "SyroVia.Tests")]
     public class CommsTests : IClassFixture<CommsTests.Phone>
     {
-        internal const string SecondSignIn = "Passes alone; in the whole run a device signed in after an earlier one in the same test process fails its sign-in (state carried between app starts)";
 
         readonly CommsServerFixture server;
         readonly StartedApp app;
@@ -67,12 +66,7 @@ namespace SyroVia.Tests
 
             public StartedApp App { get; }
 
-            public void Dispose()
-            {
-                MessagingCenter.Send(new CommsStopMessage(), Constants.AppMessage.StopComms);
-                App.WaitForAsync(() => App.System.Services.Count, count => count == 0).Wait();
-                App.Dispose();
-            }
+            public void Dispose() => App.Dispose();
         }
 
         Task<Page> WaitForViewAsync<T>() => app.WaitForAsync(() => (Page)NavigationService.Current.CurrentView, view => view is T);
@@ -105,7 +99,7 @@ namespace SyroVia.Tests
             }
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task A_Job1_ActivationByCode_RegistersTheDevice_AndAsksForThePin()
         {
             // A new device (the stand-in device's id is fixed, and other tests may have used it).
@@ -129,7 +123,7 @@ namespace SyroVia.Tests
             Assert.True(File.Exists(Path.Combine(DependencyService.Get<IFileSystemService>().GetIncomingStorageDirectory(), Constants.SecurityFileName)));
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task B_Job3_SignIn_DownloadsTheUsersData_AndShowsTheMainView()
         {
             await TypeAsync((await ViewModelAsync<PinViewModel>()).KeyPressCommand, CommsServerFixture.Pin);
@@ -143,7 +137,7 @@ namespace SyroVia.Tests
             Assert.True(await app.WaitForAsync(() => new FileRepository().Exists("4A5EB7171B58E08A6881721E3B43D5A44419A2BE.png"), exists => exists));
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task C_Job4_SavedFormData_IsUploaded_AndStoredByTheServer()
         {
             var record = await new RecordIndexRepository().LoadByServerIdAsync(1001);
@@ -155,7 +149,7 @@ namespace SyroVia.Tests
             Assert.Empty(await app.WaitForAsync(() => Directory.GetFiles(DependencyService.Get<IFileSystemService>().GetOutgoingStorageDirectory()), files => files.Length == 0));
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task D_Job5_ARecordChangedOnTheServer_ReachesTheDevice()
         {
             lock (server.State)
@@ -175,7 +169,7 @@ namespace SyroVia.Tests
             Assert.Equal("Baker-Changed", surname);
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task E_Job6_PinChange_IsKeptByTheServer_AndTheOldPinNoLongerSignsIn()
         {
             await app.RunAsync(() => NavigationService.Current.NavigateOnMainThread(typeof(SettingsPage)));
@@ -212,7 +206,7 @@ namespace SyroVia.Tests
             }
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task F_Job7_PushNotificationResponse_ReachesTheServer()
         {
             var response = await new SendPushNotificationHandler().PerformAsync("Seen \"now\"", 1001);
@@ -225,7 +219,7 @@ namespace SyroVia.Tests
             }
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task G_Job8_ErrorReportFromSettings_ReachesTheServer_WithTheLog()
         {
             await app.RunAsync(() => NavigationService.Current.NavigateOnMainThread(typeof(SettingsPage)));
@@ -248,7 +242,7 @@ namespace SyroVia.Tests
             }
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task H_Job9_ServerControl_ForceNewData_ThenForceShutdown()
         {
             lock (server.State)
@@ -272,7 +266,7 @@ namespace SyroVia.Tests
             Assert.Equal(SessionState.NoCommsInfo, await app.WaitForAsync(() => SessionStateManager.Current.SessionState, state => state == SessionState.NoCommsInfo));
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task I_Job2_ActivationByQrImage_PairsTheDevice()
         {
             var qrCode = new QRCode { UserID = "5b48c107-93c3-42f9-889b-e20404491760", CustomerID = "bb18042e-85d3-45e2-97ec-19b9e450501e", PrimaryURL = server.Url, BackupURL = "", UserKey = "0f9j6iBWXAvncEEWCNFT1Q==" };

@@ -22,7 +22,6 @@ namespace SyroVia.Tests
     /// <summary>The started app, signed in against the comms server replacement with the seed's code and PIN.</summary>
     public sealed class SignedInApp : IDisposable
     {
-        internal const string SecondSignIn = "Passes alone; in the whole run a device signed in after an earlier one in the same test process fails its sign-in (state carried between app starts)";
 
         public SignedInApp()
         {
@@ -115,7 +114,7 @@ namespace SyroVia.Tests
 
         static object Value(FormViewModel model, string name) => RenderState(model).GetControlState(name, ControlScope.Root).Value;
 
-        [Fact(Skip = SignedInApp.SecondSignIn)]
+        [Fact]
         public async Task Open_BuildsAControlPerType_ShowingItsStoredValue()
         {
             var (view, model) = await OpenFormAsync();
@@ -136,7 +135,7 @@ namespace SyroVia.Tests
             Assert.Equal(new[] { "Better", "Same", "Worse" }, Control<DropdownControl>(model, "Outcome").ItemsList.Select(item => item.Display));
         }
 
-        [Fact(Skip = SignedInApp.SecondSignIn)]
+        [Fact]
         public async Task Values_SetInTheControls_ReachTheFormState_AndFormulasRecompute()
         {
             var (_, model) = await OpenFormAsync();
@@ -172,7 +171,7 @@ namespace SyroVia.Tests
             Assert.False(await app.WaitForAsync(() => RenderState(model).GetControlState("Notes", ControlScope.Root).IsVisible, visible => !visible));
         }
 
-        [Fact(Skip = SignedInApp.SecondSignIn)]
+        [Fact]
         public async Task Save_StoresWritesAndUploadsTheData_AndHistoryReopensIt()
         {
             var (_, model) = await OpenFormAsync();
@@ -205,7 +204,7 @@ namespace SyroVia.Tests
             Assert.Equal(name, await app.WaitForAsync(() => RenderState(reopened).CurrentViewState.Controls.Count > 0 ? Value(reopened, "Name") : null, value => value != null));
         }
 
-        [Fact(Skip = SignedInApp.SecondSignIn)]
+        [Fact]
         public async Task Chart_SeriesComeFromTheFormsHistory()
         {
             var (view, model) = await OpenFormAsync();
@@ -225,7 +224,7 @@ namespace SyroVia.Tests
         }
 
         /// <summary>A new control's value: formulas read radio buttons as booleans, like check boxes.</summary>
-        [Theory(Skip = SignedInApp.SecondSignIn)]
+        [Theory]
         [InlineData(XControlType.RadioButton, false)]
         [InlineData(XControlType.CheckBox, false)]
         [InlineData(XControlType.Rating, 0)]

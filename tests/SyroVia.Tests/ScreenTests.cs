@@ -23,7 +23,6 @@ namespace SyroVia.Tests
     [Collection(nameof(CommsServerFixture))]
     public sealed class ScreenTests : IDisposable
     {
-        internal const string SecondSignIn = "Passes alone; in the whole run a device signed in after an earlier one in the same test process fails its sign-in (state carried between app starts)";
 
         readonly CommsServerFixture server;
         readonly StartedApp app;
@@ -32,30 +31,10 @@ namespace SyroVia.Tests
         {
             this.server = server;
 
-            // A device starts the app in a new process, whose settings and database are read afresh
-            // from its own storage; here an earlier test's device may have left them in static fields.
-            foreach (var field in new[] { typeof(AppSettings), typeof(SyroVia.Data.Database) }
-                .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                .Where(field => !field.IsLiteral && !field.IsInitOnly))
-            {
-                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            }
-
-            AppSettings.IsFirstActivationAttempt = true;
-
             app = new StartedApp();
         }
 
-        /// <summary>
-        /// The device's process ends with the app, and its comms service with it: here the service
-        /// is told to stop, as the app does, so that it does not go on polling for the next test.
-        /// </summary>
-        public void Dispose()
-        {
-            MessagingCenter.Send(new CommsStopMessage(), Constants.AppMessage.StopComms);
-            app.WaitForAsync(() => app.System.Services.Count, count => count == 0).Wait();
-            app.Dispose();
-        }
+        public void Dispose() => app.Dispose();
 
         Task<Page> ViewAsync() => app.RunAsync<Page>(() => NavigationService.Current.CurrentView);
 
@@ -130,7 +109,7 @@ namespace SyroVia.Tests
             await WaitForViewAsync<ActivationHelpView>();
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task Pin_WrongPinsAreCounted_ThirdAsksToReset_RightPinSignsIn()
         {
             var pin = await ActivateAsync();
@@ -154,16 +133,19 @@ namespace SyroVia.Tests
             Assert.Equal(CommsServerFixture.Pin, AppSettings.Pin);
         }
 
-        [Fact(Skip = "Does not run yet: no record resolves for the signed-in user, so the wait-for-data view never gives way to the main view")]
+        [Fact]
         public async Task SignedIn_WaitsForData_ThenShowsTheMainViewWithItsMenu()
         {
             await SignInAsync();
 
-            var main = await WaitForViewAsync<MainView>();
+            // The main view holds the menu, and the user's record opens in it on its default form.
+            await WaitForViewAsync<FormView>();
+            var main = Assert.IsType<MainView>(await app.RunAsync(() => Application.Current.MainPage));
             Assert.True(((MainViewModel)main.BindingContext).IsLoggedIn);
+            Assert.Equal(1001, SessionStateManager.Current.CurrentRecord.ServerRecordIndexId);
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task Diagnostics_TenTapsOnTheWaitScreen_OpenItWithTheDeviceFigures()
         {
             await SignInAsync();
@@ -181,7 +163,7 @@ namespace SyroVia.Tests
             Assert.Contains(items, item => item.Header == AppResources.CurrentUser && item.Detail == SessionStateManager.Current.CurrentUserName);
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task ServerReset_ForceShutdown_ShowsTheErrorView_ContinueDeactivates()
         {
             await SignInAsync();
@@ -194,7 +176,7 @@ namespace SyroVia.Tests
             Assert.Equal(string.Empty, AppSettings.ActivationToken);
         }
 
-        [Fact(Skip = SecondSignIn)]
+        [Fact]
         public async Task Update_ServerMinimumVersionAboveTheApps_ShowsTheUpdatePrompt()
         {
             var customer = server.State.Customers.Single();
@@ -208,7 +190,8 @@ namespace SyroVia.Tests
             try
             {
                 // The comms cycle fails and the update prompt the plain code shows is the update popup.
-                Assert.IsType<UpdatePopup>(await app.WaitForAsync(() => NavigationExtensions.PopupStack.LastOrDefault(), popup => popup is UpdatePopup));
+                var update = Assert.IsType<UpdatePopup>(await app.WaitForAsync(() => NavigationExtensions.PopupStack.LastOrDefault(), popup => popup is UpdatePopup));
+                await app.RunAsync(() => update.Dismiss(null));
             }
             finally
             {

@@ -40,6 +40,19 @@ namespace SyroVia.Tests
             // The app keeps its folders and database for the life of its process, so every start in
             // this process uses one data directory, emptied first: a new device.
             new Database().Destroy();
+            // Settings and the database are read afresh from storage by a new process; here an
+            // earlier start may have left them in static fields.
+            foreach (var field in new[] { typeof(SyroVia.AppSettings), typeof(Database) }
+                .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                .Where(field => !field.IsLiteral && !field.IsInitOnly))
+            {
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            }
+
+            SyroVia.AppSettings.IsFirstActivationAttempt = true;
+            // Nor does a new process hear the subscribers of earlier ones.
+            typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+
             if (Directory.Exists(DeviceDirectory))
             {
                 foreach (var file in Directory.GetFiles(DeviceDirectory, "*", SearchOption.AllDirectories))
@@ -67,11 +80,11 @@ namespace SyroVia.Tests
 
         public Task<T> RunAsync<T>(Func<T> function) => System.MainThread.RunAsync(function);
 
-        /// <summary>Reads on the main thread until the condition holds, for at most 20 seconds.</summary>
+        /// <summary>Reads on the main thread until the condition holds, for at most a minute: comms poll every 20 seconds while data comes.</summary>
         public async Task<T> WaitForAsync<T>(Func<T> read, Func<T, bool> condition)
         {
             T value = default;
-            for (var started = DateTime.UtcNow; DateTime.UtcNow - started < TimeSpan.FromSeconds(20); await Task.Delay(100))
+            for (var started = DateTime.UtcNow; DateTime.UtcNow - started < TimeSpan.FromSeconds(60); await Task.Delay(100))
             {
                 Assert.Null(System.MainThread.Crash);
                 value = await RunAsync(read);
@@ -84,7 +97,16 @@ namespace SyroVia.Tests
             return value;
         }
 
-        public void Dispose() => System.Stop();
+        /// <summary>
+        /// The device's process ends with the app, and its comms service with it: here the service
+        /// is told to stop, as the app does, so that it does not go on polling for the next start.
+        /// </summary>
+        public void Dispose()
+        {
+            MessagingCenter.Send(new CommsStopMessage(), Constants.AppMessage.StopComms);
+            WaitForAsync(() => System.Services.Count, count => count == 0).Wait();
+            System.Stop();
+        }
     }
 
     /// <summary>
