@@ -12,6 +12,7 @@ using SyroVia.ViewModels;
 using SyroVia.Views;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace SyroVia.Tests
@@ -34,7 +35,13 @@ namespace SyroVia.Tests
             app = new StartedApp();
         }
 
-        public void Dispose() => app.Dispose();
+        Action restore;
+
+        public void Dispose()
+        {
+            app.Dispose();
+            restore?.Invoke();
+        }
 
         Task<Page> ViewAsync() => app.RunAsync<Page>(() => NavigationService.Current.CurrentView);
 
@@ -74,6 +81,67 @@ namespace SyroVia.Tests
         {
             await TypeAsync(await ActivateAsync(), CommsServerFixture.Pin);
             await WaitForViewAsync<WaitForDataView>();
+        }
+
+        /// <summary>Signs in and waits for the record's form, laid out on the stand-in screen, on the main view with its menu.</summary>
+        async Task SignInToTheFormAsync()
+        {
+            await SignInAsync();
+            var form = await WaitForViewAsync<FormView>();
+            await app.RunAsync(() => form.Layout(new Rectangle(0, 0, AppSettings.ScreenWidth, AppSettings.ScreenHeight)));
+            await app.WaitForAsync(() => SessionStateManager.Current.CurrentForm, current => current != null);
+        }
+
+        /// <summary>Opens the main view's menu as the user swipes it in.</summary>
+        async Task<MenuViewModel> OpenMenuAsync()
+        {
+            var main = Assert.IsType<MainView>(await app.RunAsync(() => Application.Current.MainPage));
+            await app.RunAsync(() => main.IsPresented = true);
+            var menu = (MenuViewModel)main.Flyout.BindingContext;
+            await app.WaitForAsync(() => menu.MenuSections, sections => sections != null);
+            return menu;
+        }
+
+        /// <summary>Taps the menu's item of that title.</summary>
+        async Task ChooseAsync(string title)
+        {
+            var menu = await OpenMenuAsync();
+            await app.RunAsync(() => menu.SelectedMenuItem = menu.MenuSections.SelectMany(section => section).Single(item => item.Title == title));
+        }
+
+        async Task<SettingsPageViewModel> OpenSettingsAsync()
+        {
+            await ChooseAsync(AppResources.Settings);
+            return (SettingsPageViewModel)(await WaitForViewAsync<SettingsPage>()).BindingContext;
+        }
+
+        /// <summary>Sets a configuration on the server, under its lock, until the test ends.</summary>
+        void Configure(Dalrinor.Protobuf.XKey key, string value)
+        {
+            var configuration = server.State.Configurations.Single(item => item.Key == key);
+            string seeded = configuration.Value;
+            lock (server.State)
+            {
+                configuration.Value = value;
+            }
+
+            restore += () =>
+            {
+                lock (server.State)
+                {
+                    configuration.Value = seeded;
+                }
+            };
+        }
+
+        /// <summary>
+        /// Adding records is switched off: with it on, the menu stops at the query of
+        /// FeatureRepository.CanAsync, which names tables and columns the database does not have.
+        /// </summary>
+        async Task SignInWithTheMenuAsync()
+        {
+            Configure(Dalrinor.Protobuf.XKey.ShowAddNewRecord, "false");
+            await SignInToTheFormAsync();
         }
 
         /// <summary>The server's record of this device, changed under its lock.</summary>
@@ -200,6 +268,77 @@ namespace SyroVia.Tests
                     customer.MinimumVersion = minimumVersion;
                 }
             }
+        }
+
+        [Fact]
+        public async Task Menu_OpensSettings_AndLogsOutToThePin()
+        {
+            await SignInWithTheMenuAsync();
+
+            await OpenSettingsAsync();
+            await ChooseAsync(AppResources.Logout);
+            await WaitForViewAsync<PinView>();
+            Assert.Equal(SessionState.WaitingForPin, SessionStateManager.Current.SessionState);
+        }
+
+        [Fact]
+        public async Task Settings_LogoutImmediately_IsKeptAcrossARestart()
+        {
+            await SignInWithTheMenuAsync();
+            var settings = await OpenSettingsAsync();
+            Assert.False(settings.LogoutImmediately);
+            await app.RunAsync(() => settings.LogoutImmediately = true);
+            // Leaving the page keeps the switch.
+            await RunAsync(settings.DoneCommand);
+            await WaitForViewAsync<FormView>();
+            await app.WaitForAsync(() => AppSettings.GetLogoutImmediatelyAsync().Result, on => on);
+
+            // A new process finds its settings again through the instance id in files/appsettings.json.
+            typeof(AppSettings).GetField("AppInstanceId", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Guid.Empty);
+            await AppSettings.InitialiseAsync();
+            Assert.True((await OpenSettingsAsync()).LogoutImmediately);
+        }
+
+        [Fact]
+        public async Task Settings_RefreshDevice_DownloadsTheDataAgain_DeactivateGoesBackToWelcome()
+        {
+            await SignInWithTheMenuAsync();
+            var settings = await OpenSettingsAsync();
+            await RunAsync(settings.RefreshDeviceCommand);
+            var question = Assert.IsType<QuestionPopup>(await app.WaitForAsync(() => NavigationExtensions.PopupStack.LastOrDefault(), popup => popup != null));
+            await app.RunAsync(() => question.Dismiss(true));
+
+            await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state != DataState.Ready);
+            Assert.Equal(DataState.Ready, await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state == DataState.Ready));
+
+            // The settings stay on screen; the user confirms on the action sheet.
+            FormsAppCompatActivity.AnswerActionSheet = sheet => sheet.Destruction;
+            restore += () => FormsAppCompatActivity.AnswerActionSheet = null;
+            await RunAsync((await ViewModelAsync<SettingsPageViewModel>()).DeactivateCommand);
+            await WaitForViewAsync<WelcomeView>();
+            Assert.Equal(string.Empty, AppSettings.ActivationToken);
+        }
+
+        [Fact]
+        public async Task Inactivity_PastTheTimeout_LogsOut_AndTheNextSignInTakesTheServersTimeout()
+        {
+            Configure(Dalrinor.Protobuf.XKey.InactivityTimeout, "2");
+            await SignInToTheFormAsync();
+
+            // Seconds for minutes, set as the sign-in and the configuration import set them.
+            await app.RunAsync(() =>
+            {
+                ActivityMonitor.Current.UpdateLogoutTimeout(TimeSpan.FromSeconds(3));
+                ActivityMonitor.Current.StartMonitoring(TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(3));
+            });
+            var warning = (InactivityViewModel)((FormView)await ViewAsync()).InactivityView.BindingContext;
+            Assert.True(await app.WaitForAsync(() => warning.IsRunning, running => running));
+
+            var pin = (PinViewModel)(await WaitForViewAsync<PinView>()).BindingContext;
+            await TypeAsync(pin, CommsServerFixture.Pin);
+            await WaitForViewAsync<FormView>();
+            // The configuration downloaded with the data applies from this sign-in.
+            Assert.Equal(TimeSpan.FromMinutes(2), ActivityMonitor.Current.InactivityTimeout);
         }
     }
 }

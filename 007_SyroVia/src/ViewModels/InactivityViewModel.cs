@@ -52,8 +52,8 @@ namespace SyroVia.ViewModels
     }
 
     /// <summary>
-    /// The first value is shown at once and decremented ahead of the first tick; e.g. 00:01:00
-    /// shows 00:01:00, then 00:00:59 after one second.
+    /// The first value is shown at once and decremented ahead of the first tick; e.g. one minute
+    /// shows 1 minutes, 0 seconds, then 0 minutes, 59 seconds after one second.
     /// </summary>
     internal void StartCountdown(TimeSpan timeRemaining)
     {
@@ -61,7 +61,7 @@ namespace SyroVia.ViewModels
       countdown = timeRemaining;
       this.Message = AppResources.InactivityMessage;
       this.ActionMessage = Device.Idiom == TargetIdiom.Desktop ? AppResources.InactivityClickToContinue : AppResources.InactivityTapToContinue;
-      this.TimeRemaining = string.Format(CultureInfo.CurrentCulture, AppResources.InactivityTimeRemaining, countdown.ToString(@"hh\:mm\:ss"));
+      this.TimeRemaining = string.Format(CultureInfo.CurrentCulture, AppResources.InactivityTimeRemaining, (int)countdown.TotalMinutes, countdown.Seconds);
       countdown = countdown.Subtract(TimeSpan.FromSeconds(1));
 
       // This is a way to prevent this timer from running on an App Resume.
@@ -83,7 +83,7 @@ namespace SyroVia.ViewModels
         return false;
       }
 
-      this.TimeRemaining = string.Format(CultureInfo.CurrentCulture, AppResources.InactivityTimeRemaining, countdown.ToString(@"hh\:mm\:ss"));
+      this.TimeRemaining = string.Format(CultureInfo.CurrentCulture, AppResources.InactivityTimeRemaining, (int)countdown.TotalMinutes, countdown.Seconds);
       // Nothing stops the count at zero, so it keeps going below zero until IsRunning is cleared.
       countdown = countdown.Subtract(TimeSpan.FromSeconds(1));
       return true;

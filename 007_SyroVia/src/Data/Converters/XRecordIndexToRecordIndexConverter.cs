@@ -28,6 +28,9 @@ namespace SyroVia.Data.Converters
             var model = new RecordIndex
             {
                 TempRecordIndexId = proto.TempRecordID.ToNullableGuid(),
+                // The server sends this device the signed-in user's records; the record lists
+                // read them under the user's id.
+                OrganizationId = SessionStateManager.Current.CurrentUser?.UserId,
                 ServerRecordIndexId = proto.RecordID.FromProtobuf(),
                 RecordTypeId = proto.RecordTypeID,
                 Surname = proto.Surname,
