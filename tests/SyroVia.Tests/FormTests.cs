@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -11,11 +12,22 @@ using SyroVia.FormControls;
 using SyroVia.FormControls.Charts;
 using SyroVia.FormControls.Controllers;
 using SyroVia.FormControls.Items;
+using SyroVia.FormControls.Media;
 using Syncfusion.XForms.ComboBox;
 using SyroVia.Views;
 using SyroVia.ViewModels;
+using Plugin.Media;
+using Syncfusion.ListView.XForms;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Parsing;
+using SyroVia.Controls.Compass;
+using SyroVia.Localisation;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
+using ZXing;
+using ZXing.Net.Mobile.Forms;
 
 namespace SyroVia.Tests
 {
@@ -43,6 +55,13 @@ namespace SyroVia.Tests
                 Dispose();
                 throw;
             }
+        }
+
+        /// <summary>After a sign-out: the PIN again, and the seed's record chosen as the menu does.</summary>
+        internal void SignInAgain()
+        {
+            Type("PIN", CommsServerFixture.Pin, SessionState.Running);
+            App.RunAsync(() => SessionStateManager.Current.ChangeCurrentRecordAsync(Record, true)).Result.Wait();
         }
 
         /// <summary>Types on the PIN pad that opens next; an earlier one may still be on screen.</summary>
@@ -93,12 +112,15 @@ namespace SyroVia.Tests
 
         public static readonly Guid VisitForm = Guid.Parse("673dc653-3eca-49cd-9d80-f7487006ae22");
 
-        /// <summary>Opens the seed form as the menu does, and lays its page out on the stand-in screen.</summary>
-        async Task<(FormView View, FormViewModel Model)> OpenFormAsync()
+        /// <summary>The seed's second form: a list, a letter, a scanned code and the COMPASS report.</summary>
+        public static readonly Guid ChecksForm = Guid.Parse("9b1f3c52-6d0e-4f7a-a8d2-3c5e7f901234");
+
+        /// <summary>Opens a seed form as the menu does, and lays its page out on the stand-in screen.</summary>
+        async Task<(FormView View, FormViewModel Model)> OpenFormAsync(Guid? form = null)
         {
             var app = signedIn.App;
             var before = await app.RunAsync(() => NavigationService.Current.CurrentView);
-            await (await app.RunAsync(() => NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, VisitForm } })));
+            await (await app.RunAsync(() => NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, form ?? VisitForm } })));
             var view = (FormView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page != before);
             await app.RunAsync(() => view.Layout(new Rectangle(0, 0, AppSettings.ScreenWidth, AppSettings.ScreenHeight)));
             var model = (FormViewModel)view.BindingContext;
@@ -113,6 +135,27 @@ namespace SyroVia.Tests
             RenderState(model).CurrentViewState.Controls.Values.OfType<T>().Single(control => ((IFormControl)control).ControlState.ControlName == name);
 
         static object Value(FormViewModel model, string name) => RenderState(model).GetControlState(name, ControlScope.Root).Value;
+
+        /// <summary>A finger's tap on the first view under <paramref name="root"/> whose tap matches.</summary>
+        Task TapAsync(Element root, Func<TapGestureRecognizer, bool> which) => signedIn.App.RunAsync(() =>
+        {
+            var (view, tap) = Descendants(root).OfType<View>().SelectMany(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Where(which).Select(g => (v, g))).First();
+            tap.SendTapped(view);
+        });
+
+        static IEnumerable<Element> Descendants(Element element) =>
+            new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
+
+        /// <summary>What the platform's layout pass gives a control: its designed size, inner views first.</summary>
+        Task LayOutAsync(View control) => signedIn.App.RunAsync(() =>
+        {
+            foreach (var view in Descendants(control).OfType<View>().Reverse())
+            {
+                view.Layout(new Rectangle(0, 0, control.WidthRequest, control.HeightRequest));
+            }
+        });
+
+        async Task<Page> WaitForViewAsync<T>() => await signedIn.App.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is T);
 
         [Fact]
         public async Task Open_BuildsAControlPerType_ShowingItsStoredValue()
@@ -221,6 +264,186 @@ namespace SyroVia.Tests
             var chart = (ChartController)typeof(ChartControl).GetField("_chartController", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Control<ChartControl>(reopened, "Weights"));
             var points = await app.WaitForAsync(() => chart.SeriesData.SelectMany(series => series.DataItems.Cast<ChartDataItem>()).Select(item => item.YValue).ToList(), values => values.Contains(91));
             Assert.Contains(91d, points);
+        }
+
+        [Fact]
+        public async Task ListView_HasARowPerSavedVisit_BuiltFromItsRowControls()
+        {
+            var app = signedIn.App;
+            var (_, visit) = await OpenFormAsync();
+            string name = "Listed " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            await app.RunAsync(() => Control<TextControl>(visit, "Name").Text = name);
+            await app.RunAsync(() => Control<LinkButtonControl>(visit, "Next").Command.Execute(null));
+            await app.WaitForAsync(() => Database.GetConnection().Table<FormData>().ToListAsync().Result.Any(data => data.DataProto.ToString().Contains(name)), saved => saved);
+
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var list = Control<ListViewControl>(model, "Visits");
+            var items = await app.WaitForAsync(() => list.ItemsList, rows => rows?.Count > 0);
+            // The list view makes each row from its template, bound to the row's saved visit.
+            var names = await app.RunAsync(() => items.Select(item =>
+            {
+                var row = (View)list.FindByName<SfListView>("listView").ItemTemplate.CreateContent();
+                row.BindingContext = item;
+                return RenderState(model).GetControlState("RowName", new ControlScope(list.ControlState.ControlId, item.Id)).Value;
+            }).ToList());
+            Assert.Contains(name, names);
+        }
+
+        [Fact]
+        public async Task LinkButtons_OpenTheLinkedForm_AndSignOut()
+        {
+            var (view, model) = await OpenFormAsync(ChecksForm);
+            var app = signedIn.App;
+
+            await app.RunAsync(() => Control<LinkButtonControl>(model, "ToVisit").Command.Execute(null));
+            var visit = await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page != view);
+            Assert.Equal(VisitForm, await app.WaitForAsync(() => RenderState((FormViewModel)visit.BindingContext).FormId, id => id == VisitForm));
+
+            (view, model) = await OpenFormAsync(ChecksForm);
+            await app.RunAsync(() => Control<LinkButtonControl>(model, "SignOut").Command.Execute(null));
+            Assert.Equal(SessionState.WaitingForPin, await app.WaitForAsync(() => SessionStateManager.Current.SessionState, state => state == SessionState.WaitingForPin));
+            signedIn.SignInAgain();
+        }
+
+        [Fact]
+        public async Task Media_APickedImage_HasAThumbnail_OpensInTheMediaView_AndItsLibraryAlbumListsIt()
+        {
+            var (_, model) = await OpenFormAsync();
+            var app = signedIn.App;
+            string picked = Path.Combine(app.DataDirectory, "picked.png");
+            File.WriteAllBytes(picked, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            CrossMedia.PickedFilePath = picked;
+            FormsAppCompatActivity.AnswerActionSheet = sheet => AppResources.PhotoLibrary;
+            try
+            {
+                // The add tile of the media control, then the photo library in its choice.
+                var photos = Control<MediaControl>(model, "Photos");
+                await LayOutAsync(photos);
+                await TapAsync(photos, tap => Equals(tap.CommandParameter, -1));
+                var image = await app.WaitForAsync(() => photos.ControlState.MediaItems.FirstOrDefault(item => item != MediaItem.EmptyMediaItem), item => item != null);
+                var thumbnail = (StreamImageSource)await app.WaitForAsync(() => image.ThumbnailSource?.Value, source => source != null);
+                using (var shown = await thumbnail.Stream(System.Threading.CancellationToken.None))
+                {
+                    Assert.True(shown.ReadByte() >= 0);
+                }
+
+                // The library control's add button: the item joins its album.
+                var library = Control<MediaLibraryControl>(model, "DevicePhotos");
+                await app.RunAsync(() => library.AddTapCommand.Execute(null));
+                var listed = await app.WaitForAsync(() => library.MediaItems.FirstOrDefault(item => item != MediaItem.EmptyMediaItem), item => item != null);
+                Assert.Same(((MediaFileItemsController)library.ItemsController).MediaAlbum, listed.Album);
+
+                // The thumbnail's tap opens the media view.
+                await TapAsync(photos, tap => Equals(tap.CommandParameter, 0));
+                var media = (MediaViewModel)(await WaitForViewAsync<MediaView>()).BindingContext;
+                await app.RunAsync(() => media.DoneCommand.Execute(null));
+            }
+            finally
+            {
+                CrossMedia.PickedFilePath = null;
+                FormsAppCompatActivity.AnswerActionSheet = null;
+            }
+        }
+
+        /// <summary>Fills the COMPASS inputs: age, the scores P2 to P12, procedure, number of procedures, malignancy.</summary>
+        static void FillCompass(FormViewModel model, string procedure)
+        {
+            var values = new Dictionary<string, string>
+            {
+                ["108000000590"] = "70", ["108000000564"] = "2", ["108000000569"] = "1", ["108000000576"] = "1", ["108000000539"] = "1",
+                ["108000000565"] = "1", ["108000000577"] = "1", ["108000000578"] = "1", ["108000000579"] = "2", ["108000000580"] = "1",
+                ["108000000575"] = "1", ["108000000581"] = procedure, ["103950000025"] = "1", ["108000000584"] = "1",
+            };
+            foreach (var value in values)
+            {
+                Control<TextControl>(model, CompassInputs.cßInputs + value.Key).Text = value.Value;
+            }
+        }
+
+        [Fact]
+        public async Task Compass_CompleteInputs_WriteTheRisks_AndAddTheReport()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var app = signedIn.App;
+            var compass = Control<CompassControl>(model, "Risk");
+
+            await app.RunAsync(() => FillCompass(model, "22"));
+            await app.RunAsync(() => compass.FindByName<Button>("CompassButton").Command.Execute(null));
+
+            var report = await app.WaitForAsync(() => compass.ControlState.MediaItems.FirstOrDefault(), item => item != null);
+            Assert.True(report.IsPdf);
+            Assert.True(new PdfLoadedDocument(report.SourceStream).Pages.Count > 0);
+            Assert.Matches(@"^\d+(\.\d+)?%$", Value(model, "108000000657")?.ToString());
+            Assert.Matches(@"^\d+(\.\d+)?%$", Value(model, "108000000524")?.ToString());
+            Assert.Null(Value(model, "108000000534"));
+            // The report opens in the media view.
+            var media = await WaitForViewAsync<MediaView>();
+            await app.RunAsync(() => ((MediaViewModel)media.BindingContext).DoneCommand.Execute(null));
+        }
+
+        [Fact]
+        public async Task Compass_AProcedureOutOfRange_ShowsTheValidationError()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var app = signedIn.App;
+            var compass = Control<CompassControl>(model, "Risk");
+
+            await app.RunAsync(() => FillCompass(model, "999"));
+            await app.RunAsync(() => compass.FindByName<Button>("CompassButton").Command.Execute(null));
+
+            Assert.Equal(CompassInputs.cscInputProcedure, await app.WaitForAsync(() => Value(model, "108000000534"), error => error != null));
+            Assert.Null(Value(model, "108000000657"));
+            Assert.Empty(compass.ControlState.MediaItems);
+        }
+
+        [Fact]
+        public async Task Kardia_APdfAddedToTheMediaControl_FillsTheClaimTargets()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var app = signedIn.App;
+            string letter = Path.Combine(app.DataDirectory, "kardia.pdf");
+            var document = new PdfDocument();
+            var page = document.Pages.Add();
+            var font = new PdfStandardFont(PdfFontFamily.Helvetica, 12);
+            string[] lines = { "Kardia booking", "Date: 14/12/2026", "Booking number: KB-20417", "Telephone: 01632 960123", "Printed: 14/12/2026" };
+            for (int line = 0; line < lines.Length; line++)
+            {
+                page.Graphics.DrawString(lines[line], font, PdfBrushes.Black, new Syncfusion.Drawing.PointF(0, line * 20));
+            }
+
+            using (var file = File.Create(letter))
+            {
+                document.Save(file);
+            }
+
+            CrossMedia.PickedFilePath = letter;
+            try
+            {
+                var letterControl = Control<MediaControl>(model, "Letter");
+                await LayOutAsync(letterControl);
+                await TapAsync(letterControl, tap => Equals(tap.CommandParameter, -1));
+                Assert.StartsWith("14/12/2026", (await app.WaitForAsync(() => Value(model, "BookedOn")?.ToString(), value => !string.IsNullOrEmpty(value))).Trim());
+                Assert.StartsWith("KB-20417", Value(model, "Booking")?.ToString().Trim());
+                Assert.StartsWith("01632 960123", Value(model, "Phone")?.ToString().Trim());
+            }
+            finally
+            {
+                CrossMedia.PickedFilePath = null;
+            }
+        }
+
+        [Fact]
+        public async Task Scan_ACodeTheScannerSees_LandsInItsControl()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var app = signedIn.App;
+
+            await TapAsync(Control<BarcodeScanContainer>(model, "Code"), tap => true);
+            var scanner = (await WaitForViewAsync<BarcodeScanView>()).FindByName<ZXingScannerView>("scannerView");
+            var code = new BarcodeWriterPixelData { Format = BarcodeFormat.QR_CODE, Options = { Width = 120, Height = 120 } }.Write("SV-4711");
+            await app.RunAsync(() => scanner.AnalyzeFrame(new RGBLuminanceSource(code.Pixels, code.Width, code.Height, RGBLuminanceSource.BitmapFormat.BGRA32)));
+
+            Assert.Equal("SV-4711", await app.WaitForAsync(() => Value(model, "Code"), value => value != null));
         }
 
         /// <summary>A new control's value: formulas read radio buttons as booleans, like check boxes.</summary>

@@ -468,7 +468,7 @@ namespace SyroVia.FormControls
             }
             // The source opens a fresh read of the stored file on each call rather than holding
             // the disposed input stream.
-            clone.SetSource(Path.GetFileName(localFilePath), () => File.OpenRead(localFilePath), getThumbnail, 0);
+            clone.SetSource(Path.GetFileName(localFilePath), () => fileRepository.GetFileStreamDirect(localFilePath), getThumbnail, 0);
             return clone;
         }
 
@@ -520,7 +520,7 @@ namespace SyroVia.FormControls
             var clone = mediaItem.Clone();
             clone.FileId = fileId;
             clone.FilePath = localFilePath;
-            clone.SetSource(Path.GetFileName(localFilePath), () => File.OpenRead(localFilePath), getThumbnail, 0);
+            clone.SetSource(Path.GetFileName(localFilePath), () => fileRepository.GetFileStreamDirect(localFilePath), getThumbnail, 0);
 
             return clone;
         }

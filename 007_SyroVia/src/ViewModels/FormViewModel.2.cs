@@ -245,11 +245,11 @@ namespace SyroVia.ViewModels
                         result = await NavigationService.Current.ShowAsync<Views.MediaView, MediaViewResult>(
                              new Dictionary<string, object>
                              {
-                                 { nameof(mediaItems), mediaItems },
+                                 { MediaViewModel.ArgumentNames.MediaItems, mediaItems },
                                  { nameof(e.Index), e.Index },
-                                 { nameof(IMediaContainer.AllowDeletion), !this.IsReadOnly && mediaContainer != null
+                                 { MediaViewModel.ArgumentNames.ShowDeleteButton, !this.IsReadOnly && mediaContainer != null
                                     ? mediaContainer.AllowDeletion : false },
-                                 { nameof(e.ShowMetadata), e.ShowMetadata },
+                                 { MediaViewModel.ArgumentNames.ShowMetadataView, e.ShowMetadata },
                                  { "BackgroundColor", FormBackgroundColor }
                              }, true);
                     }

@@ -115,7 +115,10 @@ namespace SyroVia.ViewModels
 
                     ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _renderState.FormId));
 
-                    await LinkButtonLogoutAsync();
+                    if (await LinkButtonLogoutAsync())
+                    {
+                        await SessionStateManager.Current.LogoutAsync(false);
+                    }
                     break;
 
                 case ActionType.ShowMenu:
