@@ -345,6 +345,30 @@ namespace SyroVia.Tests
             }
         }
 
+        [Fact]
+        public async Task Groups_ListTheRecordsGroups_AndATapPicksThemInTheItemSelectionView()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var app = signedIn.App;
+            var groups = Control<GroupControl>(model, "Groups");
+            var items = await app.WaitForAsync(() => groups.ControlState.Items, list => list?.Count > 0);
+            Assert.Equal("Ward A", Assert.Single(items, item => item.IsSelected).Display);
+            Assert.Equal("Ward A", groups.Text);
+
+            // The tap opens the item selection view; the user unticks the record's group and is done.
+            await TapAsync(groups, tap => true);
+            var selection = (ItemSelectionViewModel)(await WaitForViewAsync<ItemSelectionView>()).BindingContext;
+            await app.RunAsync(() =>
+            {
+                Assert.Single(selection.DisplayedItems).IsSelected = false;
+                selection.DoneCommand.Execute(null);
+            });
+
+            Assert.Equal(AppResources.PleaseSelect, await app.WaitForAsync(() => groups.Text, text => text != "Ward A"));
+            Assert.DoesNotContain(groups.ControlState.Items, item => item.IsSelected);
+            Assert.True(groups.ControlState.IsDirty);
+        }
+
         /// <summary>Fills the COMPASS inputs: age, the scores P2 to P12, procedure, number of procedures, malignancy.</summary>
         static void FillCompass(FormViewModel model, string procedure)
         {

@@ -282,6 +282,26 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Menu_SearchesRecordsByText_AndSwitchesToTheChosenOne()
+        {
+            await SignInWithTheMenuAsync();
+            var form = await ViewAsync();
+            var menu = await OpenMenuAsync();
+            await app.WaitForAsync(() => menu.CanSelectRecord, can => can);
+
+            // Tapping the header opens the record list, then the user types in its search bar.
+            await RunAsync(menu.ToggleRecordSelectionCommand);
+            var all = await app.WaitForAsync(() => menu.Records, records => records != null);
+            await app.RunAsync(() => menu.SearchText = "bak");
+            var found = Assert.Single(await app.WaitForAsync(() => menu.Records, records => records != all));
+            Assert.Equal(1002, found.ServerRecordIndexId);
+
+            await app.RunAsync(() => menu.SearchSelectedRecord = found);
+            Assert.Equal(1002, await app.WaitForAsync(() => SessionStateManager.Current.CurrentRecord?.ServerRecordIndexId, id => id == 1002));
+            Assert.NotSame(form, Assert.IsType<FormView>(await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is FormView && view != form)));
+        }
+
+        [Fact]
         public async Task Settings_LogoutImmediately_IsKeptAcrossARestart()
         {
             await SignInWithTheMenuAsync();

@@ -816,6 +816,14 @@ namespace SyroVia.ViewModels
                         await SessionStateManager.Current.ChangeCurrentRecordAsync(record.RecordIndex, true);
                         await LoadMenuAsync();
                         CurrentRecord = record;
+
+                        // The form on screen was built for the record before, so it opens again
+                        // for this one and the menu closes on it.
+                        await NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object>
+                        {
+                            { FormViewModel.ArgumentNames.FormId, SessionStateManager.Current.CurrentForm.FormId },
+                        });
+                        ToggleMenuEvent?.Invoke(this, new(false));
                     }
                     else if (record.LoadedState == RecordLoadedState.Light)
                     {

@@ -20,6 +20,11 @@ namespace SyroVia.Data.Updates
                 typeof(RecordGroup), typeof(RecordIndex), typeof(RecordType), typeof(ServerFile), typeof(User),
                 typeof(UserActivity), typeof(UserGroup)).ConfigureAwait(false);
 
+            // GroupRepository's queries name these; the membership tables have no source in this app.
+            await connection.ExecuteAsync("CREATE VIEW IF NOT EXISTS [RecordIndexGroup] AS SELECT RecordIndexId, GroupId FROM [RecordGroup]").ConfigureAwait(false);
+            await connection.ExecuteAsync("CREATE VIEW IF NOT EXISTS [UserGroupMembership] AS SELECT GroupId AS GroupID, UserId AS UserID FROM [UserGroup] WHERE 0").ConfigureAwait(false);
+            await connection.ExecuteAsync("CREATE VIEW IF NOT EXISTS [UserRecordIndexMembership] AS SELECT GroupId AS MembershipID, UserId AS UserID FROM [UserGroup] WHERE 0").ConfigureAwait(false);
+
             await connection.ExecuteAsync("CREATE TABLE IF NOT EXISTS [SystemSettings] ([Name] TEXT PRIMARY KEY NOT NULL, [Value] TEXT)").ConfigureAwait(false);
             await connection.ExecuteAsync("INSERT OR REPLACE INTO [SystemSettings] ([Name], [Value]) VALUES (?, ?)", "X509SelfSignedCertificateKey", string.Empty).ConfigureAwait(false);
             await connection.ExecuteAsync("INSERT OR REPLACE INTO [SystemSettings] ([Name], [Value]) VALUES (?, ?)", "Version", 1).ConfigureAwait(false);
