@@ -69,8 +69,6 @@ namespace SyroVia.Tests
             public void Dispose() => App.Dispose();
         }
 
-        Task<Page> WaitForViewAsync<T>() => app.WaitForAsync(() => (Page)NavigationService.Current.CurrentView, view => view is T);
-
         /// <summary>The view model of the view on screen, once it is a T (comms cycles may take a minute).</summary>
         async Task<T> ViewModelAsync<T>() where T : class
         {
@@ -127,7 +125,7 @@ namespace SyroVia.Tests
         public async Task B_Job3_SignIn_DownloadsTheUsersData_AndShowsTheMainView()
         {
             await TypeAsync((await ViewModelAsync<PinViewModel>()).KeyPressCommand, CommsServerFixture.Pin);
-            await WaitForViewAsync<MainView>();
+            await app.WaitForViewAsync<MainView>();
             await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state == DataState.Ready);
 
             Assert.Equal(Guid.Parse("5b48c107-93c3-42f9-889b-e20404491760"), SessionStateManager.Current.CurrentUser.UserId);

@@ -122,7 +122,7 @@ namespace SyroVia.Tests
             var before = await app.RunAsync(() => NavigationService.Current.CurrentView);
             await (await app.RunAsync(() => NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, form ?? VisitForm } })));
             var view = (FormView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page != before);
-            await app.RunAsync(() => view.Layout(new Rectangle(0, 0, AppSettings.ScreenWidth, AppSettings.ScreenHeight)));
+            await app.LayOutAsync(view);
             var model = (FormViewModel)view.BindingContext;
             await app.WaitForAsync(() => RenderState(model).CurrentViewState.Controls.Count, count => count > 0);
             return (view, model);
@@ -154,8 +154,6 @@ namespace SyroVia.Tests
                 view.Layout(new Rectangle(0, 0, control.WidthRequest, control.HeightRequest));
             }
         });
-
-        async Task<Page> WaitForViewAsync<T>() => await signedIn.App.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is T);
 
         [Fact]
         public async Task Open_BuildsAControlPerType_ShowingItsStoredValue()
@@ -242,7 +240,7 @@ namespace SyroVia.Tests
             // The history entry opens the saved data in the form.
             await (await app.RunAsync(() => NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, VisitForm }, { FormViewModel.ArgumentNames.FormDataId, saved.FormDataId } })));
             var history = (FormView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page.BindingContext != model);
-            await app.RunAsync(() => history.Layout(new Rectangle(0, 0, AppSettings.ScreenWidth, AppSettings.ScreenHeight)));
+            await app.LayOutAsync(history);
             var reopened = (FormViewModel)history.BindingContext;
             Assert.Equal(name, await app.WaitForAsync(() => RenderState(reopened).CurrentViewState.Controls.Count > 0 ? Value(reopened, "Name") : null, value => value != null));
         }
@@ -257,7 +255,7 @@ namespace SyroVia.Tests
             await app.RunAsync(() => Control<NumericTextControl>(model, "Weight").Text = "91");
             await app.RunAsync(() => Control<LinkButtonControl>(model, "Next").Command.Execute(null));
             var next = (FormView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page != view);
-            await app.RunAsync(() => next.Layout(new Rectangle(0, 0, AppSettings.ScreenWidth, AppSettings.ScreenHeight)));
+            await app.LayOutAsync(next);
             var reopened = (FormViewModel)next.BindingContext;
             await app.WaitForAsync(() => RenderState(reopened).CurrentViewState.Controls.Count, count => count > 0);
 
@@ -335,7 +333,7 @@ namespace SyroVia.Tests
 
                 // The thumbnail's tap opens the media view.
                 await TapAsync(photos, tap => Equals(tap.CommandParameter, 0));
-                var media = (MediaViewModel)(await WaitForViewAsync<MediaView>()).BindingContext;
+                var media = (MediaViewModel)(await signedIn.App.WaitForViewAsync<MediaView>()).BindingContext;
                 await app.RunAsync(() => media.DoneCommand.Execute(null));
             }
             finally
@@ -357,7 +355,7 @@ namespace SyroVia.Tests
 
             // The tap opens the item selection view; the user unticks the record's group and is done.
             await TapAsync(groups, tap => true);
-            var selection = (ItemSelectionViewModel)(await WaitForViewAsync<ItemSelectionView>()).BindingContext;
+            var selection = (ItemSelectionViewModel)(await signedIn.App.WaitForViewAsync<ItemSelectionView>()).BindingContext;
             await app.RunAsync(() =>
             {
                 Assert.Single(selection.DisplayedItems).IsSelected = false;
@@ -401,7 +399,7 @@ namespace SyroVia.Tests
             Assert.Matches(@"^\d+(\.\d+)?%$", Value(model, "108000000524")?.ToString());
             Assert.Null(Value(model, "108000000534"));
             // The report opens in the media view.
-            var media = await WaitForViewAsync<MediaView>();
+            var media = await signedIn.App.WaitForViewAsync<MediaView>();
             await app.RunAsync(() => ((MediaViewModel)media.BindingContext).DoneCommand.Execute(null));
         }
 
@@ -463,7 +461,7 @@ namespace SyroVia.Tests
             var app = signedIn.App;
 
             await TapAsync(Control<BarcodeScanContainer>(model, "Code"), tap => true);
-            var scanner = (await WaitForViewAsync<BarcodeScanView>()).FindByName<ZXingScannerView>("scannerView");
+            var scanner = (await signedIn.App.WaitForViewAsync<BarcodeScanView>()).FindByName<ZXingScannerView>("scannerView");
             var code = new BarcodeWriterPixelData { Format = BarcodeFormat.QR_CODE, Options = { Width = 120, Height = 120 } }.Write("SV-4711");
             await app.RunAsync(() => scanner.AnalyzeFrame(new RGBLuminanceSource(code.Pixels, code.Width, code.Height, RGBLuminanceSource.BitmapFormat.BGRA32)));
 

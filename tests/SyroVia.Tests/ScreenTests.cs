@@ -50,7 +50,7 @@ namespace SyroVia.Tests
         Task RunAsync(ICommand command, object parameter = null) => app.RunAsync(() => command.Execute(parameter));
 
         async Task<TView> WaitForViewAsync<TView>() where TView : Page =>
-            Assert.IsType<TView>(await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is TView));
+            Assert.IsType<TView>(await app.WaitForViewAsync<TView>());
 
         /// <summary>Types on the PIN pad and waits for the view to take the entry.</summary>
         async Task TypeAsync(PinViewModel pin, string digits)
@@ -88,7 +88,7 @@ namespace SyroVia.Tests
         {
             await SignInAsync();
             var form = await WaitForViewAsync<FormView>();
-            await app.RunAsync(() => form.Layout(new Rectangle(0, 0, AppSettings.ScreenWidth, AppSettings.ScreenHeight)));
+            await app.LayOutAsync(form);
             await app.WaitForAsync(() => SessionStateManager.Current.CurrentForm, current => current != null);
         }
 

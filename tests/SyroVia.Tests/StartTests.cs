@@ -97,6 +97,12 @@ namespace SyroVia.Tests
             return value;
         }
 
+        /// <summary>Waits for a view of that type on top of the navigation; gives what is on top then.</summary>
+        public Task<Page> WaitForViewAsync<TView>() => WaitForAsync(() => (Page)NavigationService.Current.CurrentView, view => view is TView);
+
+        /// <summary>Lays the page out on the stand-in screen, as the renderer's layout pass would.</summary>
+        public Task LayOutAsync(Page page) => RunAsync(() => page.Layout(new Rectangle(0, 0, SyroVia.AppSettings.ScreenWidth, SyroVia.AppSettings.ScreenHeight)));
+
         /// <summary>
         /// The device's process ends with the app, and its comms service with it: here the service
         /// is told to stop, as the app does, so that it does not go on polling for the next start.
