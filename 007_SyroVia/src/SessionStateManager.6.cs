@@ -204,9 +204,15 @@ namespace SyroVia
                                     RecordNotifier.RemovePendingServerRecordIndexId(recordIndex.ServerRecordIndexId.Value);
                                 }
                             }
-                            // Unless the current record is fully loaded, the current view is
-                            // rebuilt so it does not show the deleted record.
-                            if (CurrentRecord?.LoadedState != RecordLoadedState.Full)
+                            // The current record's removal returns to the landing view on a new
+                            // main view; otherwise, unless the current record is fully loaded, the
+                            // current view is rebuilt so it does not show the deleted record.
+                            if (message.ItemId == CurrentRecord?.RecordIndexId)
+                            {
+                                ThreadHelper.RunOnMainThread(InitialiseMainView);
+                                OnCurrentRecordRemoved();
+                            }
+                            else if (CurrentRecord?.LoadedState != RecordLoadedState.Full)
                             {
                                 ThreadHelper.RunOnMainThread(() => InitialiseSessionState(true));
                             }

@@ -478,7 +478,7 @@ namespace SyroVia
             }
             else
             {
-                AppSettings.ServerRecordIndexId = newRecord.RecordIndexId;
+                AppSettings.ServerRecordIndexId = newRecord.ServerRecordIndexId;
             }
 
             await repo.UpdateAsync(CurrentRecord).ConfigureAwait(false);

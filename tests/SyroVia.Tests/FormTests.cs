@@ -171,8 +171,14 @@ namespace SyroVia.Tests
             Assert.Equal(designed.OrderBy(id => id), built.Keys.Where(id => built[id] != null).OrderBy(id => id));
             Assert.Equal(design.Views[0].Controls.Select(control => control.ControlType).Distinct().Count(), built.Values.Select(control => control.GetType()).Distinct().Count() + 1);
             Assert.Same(view, NavigationService.Current.CurrentView);
-            // The image control shows the seed's stored image; the drop-down lists its design items.
+            // The image control shows the seed's stored image, read decrypted; the drop-down lists its design items.
             Assert.Equal("0827175CC7EEF1BF6BF5B776F60A92DA585F3B98.svg", Value(model, "Logo"));
+            var logo = Control<ImageControl>(model, "Logo").FindByName<SyroVia.Controls.ImageView>("StackImage");
+            var image = (StreamImageSource)await signedIn.App.WaitForAsync(() => logo.Source, source => source != null);
+            using (var content = new StreamReader(await image.Stream(default)))
+            {
+                Assert.StartsWith("<svg", await content.ReadToEndAsync());
+            }
             Assert.Equal(new[] { "Better", "Same", "Worse" }, Control<DropdownControl>(model, "Outcome").ItemsList.Select(item => item.Display));
         }
 
@@ -233,6 +239,8 @@ namespace SyroVia.Tests
                 () => Database.GetConnection().Table<FormData>().ToListAsync().Result.FirstOrDefault(data => data.RecordIndexId == signedIn.Record.RecordIndexId && data.DataProto.ToString().Contains(name)),
                 data => data != null);
             Assert.NotNull(saved);
+            // The saved record is the one the device keeps as the server's (Home goes back to it).
+            Assert.Equal(1001, AppSettings.ServerRecordIndexId);
             var uploaded = await app.WaitForAsync(() => { lock (server) { return server.FormData.Skip(onServer).FirstOrDefault(data => data.ToString().Contains(name)); } }, data => data != null);
             Assert.NotNull(uploaded);
             Assert.Equal(1001, uploaded.RecordID);
@@ -288,7 +296,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task LinkButtons_OpenTheLinkedForm_AndSignOut()
+        public async Task LinkButtons_OpenTheLinkedForm_StartANewRecord_AndSignOut()
         {
             var (view, model) = await OpenFormAsync(ChecksForm);
             var app = signedIn.App;
@@ -296,6 +304,16 @@ namespace SyroVia.Tests
             await app.RunAsync(() => Control<LinkButtonControl>(model, "ToVisit").Command.Execute(null));
             var visit = await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page != view);
             Assert.Equal(VisitForm, await app.WaitForAsync(() => RenderState((FormViewModel)visit.BindingContext).FormId, id => id == VisitForm));
+
+            // The new-record button starts a record of the type its link names, as the current one; signing in again below chooses the seed's record.
+            (view, model) = await OpenFormAsync(ChecksForm);
+            await app.RunAsync(() => Control<LinkButtonControl>(model, "NewRecord").Command.Execute(null));
+            var current = await app.WaitForAsync(() => SessionStateManager.Current.CurrentRecord, record => record.RecordIndexId != signedIn.Record.RecordIndexId && AppSettings.RecordIndexId == record.RecordIndexId);
+            var added = await new RecordIndexRepository().LoadAsync(current.RecordIndexId);
+            Assert.NotEqual(signedIn.Record.RecordIndexId, added.RecordIndexId);
+            Assert.Equal(AppSettings.RecordIndexId, added.RecordIndexId);
+            Assert.Equal(1, added.RecordTypeId);
+            Assert.NotNull(added.TempRecordIndexId);
 
             (view, model) = await OpenFormAsync(ChecksForm);
             await app.RunAsync(() => Control<LinkButtonControl>(model, "SignOut").Command.Execute(null));

@@ -1,6 +1,7 @@
 extern alias Server;
 
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -282,7 +283,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task Menu_SearchesRecordsByText_AndSwitchesToTheChosenOne()
+        public async Task Menu_SearchesRecordsByText_SwitchesToTheChosenOne_AndHomeGoesBack()
         {
             await SignInWithTheMenuAsync();
             var form = await ViewAsync();
@@ -299,6 +300,10 @@ namespace SyroVia.Tests
             await app.RunAsync(() => menu.SearchSelectedRecord = found);
             Assert.Equal(1002, await app.WaitForAsync(() => SessionStateManager.Current.CurrentRecord?.ServerRecordIndexId, id => id == 1002));
             Assert.NotSame(form, Assert.IsType<FormView>(await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is FormView && view != form)));
+
+            // Home goes back to the record the server gave the device.
+            await ChooseAsync(AppResources.Home);
+            Assert.Equal(1001, await app.WaitForAsync(() => SessionStateManager.Current.CurrentRecord?.ServerRecordIndexId, id => id == 1001));
         }
 
         [Fact]
@@ -337,6 +342,66 @@ namespace SyroVia.Tests
             await RunAsync((await ViewModelAsync<SettingsPageViewModel>()).DeactivateCommand);
             await WaitForViewAsync<WelcomeView>();
             Assert.Equal(string.Empty, AppSettings.ActivationToken);
+        }
+
+        /// <summary>
+        /// The server takes the user's record out of his groups: the app shows the landing view on a
+        /// new main view, in the state of the records left (none, or several to select one from).
+        /// </summary>
+        [Theory]
+        [InlineData(new[] { 2, 1 }, LandingViewModelState.NoRecordsAndNoCreate)]
+        [InlineData(new[] { 1 }, LandingViewModelState.MultipleRecordsAndNoDefault)]
+        public async Task Landing_TheCurrentRecordRemovedOnTheServer_ShowsTheStateOfTheRecordsLeft(int[] recordGroupIds, LandingViewModelState expected)
+        {
+            int records = 2;
+            if (expected == LandingViewModelState.MultipleRecordsAndNoDefault)
+            {
+                records = 3;
+                lock (server.State)
+                {
+                    server.State.Records.Add(new Dalrinor.Protobuf.XRecordIndex { RecordID = 1003, FirstNames = "Casey", Surname = "Cole", Status = 1, RecordTypeID = 1, LastEditBy = "seed", LastEditDate = 638400000000000000 });
+                    server.State.RecordGroups.Add(new Dalrinor.Protobuf.XRecordGroup { RecordGroupID = 3, RecordID = 1003, GroupID = 1, LastEditBy = "seed", LastEditDate = 638400000000000000 });
+                }
+
+                restore += () =>
+                {
+                    lock (server.State)
+                    {
+                        server.State.Records.RemoveAll(record => record.RecordID == 1003);
+                        server.State.RecordGroups.RemoveAll(group => group.RecordGroupID == 3);
+                    }
+                };
+            }
+
+            await SignInWithTheMenuAsync();
+            await app.WaitForAsync(() => new SyroVia.Data.Repositories.RecordIndexRepository().CountAsync().Result, count => count == records);
+            lock (server.State)
+            {
+                var transaction = server.State.NewTransaction(server.State.Customers.Single().CustomerId, false);
+                foreach (int id in recordGroupIds)
+                {
+                    transaction.Entries.Add(new KeyValuePair<string, Google.Protobuf.IMessage>(
+                        Server::CommsServer.Packets.EntryName(Dalrinor.Protobuf.XPacketType.PtRecordGroup, Dalrinor.Protobuf.XAction.Delete, id),
+                        new Dalrinor.Protobuf.XRecordGroup { RecordGroupID = id }));
+                }
+            }
+
+            var landing = (LandingViewModel)(await WaitForViewAsync<LandingView>()).BindingContext;
+            var main = Assert.IsType<MainView>(await app.RunAsync(() => Application.Current.MainPage));
+            Assert.Same(landing, ((NavigationPage)main.Detail).RootPage.BindingContext);
+            Assert.Equal(expected, await app.WaitForAsync(() => landing.State, state => state == expected));
+            Assert.Null(SessionStateManager.Current.CurrentRecord);
+
+            if (landing.ShowMultipleRecordsAndNoDefault)
+            {
+                // Select one opens the menu to choose a record in.
+                await RunAsync(landing.SelectRecordCommand);
+                Assert.True(await app.WaitForAsync(() => main.IsPresented, shown => shown));
+            }
+            else
+            {
+                Assert.True(landing.ShowNoRecordsAndNoCreate);
+            }
         }
 
         [Fact]

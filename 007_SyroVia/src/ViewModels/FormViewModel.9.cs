@@ -3,6 +3,7 @@ using Syncfusion.SfPdfViewer.XForms;
 using Syncfusion.XForms.ComboBox;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -161,12 +162,10 @@ namespace SyroVia.ViewModels
                     break;
 
                 case ActionType.NewRecord:
-#if RECORD_TEMPLATES_OF_ANOTHER_APP_VERSION // TryGetTemplateId and StartNewRecord exist nowhere in this app
                     if (TryGetTemplateId(actionState.ActionContext, out string templateId))
                     {
                         await ThreadHelper.RunOnMainThreadAsync(() => StartNewRecord(templateId));
                     }
-#endif
 
                     break;
 
@@ -212,6 +211,18 @@ namespace SyroVia.ViewModels
                 case ActionType.Unsupported:
                     break;
             }
+        }
+
+        /// <summary>The link of a new-record button names the record type of the new record.</summary>
+        private static bool TryGetTemplateId(string actionContext, out string templateId)
+        {
+            templateId = actionContext;
+            return int.TryParse(actionContext, NumberStyles.Integer, CultureInfo.InvariantCulture, out _);
+        }
+
+        private static Task StartNewRecord(string templateId)
+        {
+            return SessionStateManager.Current.AddRecordAsync(null, int.Parse(templateId, CultureInfo.InvariantCulture));
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace SyroVia.ViewModels
       this.addRecordCommand = new AsyncCommand(this.AddRecordCommand_Executed);
       this.reportErrorCommand = new AsyncCommand(this.ReportErrorCommand_Executed);
       this.selectRecordCommand = new Command(() => MessagingCenter.Send(new ToggleRecordSelectionMessage(true), nameof(ToggleRecordSelectionMessage)));
+      MessagingCenter.Subscribe<LandingViewStateMessage>(this, MessageKeys.LandingViewState, message => this.State = message.State);
     }
 
     public ICommand AddRecordCommand => this.addRecordCommand;

@@ -354,8 +354,9 @@ GROUP BY rg.RecordIndexId ;",
                         LastEditBy = Variables.User_UserEmail_Key
                     };
 
-                    recordIndexId = await recordIndexRepository.CreateAsync(
+                    await recordIndexRepository.CreateAsync(
                         recordIndex).ConfigureAwait(false);
+                    recordIndexId = recordIndex.RecordIndexId;
                 }
                 else recordIndexId = ri.RecordIndexId;
 
