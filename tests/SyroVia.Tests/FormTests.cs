@@ -385,30 +385,36 @@ namespace SyroVia.Tests
             Assert.True(groups.ControlState.IsDirty);
         }
 
-        /// <summary>Fills the COMPASS inputs: age, the scores P2 to P12, procedure, number of procedures, malignancy.</summary>
-        static void FillCompass(FormViewModel model, string procedure)
+        /// <summary>
+        /// Opens the Checks form, fills the COMPASS inputs (age, the scores P2 to P12, procedure, number of procedures,
+        /// malignancy) and taps the COMPASS button.
+        /// </summary>
+        async Task<(FormViewModel Model, CompassControl Compass)> RunCompassAsync(string procedure)
         {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var compass = Control<CompassControl>(model, "Risk");
             var values = new Dictionary<string, string>
             {
                 ["108000000590"] = "70", ["108000000564"] = "2", ["108000000569"] = "1", ["108000000576"] = "1", ["108000000539"] = "1",
                 ["108000000565"] = "1", ["108000000577"] = "1", ["108000000578"] = "1", ["108000000579"] = "2", ["108000000580"] = "1",
                 ["108000000575"] = "1", ["108000000581"] = procedure, ["103950000025"] = "1", ["108000000584"] = "1",
             };
-            foreach (var value in values)
+            await signedIn.App.RunAsync(() =>
             {
-                Control<TextControl>(model, CompassInputs.cßInputs + value.Key).Text = value.Value;
-            }
+                foreach (var value in values)
+                {
+                    Control<TextControl>(model, CompassInputs.cßInputs + value.Key).Text = value.Value;
+                }
+            });
+            await signedIn.App.RunAsync(() => compass.FindByName<Button>("CompassButton").Command.Execute(null));
+            return (model, compass);
         }
 
         [Fact]
         public async Task Compass_CompleteInputs_WriteTheRisks_AndAddTheReport()
         {
-            var (_, model) = await OpenFormAsync(ChecksForm);
+            var (model, compass) = await RunCompassAsync("22");
             var app = signedIn.App;
-            var compass = Control<CompassControl>(model, "Risk");
-
-            await app.RunAsync(() => FillCompass(model, "22"));
-            await app.RunAsync(() => compass.FindByName<Button>("CompassButton").Command.Execute(null));
 
             var report = await app.WaitForAsync(() => compass.ControlState.MediaItems.FirstOrDefault(), item => item != null);
             Assert.True(report.IsPdf);
@@ -424,14 +430,9 @@ namespace SyroVia.Tests
         [Fact]
         public async Task Compass_AProcedureOutOfRange_ShowsTheValidationError()
         {
-            var (_, model) = await OpenFormAsync(ChecksForm);
-            var app = signedIn.App;
-            var compass = Control<CompassControl>(model, "Risk");
+            var (model, compass) = await RunCompassAsync("999");
 
-            await app.RunAsync(() => FillCompass(model, "999"));
-            await app.RunAsync(() => compass.FindByName<Button>("CompassButton").Command.Execute(null));
-
-            Assert.Equal(CompassInputs.cscInputProcedure, await app.WaitForAsync(() => Value(model, "108000000534"), error => error != null));
+            Assert.Equal(CompassInputs.cscInputProcedure, await signedIn.App.WaitForAsync(() => Value(model, "108000000534"), error => error != null));
             Assert.Null(Value(model, "108000000657"));
             Assert.Empty(compass.ControlState.MediaItems);
         }

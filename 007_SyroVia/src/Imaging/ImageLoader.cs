@@ -53,7 +53,7 @@ namespace SyroVia.Imaging
                         Func<ImageContainerThumbnail> thumbnail = await this.GenerateThumbnailAsync(pendingImage.Item2, message.FileId);
                         // Item1 is the position of the id in the comma-separated list, so each
                         // container puts the image back in its original slot.
-                        pendingImage.Item2.SetSource(message.FileId, () => this.fileRepository.GetFileStreamDirect(this.fileRepository.GetFilePath(message.FileId)), thumbnail, pendingImage.Item1);
+                        pendingImage.Item2.SetSource(message.FileId, () => this.fileRepository.GetFileStream(message.FileId), thumbnail, pendingImage.Item1);
                     }
 
                     lock (this.imageQueueLock)
@@ -88,7 +88,7 @@ namespace SyroVia.Imaging
                 if (this.fileRepository.Exists(fileId, false))
                 {
                     Func<ImageContainerThumbnail> thumbnail = await this.GenerateThumbnailAsync(container, fileId);
-                    container.SetSource(fileId, () => this.fileRepository.GetFileStreamDirect(this.fileRepository.GetFilePath(fileId)), thumbnail, i);
+                    container.SetSource(fileId, () => this.fileRepository.GetFileStream(fileId), thumbnail, i);
                     result = true;
                 }
 
