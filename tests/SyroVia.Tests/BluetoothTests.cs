@@ -51,10 +51,10 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public void PeakFlowConverterReportsThePredictionOfTheSdk()
+        public void PeakFlowConverterReportsTheBlowAndThePredictionOfTheSdk()
         {
-            // A 0xD1 result: FVC 400, PEF 500, FEV1 345; byte 17 is the low byte of the sum.
-            byte[] data = { 0xAA, 0xD1, 0, 0, 0, 0x01, 0x90, 0x01, 0xF4, 0x01, 0x59, 0x00, 0x96, 0x00, 0x20, 0, 0, 0 };
+            // A 0xD1 result: FVC 452, FEV1 371, PEF 598; byte 17 is the low byte of the sum.
+            byte[] data = { 0xAA, 0xD1, 0, 0, 0, 0x01, 0xC4, 0x01, 0x73, 0x02, 0x56, 0x00, 0x96, 0x00, 0x20, 0, 0, 0 };
             data[17] = (byte)data.Take(17).Sum(b => b);
             // Without patient details the converter asks the SDK with its defaults.
             var expected = Parser.parseData(data, null, 165, 61, "Male", "Others");
@@ -63,6 +63,9 @@ namespace SyroVia.Tests
 
             Assert.Equal(expected.targetpef_cls, ValueOf(measurements, HealthID.PEAK_FLOWTARGET));
             Assert.Equal(expected.targetFEV1_cl, ValueOf(measurements, HealthID.PEAK_FLOWTARGETFEV1));
+            // The blow is among the kept ones: 60 % of its PEF (598 cL/s) and its FEV1 in litres.
+            Assert.Contains(358, new[] { HealthID.PEAK_FLOWMIN, HealthID.PEAK_FLOWMIDDLE, HealthID.PEAK_FLOWMAX }.Select(id => ValueOf(measurements, id)));
+            Assert.Contains(3.71f, new[] { HealthID.PEAK_FLOWFEV1MIN, HealthID.PEAK_FLOWFEV1MIDDLE, HealthID.PEAK_FLOWFEV1MAX }.Select(id => ValueOf(measurements, id)));
             Assert.Equal(string.Empty, ValueOf(measurements, HealthID.ERRORS));
         }
 

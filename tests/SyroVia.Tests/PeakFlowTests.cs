@@ -9,11 +9,11 @@ namespace SyroVia.Tests
         // Born on this day 45 years ago, so the SDK's age is exactly 45.
         private static readonly DateTime Born45 = DateTime.Today.AddYears(-45);
 
-        // A 0xD1 result packet: bytes 5-6 = 400, 7-8 = 500, 9-10 = 345, 11-12 = 150, 13-14 = 32,
-        // byte 17 = low byte of the sum of bytes 0..16 (the sum itself is over 255).
+        // A 0xD1 result packet: FVC (bytes 5-6) 452, FEV1 (7-8) 371, PEF (9-10) 598, quality (11-12)
+        // 150, time (13-14) 32; byte 17 = low byte of the sum of bytes 0..16 (the sum is over 255).
         private static byte[] Packet(byte type)
         {
-            byte[] data = { 0xAA, type, 0, 0, 0, 0x01, 0x90, 0x01, 0xF4, 0x01, 0x59, 0x00, 0x96, 0x00, 0x20, 0, 0, 0 };
+            byte[] data = { 0xAA, type, 0, 0, 0, 0x01, 0xC4, 0x01, 0x73, 0x02, 0x56, 0x00, 0x96, 0x00, 0x20, 0, 0, 0 };
             int sum = 0;
             for (int i = 0; i <= 16; i++) sum += data[i];
             data[17] = (byte)sum;
@@ -25,12 +25,11 @@ namespace SyroVia.Tests
         {
             PeakFlowResults r = Parser.parseData(Packet(0xD1), Born45, 175, 80, "Male", "Others");
 
-            // The constructor's argument order puts bytes 7-8 in Pef_cLs, 9-10 in Fev1_cL and the
-            // FVC (5-6) in QualityCode.
-            Assert.Equal(500, r.Pef_cLs);
-            Assert.Equal(345, r.Fev1_cL);
-            Assert.Equal(400, r.QualityCode);
-            Assert.Equal(150, r.eVol_mL);
+            // The results have no FVC field and the packet no eVol.
+            Assert.Equal(598, r.Pef_cLs);
+            Assert.Equal(371, r.Fev1_cL);
+            Assert.Equal(150, r.QualityCode);
+            Assert.Equal(0, r.eVol_mL);
             Assert.Equal(32, r.PefTime_sec);
             // GLI "other" FEV1 without spline correction: e^(-10.342 + 2.2196 ln 175 + 0.0574 ln 45
             // - 0.0708) = 3.559 L; Knudson PEF: (-5.993 + 0.094 * 175 - 0.035 * 45) * 60 = 532.9.
