@@ -176,8 +176,7 @@ namespace PeakFlowSmartOneSDK
                         int mBetterQ = ((data[11] & 0xFF) * 256 + (data[12] & 0xFF));
                         int mTimer = ((data[13] & 0xFF) * 256 + (data[14] & 0xFF));
 
-                        // The results have no FVC field, and the packet no eVol value: eVol_mL stays 0.
-                        PeakFlowResults results = new PeakFlowResults(mPefValue, mFev1Value, mBetterQ, 0, mTimer);
+                        PeakFlowResults results = new PeakFlowResults(mPefValue, mFev1Value, mBetterQ, mFvcValue, mTimer);
                         // A missing DOB falls back to a fixed date. Any Gender string other than
                         // exactly "Male" counts as female. Ethnicity strings must match exactly,
                         // including case, or they map to "not defined".

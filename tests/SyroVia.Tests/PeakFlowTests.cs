@@ -25,11 +25,10 @@ namespace SyroVia.Tests
         {
             PeakFlowResults r = Parser.parseData(Packet(0xD1), Born45, 175, 80, "Male", "Others");
 
-            // The results have no FVC field and the packet no eVol.
             Assert.Equal(598, r.Pef_cLs);
             Assert.Equal(371, r.Fev1_cL);
             Assert.Equal(150, r.QualityCode);
-            Assert.Equal(0, r.eVol_mL);
+            Assert.Equal(452, r.eVol_mL);
             Assert.Equal(32, r.PefTime_sec);
             // GLI "other" FEV1 without spline correction: e^(-10.342 + 2.2196 ln 175 + 0.0574 ln 45
             // - 0.0708) = 3.559 L; Knudson PEF: (-5.993 + 0.094 * 175 - 0.035 * 45) * 60 = 532.9.
