@@ -43,11 +43,12 @@ namespace SyroVia.Bluetooth
         }
 
         /// <summary>
-        /// Progress of an automated capture is shown through the capture target.
+        /// Progress of an automated capture is not handed to the capture target: its interface
+        /// takes readings only, and its controls keep what they get as their value. DebugEvent
+        /// logs the progress.
         /// </summary>
         private void UpdateMeasurements(HealthDeviceMeasurements measurements)
         {
-            _captureTarget?.OnMeasurementTaken(measurements.ToString());
         }
     }
 }

@@ -237,7 +237,7 @@ namespace SyroVia.Tests
         /// A number control of a form that takes the thermometer's temperature, with that
         /// thermometer chosen on the device screen, and capture started again as the form does.
         /// </summary>
-        async Task<(IExternalDeviceCaptureService, ConcurrentQueue<object>, Task, SimulatedCharacteristic)> CaptureFromNewThermometerAsync()
+        async Task<(IExternalDeviceCaptureService, ConcurrentQueue<object>, NumericTextControl, Task, SimulatedCharacteristic)> CaptureFromNewThermometerAsync()
         {
             await SignInAsync();
             var id = Guid.NewGuid();
@@ -252,7 +252,7 @@ namespace SyroVia.Tests
             Assert.Equal((id, BleDeviceType.Temperature), (screen.SelectedDevice.Id, screen.SelectedDevice.DeviceType));
 
             var run = await app.RunAsync(() => capture.StartAutomatedCaptureAsync(null));
-            return (capture, values, run, measurement);
+            return (capture, values, control, run, measurement);
         }
 
         async Task StopAsync(IExternalDeviceCaptureService capture, Task run)
@@ -291,7 +291,7 @@ namespace SyroVia.Tests
         [Fact]
         public async Task Job1_ScanFindsTheDevice_AndChoosingItMakesItTheCaptureDeviceOfTheControl()
         {
-            var (capture, _, run, measurement) = await CaptureFromNewThermometerAsync();
+            var (capture, _, _, run, measurement) = await CaptureFromNewThermometerAsync();
 
             // Capture connects to the chosen device and asks it for its measurements.
             await Until(() => measurement.IsUpdating);
@@ -301,13 +301,19 @@ namespace SyroVia.Tests
         [Fact]
         public async Task Job2_AMeasurementNotifiedByTheDevice_BecomesTheControlsValue()
         {
-            var (capture, values, run, measurement) = await CaptureFromNewThermometerAsync();
+            var (capture, values, control, run, measurement) = await CaptureFromNewThermometerAsync();
             await Until(() => measurement.IsUpdating);
 
             // 36.6 °C as an IEEE-11073 FLOAT, read by the standard temperature converter.
             measurement.Notify(BluetoothTests.Bytes("00 6E 01 00 FF"));
 
-            Assert.Equal(36.6m, decimal.Parse((string)await Until(() => values.LastOrDefault())));
+            var reading = (string)await Until(() => values.LastOrDefault());
+            Assert.Equal(36.6m, decimal.Parse(reading));
+
+            // Still connected, capture tells its progress every second; the reading stays.
+            await Task.Delay(2500);
+            Assert.True(measurement.IsUpdating);
+            Assert.Equal((reading, reading), ((string)values.Last(), await app.RunAsync(() => control.Text)));
             await StopAsync(capture, run);
         }
 
