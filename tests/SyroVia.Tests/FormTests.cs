@@ -233,6 +233,7 @@ namespace SyroVia.Tests
 
             // Next saves always, then opens the form again.
             await app.RunAsync(() => Control<TextControl>(model, "Name").Text = name);
+            await app.RunAsync(() => Control<RadioButtonControl>(model, "No").FindByName<SyroVia.Controls.RadioButton>("radioButton").IsChecked = true);
             await app.RunAsync(() => Control<LinkButtonControl>(model, "Next").Command.Execute(null));
 
             var saved = await app.WaitForAsync(
@@ -251,6 +252,7 @@ namespace SyroVia.Tests
             await app.LayOutAsync(history);
             var reopened = (FormViewModel)history.BindingContext;
             Assert.Equal(name, await app.WaitForAsync(() => RenderState(reopened).CurrentViewState.Controls.Count > 0 ? Value(reopened, "Name") : null, value => value != null));
+            Assert.Equal(true, Value(reopened, "No"));
         }
 
         [Fact]

@@ -71,6 +71,7 @@ namespace SyroVia.ViewModels
                         return ctrl.OriginalItems.FirstOrDefault(i => i.Value == str)?.Text;
                     }
                 case XControlType.CheckBox:
+                case XControlType.RadioButton:
 #if OTHER_PRODUCT_CONTROL_TYPES
                 case XControlType.Switch:
 #endif
