@@ -1,3 +1,5 @@
+extern alias Server;
+
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -326,8 +328,26 @@ namespace SyroVia.Tests
         [Fact]
         public async Task Media_APickedImage_HasAThumbnail_OpensInTheMediaView_AndItsLibraryAlbumListsIt()
         {
-            var (_, model) = await OpenFormAsync();
             var app = signedIn.App;
+            // The server puts a stored image into a global album; the library control (upload mode Any) lists it.
+            const string stored = "0827175CC7EEF1BF6BF5B776F60A92DA585F3B98.svg";
+            var server = signedIn.Server.State;
+            lock (server)
+            {
+                var file = new XMediaFile { MediaLibraryID = 901, FileID = stored, OriginalName = "logo.svg", FileType = XMediaType.ImageMedia, SavedDate = DateTime.UtcNow.Ticks };
+                var album = new XAlbum { MediaAlbumID = 901, FileID = stored };
+                server.MediaFiles.Add(file);
+                server.MediaAlbums.Add(album);
+                var transaction = server.NewTransaction(server.Customers[0].CustomerId, false);
+                transaction.Entries.Add(new KeyValuePair<string, Google.Protobuf.IMessage>(Server::CommsServer.Packets.EntryName(XPacketType.PtMediaLibrary, XAction.Insert, 901), file));
+                transaction.Entries.Add(new KeyValuePair<string, Google.Protobuf.IMessage>(Server::CommsServer.Packets.EntryName(XPacketType.PtMediaAlbum, XAction.Insert, 901), album));
+            }
+
+            await app.WaitForAsync(() => Database.GetConnection().Table<MediaAlbum>().CountAsync(row => row.ServerId == 901).Result, count => count > 0);
+            var (_, model) = await OpenFormAsync();
+            var library = Control<MediaLibraryControl>(model, "DevicePhotos");
+            Assert.Contains(stored, await app.WaitForAsync(() => library.MediaItems.Select(item => item.FileId).ToList(), listed => listed.Contains(stored)));
+
             string picked = Path.Combine(app.DataDirectory, "picked.png");
             File.WriteAllBytes(picked, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
             CrossMedia.PickedFilePath = picked;
@@ -346,10 +366,9 @@ namespace SyroVia.Tests
                 }
 
                 // The library control's add button: the item joins its album.
-                var library = Control<MediaLibraryControl>(model, "DevicePhotos");
                 await app.RunAsync(() => library.AddTapCommand.Execute(null));
-                var listed = await app.WaitForAsync(() => library.MediaItems.FirstOrDefault(item => item != MediaItem.EmptyMediaItem), item => item != null);
-                Assert.Same(((MediaFileItemsController)library.ItemsController).MediaAlbum, listed.Album);
+                var added = await app.WaitForAsync(() => library.MediaItems.FirstOrDefault(item => item.Filename == "picked.png"), item => item != null);
+                Assert.Same(((MediaFileItemsController)library.ItemsController).MediaAlbum, added.Album);
 
                 // The thumbnail's tap opens the media view.
                 await TapAsync(photos, tap => Equals(tap.CommandParameter, 0));

@@ -66,8 +66,8 @@ namespace SyroVia.Comms.Handlers
 
 			var model = _albumConverter.Convert(protoAlbum);
 			// Throws if the album's media file is not stored yet, so files must be synced before
-			// albums.
-			model.FileId = (await LoadFileId(protoAlbum).ConfigureAwait(false)).ToString();
+			// albums. The album keeps the file's FileId, which the media lists join on.
+			await LoadFileId(protoAlbum).ConfigureAwait(false);
 			model.RecordIndexId = (await LoadRecordIndexId(protoAlbum.AlbumRecordID).ConfigureAwait(false))?.RecordIndexId;
 
 			// Match by server id first, then by the temporary id given when the record was created

@@ -25,6 +25,14 @@ namespace SyroVia.Data.Updates
             await connection.ExecuteAsync("CREATE VIEW IF NOT EXISTS [UserGroupMembership] AS SELECT GroupId AS GroupID, UserId AS UserID FROM [UserGroup] WHERE 0").ConfigureAwait(false);
             await connection.ExecuteAsync("CREATE VIEW IF NOT EXISTS [UserRecordIndexMembership] AS SELECT GroupId AS MembershipID, UserId AS UserID FROM [UserGroup] WHERE 0").ConfigureAwait(false);
 
+            // MediaFileRepository's list queries read these columns too: the owner is the file's user, the rest stay empty.
+            foreach (string column in new[] { "SortIndex", "AspectRatio", "Duration", "Height", "Width", "FilePath", "ThumbnailPath", "MediaType", "IsSaved", "CreatedOn", "EditedOn" })
+            {
+                await connection.ExecuteAsync("ALTER TABLE [MediaFile] ADD COLUMN [" + column + "]").ConfigureAwait(false);
+            }
+
+            await connection.ExecuteAsync("ALTER TABLE [MediaFile] ADD COLUMN [OwnerId] AS ([OwnerUserId])").ConfigureAwait(false);
+
             await connection.ExecuteAsync("CREATE TABLE IF NOT EXISTS [SystemSettings] ([Name] TEXT PRIMARY KEY NOT NULL, [Value] TEXT)").ConfigureAwait(false);
             await connection.ExecuteAsync("INSERT OR REPLACE INTO [SystemSettings] ([Name], [Value]) VALUES (?, ?)", "X509SelfSignedCertificateKey", string.Empty).ConfigureAwait(false);
             await connection.ExecuteAsync("INSERT OR REPLACE INTO [SystemSettings] ([Name], [Value]) VALUES (?, ?)", "Version", 1).ConfigureAwait(false);
