@@ -495,6 +495,33 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Pdf_AFileThatCannotBeRead_ShowsTheAlertInThePdfView()
+        {
+            var app = signedIn.App;
+            var alerts = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            FormsAppCompatActivity.AnswerAlert = alert =>
+            {
+                alerts.Enqueue(alert.Message);
+                return true;
+            };
+            try
+            {
+                // A PDF attachment whose content is no PDF, viewed as the app views a media item.
+                var letter = new MediaItem { FileId = "letter.pdf", Filename = "letter.pdf" };
+                letter.SetSource(null, () => new MemoryStream(new byte[] { 1, 2, 3 }), null, 0);
+                await app.RunAsync(() => { _ = MediaItemHelper.ViewMediaItemAsync(letter); });
+                var pdf = (PdfViewModel)(await app.WaitForViewAsync<PdfView>()).BindingContext;
+                Assert.Equal("PdfReadFileExternal", await app.WaitForAsync(() => alerts.FirstOrDefault(), alert => alert != null));
+                Assert.Null(pdf.PdfStream);
+                await app.RunAsync(() => pdf.DoneCommand.Execute(null));
+            }
+            finally
+            {
+                FormsAppCompatActivity.AnswerAlert = alert => true;
+            }
+        }
+
+        [Fact]
         public async Task Scan_ACodeTheScannerSees_LandsInItsControl()
         {
             var (_, model) = await OpenFormAsync(ChecksForm);

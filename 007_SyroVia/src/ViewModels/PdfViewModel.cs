@@ -6,8 +6,10 @@ using Syncfusion.Compression.Zip;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Xamarin.Forms;
+using SyroVia.Common;
 using SyroVia.Data.Models;
 using SyroVia.FormControls;
+using SyroVia.Localisation;
 
 namespace SyroVia.ViewModels
 {
@@ -92,11 +94,7 @@ namespace SyroVia.ViewModels
                             // stays unchanged.
                             if (!foundPdf)
                             {
-#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
-                                DependencyService
-                                    .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
-                                    .PdfCantBeViewed("Could not find pdf file in container.");
-#endif
+                                ThreadHelper.RunOnMainThread(() => DialogService.DisplayAlert(string.Empty, "Could not find pdf file in container.", AppResources.OK));
                             }
                         }
                     }
@@ -131,27 +129,15 @@ namespace SyroVia.ViewModels
             }
             catch (PdfDocumentException)
             {
-#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
-                DependencyService
-                    .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
-                    .PdfCantBeViewed(ExceptionType.PdfReadFile.ToString() + "External");
-#endif
+                ThreadHelper.RunOnMainThread(() => DialogService.DisplayAlert(string.Empty, "PdfReadFileExternal", AppResources.OK));
             }
             catch (PdfException)
             {
-#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
-                DependencyService
-                    .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
-                    .PdfCantBeViewed(ExceptionType.PdfReadFile.ToString() + "External");
-#endif
+                ThreadHelper.RunOnMainThread(() => DialogService.DisplayAlert(string.Empty, "PdfReadFileExternal", AppResources.OK));
             }
             catch (Exception)
             {
-#if ALERTER_OF_ANOTHER_APP_VERSION // IAlerter and ExceptionType exist nowhere in this app
-                DependencyService
-                    .Get<IAlerter>(DependencyFetchTarget.GlobalInstance)
-                    .PdfCantBeViewed(ExceptionType.PdfReadFile.ToString() + "External");
-#endif
+                ThreadHelper.RunOnMainThread(() => DialogService.DisplayAlert(string.Empty, "PdfReadFileExternal", AppResources.OK));
             }
             return isValid;
         }
