@@ -24,7 +24,7 @@ namespace SyroVia.Tests
         [Fact]
         public void NameMissingFromTheMapLeavesTheGlyphBlank()
         {
-            // A Font Awesome 6 name the menu uses; the map holds Font Awesome 5 names (fa-cog).
+            // A Font Awesome 6 name; the map holds Font Awesome 5 names (fa-cog).
             var icon = new IconImageSource { Name = "fa-solid-gear" };
 
             Assert.Null(icon.Glyph);

@@ -275,6 +275,9 @@ namespace SyroVia.Tests
         public async Task Menu_OpensSettings_AndLogsOutToThePin()
         {
             await SignInWithTheMenuAsync();
+            // Both items' icons resolve to a glyph of the registered font.
+            var items = (await OpenMenuAsync()).MenuSections.SelectMany(section => section).ToList();
+            Assert.All(new[] { AppResources.Settings, AppResources.Logout }, title => Assert.NotNull(((FontImageSource)items.Single(item => item.Title == title).ImageSource).Glyph));
 
             await OpenSettingsAsync();
             await ChooseAsync(AppResources.Logout);

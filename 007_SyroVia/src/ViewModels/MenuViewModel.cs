@@ -650,7 +650,7 @@ namespace SyroVia.ViewModels
                     Title = AppResources.Settings,
                     ImageSource = new IconImageSource
                     {
-                        Name = "fa-solid-gear",
+                        Name = "fa-solid-cog",
                         Color = Color.Black,
                         Size = 50,
                     },
@@ -663,7 +663,7 @@ namespace SyroVia.ViewModels
                 Title = AppResources.Logout,
                 ImageSource = new IconImageSource
                 {
-                    Name = "fa-solid-right-from-bracket",
+                    Name = "fa-solid-sign-out-alt",
                     Color = Color.Black,
                     Size = 50,
                 },
