@@ -497,6 +497,7 @@ namespace SyroVia.Tests
         [Fact]
         public async Task Pdf_AFileThatCannotBeRead_ShowsTheAlertInThePdfView()
         {
+            var (_, model) = await OpenFormAsync(ChecksForm);
             var app = signedIn.App;
             var alerts = new System.Collections.Concurrent.ConcurrentQueue<string>();
             FormsAppCompatActivity.AnswerAlert = alert =>
@@ -506,10 +507,8 @@ namespace SyroVia.Tests
             };
             try
             {
-                // A PDF attachment whose content is no PDF, viewed as the app views a media item.
-                var letter = new MediaItem { FileId = "letter.pdf", Filename = "letter.pdf" };
-                letter.SetSource(null, () => new MemoryStream(new byte[] { 1, 2, 3 }), null, 0);
-                await app.RunAsync(() => { _ = MediaItemHelper.ViewMediaItemAsync(letter); });
+                // The form's file button links the design's brochure.pdf, which holds no PDF.
+                await app.RunAsync(() => Control<LinkButtonControl>(model, "Brochure").Command.Execute(null));
                 var pdf = (PdfViewModel)(await app.WaitForViewAsync<PdfView>()).BindingContext;
                 Assert.Equal("PdfReadFileExternal", await app.WaitForAsync(() => alerts.FirstOrDefault(), alert => alert != null));
                 Assert.Null(pdf.PdfStream);

@@ -39,6 +39,7 @@ namespace SyroVia.ViewModels
             {
                 case ActionType.View:
                     ThreadHelper.RunOnMainThread(() => ActivityMonitor.Current.NotifyActivity(UserActivityType.NavigationRequested, _renderState.FormId));
+                    OpenMediaAction(actionState);
 
                     break;
 
@@ -241,7 +242,8 @@ namespace SyroVia.ViewModels
 
             var task = new MediaItem
             {
-                FileId = url
+                FileId = url,
+                Filename = url
             };
 
             // Prefix matching ignores case. The launched target is lower-cased after dropping

@@ -276,11 +276,11 @@ namespace CommsServer
         }
 
         /// <summary>
-        /// File ids named by a form design (images, icons, view backgrounds), if the server holds them.
+        /// File ids named by a form design (images, icons, view backgrounds, file buttons' links), if the server holds them.
         /// </summary>
         public IEnumerable<string> FileIds(XFormVersion formVersion)
         {
-            return formVersion.Views.SelectMany(v => v.Controls.SelectMany(c => new[] { c.ImageID, c.IconID }).Append(v.BackImageID))
+            return formVersion.Views.SelectMany(v => v.Controls.SelectMany(c => new[] { c.ImageID, c.IconID, c.ButtonMode == XButtonMode.File ? c.LinkID : null }).Append(v.BackImageID))
                 .Where(id => !string.IsNullOrEmpty(id) && Files.ContainsKey(id)).Distinct();
         }
 
