@@ -1,3 +1,5 @@
+extern alias Server;
+
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -245,54 +247,79 @@ namespace SyroVia.Tests
             Assert.NotNull(uploaded);
             Assert.Equal(1001, uploaded.RecordID);
 
-            // The history entry opens the saved data in the form.
-            await (await app.RunAsync(() => NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, VisitForm }, { FormViewModel.ArgumentNames.FormDataId, saved.FormDataId } })));
-            var history = (FormView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page.BindingContext != model);
-            await app.LayOutAsync(history);
-            var reopened = (FormViewModel)history.BindingContext;
-            Assert.Equal(name, await app.WaitForAsync(() => RenderState(reopened).CurrentViewState.Controls.Count > 0 ? Value(reopened, "Name") : null, value => value != null));
+            // The menu's History lists the saved entry first and the server's entry for the record
+            // last; each opens its data in the form. The menu is built with adding records switched
+            // off on the server (README, Known limits).
+            SendToTheDevice((XPacketType.PtConfiguration, XAction.Update, (int)XKey.ShowAddNewRecord, new XConfiguration { Key = XKey.ShowAddNewRecord, Value = "false" }));
+            try
+            {
+                await app.WaitForAsync(() => new ConfigurationRepository().GetBoolAsync(ConfigurationKey.CanAddRecord, true).Result, can => !can);
+                Assert.Equal(name, await OpenFromHistoryAsync(history => history.First()));
+                Assert.Equal("Alex Able", await OpenFromHistoryAsync(history => history.Last()));
+            }
+            finally
+            {
+                SendToTheDevice((XPacketType.PtConfiguration, XAction.Update, (int)XKey.ShowAddNewRecord, new XConfiguration { Key = XKey.ShowAddNewRecord, Value = "true" }));
+            }
+        }
+
+        /// <summary>Opens the menu as the user swipes it in, taps an entry of its History and gives the Name the form then shows.</summary>
+        async Task<object> OpenFromHistoryAsync(Func<MenuSection, ViewModels.MenuItem> which)
+        {
+            var app = signedIn.App;
+            var before = await app.RunAsync(() => NavigationService.Current.CurrentView);
+            var main = (MainView)await app.RunAsync(() => Application.Current.MainPage);
+            await app.RunAsync(() => main.IsPresented = true);
+            var menu = (MenuViewModel)main.Flyout.BindingContext;
+            var history = await app.WaitForAsync(() => menu.MenuSections?.FirstOrDefault(section => section.Header == AppResources.History), section => section != null);
+            await app.RunAsync(() => menu.SelectedMenuItem = which(history));
+            var view = (FormView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page != before);
+            await app.LayOutAsync(view);
+            var model = (FormViewModel)view.BindingContext;
+            return await app.WaitForAsync(() => RenderState(model).CurrentViewState.Controls.Count > 0 ? Value(model, "Name") : null, value => value != null);
+        }
+
+        /// <summary>Packets the server sends to the device in a new transaction (as after a change on the server).</summary>
+        void SendToTheDevice(params (XPacketType Type, XAction Action, int Id, Google.Protobuf.IMessage Packet)[] packets)
+        {
+            var server = signedIn.Server.State;
+            lock (server)
+            {
+                server.NewTransaction(server.Customers.Single().CustomerId, false).Entries.AddRange(packets.Select(packet =>
+                    new KeyValuePair<string, Google.Protobuf.IMessage>(Server::CommsServer.Packets.EntryName(packet.Type, packet.Action, packet.Id), packet.Packet)));
+            }
         }
 
         [Fact]
         public async Task Chart_SeriesComeFromTheFormsHistory()
         {
-            var (view, model) = await OpenFormAsync();
-            var app = signedIn.App;
+            var (_, model) = await OpenFormAsync();
 
-            // A weight saved with Next, which opens the form again.
-            await app.RunAsync(() => Control<NumericTextControl>(model, "Weight").Text = "91");
-            await app.RunAsync(() => Control<LinkButtonControl>(model, "Next").Command.Execute(null));
-            var next = (FormView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is FormView && page != view);
-            await app.LayOutAsync(next);
-            var reopened = (FormViewModel)next.BindingContext;
-            await app.WaitForAsync(() => RenderState(reopened).CurrentViewState.Controls.Count, count => count > 0);
-
-            var chart = (ChartController)typeof(ChartControl).GetField("_chartController", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Control<ChartControl>(reopened, "Weights"));
-            var points = await app.WaitForAsync(() => chart.SeriesData.SelectMany(series => series.DataItems.Cast<ChartDataItem>()).Select(item => item.YValue).ToList(), values => values.Contains(91));
-            Assert.Contains(91d, points);
+            // The weight of the server's entry for the record, which came with the record's first download.
+            var chart = (ChartController)typeof(ChartControl).GetField("_chartController", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Control<ChartControl>(model, "Weights"));
+            var points = await signedIn.App.WaitForAsync(() => chart.SeriesData.SelectMany(series => series.DataItems.Cast<ChartDataItem>()).Select(item => item.YValue).ToList(), values => values.Contains(72.5));
+            Assert.Contains(72.5d, points);
         }
 
         [Fact]
-        public async Task ListView_HasARowPerSavedVisit_BuiltFromItsRowControls()
+        public async Task ListView_HasARowPerStoredVisit_BuiltFromItsRowControls()
         {
-            var app = signedIn.App;
-            var (_, visit) = await OpenFormAsync();
-            string name = "Listed " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            await app.RunAsync(() => Control<TextControl>(visit, "Name").Text = name);
-            await app.RunAsync(() => Control<LinkButtonControl>(visit, "Next").Command.Execute(null));
-            await app.WaitForAsync(() => Database.GetConnection().Table<FormData>().ToListAsync().Result.Any(data => data.DataProto.ToString().Contains(name)), saved => saved);
-
             var (_, model) = await OpenFormAsync(ChecksForm);
-            var list = Control<ListViewControl>(model, "Visits");
-            var items = await app.WaitForAsync(() => list.ItemsList, rows => rows?.Count > 0);
-            // The list view makes each row from its template, bound to the row's saved visit.
-            var names = await app.RunAsync(() => items.Select(item =>
+
+            // The server's entry for the record, which came with the record's first download.
+            Assert.Contains("Alex Able", await RowValuesAsync(model, Control<ListViewControl>(model, "Visits"), "RowName"));
+        }
+
+        /// <summary>What a list view's rows show in their control of that name: each row made from the list's template, bound to its item.</summary>
+        async Task<List<string>> RowValuesAsync(FormViewModel model, ListViewControl list, string name)
+        {
+            var items = await signedIn.App.WaitForAsync(() => list.ItemsList, rows => rows?.Count > 0);
+            return await signedIn.App.RunAsync(() => items.Select(item =>
             {
                 var row = (View)list.FindByName<SfListView>("listView").ItemTemplate.CreateContent();
                 row.BindingContext = item;
-                return RenderState(model).GetControlState("RowName", new ControlScope(list.ControlState.ControlId, item.Id)).Value;
+                return RenderState(model).GetControlState(name, new ControlScope(list.ControlState.ControlId, item.Id)).Value?.ToString();
             }).ToList());
-            Assert.Contains(name, names);
         }
 
         [Fact]

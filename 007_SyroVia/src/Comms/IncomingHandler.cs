@@ -1260,7 +1260,7 @@ namespace SyroVia.Comms
                     {
                         FormDataRepository formDataRepository = new FormDataRepository();
 
-                        await formDataRepository.CreateAllAsync(xr.FormDatas, false).ConfigureAwait(false);
+                        await formDataRepository.CreateAllAsync(xr.FormDatas, false, id).ConfigureAwait(false);
                     }
 
                     if (xr.FormVersions.Any())

@@ -24,7 +24,7 @@ namespace SyroVia.Data.Repositories
         {
         }
 
-        internal async Task CreateAllAsync(ICollection<XFormData> data, bool updateValid)
+        internal async Task CreateAllAsync(ICollection<XFormData> data, bool updateValid, int recordIndexId = 0)
         {
             LogService.Debug($"{nameof(FormDataRepository)}.{nameof(CreateAllAsync)}.UpdateValid: {updateValid}");
 
@@ -37,9 +37,9 @@ namespace SyroVia.Data.Repositories
             {
                 foreach (var item in data)
                 {
-                    // The bulk path always builds models with RecordIndexId 0; CreateAsync is the
-                    // path that resolves a real record index.
-                    var formData = this.CreateDataModel(item, 0);
+                    // Stored under the record index the caller resolved (a record's full
+                    // download); without one, under RecordIndexId 0.
+                    var formData = this.CreateDataModel(item, recordIndexId);
 
                     // When updateValid is set, items with a PriorID (edits) are skipped entirely:
                     // nothing is inserted or updated for them.
