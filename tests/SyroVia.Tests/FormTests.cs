@@ -221,6 +221,15 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Calc_ShowsTheCurrentRecordsAndTheUsersValues()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+
+            // [Surname] + ' seen by ' + [UserFirstName]: the seed's record Alex Able and its user Dana Demo.
+            Assert.Equal("Able seen by Dana", await signedIn.App.WaitForAsync(() => Value(model, "SeenBy")?.ToString(), value => !string.IsNullOrEmpty(value)));
+        }
+
+        [Fact]
         public async Task Save_StoresWritesAndUploadsTheData_AndHistoryReopensIt()
         {
             var (_, model) = await OpenFormAsync();
@@ -492,7 +501,7 @@ namespace SyroVia.Tests
                 await TapAsync(letterControl, tap => Equals(tap.CommandParameter, -1));
                 Assert.StartsWith("14/12/2026", (await app.WaitForAsync(() => Value(model, "BookedOn")?.ToString(), value => !string.IsNullOrEmpty(value))).Trim());
                 Assert.StartsWith("KB-20417", Value(model, "Booking")?.ToString().Trim());
-                Assert.StartsWith("01632 960123", Value(model, "Phone")?.ToString().Trim());
+                Assert.StartsWith("01632 960123", Value(model, "Telephone")?.ToString().Trim());
             }
             finally
             {

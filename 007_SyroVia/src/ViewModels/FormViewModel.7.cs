@@ -157,6 +157,13 @@ namespace SyroVia.ViewModels
 
             _expressionManager.SetUsersGroups(usersGroups);
 
+            // The signed-in user's values (with the user's own record) and the current record's,
+            // after the form data is loaded, for formulas such as [UserFirstName] or [Surname].
+            var user = await new UserRepository().LoadAsync(SessionStateManager.Current.CurrentUser.UserId);
+            var userRecordId = SessionStateManager.Current.CurrentUser.ServerRecordIndexId;
+            _expressionManager.SetUserValues(user, userRecordId == null ? null : await new RecordIndexRepository().LoadCurrentAsync(userRecordId.Value));
+            _expressionManager.SetRecordIndexValues(SessionStateManager.Current.CurrentRecord);
+
             var expressionManager = _expressionManager;        
 #if FORM_INSTANCES_OF_ANOTHER_APP_VERSION // the FormInstance table its query joins exists nowhere in this app
             var instanceCounts = await formRepository.ListFormInstanceCountsAsync(_renderState.RecordIndexId);
