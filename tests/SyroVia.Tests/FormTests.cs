@@ -319,6 +319,29 @@ namespace SyroVia.Tests
             Assert.Contains("Alex Able", await RowValuesAsync(model, Control<ListViewControl>(model, "Visits"), "RowName"));
         }
 
+        [Fact]
+        public async Task ListView_OfATableObject_HasARowPerTableRow_AlsoAfterTheDefinitionIsSentAgain()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            // The record's table under the definition the list links to (seed: global.Medicines).
+            string[] drugs = { "Aspirin", "Ibuprofen" };
+            Assert.Equal(drugs, await RowValuesAsync(model, Control<ListViewControl>(model, "Medicines"), "RowDrug"));
+
+            // A later cycle brings the definition again, as the server replaces it: a delete and an insert.
+            XDictionary definition;
+            lock (signedIn.Server.State)
+            {
+                definition = signedIn.Server.State.Dictionaries.Single(dictionary => dictionary.Name == "global.Medicines");
+            }
+
+            Func<int?> stored = () => Database.GetConnection().Table<SyroVia.Data.Models.Dictionary>().FirstOrDefaultAsync(dictionary => dictionary.Name == definition.Name).Result?.DictionaryId;
+            int? before = stored();
+            SendToTheDevice((XPacketType.PtDictionary, XAction.Delete, definition.DictionaryID, definition), (XPacketType.PtDictionary, XAction.Insert, definition.DictionaryID, definition));
+            await signedIn.App.WaitForAsync(stored, id => id != null && id != before);
+            (_, model) = await OpenFormAsync(ChecksForm);
+            Assert.Equal(drugs, await RowValuesAsync(model, Control<ListViewControl>(model, "Medicines"), "RowDrug"));
+        }
+
         /// <summary>What a list view's rows show in their control of that name: each row made from the list's template, bound to its item.</summary>
         async Task<List<string>> RowValuesAsync(FormViewModel model, ListViewControl list, string name)
         {

@@ -826,7 +826,13 @@ namespace SyroVia.ViewModels
 				selectionControl,
 				_renderState.RecordIndexId,
 				SessionStateManager.Current.CurrentUser.UserId,
-				() => CalculateFormDimensions());
+				() =>
+				{
+					// A list view gets its loaded items through its filter.
+					if (selectionControl is ListViewControl)
+						_filteredListViewController.ApplyFilter(selectionControl);
+					CalculateFormDimensions();
+				});
 		}
 	}
 }

@@ -138,6 +138,7 @@ namespace CommsServer
                 Records = Parse<XRecordIndex>(root, "Records");
                 RecordGroups = Parse<XRecordGroup>(root, "RecordGroups");
                 FormData = Parse<XFormData>(root, "FormData");
+                Dictionaries = Parse<XDictionary>(root, "Dictionaries");
 
                 foreach (JsonElement file in root.GetProperty("Files").EnumerateArray())
                 {

@@ -23,28 +23,30 @@ namespace SyroVia.Data.Repositories
 		// all of these create/delete without transaction logging and repository behavior
 		// allows extremely fast message processing
 
-		internal Task CreateAllAsync(IEnumerable<XDictionary> dt, bool runAsTransaction = true)
+		internal async Task CreateAllAsync(IEnumerable<XDictionary> dt, bool runAsTransaction = true)
 		{
 			// Replaces each matching row by delete then insert, without the edit-date check used
 			// elsewhere, so the incoming value always wins.
-			return Database.GetConnection().RunInTransactionAsync(conn =>
+			var rows = new List<(Models.Dictionary existing, Models.Dictionary incoming)>();
+			foreach (XDictionary d in dt)
 			{
-				foreach (XDictionary d in dt)
-				{
-					// A RecordID with no local record index yields null, which makes the row
-					// record-less; record-scoped names then fail in ReadExistingDictionary.
-					RecordIndex ri = new RecordIndexRepository().ReadByServerIdAsync(d.RecordID).ConfigureAwait(false).GetAwaiter().GetResult();
-					Models.Dictionary ld = CreateMessageFields(d, ri);
-					Models.Dictionary exR = ReadExistingDictionary(d.Name, ld.UserId, ld.RecordId).ConfigureAwait(false).GetAwaiter().GetResult();
-					if (exR != null)
-					{
-						// sqlite doesn't like async commands in a transaction
-						Database.GetConnection().DeleteAsync(exR).ConfigureAwait(false).GetAwaiter().GetResult();
-					}
+				// A RecordID with no local record index yields null, which makes the row
+				// record-less; record-scoped names then fail in ReadExistingDictionary.
+				RecordIndex ri = await new RecordIndexRepository().ReadByServerIdAsync(d.RecordID).ConfigureAwait(false);
+				Models.Dictionary ld = CreateMessageFields(d, ri);
+				rows.Add((await ReadExistingDictionary(d.Name, ld.UserId, ld.RecordId).ConfigureAwait(false), ld));
+			}
 
-					Database.GetConnection().InsertAsync(ld).ConfigureAwait(false).GetAwaiter().GetResult();
+			// sqlite doesn't like async commands in a transaction (the connection's lock is held
+			// by it): the rows are read above and written here through the transaction's connection.
+			await Database.GetConnection().RunInTransactionAsync(conn =>
+			{
+				foreach (var (exR, ld) in rows)
+				{
+					conn.Delete(exR);
+					conn.Insert(ld);
 				}
-			});
+			}).ConfigureAwait(false);
 		}
 
 		internal async Task<bool> CreateAsync(XDictionary p)
@@ -54,6 +56,8 @@ namespace SyroVia.Data.Repositories
 				RecordIndex ri = await new RecordIndexRepository().ReadByServerIdAsync(p.RecordID).ConfigureAwait(false);
 				Models.Dictionary df = CreateMessageFields(p, ri);
 				Models.Dictionary ld = await ReadExistingDictionary(p.Name, df.UserId, df.RecordId).ConfigureAwait(false);
+				// The UniqueID goes with the values, as in the full download, so ReadByUniqueId finds the row.
+				ld.UniqueId = df.UniqueId;
 				int i = await CreateDictionaryAsync(ld, df.Value, df.DataType, df.LastEditBy, df.LastEditDate).ConfigureAwait(false);
 
 				// True only when exactly one row was inserted or updated.
