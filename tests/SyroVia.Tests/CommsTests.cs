@@ -15,6 +15,7 @@ using SyroVia.Common;
 using SyroVia.Data;
 using SyroVia.Data.Models;
 using SyroVia.Data.Repositories;
+using SyroVia.FormControls;
 using SyroVia.IO;
 using SyroVia.Localisation;
 using SyroVia.Messages;
@@ -198,24 +199,51 @@ namespace SyroVia.Tests
             {
                 lock (server.State)
                 {
-                    // Other tests sign in with the seed's PIN.
+                    // Other tests sign in with the seed's PIN. This device keeps the security of its
+                    // PIN change: a list under the seed's PIN would no longer open with its PIN.
                     server.State.Users[0].Pin = CommsServerFixture.Pin;
+                    server.State.Transactions.ForEach(transaction => transaction.Security = false);
                 }
             }
         }
 
         [Fact]
-        public async Task F_Job7_PushNotificationResponse_ReachesTheServer()
+        public async Task F_Job7_APushResponseButtonTapped_ReachesTheServer_AndTheFormMovesOn()
         {
-            var response = await new SendPushNotificationHandler().PerformAsync("Seen \"now\"", 1001);
+            Guid checks = Guid.Parse("9b1f3c52-6d0e-4f7a-a8d2-3c5e7f901234"), visit = Guid.Parse("673dc653-3eca-49cd-9d80-f7487006ae22");
+            // The server adds a push-response button to the Checks form: its value is the note, its link the form to go on to.
+            lock (server.State)
+            {
+                var version = server.State.FormVersions.Single(v => v.FormID == checks.ToString());
+                var button = version.Views[0].Controls.Single(c => c.Name == "ToVisit").Clone();
+                (button.ControlID, button.Name, button.Caption, button.ButtonMode, button.Expression) = ("32", "Seen", "Seen", XButtonMode.Action, "'Seen \"now\"'");
+                version.Views[0].Controls.Add(button);
+                server.State.NewTransaction(server.State.Customers[0].CustomerId, false).Entries
+                    .Add(new KeyValuePair<string, IMessage>(Server::CommsServer.Packets.EntryName(XPacketType.PtFormVersion, XAction.Update, version.FormVersionID), version));
+            }
 
-            Assert.Equal(2, response.Result.Status);
+            await app.WaitForAsync(() => new FormVersionRepository().LoadFormAsync(checks).Result.DesignProto.Views[0].Controls.Any(c => c.Name == "Seen"), added => added);
+            // Opened as the menu opens a form.
+            var before = await app.RunAsync(() => NavigationService.Current.CurrentView);
+            await app.RunAsync(() => NavigationService.Current.NavigateOnMainThread(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, checks } }));
+            var form = await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is FormView && view != before);
+            await app.LayOutAsync(form);
+            var seen = await app.WaitForAsync(() => Descendants(form).OfType<LinkButtonControl>().SingleOrDefault(b => b.ControlState.ControlName == "Seen"), b => b != null);
+            await app.RunAsync(() => seen.Command.Execute(null));
+
+            // Status 2: the server took it, and the form goes on to its link.
+            var next = await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is FormView && view != form);
+            await app.LayOutAsync(next);
+            Assert.Equal(visit, await app.WaitForAsync(() => SessionStateManager.Current.CurrentForm?.FormId, id => id == visit));
             lock (server.State)
             {
                 var received = server.State.PushNotifications.Last();
                 Assert.Equal((AppSettings.DeviceId, 1001, "Seen \"now\""), (received.DeviceName, received.RecordId, received.Note));
             }
         }
+
+        static IEnumerable<Element> Descendants(Element element) =>
+            new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
 
         [Fact]
         public async Task G_Job8_ErrorReportFromSettings_ReachesTheServer_WithTheLog()

@@ -3,11 +3,7 @@ namespace SyroVia.FormControls
     /// <summary>
     /// Link buttons, plain or with an image, which expressions can enable and point at a record.
     /// </summary>
-    internal interface ILinkButtonControl : IFormControl, IExecutable, ITranslatable
+    internal interface ILinkButtonControl : IFormControl, IExecutable, ITranslatable, IPushNotificationSender
     {
-        /// <summary>
-        /// The record index id sent when the button sends a push notification.
-        /// </summary>
-        string SendPushNotificationValue { get; set; }
     }
 }
