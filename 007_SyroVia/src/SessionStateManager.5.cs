@@ -244,6 +244,7 @@ namespace SyroVia
             {
                this.qrCode = string.Empty;
                this.CurrentForm = null;
+               this.CurrentRecord = null;
 
                AppSettings.RecordIndexId = default;
                AppSettings.ServerRecordIndexId = default;

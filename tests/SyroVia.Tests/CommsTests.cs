@@ -280,6 +280,9 @@ namespace SyroVia.Tests
             Assert.Equal(DataState.Ready, await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state == DataState.Ready));
             // The record list comes again (DCLight: the ids first, then each record).
             Assert.Equal(new int?[] { 1001, 1002 }, await app.WaitForAsync(() => Database.GetConnection().Table<RecordIndex>().ToListAsync().Result.Select(r => r.ServerRecordIndexId).OrderBy(id => id).ToArray(), ids => ids.Length == 2));
+            // The session waited for the data, and goes back to the record's form.
+            Assert.IsType<FormView>(await app.WaitForViewAsync<FormView>());
+            Assert.Equal(SessionState.Running, SessionStateManager.Current.SessionState);
 
             lock (server.State)
             {
