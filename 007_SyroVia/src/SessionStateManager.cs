@@ -662,8 +662,6 @@ namespace SyroVia
 
         public async Task ActivateDynamicLinkAsync(string activationCode)
         {
-            SetSessionState(SessionState.Activating);
-
             var qrResultMessage = await ScanQrAsync(activationCode).ConfigureAwait(false);
             if (qrResultMessage.Status != ResultStatus.Success)
             {
@@ -676,9 +674,6 @@ namespace SyroVia
 
             AppSettings.IsFirstActivationAttempt = false;
 
-            SetSessionState(SessionState.WaitingForSecurity);
-
-            StartSignIn(true);
             try
             {
                 await DialogService.DisplayAlert(string.Empty, AppResources.ActivationSuccessful, AppResources.OK).ConfigureAwait(false);

@@ -8,8 +8,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
 using AndroidHost;
+using Dalrinor.Protobuf;
 using Firebase.DynamicLinks;
+using Google.Protobuf;
 using Plugin.FirebasePushNotification;
+using SyroVia.Common;
 using SyroVia.Data;
 using SyroVia.Diagnostics;
 using SyroVia.Droid;
@@ -206,16 +209,19 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task DynamicLink_HandsTheActivationCodeToTheSession()
+        public async Task DynamicLink_WithAnActivationQrText_PairsTheDeviceAsAScannedQrCode()
         {
-            var link = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://syrovia.example/link?qr=0123456789"));
+            var qrCode = new QRCode { UserID = "5b48c107-93c3-42f9-889b-e20404491760", CustomerID = "bb18042e-85d3-45e2-97ec-19b9e450501e", PrimaryURL = "https://127.0.0.1:9", BackupURL = "", UserKey = "0f9j6iBWXAvncEEWCNFT1Q==" };
+            string text = Convert.ToBase64String(CryptoString.Encrypt(qrCode.ToByteArray()));
+            var link = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://syrovia.example/link?qr=" + text));
 
             // As MainActivity does with the link that opened it.
             await app.RunAsync(() => FirebaseDynamicLinks.Instance.GetDynamicLink(link).AddOnCompleteListener(app.System.Activity, DynamicLinkHandler.Instance));
 
-            Assert.Equal(SessionState.Activating, await app.WaitForAsync(() => SessionStateManager.Current.SessionState, state => state == SessionState.Activating));
-            // The made-up code is refused: the session is reset and tells so.
-            Assert.IsType<ErrorView>(await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is ErrorView));
+            Assert.Equal(SessionState.WaitingForSecurity, await app.WaitForAsync(() => SessionStateManager.Current.SessionState, state => state == SessionState.WaitingForSecurity));
+            Assert.Equal((text, qrCode.PrimaryURL, Guid.Parse(qrCode.UserID), Guid.Parse(qrCode.CustomerID)),
+                (AppSettings.QrCode, AppSettings.PrimaryUrl, AppSettings.LastScanUserId, AppSettings.LastScanCustomerId));
+            Assert.IsType<WelcomeView>(await app.WaitForViewAsync<WelcomeView>());
         }
 
         [Theory]
