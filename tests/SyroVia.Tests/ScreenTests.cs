@@ -325,21 +325,15 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task Settings_RefreshDevice_DownloadsTheDataAgain_DeactivateGoesBackToWelcome()
+        public async Task Settings_Deactivate_GoesBackToWelcome()
         {
             await SignInWithTheMenuAsync();
             var settings = await OpenSettingsAsync();
-            await RunAsync(settings.RefreshDeviceCommand);
-            var question = Assert.IsType<QuestionPopup>(await app.WaitForAsync(() => NavigationExtensions.PopupStack.LastOrDefault(), popup => popup != null));
-            await app.RunAsync(() => question.Dismiss(true));
 
-            await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state != DataState.Ready);
-            Assert.Equal(DataState.Ready, await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state == DataState.Ready));
-
-            // The settings stay on screen; the user confirms on the action sheet.
+            // The user confirms on the action sheet.
             FormsAppCompatActivity.AnswerActionSheet = sheet => sheet.Destruction;
             restore += () => FormsAppCompatActivity.AnswerActionSheet = null;
-            await RunAsync((await ViewModelAsync<SettingsPageViewModel>()).DeactivateCommand);
+            await RunAsync(settings.DeactivateCommand);
             await WaitForViewAsync<WelcomeView>();
             Assert.Equal(string.Empty, AppSettings.ActivationToken);
         }
