@@ -216,7 +216,7 @@ namespace SyroVia.Tests
             {
                 var version = server.State.FormVersions.Single(v => v.FormID == checks.ToString());
                 var button = version.Views[0].Controls.Single(c => c.Name == "ToVisit").Clone();
-                (button.ControlID, button.Name, button.Caption, button.ButtonMode, button.Expression) = ("32", "Seen", "Seen", XButtonMode.Action, "'Seen \"now\"'");
+                (button.ControlID, button.Name, button.Caption, button.ButtonMode, button.Expression) = ("36", "Seen", "Seen", XButtonMode.Action, "'Seen \"now\"'");
                 version.Views[0].Controls.Add(button);
                 server.State.NewTransaction(server.State.Customers[0].CustomerId, false).Entries
                     .Add(new KeyValuePair<string, IMessage>(Server::CommsServer.Packets.EntryName(XPacketType.PtFormVersion, XAction.Update, version.FormVersionID), version));
