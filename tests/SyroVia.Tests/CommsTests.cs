@@ -228,7 +228,7 @@ namespace SyroVia.Tests
             await app.RunAsync(() => NavigationService.Current.NavigateOnMainThread(typeof(FormView), new Dictionary<string, object> { { FormViewModel.ArgumentNames.FormId, checks } }));
             var form = await app.WaitForAsync(() => NavigationService.Current.CurrentView, view => view is FormView && view != before);
             await app.LayOutAsync(form);
-            var seen = await app.WaitForAsync(() => Descendants(form).OfType<LinkButtonControl>().SingleOrDefault(b => b.ControlState.ControlName == "Seen"), b => b != null);
+            var seen = await app.WaitForAsync(() => FormTests.Descendants(form).OfType<LinkButtonControl>().SingleOrDefault(b => b.ControlState.ControlName == "Seen"), b => b != null);
             await app.RunAsync(() => seen.Command.Execute(null));
 
             // Status 2: the server took it, and the form goes on to its link.
@@ -241,9 +241,6 @@ namespace SyroVia.Tests
                 Assert.Equal((AppSettings.DeviceId, 1001, "Seen \"now\""), (received.DeviceName, received.RecordId, received.Note));
             }
         }
-
-        static IEnumerable<Element> Descendants(Element element) =>
-            new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
 
         [Fact]
         public async Task G_Job8_ErrorReportFromSettings_ReachesTheServer_WithTheLog()

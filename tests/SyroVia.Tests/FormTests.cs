@@ -145,7 +145,7 @@ namespace SyroVia.Tests
             tap.SendTapped(view);
         });
 
-        static IEnumerable<Element> Descendants(Element element) =>
+        internal static IEnumerable<Element> Descendants(Element element) =>
             new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
 
         /// <summary>What the platform's layout pass gives a control: its designed size, inner views first.</summary>
