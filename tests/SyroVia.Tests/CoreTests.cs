@@ -40,10 +40,17 @@ namespace SyroVia.Tests
         public async Task LocalDatabaseIsCreatedAndEachRepositoryReadsBackWhatItSaved()
         {
             await AppSettings.InitialiseAsync();
+            // A new device's first sign-in: the PIN entry and the first security list both find the file NotCreated and both create it.
             var database = new Database();
+            var second = new Database();
             Assert.Equal(DatabaseState.NotCreated, await database.InitialiseAsync(Convert.ToBase64String(new byte[32])));
+            Assert.Equal(DatabaseState.NotCreated, await second.InitialiseAsync(Convert.ToBase64String(new byte[32])));
             await database.RunUpdatesAsync();
+            await second.RunUpdatesAsync();
             Assert.Equal(DatabaseState.Ready, Database.State);
+
+            await Database.GetConnection().InsertAsync(new MediaFile { FileId = "G1.jpg" });
+            Assert.Equal("G1.jpg", (await new MediaFileRepository().ListGlobalAsync()).Single().FileId);
 
             var formId = Guid.NewGuid();
             Assert.True(await new FormRepository().CreateAsync(new XForm { FormID = formId.ToString(), Name = "Admission", ActiveVersion = 3 }));
