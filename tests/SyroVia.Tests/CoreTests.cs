@@ -45,8 +45,7 @@ namespace SyroVia.Tests
             var second = new Database();
             Assert.Equal(DatabaseState.NotCreated, await database.InitialiseAsync(Convert.ToBase64String(new byte[32])));
             Assert.Equal(DatabaseState.NotCreated, await second.InitialiseAsync(Convert.ToBase64String(new byte[32])));
-            await database.RunUpdatesAsync();
-            await second.RunUpdatesAsync();
+            await Task.WhenAll(database.RunUpdatesAsync(), second.RunUpdatesAsync());
             Assert.Equal(DatabaseState.Ready, Database.State);
 
             await Database.GetConnection().InsertAsync(new MediaFile { FileId = "G1.jpg" });

@@ -27,17 +27,20 @@ namespace SyroVia.Data.Updates
             await connection.ExecuteAsync("CREATE VIEW IF NOT EXISTS [UserRecordIndexMembership] AS SELECT GroupId AS MembershipID, UserId AS UserID FROM [UserGroup] WHERE 0").ConfigureAwait(false);
 
             // MediaFileRepository's list queries read these columns too: the owner is the file's user, the rest stay empty.
-            // Only the ones the table does not hold yet: the creation may run twice on a new file, as the rest of it can.
-            var columns = await connection.QueryScalarsAsync<string>("SELECT [name] FROM pragma_table_xinfo('MediaFile')").ConfigureAwait(false);
-            foreach (string column in new[] { "SortIndex", "AspectRatio", "Duration", "Height", "Width", "FilePath", "ThumbnailPath", "MediaType", "IsSaved", "CreatedOn", "EditedOn" }.Except(columns))
+            // Only those the table lacks, read and added under one lock: the PIN entry and the first security list may both run the creation.
+            await connection.RunInTransactionAsync(db =>
             {
-                await connection.ExecuteAsync("ALTER TABLE [MediaFile] ADD COLUMN [" + column + "]").ConfigureAwait(false);
-            }
+                var columns = db.QueryScalars<string>("SELECT [name] FROM pragma_table_xinfo('MediaFile')");
+                foreach (string column in new[] { "SortIndex", "AspectRatio", "Duration", "Height", "Width", "FilePath", "ThumbnailPath", "MediaType", "IsSaved", "CreatedOn", "EditedOn" }.Except(columns))
+                {
+                    db.Execute("ALTER TABLE [MediaFile] ADD COLUMN [" + column + "]");
+                }
 
-            if (!columns.Contains("OwnerId"))
-            {
-                await connection.ExecuteAsync("ALTER TABLE [MediaFile] ADD COLUMN [OwnerId] AS ([OwnerUserId])").ConfigureAwait(false);
-            }
+                if (!columns.Contains("OwnerId"))
+                {
+                    db.Execute("ALTER TABLE [MediaFile] ADD COLUMN [OwnerId] AS ([OwnerUserId])");
+                }
+            }).ConfigureAwait(false);
 
             await connection.ExecuteAsync("CREATE TABLE IF NOT EXISTS [SystemSettings] ([Name] TEXT PRIMARY KEY NOT NULL, [Value] TEXT)").ConfigureAwait(false);
             await connection.ExecuteAsync("INSERT OR REPLACE INTO [SystemSettings] ([Name], [Value]) VALUES (?, ?)", "X509SelfSignedCertificateKey", string.Empty).ConfigureAwait(false);
