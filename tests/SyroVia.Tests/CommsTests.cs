@@ -123,11 +123,12 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task B_Job3_SignIn_DownloadsTheUsersData_AndShowsTheMainView()
+        public async Task B_Job3_SignIn_DownloadsTheUsersData_AndShowsTheFormViewInTheMainView()
         {
             await TypeAsync((await ViewModelAsync<PinViewModel>()).KeyPressCommand, CommsServerFixture.Pin);
-            await app.WaitForViewAsync<MainView>();
-            await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state == DataState.Ready);
+            Assert.IsType<FormView>(await app.WaitForViewAsync<FormView>());
+            Assert.IsType<MainView>(await app.RunAsync(() => Application.Current.MainPage));
+            Assert.Equal(DataState.Ready, await app.WaitForAsync(() => SessionStateManager.Current.DataState, state => state == DataState.Ready));
 
             Assert.Equal(Guid.Parse("5b48c107-93c3-42f9-889b-e20404491760"), SessionStateManager.Current.CurrentUser.UserId);
             Assert.Equal("Able,Baker", await app.WaitForAsync(() => string.Join(",", Database.GetConnection().Table<RecordIndex>().ToListAsync().Result.Select(r => r.Surname).OrderBy(s => s)), names => names == "Able,Baker"));
@@ -144,7 +145,8 @@ namespace SyroVia.Tests
 
             Assert.True(await new FormDataRepository().SaveAsync(formData, record, new[] { new XControlData { ControlID = 3, Value = "Alex Edited" } }, new MediaAlbum[0]));
 
-            await app.WaitForAsync(() => { lock (server.State) { return server.State.FormData.Single(f => f.FormDataID == formData.ServerFormDataId).Controls.Single(c => c.ControlID == 3).Value; } }, value => value == "Alex Edited");
+            // Each save is a new entry of the record on the server (its PriorId names the entry it edits).
+            Assert.True(await app.WaitForAsync(() => { lock (server.State) { return server.State.FormData.Any(f => f.RecordID == 1001 && f.Controls.Any(c => c.ControlID == 3 && c.Value == "Alex Edited")); } }, stored => stored));
             Assert.Empty(await app.WaitForAsync(() => Directory.GetFiles(DependencyService.Get<IFileSystemService>().GetOutgoingStorageDirectory()), files => files.Length == 0));
         }
 
