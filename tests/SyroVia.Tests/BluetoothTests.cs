@@ -425,7 +425,8 @@ namespace SyroVia.Tests
             // A form's MMDC settings button: the scan lists the device; choosing it identifies it.
             var shown = await app.RunAsync(() => DependencyService.Get<IMmdcDeviceService>().ShowDeviceSettingsAsync());
             var devices = await Until(() => Screen<MmdcDevicesViewModel>());
-            var found = await Until(() => devices.AvailableDevices.FirstOrDefault(d => d.Id == id));
+            // The list is filled on the main thread, and read there.
+            var found = await Until(() => app.RunAsync(() => devices.AvailableDevices.FirstOrDefault(d => d.Id == id)).Result);
             await app.RunAsync(() => devices.SelectDeviceCommand.Execute(found));
             var options = await Until(() => Screen<MmdcOptionsViewModel>());
             Assert.Equal(("MMDC 7", BleDeviceType.MMDC), (options.SelectedDevice.Name, options.SelectedDevice.DeviceType));
