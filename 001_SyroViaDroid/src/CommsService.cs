@@ -42,8 +42,8 @@ namespace SyroVia.Droid
             if (!isStarted)
             {
                 // Read before isStarted is set. A sticky restart redelivers a null intent, which
-                // this line dereferences.
-                bool newDevice = intent.GetBooleanExtra("NewDevice", false);
+                // is read as no new device.
+                bool newDevice = intent?.GetBooleanExtra("NewDevice", false) ?? false;
                 isStarted = true;
 
                 LogService.Debug("ENTER OnStartCommand newDevice:" + newDevice);
@@ -63,19 +63,20 @@ namespace SyroVia.Droid
         {
             LogService.Debug("Starting comms");
 
-            if (commsWrapper == null)
-            {
-                commsWrapper = new CommsWrapper(DependencyService.Get<IDisplayService>());
-            }
-
-            await commsWrapper.InitialiseAsync(newDevice);
-
             // A new source is created on each start, so a token cancelled by an earlier Stop does
             // not end the new loop at once.
             cancellationTokenSource = new CancellationTokenSource();
+            var token = cancellationTokenSource.Token;
             try
             {
-                await RunCommsAsync(cancellationTokenSource.Token);
+                if (commsWrapper == null)
+                {
+                    commsWrapper = new CommsWrapper(DependencyService.Get<IDisplayService>());
+                }
+
+                await commsWrapper.InitialiseAsync(newDevice);
+
+                await RunCommsAsync(token);
             }
             catch (OperationCanceledException)
             {
@@ -84,6 +85,11 @@ namespace SyroVia.Droid
             catch (Exception ex)
             {
                 LogService.Error($"Unhandled exception in background thread: {ex}");
+                // A run that was already stopped leaves alone whatever started after it.
+                if (!token.IsCancellationRequested)
+                {
+                    Stop();
+                }
             }
         }
 
@@ -135,8 +141,15 @@ namespace SyroVia.Droid
                 {
                     // The server reply sets the next interval. For example, a NextCommsSpeed of 30
                     // gives 30 one-second waits before the next poll.
-                    var nextCommsResult = await commsWrapper.TimerCallAsync(token);
-                    pollFrequency = TimeSpan.FromSeconds((int)nextCommsResult.NextCommsSpeed);
+                    try
+                    {
+                        var nextCommsResult = await commsWrapper.TimerCallAsync(token);
+                        pollFrequency = TimeSpan.FromSeconds((int)nextCommsResult.NextCommsSpeed);
+                    }
+                    catch (Exception ex) when (!token.IsCancellationRequested)
+                    {
+                        LogService.Error($"Comms poll failed: {ex}");
+                    }
 
                     // Loop in 1 second increments until the next comms expires or comms is forced
                     var remainingTime = pollFrequency;
