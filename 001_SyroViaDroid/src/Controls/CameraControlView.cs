@@ -90,6 +90,10 @@ namespace SyroVia.Droid.Controls
             orientationChangedListener.Enable();
             // FindBackFacingCameraID returns -1 when no camera faces back.
             currentCameraID = FindBackFacingCameraID();
+            if (currentCameraID < 0)
+            {
+                return;
+            }
             currentCamera = Camera.Open(currentCameraID);
             Holder.AddCallback(this);
         }
@@ -107,6 +111,10 @@ namespace SyroVia.Droid.Controls
 
         public void SurfaceCreated(ISurfaceHolder holder)
         {
+            if (currentCamera == null && currentCameraID >= 0)
+            {
+                currentCamera = Camera.Open(currentCameraID);
+            }
             try
             {
                 currentCamera.SetPreviewDisplay(holder);
@@ -119,6 +127,7 @@ namespace SyroVia.Droid.Controls
 
         public void SurfaceDestroyed(ISurfaceHolder holder)
         {
+            ReleaseCamera();
             
         }
 
@@ -183,7 +192,8 @@ namespace SyroVia.Droid.Controls
 
             // The camera stops its preview after taking a picture, so it is restarted here once
             // processing finishes.
-            camera.StartPreview();
+            if (camera.Equals(currentCamera))
+                camera.StartPreview();
         }
 
         public void CaptureImage()
@@ -350,6 +360,11 @@ namespace SyroVia.Droid.Controls
 
         private void UpdateSettings()
         {
+            if (currentCamera == null)
+            {
+                return;
+            }
+
             try
             {
                 // The preview is stopped before parameters change. A failure here, such as the
@@ -419,8 +434,29 @@ namespace SyroVia.Droid.Controls
             }
         }
 
+        private void ReleaseCamera()
+        {
+            if (currentCamera == null)
+            {
+                return;
+            }
+            try
+            {
+                currentCamera.StopPreview();
+            }
+            catch (Exception)
+            {
+            }
+            currentCamera.Release();
+            currentCamera = null;
+        }
+
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ReleaseCamera();
+            }
             base.Dispose(disposing);
             orientationChangedListener.Disable();
             orientationChangedListener.Dispose();

@@ -67,6 +67,10 @@ namespace Android.Hardware
         {
         }
 
+        public void Release()
+        {
+        }
+
         public void SetDisplayOrientation(int degrees)
         {
         }
