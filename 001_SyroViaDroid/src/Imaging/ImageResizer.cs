@@ -15,7 +15,8 @@ namespace SyroVia.Droid.Imaging
 		{
 			Bitmap originalImage = await BitmapFactory.DecodeByteArrayAsync(imageData, 0, imageData.Length);
 			Bitmap resizedImage = Resize(originalImage, width, height);
-			originalImage.Recycle();
+			if (resizedImage != originalImage)
+				originalImage.Recycle();
 			var ms = new System.IO.MemoryStream();
 			await resizedImage.CompressAsync(Bitmap.CompressFormat.Jpeg, quality, ms);
 			resizedImage.Recycle();
@@ -29,7 +30,8 @@ namespace SyroVia.Droid.Imaging
             imageData.Position = 0;
             Bitmap originalImage = await BitmapFactory.DecodeStreamAsync(imageData);
             Bitmap resizedImage = Resize(originalImage, width, height);
-            originalImage.Recycle();
+            if (resizedImage != originalImage)
+                originalImage.Recycle();
             var ms = new System.IO.MemoryStream();
             await resizedImage.CompressAsync(Bitmap.CompressFormat.Jpeg, quality, ms);
             resizedImage.Recycle();
