@@ -51,7 +51,13 @@ namespace SyroVia.Droid.PlatformServices
 
         bool IsCurrentlyShown()
         {
-            // A view holding an input connection is taken to mean the keyboard is visible.
+            // Where the platform reports it, the window's IME inset tells whether the keyboard is visible;
+            // otherwise a view holding an input connection is taken to mean the keyboard is visible.
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.R)
+            {
+                var insets = (Forms.Context as Android.App.Activity)?.Window?.DecorView?.RootWindowInsets;
+                return insets != null && insets.IsVisible(Android.Views.WindowInsets.Type.Ime());
+            }
             return inputMethodManager.IsAcceptingText;
         }
 

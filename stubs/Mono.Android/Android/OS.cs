@@ -5,6 +5,7 @@ namespace Android.OS
     {
         Kitkat = 19,
         M = 23,
+        R = 30,
         Tiramisu = 33,
     }
 

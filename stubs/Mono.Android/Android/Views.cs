@@ -9,6 +9,17 @@ using Android.Util;
 
 namespace Android.Views
 {
+    /// <summary>The host has no soft keyboard, so no inset type is ever visible.</summary>
+    public sealed class WindowInsets : Java.Lang.Object
+    {
+        public bool IsVisible(int typeMask) => false;
+
+        public static class Type
+        {
+            public static int Ime() => 8;
+        }
+    }
+
     public class View : Java.Lang.Object
     {
         protected View(IntPtr javaReference, JniHandleOwnership transfer)
@@ -37,6 +48,8 @@ namespace Android.Views
         public Resources Resources => Context?.Resources ?? Resources.System;
 
         public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
+
+        public WindowInsets RootWindowInsets { get; } = new WindowInsets();
 
         public Drawable Background { get; private set; }
 
