@@ -44,8 +44,8 @@ namespace SyroVia.Droid.Renderers
 
         protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // The cases listed here do not reach the base handler. Only the default case passes a
-            // property on to it.
+            // Most cases listed here do not reach the base handler. Only IsEnabled and the default
+            // case pass a property on to it.
             switch (e.PropertyName)
             {
                 case nameof(Entry.BackgroundColor):
@@ -57,6 +57,7 @@ namespace SyroVia.Droid.Renderers
                     this.SetTextColor();
                     break;
                 case nameof(Entry.IsEnabled):
+                    base.OnElementPropertyChanged(sender, e);
                     this.UpdateBackground();
                     this.SetTextColor();
                     break;
