@@ -342,13 +342,13 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setPredictedValue( Math.Pow(10, -4.5808 + 2.2116 * (1.0 / Math.Log(10)) * Math.Log(pPatient.getHeigth())));
                         pParameter.setPredictedValue(this.MIR_ATS_EtnhicCorrection.ethniGroupCorrection(pParameter, pPatient));
                         pParameter.setLlnValue( Math.Pow(10, -4.5808 + 2.2116 * (1.0 /  Math.Log(10)) * Math.Log(pPatient.getHeigth()) - 0.1748));
-                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) * 1.645 / pParameter.getPredictedValue());
+                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) * 1.645 / (pParameter.getPredictedValue() * (1 - Math.Pow(10, -0.1748))));
                     }
                     if (pPatient.getAge()>=19 && pPatient.getAge()<70) {
                         pParameter.setPredictedValue(1.11 + 0.0105 * pPatient.getHeigth() - 0.025 * pPatient.getAge());
                         pParameter.setPredictedValue(this.MIR_ATS_EtnhicCorrection.ethniGroupCorrection(pParameter, pPatient));
                         pParameter.setLlnValue(pParameter.getPredictedValue() - 1.13505);
-                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue(pParameter.getPredictedValue() - 1.13505);
+                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 0.69);
                     }
                     if (pPatient.getAge() >= 70 && pPatient.getAge() <= 99) {
                         Knudson knudson = new Knudson();
@@ -455,7 +455,7 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setPredictedValue(94.88 - 0.224 * pPatient.getAge() - 0.1126 * pPatient.getWeigth());
                         pParameter.setPredictedValue(this.MIR_ATS_EtnhicCorrection.ethniGroupCorrection(pParameter, pPatient));
                         pParameter.setLlnValue(pParameter.getPredictedValue() - 8.73495);
-                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) * 1.654 / 5.31);
+                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 5.31);
                      }   
                     if (pPatient.getAge() >= 70 && pPatient.getAge() <= 99) {
                         Knudson knudson = new Knudson();
@@ -498,7 +498,7 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setLlnValue(Math.Pow(10, -2.704 + 2.8181 * (1.0 /  Math.Log(10)) * Math.Log(pPatient.getHeigth())-0.0894)/1000);
                         if (pParameter.getMeasuredValue()>0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) * 1.645 / (pParameter.getPredictedValue() * (1 - Math.Pow(10, -0.0894))));
                     }
-                    if (pPatient.getAge()>=18 && pPatient.getAge()<70) {
+                    if (pPatient.getAge()>=19 && pPatient.getAge()<70) {
                         pParameter.setPredictedValue(-2.825 + 0.0454 * pPatient.getHeigth() - 0.0211 * pPatient.getAge());
                         pParameter.setPredictedValue(this.MIR_ATS_EtnhicCorrection.ethniGroupCorrection(pParameter, pPatient));
                         pParameter.setLlnValue(pParameter.getPredictedValue() - 0.66092);
@@ -1265,7 +1265,7 @@ namespace PeakFlowSmartOneSDK
                         // 145.089 is 1.645 * 88.2, and 88.2 is the adult PEF SD of 1.47 times 60.
                         // The LLN for the example is about 450.6.
                         pParameter.setLlnValue(pParameter.getPredictedValue() - 145.089);
-                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 1.47);
+                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 88.2);
                     }
                     if (pPatient.getAge()>=70 && pPatient.getAge()<=99) {
                         Knudson knudson = new Knudson();
@@ -1286,7 +1286,7 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setPredictedValue(this.MIR_ATS_EtnhicCorrection.ethniGroupCorrection(pParameter, pPatient));
                         // 102.648 is 1.645 * 62.4, and 62.4 is the female PEF SD of 1.04 times 60.
                         pParameter.setLlnValue(pParameter.getPredictedValue() - 102.64800000000001);
-                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 1.04);
+                        if (pParameter.getMeasuredValue() > 0) pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 62.400000000000006);
                     }
                     if (pPatient.getAge() >= 70 && pPatient.getAge() <= 99) {
                         Knudson knudson = new Knudson();
