@@ -646,7 +646,7 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setLlnValue(pParameter.getPredictedValue() - 2.2207500000000002);
                         if (pParameter.getMeasuredValue() > 0f)
                         {
-                            pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 1.53);
+                            pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 1.35);
                         }
                         break;
                     }
@@ -1381,7 +1381,7 @@ namespace PeakFlowSmartOneSDK
                         // patient age and the 18–24 → 25 clamp is not applied. The predicted value
                         // is derived from the measured value after ethniGroupCorrectionELA, so the
                         // measurement must be set before this call.
-                        pParameter.setPredictedValue((-this.VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(), pPatient) + 2.49) - ((0.043 * pPatient.getHeigth()) / 0.029));
+                        pParameter.setPredictedValue(((0.043 * pPatient.getHeigth()) - 2.49 - this.VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(), pPatient)) / 0.029);
                         break;
                     }
                     PeakFlowSmartOneSDK.Knudson knudson = new PeakFlowSmartOneSDK.Knudson();
@@ -1393,7 +1393,7 @@ namespace PeakFlowSmartOneSDK
                     {
                         // As for males, the result depends on the measured value after
                         // ethniGroupCorrectionELA. No LLN or z-score is set for ELA.
-                        pParameter.setPredictedValue((-this.VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(), pPatient) + 2.6) - ((0.0395 * pPatient.getHeigth()) / 0.025));
+                        pParameter.setPredictedValue(((0.0395 * pPatient.getHeigth()) - 2.6 - this.VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(), pPatient)) / 0.025);
                         break;
                     }
                     PeakFlowSmartOneSDK.Knudson knudson2 = new PeakFlowSmartOneSDK.Knudson();
