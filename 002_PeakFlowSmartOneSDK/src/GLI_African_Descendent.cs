@@ -569,7 +569,7 @@ namespace PeakFlowSmartOneSDK
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
                                                          0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
-                                         (1.154 + LSPLINE)) - 1)
+                                         (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                        / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                          Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
                         }
@@ -688,22 +688,22 @@ namespace PeakFlowSmartOneSDK
                                              0.0865 * Math.Log((double)pPatient.getAge()) -
                                              0.1684 + MSPLINE) * 95 / 100);
 
-                        // The 95% factor is applied to the finished LLN. It is not applied inside
-                        // the log, so both the predicted value and the LLN shrink by the same
+                        // The 95% factor reaches the LLN through the log of the already-scaled
+                        // predicted value, so both the predicted value and the LLN shrink by the same
                         // ratio.
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.9481 + LSPLINE) *
                                      Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)) /
-                                     (0.9481 + LSPLINE)) * 95 / 100);
+                                     (0.9481 + LSPLINE)));
 
                         if ((float)pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                                  0.0865 * Math.Log((double)pPatient.getAge()) +
-                                                                                  MSPLINE) * 0),
+                                                                                  0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                                  0.1684 + MSPLINE) * 95 / 100),
                                                                   (0.9481 + LSPLINE)) - 1)
-                                                                 / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + SSPLINE)));
+                                                                 / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
                         }
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
@@ -731,14 +731,14 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                                        Math.Log(1 - 1.645 * (0.8236 + LSPLINE) *
                                                        Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) /
-                                                       (0.8236 + LSPLINE)) * 95 / 100);
+                                                       (0.8236 + LSPLINE)));
 
                         if ((float)pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
                                                                       0.0234 * Math.Log((double)pPatient.getAge()) -
-                                                                      0.1555 + MSPLINE) * 0),
+                                                                      0.1555 + MSPLINE) * 95 / 100),
                                                     (0.8236 + LSPLINE)) - 1)
                                                     / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
                         }
@@ -787,11 +787,11 @@ namespace PeakFlowSmartOneSDK
                         if ((float)pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
-                                                    (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                    0.0865 * Math.Log((double)pPatient.getAge()) -
-                                                    0.1684 + MSPLINE)),
-                                                    (0.9481 + LSPLINE)) - 1)
-                                                    / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
+                                                    (Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
+                                                    0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
+                                                    (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
+                                                    / ((4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE) *
+                                                    Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)));
                         }
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
@@ -825,7 +825,7 @@ namespace PeakFlowSmartOneSDK
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
                                                 0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
-                                        (1.154 + LSPLINE)) - 1)
+                                        (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                         / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                         Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
                         }
@@ -1130,7 +1130,7 @@ namespace PeakFlowSmartOneSDK
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
                                                 0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
-                                        (1.154 + LSPLINE)) - 1)
+                                        (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                         / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                         Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
                         }
@@ -1234,7 +1234,7 @@ namespace PeakFlowSmartOneSDK
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                          (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
                                          0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
-                                         (1.154 + LSPLINE)) - 1)
+                                         (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                          / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                          Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
                         }
@@ -1677,13 +1677,13 @@ namespace PeakFlowSmartOneSDK
                             // measured side, then divides by the ln(age) coefficient 0.0574. The
                             // polynomial plays the role of a spline term evaluated at the
                             // candidate age.
-                            temp_value = Math.Log((double)pParameter.getMeasuredValue()) + 10.342 + 0.1589
+                            temp_value = (Math.Log((double)pParameter.getMeasuredValue()) + 10.342 + 0.1589
                                       - 2.2196 * Math.Log(pPatient.getHeigth())
-                                      + (0.3901 - 1.0579 * (lpi / 100) + 1.4743 * (lpi / 100) * (lpi / 100)
+                                      - (0.3901 - 1.0579 * (lpi / 100) + 1.4743 * (lpi / 100) * (lpi / 100)
                                                 - 2.1007 * (lpi / 100) * (lpi / 100) * (lpi / 100)
                                                 - 0.1215 * (lpi / 100) * (lpi / 100) * (lpi / 100) * (lpi / 100)
                                                 + 0.8873 * (lpi / 100) * (lpi / 100) * (lpi / 100) * (lpi / 100) * (lpi / 100)
-                                       ) / 0.0574;
+                                       )) / 0.0574;
 
                             // Strict less-than keeps the earliest candidate when two candidates
                             // tie.
@@ -1711,16 +1711,15 @@ namespace PeakFlowSmartOneSDK
                         lpi = 25;
                         while (lpi <= 100)
                         {
-                            // For gender 1 the ln(age) coefficient is −0.027, so dividing by it
-                            // flips the sign. That is why the polynomial is subtracted here and
-                            // the divisor is negative.
-                            temp_value = Math.Log((double)pParameter.getMeasuredValue()) + 9.6987 + 0.1484
+                            // For gender 1 the ln(age) coefficient is −0.027, so the divisor is
+                            // negative.
+                            temp_value = (Math.Log((double)pParameter.getMeasuredValue()) + 9.6987 + 0.1484
                                       - 2.1211 * Math.Log(pPatient.getHeigth())
                                       - (0.0552 + 1.6029 * (lpi / 100) - 6.48449 * (lpi / 100) * (lpi / 100)
                                       + 10.27228 * (lpi / 100) * (lpi / 100) * (lpi / 100)
                                       - 9.86298 * (lpi / 100) * (lpi / 100) * (lpi / 100) * (lpi / 100)
                                       + 3.88024 * (lpi / 100) * (lpi / 100) * (lpi / 100) * (lpi / 100) * (lpi / 100)
-                                      ) / -0.027;
+                                      )) / -0.027;
 
                             myDIFF = Math.Abs(Math.Log(lpi) - temp_value);
 
