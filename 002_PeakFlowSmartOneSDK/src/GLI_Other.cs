@@ -539,7 +539,7 @@ namespace PeakFlowSmartOneSDK
 
                         if (pParameter.getMeasuredValue() > 0)
                         {
-                            pParameter.setzScoreValue((Math.Pow((pParameter.getMeasuredValue() / (Math.Pow(2.7183, (-8.2711 + (2.0092 * Math.Log(pPatient.getHeigth())) + (-0.5252 * Math.Log(pPatient.getAge())) - 0.0272 + MSPLINE)))), 0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE) - 1) / ((0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE) * Math.Pow(2.7183, (4.1543 - 1.8154 * Math.Log(pPatient.getAge()) + 0.13301) + SSPLINE)));
+                            pParameter.setzScoreValue((Math.Pow((pParameter.getMeasuredValue() / (Math.Pow(2.7183, (-8.2711 + (2.0092 * Math.Log(pPatient.getHeigth())) + (-0.5252 * Math.Log(pPatient.getAge())) - 0.0272 + MSPLINE)))), 0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE) - 1) / ((0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE) * Math.Pow(2.7183, (4.1543 - 1.8154 * Math.Log(pPatient.getAge()) - 0.0381) + SSPLINE)));
                         }
                     }
 
@@ -778,9 +778,9 @@ namespace PeakFlowSmartOneSDK
                         // is a double, so the whole chain is evaluated in floating point from left
                         // to right.
                         pParameter.setPredictedValue(Math.Pow(2.7183, (-11.2281 + (2.4135 * Math.Log(pPatient.getHeigth())) + (0.0865 * Math.Log(pPatient.getAge())) - 0.0825 + MSPLINE)) * 95 / 100);
-                        // The LLN is computed from the already scaled predicted value and then
-                        // scaled by 95/100 again.
-                        pParameter.setLlnValue(Math.Pow(2.7183, (Math.Log(pParameter.getPredictedValue()) + (Math.Log(1 - 1.645 * (0.9481 + LSPLINE) * Math.Pow(2.7183, ((-2.2963 + 0.0718 * Math.Log(pPatient.getAge()) - 0.0503) + SSPLINE))) / (0.9481 + LSPLINE)))) * 95 / 100);
+                        // The LLN is computed from the already scaled predicted value, so it
+                        // carries the 95/100 factor once.
+                        pParameter.setLlnValue(Math.Pow(2.7183, (Math.Log(pParameter.getPredictedValue()) + (Math.Log(1 - 1.645 * (0.9481 + LSPLINE) * Math.Pow(2.7183, ((-2.2963 + 0.0718 * Math.Log(pPatient.getAge()) - 0.0503) + SSPLINE))) / (0.9481 + LSPLINE)))));
 
                         if (pParameter.getMeasuredValue() > 0)
                         {
@@ -805,7 +805,7 @@ namespace PeakFlowSmartOneSDK
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
                         pParameter.setPredictedValue(Math.Pow(2.7183, (-10.403 + (2.2633 * Math.Log(pPatient.getHeigth())) + (0.0234 * Math.Log(pPatient.getAge())) - 0.0833 + MSPLINE)) * 95 / 100);
-                        pParameter.setLlnValue(Math.Pow(2.7183, (Math.Log(pParameter.getPredictedValue()) + (Math.Log(1 - 1.645 * (0.8236 + LSPLINE) * Math.Pow(2.7183, ((-2.3549 + 0.1017 * Math.Log(pPatient.getAge()) - 0.0503) + SSPLINE))) / (0.8236 + LSPLINE)))) * 95 / 100);
+                        pParameter.setLlnValue(Math.Pow(2.7183, (Math.Log(pParameter.getPredictedValue()) + (Math.Log(1 - 1.645 * (0.8236 + LSPLINE) * Math.Pow(2.7183, ((-2.3549 + 0.1017 * Math.Log(pPatient.getAge()) - 0.0503) + SSPLINE))) / (0.8236 + LSPLINE)))));
 
                         if (pParameter.getMeasuredValue() > 0)
                         {
@@ -1604,11 +1604,11 @@ namespace PeakFlowSmartOneSDK
                         for (; eLAt <= 100; eLAt = eLAt + 0.1)
                         {
 
-                            // The height term and intercept of the male FEV1 equation are moved to
-                            // the other side so that they isolate the age term. The quintic in
-                            // eLAt/100 is divided by the age slope 0.0574. The patient's real age
-                            // only gates entry; it does not enter this formula.
-                            logeLA_Actual = Math.Log(pParameter.getMeasuredValue()) + 10.342 + 0.0708 - 2.2196 * Math.Log(pPatient.getHeigth()) + ((0.3901 - 1.0579 * (eLAt / 100) + 1.4743 * (eLAt / 100) * (eLAt / 100) - 2.1007 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) - 0.1215 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) + 0.8873 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100)) / 0.0574);
+                            // The height term and intercept of the male FEV1 equation and the
+                            // quintic in eLAt/100 are moved to the other side, and the rest is
+                            // divided by the age slope 0.0574 to isolate ln(age). The patient's
+                            // real age only gates entry; it does not enter this formula.
+                            logeLA_Actual = (Math.Log(pParameter.getMeasuredValue()) + 10.342 + 0.0708 - 2.2196 * Math.Log(pPatient.getHeigth()) - (0.3901 - 1.0579 * (eLAt / 100) + 1.4743 * (eLAt / 100) * (eLAt / 100) - 2.1007 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) - 0.1215 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) + 0.8873 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100))) / 0.0574;
                             a = Math.Abs(Math.Log(eLAt) - logeLA_Actual);
 
                             // The comparison is strict, so when two candidates tie, the younger
@@ -1634,9 +1634,8 @@ namespace PeakFlowSmartOneSDK
                         for (; eLAt <= 100; eLAt = eLAt + 0.1)
                         {
 
-                            // The female version divides by the negative age slope -0.027, so the
-                            // polynomial term changes sign compared with the male version.
-                            logeLA_Actual = Math.Log(pParameter.getMeasuredValue()) + 9.6987 + 0.0708 - 2.1211 * Math.Log(pPatient.getHeigth()) + ((0.0552 + 1.6029 * (eLAt / 100) - 6.48449 * (eLAt / 100) * (eLAt / 100) + 10.27228 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) - 9.86298 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) + 3.88024 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100)) / -0.027);
+                            // The female version divides by the negative age slope -0.027.
+                            logeLA_Actual = (Math.Log(pParameter.getMeasuredValue()) + 9.6987 + 0.0708 - 2.1211 * Math.Log(pPatient.getHeigth()) - (0.0552 + 1.6029 * (eLAt / 100) - 6.48449 * (eLAt / 100) * (eLAt / 100) + 10.27228 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) - 9.86298 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) + 3.88024 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100))) / -0.027;
                             a = Math.Abs(Math.Log(eLAt) - logeLA_Actual);
 
                             if (a < b)
