@@ -459,9 +459,9 @@ namespace PeakFlowSmartOneSDK{
                     if (pPatient.getAge() >= 3 && pPatient.getAge()< 96)
                     {
                     pParameter.setPredictedValue((Math.Pow(2.7183, -11.2281+2.4135*Math.Log(pPatient.getHeigth())+0.0865*Math.Log(pPatient.getAge())-0.1177+MSPLINE))*95/100);
-                    // The LLN is built from the already scaled predicted value and then scaled by
-                    // 95/100 once more.
-                    pParameter.setLlnValue((Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1-1.645*(0.9481+LSPLINE)*Math.Pow(2.7183,-2.2963+0.0718*Math.Log(pPatient.getAge())+0.0325+SSPLINE))/(0.9481+LSPLINE)))*95/100);
+                    // The LLN is built from the already scaled predicted value, so it carries the
+                    // 95/100 scaling once.
+                    pParameter.setLlnValue((Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1-1.645*(0.9481+LSPLINE)*Math.Pow(2.7183,-2.2963+0.0718*Math.Log(pPatient.getAge())+0.0325+SSPLINE))/(0.9481+LSPLINE))));
                     if (pParameter.getMeasuredValue() >0)
                     {
                     // The z-score divides the measurement by the scaled M (M*0.95) and keeps FVC's
@@ -484,7 +484,7 @@ namespace PeakFlowSmartOneSDK{
                     if (pPatient.getAge() >= 3 && pPatient.getAge()< 96)
                     {
                     pParameter.setPredictedValue(((Math.Pow(2.7183, -10.403+2.2633*Math.Log(pPatient.getHeigth())+0.0234*Math.Log(pPatient.getAge())-0.1516 + MSPLINE))*95/100));
-                    pParameter.setLlnValue((Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1-1.645*(0.8236+LSPLINE)*Math.Pow(2.7183,-2.3549+0.1017*Math.Log(pPatient.getAge())+0.0459+SSPLINE))/(0.8236+LSPLINE)))*95/100);
+                    pParameter.setLlnValue((Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1-1.645*(0.8236+LSPLINE)*Math.Pow(2.7183,-2.3549+0.1017*Math.Log(pPatient.getAge())+0.0459+SSPLINE))/(0.8236+LSPLINE))));
                     if (pParameter.getMeasuredValue() > 0)
                     {
                     pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() / (Math.Pow(2.7183, -10.403+2.2633*Math.Log(pPatient.getHeigth())+0.0234*Math.Log(pPatient.getAge())-0.1516 + MSPLINE)*95/100), (0.8236 + LSPLINE)) - 1) / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.0459 + SSPLINE)));
@@ -1158,10 +1158,10 @@ namespace PeakFlowSmartOneSDK{
                     // The last candidate may land just below or just above 100, which decides
                     // whether a value near 100 is tried.
                     while (E <= 100) {
-                    // The polynomial term is divided by the age coefficient 0.0574 from the FEV1
-                    // equation, and the intercept and height terms match that equation's M. This
+                    // The whole remainder is divided by the age coefficient 0.0574 from the FEV1
+                    // equation, and the intercept, constant and height terms match that equation's M. This
                     // solves for an age-like quantity from the measured value.
-                    vrtRv = (Math.Log(pParameter.getMeasuredValue()) +10.342-2.2196*Math.Log(pPatient.getHeigth())-(0.3901-1.0579*(E/100)+1.4743*(E/100)*(E/100)-2.1007*(E/100)*(E/100)*(E/100)-0.1215*(E/100)*(E/100)*(E/100)*(E/100)+0.8873*(E/100)*(E/100)*(E/100)*(E/100)*(E/100))/0.0574);
+                    vrtRv = (Math.Log(pParameter.getMeasuredValue()) +10.342-2.2196*Math.Log(pPatient.getHeigth())+0.0881-(0.3901-1.0579*(E/100)+1.4743*(E/100)*(E/100)-2.1007*(E/100)*(E/100)*(E/100)-0.1215*(E/100)*(E/100)*(E/100)*(E/100)+0.8873*(E/100)*(E/100)*(E/100)*(E/100)*(E/100)))/0.0574;
                     distance = Math.Abs(Math.Log(E) - vrtRv);
                     // The comparison is strict, so on a tie the smallest E wins.
                     if (distance < minDistance) {
@@ -1179,9 +1179,9 @@ namespace PeakFlowSmartOneSDK{
                     E = 25;
                     while (E <= 100) {
                     // The divisor is the negative age coefficient -0.027 from this gender's FEV1
-                    // equation, which flips the sign of the polynomial term relative to the other
+                    // equation, which flips the sign of the whole expression relative to the other
                     // branch.
-                    vrtRv = (Math.Log(pParameter.getMeasuredValue()) + 9.6987 -2.1211 * Math.Log(pPatient.getHeigth()) - (0.0552 + 1.6029 * (E/100) - 6.48449 * (E/100)*(E/100) + 10.27228 * (E/100)*(E/100)*(E/100) - 9.86298 * (E/100)*(E/100)*(E/100)*(E/100) + 3.88024 * (E/100)*(E/100)*(E/100)*(E/100)*(E/100) )/-0.027);
+                    vrtRv = (Math.Log(pParameter.getMeasuredValue()) + 9.6987 -2.1211 * Math.Log(pPatient.getHeigth()) + 0.1208 - (0.0552 + 1.6029 * (E/100) - 6.48449 * (E/100)*(E/100) + 10.27228 * (E/100)*(E/100)*(E/100) - 9.86298 * (E/100)*(E/100)*(E/100)*(E/100) + 3.88024 * (E/100)*(E/100)*(E/100)*(E/100)*(E/100) ))/-0.027;
                     distance = Math.Abs(Math.Log(E) - vrtRv);
                     if (distance < minDistance) {
                     minDistance = distance;
