@@ -517,7 +517,7 @@ namespace PeakFlowSmartOneSDK
                    pParameter.setLlnValue(pParameter.getPredictedValue()- 1.7807125000000001);
                     if (pParameter.getMeasuredValue() > 0.0f)
                            {
-                       pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 2.078);
+                       pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 1.0825);
                    }  
                }
                break;
@@ -2387,15 +2387,15 @@ namespace PeakFlowSmartOneSDK
                {
                    // Unlike the other methods there is no check on the measured value, so a zero
                    // or missing measurement still produces a result.
-                   pParameter.setPredictedValue((VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(), pPatient) + 6.1181 - 0.0519 * pPatient.getHeigth() / 0.0636));
+                   pParameter.setPredictedValue((VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(), pPatient) + 6.1181 - 0.0519 * pPatient.getHeigth()) / 0.0636);
                }
                if (pPatient.getAge() >= 25 && pPatient.getAge() < 70)
                {
-                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) + 6.5147 - 0.0665 * pPatient.getHeigth() / 0.0292));
+                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) - 6.5147 + 0.0665 * pPatient.getHeigth()) / 0.0292);
                }
                if (pPatient.getAge() >= 70 && pPatient.getAge() <= 99)
                {
-                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) + 6.5147 - 0.0665 * pPatient.getHeigth() / 0.0292));
+                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) - 6.5147 + 0.0665 * pPatient.getHeigth()) / 0.0292);
                }
                break;
            case GENDER.FEMALE:
@@ -2403,15 +2403,15 @@ namespace PeakFlowSmartOneSDK
                {
                    // Only the age bands differ from the male side. The same measured value and
                    // height are used.
-                   pParameter.setPredictedValue((VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) + 3.7622 - 0.0351 * pPatient.getHeigth() / 0.0694));
+                   pParameter.setPredictedValue((VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) + 3.7622 - 0.0351 * pPatient.getHeigth()) / 0.0694);
                }
                if (pPatient.getAge() >= 20 && pPatient.getAge() < 70)
                {
-                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) + 1.8210 - 0.0332 * pPatient.getHeigth() / 0.0190));
+                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) - 1.8210 + 0.0332 * pPatient.getHeigth()) / 0.0190);
                }
                if (pPatient.getAge() >= 70 && pPatient.getAge() <= 99)
                {
-                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) - 2.6540 - 0.0143 * pPatient.getHeigth() / 0.0397));
+                   pParameter.setPredictedValue((-VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrectionELA(pParameter.getMeasuredValue(),pPatient) + 2.6540 + 0.0143 * pPatient.getHeigth()) / 0.0397);
                }
                break;
            }
