@@ -485,9 +485,9 @@ namespace PeakFlowSmartOneSDK
                     {
                         // Example: an FVC-equation M of 4.0 gives a predicted value of 3.8.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) + 0.0865 * Math.Log(pPatient.getAge()) + MSPLINE) * 95 / 100);
-                        // The FVC-style LLN is computed from the already scaled predicted value
-                        // and then scaled by 95/100 again.
-                        pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1 - 1.645 * (0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + SSPLINE)) / (0.9481 + LSPLINE)) * 95 / 100);
+                        // The FVC-style LLN is computed from the already scaled predicted value,
+                        // so it carries the 95/100 factor once.
+                        pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1 - 1.645 * (0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + SSPLINE)) / (0.9481 + LSPLINE)));
                         if (pParameter.getMeasuredValue() > 0)
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() / (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) + 0.0865 * Math.Log(pPatient.getAge()) + MSPLINE) * 95 / 100), 0.9481 + LSPLINE) - 1) / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + SSPLINE)));
                     }
@@ -507,7 +507,7 @@ namespace PeakFlowSmartOneSDK
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) + 0.0234 * Math.Log(pPatient.getAge()) + MSPLINE) * 95 / 100);
-                        pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1 - 1.645 * (0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + SSPLINE)) / (0.8236 + LSPLINE)) * 95 / 100);
+                        pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) + Math.Log(1 - 1.645 * (0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + SSPLINE)) / (0.8236 + LSPLINE)));
                         if (pParameter.getMeasuredValue() > 0)
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() / (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) + 0.0234 * Math.Log(pPatient.getAge()) + MSPLINE) * 95 / 100), 0.8236 + LSPLINE) - 1) / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + SSPLINE)));
                     }
@@ -1194,18 +1194,17 @@ namespace PeakFlowSmartOneSDK
                         // exact tenths, and the last point may fall just short of or past 100.
                         for (newAge = 25; newAge <= 100; newAge += 0.1)
                         {
-                            // A polynomial in age/100 divided by the FEV1 age coefficient for this
-                            // gender (0.0574). This expresses the age-dependent part of the
-                            // equation in units of ln(age), so it can be compared with ln(newAge)
-                            // below.
+                            // A polynomial in age/100 that stands in for the FEV1 spline of this
+                            // gender.
                             bLA = (0.3901 - 1.0579 * (newAge / 100) + 1.4743 * (newAge / 100) * (newAge / 100) - 2.1007 * (newAge / 100) * (newAge / 100) * (newAge / 100) -
                                 0.1215 * (newAge / 100) * (newAge / 100) * (newAge / 100) * (newAge / 100) + 0.8873 * (newAge / 100) * (newAge / 100) * (newAge / 100) *
-                                (newAge / 100) * (newAge / 100)) / 0.0574;
+                                (newAge / 100) * (newAge / 100));
                             // Rearranges the gender-0 FEV1 equation, ln(FEV1) = −10.342 +
                             // 2.2196·ln(height) + 0.0574·ln(age) + spline, to isolate the age
-                            // term. These constants must match the FEV1 intercept and height
+                            // term, then divides by the age coefficient 0.0574 to give ln(age).
+                            // These constants must match the FEV1 intercept and height
                             // coefficient above.
-                            bLA = Math.Log(pParameter.getMeasuredValue()) + 10.342 - 2.2196 * Math.Log(pPatient.getHeigth()) - bLA;
+                            bLA = (Math.Log(pParameter.getMeasuredValue()) + 10.342 - 2.2196 * Math.Log(pPatient.getHeigth()) - bLA) / 0.0574;
                             // The candidate whose ln(age) is closest to the isolated term wins.
                             DifferenceTop = Math.Abs(Math.Log(newAge) - bLA);
                             // A strict less-than keeps the youngest age among equal differences.
@@ -1223,15 +1222,15 @@ namespace PeakFlowSmartOneSDK
                     {
                         for (newAge = 25; newAge <= 100; newAge += 0.1)
                         {
-                            // The gender-1 polynomial is divided by −0.027, the FEV1 age
-                            // coefficient for this gender. The sign flip reverses the direction in
-                            // which age affects the fit.
+                            // The gender-1 polynomial stands in for this gender's FEV1 spline.
                             bLA = (0.0552 + 1.6029 * (newAge / 100) - 6.48449 * (newAge / 100) * (newAge / 100) + 10.27228 * (newAge / 100) *
                                 (newAge / 100) * (newAge / 100) - 9.86298 * (newAge / 100) * (newAge / 100) * (newAge / 100) * (newAge / 100) + 3.88024 * (newAge / 100) *
-                                (newAge / 100) * (newAge / 100) * (newAge / 100) * (newAge / 100)) / -0.027;
+                                (newAge / 100) * (newAge / 100) * (newAge / 100) * (newAge / 100));
                             // Uses the gender-1 FEV1 intercept 9.6987 and height coefficient
-                            // 2.1211. These must stay in step with fEV1.
-                            bLA = Math.Log(pParameter.getMeasuredValue()) + 9.6987 - 2.1211 * Math.Log(pPatient.getHeigth()) - bLA;
+                            // 2.1211, and divides by the age coefficient −0.027, whose sign flip
+                            // reverses the direction in which age affects the fit. These must stay
+                            // in step with fEV1.
+                            bLA = (Math.Log(pParameter.getMeasuredValue()) + 9.6987 - 2.1211 * Math.Log(pPatient.getHeigth()) - bLA) / -0.027;
                             DifferenceTop = Math.Abs(Math.Log(newAge) - bLA);
                             if (DifferenceTop < DifferenceMin)
                             {
