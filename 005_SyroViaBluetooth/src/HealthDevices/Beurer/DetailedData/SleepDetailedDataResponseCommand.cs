@@ -33,8 +33,8 @@ namespace SyroVia.Bluetooth.HealthDevices.Beurer.DetailedData
             var activityDate = GetActivityDate(data[2], data[3], data[4]);
 
             var sleepReadings = new List<SleepDataReading>();
-            var readingTimestamp = activityDate;
-            // The first reading gets no offset, so it lands exactly on the activity date and each
+            var readingTimestamp = activityDate.AddMinutes(data[5] * 15);
+            // The first reading gets no offset, so it lands exactly on the slot start and each
             // later one is 2 minutes after the one before.
             var nextReadingIncrement = TimeSpan.FromMinutes(0);
 
