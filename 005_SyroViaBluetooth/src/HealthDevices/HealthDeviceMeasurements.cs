@@ -127,14 +127,13 @@ namespace SyroVia.Bluetooth.HealthDevices
 
         private static string HealthDeviceMeasurementToString(IHealthDeviceMeasurement measurement)
         {
-            // The numeric format on a DateTime or TimeSpan has no digit placeholders, so the
-            // output is not the usual rendering of those values.
+            // DateTime and TimeSpan values use their default rendering.
             var value = measurement.Value switch
             {
                 float thermometerMeasurement => string.Format("{0:0.00}", thermometerMeasurement),
                 int count => string.Format("{0:0}", count),
-                DateTime date => string.Format("{0:0}", date),
-                TimeSpan time => string.Format("{0:0}", time),
+                DateTime date => string.Format("{0}", date),
+                TimeSpan time => string.Format("{0}", time),
                 _ => measurement.Value?.ToString()
             };
 
