@@ -57,6 +57,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
             int unitFlag; // bit zero of flags field
             DateTime dateTime;
             bool isLastMeasurement = false;
+            bool hasTimestamp = false;
 
             // Built before the try so the catch block can still append the error entry to the same
             // object.
@@ -125,6 +126,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                     if (month <= 12 && day <= 31 && hour <= 23 && minute <= 59 && second <= 59)
                     {
                         dateTime = new DateTime(year, month, day, hour, minute, second);
+                        hasTimestamp = true;
                         measurements.Add(new HealthDeviceMeasurement(
                             BeurerBloodPressureMeasurementNames.HealthDeviceMeasurementsTimeMeasurementName,
                             dateTime,
@@ -231,14 +233,14 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                     string.Empty));
             }
 
-            // The error result of a failed parse is stored only on the first call; later failures
-            // have isLastMeasurement false and return the stored result.
+            // The error result of a failed parse is stored only on the first call; later results
+            // without a valid timestamp are returned as they are, not stored.
             if (_isFirstMeasurement || isLastMeasurement)
             {
                 _lastMeasurement = measurements;
                 _isFirstMeasurement = false;
             }
-            else
+            else if (hasTimestamp)
             {
                 // Returns the same object stored earlier, so callers receive one shared instance
                 // for every older reading.
