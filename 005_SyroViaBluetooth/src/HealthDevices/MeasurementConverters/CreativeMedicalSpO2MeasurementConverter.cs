@@ -154,12 +154,11 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
 
             while (this.data.Count >= 5)
             {
-                // Any one of these matches passes, so a buffer that merely has 0x55 at index 1 is
-                // taken as a message start.
-                if (this.data[0] == 0xAA ||
-                    this.data[1] == 0x55 ||
-                    this.data[2] == 0x0F ||
-                    this.data[2] == 0xF0)
+                // Both header bytes must match and byte 2 must be 0x0F or 0xF0 for a message start.
+                if (this.data[0] == 0xAA &&
+                    this.data[1] == 0x55 &&
+                    (this.data[2] == 0x0F ||
+                    this.data[2] == 0xF0))
                 {
                     // Byte 3 counts the bytes after the four-byte header; for example 0x08 gives 8
                     // + 4 = 12, the only size Convert parses.
@@ -172,7 +171,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                     }
 
                     message = this.data.GetRange(0, length);
-                    if (message[4] == 0x01)
+                    if (message.Count > 4 && message[4] == 0x01)
                     {
                         // get measurements from complete messages
                         data = message;
@@ -184,9 +183,9 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                 }
                 else
                 {
-                    // Drops bytes up to the next 0xAA, or the whole buffer if there is none; with
-                    // 0xAA at index 0 nothing is removed.
-                    headerIndex = Array.IndexOf(this.data.ToArray(), (byte)0xAA); // find message header
+                    // Drops bytes up to the next 0xAA after index 0, or the whole buffer if there is
+                    // none.
+                    headerIndex = Array.IndexOf(this.data.ToArray(), (byte)0xAA, 1); // find message header
                     this.data.RemoveRange(0, headerIndex < 0 ? this.data.Count : headerIndex);
                 }
             }
