@@ -24,8 +24,9 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
         /// <returns>HealthDeviceMeasurements object.</returns>
         public HealthDeviceMeasurements Convert(byte[] data, IDictionary<string, object> parameters)
         {
-            // Thirteen bytes is enough for the type byte at offset 12, the furthest byte read.
-            if (data.Length < 13)
+            // With the timestamp flag, thirteen bytes reach the type byte at offset 12; without it,
+            // five bytes hold the flags and value, and a sixth holds the type byte at offset 5.
+            if (data.Length < 1 || data.Length < (((data[0] & 0x02) == 0x02) ? 13 : (((data[0] & 0x04) == 0x04) ? 6 : 5)))
             {
                 return null;
             }
