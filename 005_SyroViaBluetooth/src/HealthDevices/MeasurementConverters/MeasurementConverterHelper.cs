@@ -113,11 +113,11 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                 // 12-bit mantissa.
                 var coeffecientInt = bitValue & (1 << 12) - 1;
 
-                // The reserved special values are matched on the raw mantissa before the sign fix,
-                // so they never become ordinary negative numbers.
-                if (Ieee11073SFloatValues.ContainsKey(coeffecientInt))
+                // The reserved special values are matched on the raw 16-bit value with a zero
+                // exponent, so they never become ordinary negative numbers.
+                if (Ieee11073SFloatValues.ContainsKey(bitValue))
                 {
-                    return Ieee11073SFloatValues[coeffecientInt];
+                    return Ieee11073SFloatValues[bitValue];
                 }
 
                 // Sign-extends the 12-bit two's complement mantissa, so 0xFFF becomes -1 and 0x800
@@ -169,7 +169,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                 var coeffecient = bytes[index] + (256 * bytes[index + 1]) + (65536 * bytes[index + 2]);
                 var coeffecientInt = coeffecient & ((1 << 24) - 1);
 
-                if (Ieee11073FloatValues.ContainsKey(coeffecientInt))
+                if (bytes[index + 3] == 0 && Ieee11073FloatValues.ContainsKey(coeffecientInt))
                 {
                     return Ieee11073FloatValues[coeffecientInt];
                 }
@@ -261,7 +261,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
 
                 // This grows the value for the most precision that still fits. For example, 11.4
                 // becomes 1140 with exponent -2.
-                while (Math.Abs(value * 10) < 2047)
+                while (Math.Abs(value * 10) < 2047 && (sbyte)exponent > -8)
                 {
                     value *= 10;
                     exponent--;
