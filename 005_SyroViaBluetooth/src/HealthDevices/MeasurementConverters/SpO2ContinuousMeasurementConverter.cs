@@ -61,9 +61,9 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
 
                 if ((flags & 0x08) == 0x08)
                 {
-                    // Four bytes are read and masked to 24 bits, so one byte past the field must
-                    // also be present.
-                    pres = BitConverter.ToInt32(data, index += 3) & 0xFFFFFF; // 24-bit
+                    // Three bytes are read as a little-endian 24-bit value.
+                    index += 2;
+                    pres = data[index] | (data[index + 1] << 8) | (data[index + 2] << 16); // 24-bit
                 }
 
                 if ((flags & 0x10) == 0x10)
