@@ -204,11 +204,15 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
                     break;
                 case Stage.RequestingDetailedData:
                     // A detailed-data reply can arrive over several notifications. Each packet
-                    // goes to the handler, and the waiting loop is released only once the handler
-                    // reports a complete reading.
+                    // goes to the handler, and the waiting loop is released once the handler
+                    // reports a complete reading or a packet fails to parse.
                     _Stage = _GetDetailedDataResponseCommandHandler.Handle(e.Characteristic.Value) ? Stage.RequestingDetailedData : Stage.Error;
 
-                    if (_GetDetailedDataResponseCommandHandler.IsComplete)
+                    if (_Stage == Stage.Error)
+                    {
+                        _OperationCompleteSemaphore.Release();
+                    }
+                    else if (_GetDetailedDataResponseCommandHandler.IsComplete)
                     {
                         _Activities.Add(_GetDetailedDataResponseCommandHandler.Reading);
                         _OperationCompleteSemaphore.Release();
