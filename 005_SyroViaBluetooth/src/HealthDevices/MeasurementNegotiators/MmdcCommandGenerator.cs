@@ -157,10 +157,10 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
 
                         // Process the command parameter(s)
                         int currentPosition = 5;
-                        // Requires five bytes from the current position, one more than the 0x03
-                        // loop, so a final parameter with a 1-byte value at the very end of the
-                        // packet is not read.
-                        while (currentPosition + 4 < data.Length)
+                        // Requires four bytes from the current position, as in the 0x03 loop,
+                        // so a final parameter with a 1-byte value at the very end of the
+                        // packet is still read.
+                        while (currentPosition + 3 < data.Length)
                         {
                             IDeviceParameter parameter = new DeviceParameter();
 
