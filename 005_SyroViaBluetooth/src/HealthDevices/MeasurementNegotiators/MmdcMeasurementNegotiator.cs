@@ -419,6 +419,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
                     // Set before the first page request so the page's reply is parsed by
                     // HandleMeasurementsAsync.
                     state = State.ReadData;
+                    retry = 0;
 
                     if (numberOfMeasurements > 0)
                     {
@@ -470,6 +471,8 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
 
             if (bytes != null && bytes.Length > 0)
             {
+                retry = 0;
+
                 // The first parameter holds the number of readings retrieved so far; the rest are
                 // readings tagged with index and sub index.
                 IDeviceCommand response = MmdcCommandGenerator.GenerateResponse(bytes, out _, out _);
