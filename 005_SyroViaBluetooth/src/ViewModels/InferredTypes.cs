@@ -43,10 +43,9 @@ namespace SyroVia.Bluetooth.ViewModels
         {
             IList<KeyValuePair<int, float>> result;
             lock (SyncRoot) {
-                // Takes the three oldest readings in insertion order, then sorts only those by key
-                // descending; the queue is never dequeued, so later readings are never returned
-                // until Clear is called.
-                result = Readings.Take(3).OrderByDescending(reading => reading.Key).ToList();
+                // Takes the three newest readings in insertion order, then sorts only those by key
+                // descending; the queue is never dequeued, so readings stay until Clear is called.
+                result = Readings.Skip(Math.Max(0, Readings.Count - 3)).OrderByDescending(reading => reading.Key).ToList();
             }
 
             // The list is copied inside the lock, so callers can enumerate it while other threads
