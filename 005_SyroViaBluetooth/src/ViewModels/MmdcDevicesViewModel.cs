@@ -98,8 +98,8 @@ namespace SyroVia.Bluetooth.ViewModels
         {
             base.OnBluetoothEnabled(arguments);
             // Started without waiting, so enabling Bluetooth does not block the caller;
-            // ProcessBluetoothOn then runs off the main thread.
-            _ = Task.Run(ProcessBluetoothOn);
+            // ProcessBluetoothOn runs on the main thread, as it updates the bound list.
+            _ = ThreadHelper.RunOnMainThreadAsync<Task>(ProcessBluetoothOn);
         }
 
         public override void OnAppearing()
@@ -164,10 +164,9 @@ namespace SyroVia.Bluetooth.ViewModels
                 {
                     // it could be a remote connection...
                     SelectedDevice = device;
-                    // ApplyConnectionMode is async void, so this call returns at its first await
-                    // and the dialog below can appear before the preference has been applied;
-                    // exceptions from it are not caught by the surrounding try.
-                    ApplyConnectionMode();
+                    // ApplyConnectionMode is awaited, so the preference is applied before the
+                    // dialog below appears and exceptions from it reach the surrounding try.
+                    await ApplyConnectionMode();
 
                     // The dialog returns a Task<bool> from the main thread, so the outer task is
                     // unwrapped to await the user's answer rather than just the dispatch.
@@ -206,7 +205,7 @@ namespace SyroVia.Bluetooth.ViewModels
             }
         }
 
-        private async void ApplyConnectionMode()
+        private async Task ApplyConnectionMode()
         {
             var configurationRepository = new ConfigurationRepository();
             // An empty or whitespace setting leaves the mode manual without deserialising.
