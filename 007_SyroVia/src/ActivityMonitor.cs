@@ -186,7 +186,7 @@ namespace SyroVia
                 // Worked example: InactivityTimeout 5 min and LogoutTimeout 15 min give a 10 min
                 // on-screen countdown after the warning, so logout lands 15 min after the last
                 // activity.
-                var logoutCountdown = LogoutTimeout - InactivityTimeout;
+                var logoutCountdown = LogoutTimeout > InactivityTimeout ? LogoutTimeout - InactivityTimeout : TimeSpan.Zero;
 
                 await Task.Delay(InactivityTimeout, token);
                 currentView?.InactivityView.StartCountdown(logoutCountdown);
