@@ -53,6 +53,8 @@ namespace SyroVia.Behaviours
             // previous item in use.
             if (AssociatedObject.BindingContext is MediaItem mediaItem)
             {
+                if (_mediaItem != null)
+                    _mediaItem.PropertyChanged -= OnMediaItemPropertyChanged;
                 _mediaItem = mediaItem;
                 mediaItem.PropertyChanged += OnMediaItemPropertyChanged;               
             }
@@ -85,6 +87,10 @@ namespace SyroVia.Behaviours
             // Clearing the property runs its changed callback, which removes the SizeChanged
             // handler from the old parent.
             ParentView = null;
+
+            if (_mediaItem != null)
+                _mediaItem.PropertyChanged -= OnMediaItemPropertyChanged;
+            _mediaItem = null;
         }
 
         /// <summary>
