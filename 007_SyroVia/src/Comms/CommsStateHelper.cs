@@ -19,15 +19,22 @@ namespace SyroVia.Comms
         }
 
         /// <summary>
-        /// Tries the primary first, then the backup, then a new default. A read that throws falls
-        /// straight to the default without trying the backup, so queued work is lost in that case.
+        /// Tries the primary first, then the backup, then a new default. A primary read that throws
+        /// falls to the backup; a backup read that throws falls straight to the default.
         /// </summary>
         internal static CommsState GetCommsState()
         {
             CommsState commsState = null;
             try
             {
-                commsState = ReadCommsState("temp.xml");
+                try
+                {
+                    commsState = ReadCommsState("temp.xml");
+                }
+                catch(Exception primaryEx)
+                {
+                    LogService.Error("Exception reading the Primary CommsState", primaryEx);
+                }
                 if(commsState == null)
                 {
                     LogService.Debug("The Primary file could not be accessed, trying for the Backup");
