@@ -610,9 +610,9 @@ namespace SyroVia.Comms
 						}
 					}
 
-					// This line dereferences FileNameList and SecurityList directly, so it relies
-					// on both being non-null in a SuccessOk reply.
-					LogService.Debug($"DoDetails: {details.ActionList.Length} actions, {details.FileNameList.Length} files, {details.SecurityList.Length} security updates");
+					// This line dereferences FileNameList directly, so it relies on it being
+					// non-null in a SuccessOk reply.
+					LogService.Debug($"DoDetails: {details.ActionList.Length} actions, {details.FileNameList.Length} files, {details.SecurityList?.Length ?? 0} security updates");
 
 					// With no actions outstanding, the device jumps straight to the server's
 					// highest id, unless that id is zero.
@@ -1009,7 +1009,7 @@ namespace SyroVia.Comms
 					}
 					catch (ArgumentNullException ex)
 					{
-						fileUploadResponse.ResultCode = ResultCode.SuccessOk;
+						fileUploadResponse = new FileUploadResponse { ResultCode = ResultCode.SuccessOk };
 						await CreateErrorReport($"(as SuccessOk) DoUploadAsync: {uploadFileInfo.Name}", ex.ToString()).ConfigureAwait(false);
 					}
 
@@ -1048,6 +1048,9 @@ namespace SyroVia.Comms
 
 						await SessionStateManager.Current.ResetSession(fileUploadResponse?.Message,
 							ControlState.ForceNewData);
+
+						result.RequestCount++;
+						break;
 					}
 
 					result.RequestCount++;
