@@ -282,6 +282,13 @@ namespace SyroVia.Comms
                     ConnectionState.ConnectedUpToDate),
                 MessageNames.DataCollectorStateMessage);
 
+            // A control state that arrived during this pass is applied now, before the flag is
+            // reset, so teardown never overlaps an import.
+            if (controlState != ControlState.Normal)
+            {
+                ProcessControlledState();
+            }
+
             // Reset last, so a Start() issued during this pass is ignored, not queued. Archives
             // that arrive meanwhile wait for the next trigger.
             isProcessingPackets = false;
@@ -1506,9 +1513,12 @@ namespace SyroVia.Comms
 
                 controlState = message.ControlState;
 
-                // Runs on the messaging thread, which may be during a decode pass.
-                // ProcessPacketsAsync runs it again only when the state is still not Normal.
-                ProcessControlledState();
+                // Runs on the messaging thread. While a decode pass is running, the state is kept
+                // and applied when that pass ends, or by ProcessPacketsAsync if still not Normal.
+                if (!isProcessingPackets)
+                {
+                    ProcessControlledState();
+                }
             }
         }
 
