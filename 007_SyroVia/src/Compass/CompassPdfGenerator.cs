@@ -169,8 +169,14 @@ namespace SyroVia.Compass
             RenderComplicationGroup(summary, null, false);
 
             // The footer is placed 300 points below the last table, whatever the table heights
-            // were.
+            // were, or at the top of a new page when that would run past the bottom of this one.
             currentY += 300;
+            if (currentY + 30 + italicsSmallFont.Height > graphics.ClientSize.Height)
+            {
+                currentPage = document.Pages.Add();
+                graphics = currentPage.Graphics;
+                currentY = 0;
+            }
 
             var textElement = new PdfTextElement(
                 compass.textStrings.Footer == null || compass.textStrings.Footer.Trim() == string.Empty ? DefaultFooterText : compass.textStrings.Footer

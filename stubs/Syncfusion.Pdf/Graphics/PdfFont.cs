@@ -21,7 +21,7 @@ namespace Syncfusion.Pdf.Graphics
 
         internal XFont Font { get; }
 
-        internal float Height => (float)Font.GetHeight();
+        public float Height => (float)Font.GetHeight();
     }
 
     public class PdfStandardFont : PdfFont
