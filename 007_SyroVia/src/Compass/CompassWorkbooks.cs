@@ -2473,7 +2473,7 @@ namespace SyroVia.Compass {
 						{StringTable.Get (1898853447), new double [] { 0.2, 0.8, 2.2, 5 } },
 						{StringTable.Get (1898853820), new double [] { 5, 7, 8, 15 } },
 						{StringTable.Get (1898853751), new double [] { 0.9, 3.5, 5, 7 } },
-						{StringTable.Get (1898850525), new double [] { 0.5, 55, 0.5, 0.5 } },
+						{StringTable.Get (1898850525), new double [] { 0.5, 0.5, 0.5, 0.5 } },
 						{StringTable.Get (1898855765), new double [] { 0.5, 0.5, 0.5, 0.5 } },
 						{StringTable.Get (1898849804), new double [] { 0.2, 0.2, 0.2, 0.2 } },
 						{StringTable.Get (1898849924), new double [] { 2, 2, 2, 2 } },
