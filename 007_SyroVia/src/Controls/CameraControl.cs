@@ -140,8 +140,8 @@ namespace SyroVia.Controls
                     {"Portrait, mirrored horizontal",new Tuple<int, bool>(0, true )},
                     {"Portrait, upside down",new Tuple<int, bool>(180, false )},
                     {"Portrait, upside down, mirrored horizontal",new Tuple<int, bool>(180, true )},
-                    {"Landscape",new Tuple<int, bool>(270, true )},
-                    {"Landscape, mirrored horizontal",new Tuple<int, bool>(90, false )},
+                    {"Landscape",new Tuple<int, bool>(90, false )},
+                    {"Landscape, mirrored horizontal",new Tuple<int, bool>(270, true )},
                     {"Landscape, mirrored vertical",new Tuple<int, bool>(90, true )},
                     {"Landscape, mirrored horizontal, mirrored vertical",new Tuple<int, bool>(270, false )}
                 };
