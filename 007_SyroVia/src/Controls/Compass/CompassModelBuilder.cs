@@ -78,8 +78,11 @@ namespace SyroVia.Controls.Compass
             if (ret.Dob != null)
             {
                 // Age is measured to the assessment date, or to the operation date when there is
-                // none. If both are missing, OperationDate.Value throws InvalidOperationException,
-                // which the handler does not catch.
+                // none. If both are missing, the build stops with a validation error.
+                if (ret.AssessmentDate == null && ret.OperationDate == null)
+                {
+                    throw new CompassValidationException(ctlCompassAssessmentDate);
+                }
                 ret.AgeYears = DateDiffYears(ret.Dob.Value, ret.AssessmentDate ?? ret.OperationDate.Value);
                 ret.P1AgeScore = CompassAlgorithm.CalculateP1AgeScore(ret.AgeYears);
             }
