@@ -44,9 +44,9 @@ namespace SyroVia.Converters
             text = text.Replace('\n', '\r');
 
 #if DALRINOR_CLASSIC_MARKERS
-            // This replacement must follow the old-break replacement, or old-style breaks would
-            // not reach the final marker.
-            text = text.Replace(DalrinorStrings.LineBreak_WebView, DalrinorStrings.LineBreak_ViewHolder);
+            // This replacement turns view-holder breaks into the webview marker, as the tab
+            // replacement below does.
+            text = text.Replace(DalrinorStrings.LineBreak_ViewHolder, DalrinorStrings.LineBreak_WebView);
             text = text.Replace(DalrinorStrings.Tab_ViewHolder, DalrinorStrings.Tab_WebView);
 #endif
             return text;
