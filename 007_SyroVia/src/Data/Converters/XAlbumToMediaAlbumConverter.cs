@@ -14,7 +14,7 @@ namespace SyroVia.Data.Converters
         {
             var album = new MediaAlbum
             {
-                ServerId = proto.MediaAlbumID,
+                ServerId = proto.MediaAlbumID.FromProtobuf(),
                 TemporaryId = proto.TempMediaAlbumID.ToNullableGuid(),
                 FileId = proto.FileID,
                 RecordIndexId = proto.AlbumRecordID.FromProtobuf(),
