@@ -27,12 +27,12 @@ namespace SyroVia.Data.Models
         public byte[]? Design
         {
             get => _Design;
-            set => _Design = value;
+            set { _Design = value; _DesignProto = null; }
         }
 
         /// <summary>
         /// Not stored. Returns null when Design is null. Otherwise it parses Design on first read
-        /// and keeps the result, so later reads return the same object.
+        /// and keeps the result until Design is assigned again, so later reads return the same object.
         /// </summary>
         [Ignore]
         public XFormVersion? DesignProto
