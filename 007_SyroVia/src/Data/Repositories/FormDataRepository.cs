@@ -155,16 +155,15 @@ namespace SyroVia.Data.Repositories
         }
         public async Task<List<FormData>> LoadAllLockedAsync(Guid formUid, int recordIndexId)
         {
-            // Matches only rows whose IsLocked column holds the text 'True'.
-            var query = "select * from [FormData] where [FormId] = ? and [RecordIndexId] = ? and [IsLocked] = 'True'";
+            // Matches only rows whose IsLocked column is set.
+            var query = "select * from [FormData] where [FormId] = ? and [RecordIndexId] = ? and [IsLocked] = 1";
             return await Database.GetConnection().QueryAsync<FormData>(query, formUid, recordIndexId).ConfigureAwait(false);
         }
         public async Task<FormData> LoadLatestAsync(Guid formUid, int recordIndexId)
         {
-            var query = "select * from [FormData] where [FormId] = ? and [RecordIndexId] = ?";
+            var query = "select * from [FormData] where [FormId] = ? and [RecordIndexId] = ? order by [LastEditDate] desc";
             var data = await Database.GetConnection().QueryAsync<FormData>(query, formUid, recordIndexId).ConfigureAwait(false);
-            // The query has no ORDER BY, so "latest" is whichever row SQLite returns first, not
-            // the newest by date.
+            // The query orders by LastEditDate descending, so "latest" is the newest row by date.
             return data.FirstOrDefault();
         }
         internal async Task<FormData> LoadAsync(int id)
@@ -205,9 +204,9 @@ namespace SyroVia.Data.Repositories
 
             if (form.DataDisplayMode == Latest)
             {
-                // Take(1) runs before the final sort, so Latest mode returns the first stored row,
-                // not the most recent edit.
-                query = query.Take(1);
+                // Rows are ordered by LastEditDate before Take(1), so Latest mode returns the most
+                // recent edit.
+                query = query.OrderByDescending(d => d.LastEditDate).Take(1);
             }
 
             var result = await query.ToListAsync().ConfigureAwait(false);
