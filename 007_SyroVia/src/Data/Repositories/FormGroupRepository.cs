@@ -23,11 +23,12 @@ namespace SyroVia.Data.Repositories
         /// <returns>The task that requests the database inserts of <paramref name="formGroups"/>.</returns>
         internal Task CreateAllAsync(IEnumerable<Dalrinor.Protobuf.XFormGroup> formGroups)
             => Database.GetConnection()
-                        .RunInTransactionAsync((_) =>
+                        .RunInTransactionAsync((conn) =>
                         {
                             foreach (Dalrinor.Protobuf.XFormGroup model in formGroups)
                             {
-                                this.CreateAsync(model);
+                                conn.Delete<FormGroup>(model.FormGroupID);
+                                conn.Insert(this.ConvertToModel(model));
                             }
                         });
 
