@@ -28,11 +28,11 @@ namespace SyroVia.Data.Repositories
         public Task CreateAllAsync(IEnumerable<Dalrinor.Protobuf.XForm> forms, bool startFromOrder = true)
         {
             return Database.GetConnection()
-                .RunInTransactionAsync((_) =>
+                .RunInTransactionAsync((conn) =>
                 {
                     foreach (var model in forms)
                     {
-                        this.CreateAsync(model);
+                        conn.InsertOrReplace(this.ConvertToModel(model));
                     }
                 });
         }
