@@ -44,9 +44,9 @@ namespace SyroVia.Data.Repositories
         {
             SQLiteAsyncConnection db = Database.GetConnection();
 
-            // Id and OwnerId are not in the column list, so the returned objects keep their
-            // default values for them. Saving such an object would therefore insert a new row.
-            return db.QueryAsync<MediaFile>("SELECT [TemporaryId], [ServerId], [OwnerRecordIndexId], [FileId], " +
+            // Id and OwnerId are in the column list, so the returned objects carry their stored
+            // values for them. Saving such an object therefore updates its existing row.
+            return db.QueryAsync<MediaFile>("SELECT [Id], [OwnerId], [TemporaryId], [ServerId], [OwnerRecordIndexId], [FileId], " +
                                             "[SortIndex], [AspectRatio], [Duration], [FileSize], [Height], " +
                                             "[Width], [FilePath], [ThumbnailPath], [MediaType], [IsSaved], " +
                                             "[CreatedOn], [EditedOn] FROM [MediaFile] WHERE ([OwnerId] IS NULL) " +
@@ -58,7 +58,7 @@ namespace SyroVia.Data.Repositories
 
             // OwnerId is compared with the group id here and with a user Guid in ListForUserAsync,
             // so this one column holds either kind of owner.
-            return db.QueryAsync<MediaFile>("SELECT [TemporaryId], [ServerId], [OwnerRecordIndexId], " +
+            return db.QueryAsync<MediaFile>("SELECT [Id], [OwnerId], [TemporaryId], [ServerId], [OwnerRecordIndexId], " +
                                             "[FileId], [SortIndex], [AspectRatio], [Duration], [FileSize], " +
                                             "[Height], [Width], [FilePath], [ThumbnailPath], [MediaType], " +
                                             "[IsSaved], [CreatedOn], [EditedOn] FROM [MediaFile] WHERE " +
@@ -68,7 +68,7 @@ namespace SyroVia.Data.Repositories
         {
             SQLiteAsyncConnection db = Database.GetConnection();
 
-            return db.QueryAsync<MediaFile>("SELECT [TemporaryId], [ServerId], [OwnerRecordIndexId], " +
+            return db.QueryAsync<MediaFile>("SELECT [Id], [OwnerId], [TemporaryId], [ServerId], [OwnerRecordIndexId], " +
                                             "[FileId], [SortIndex], [AspectRatio], [Duration], [FileSize], " +
                                             "[Height], [Width], [FilePath], [ThumbnailPath], [MediaType], " +
                                             "[IsSaved], [CreatedOn], [EditedOn] FROM [MediaFile] WHERE " +
@@ -78,7 +78,7 @@ namespace SyroVia.Data.Repositories
         {
             SQLiteAsyncConnection db = Database.GetConnection();
 
-            return db.QueryAsync<MediaFile>("SELECT [TemporaryId], [ServerId], [OwnerRecordIndexId], " +
+            return db.QueryAsync<MediaFile>("SELECT [Id], [OwnerId], [TemporaryId], [ServerId], [OwnerRecordIndexId], " +
                                             "[FileId], [SortIndex], [AspectRatio], [Duration], [FileSize], " +
                                             "[Height], [Width], [FilePath], [ThumbnailPath], [MediaType], " +
                                             "[IsSaved], [CreatedOn], [EditedOn] FROM [MediaFile] WHERE " +
