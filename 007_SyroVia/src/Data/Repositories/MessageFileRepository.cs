@@ -56,7 +56,7 @@ namespace SyroVia.Data.Repositories
             try
             {
                 // Results are sorted ascending by MessageFileId.
-                return await Database.GetConnection().Table<MessageFile>().OrderBy(m => m.MessageFileId).ToListAsync();
+                return await Database.GetConnection().Table<MessageFile>().Where(m => m.MessageId == messageId).OrderBy(m => m.MessageFileId).ToListAsync();
             }
             catch (Exception e)
             {
