@@ -170,7 +170,7 @@ namespace SyroVia.Data.Repositories
             {
                 await Database.GetConnection()
                     .ExecuteAsync("Delete from RecordGroup Where GroupId = ? and RecordIndexId = ?",
-                        recordIndexId, groupId)
+                        groupId, recordIndexId)
                     .ConfigureAwait(false);
 
                 return true;
