@@ -132,12 +132,11 @@ namespace SyroVia.Data.Repositories {
             try {
                 LogService.Debug($"Listing most recent record indexes: {orgId} {num}");
                 var query = await Database.GetConnection().QueryAsync<RecordIndex>(
-                    "select * from RecordIndex where organizationId = ? UNION select * FROM RecordIndex where organizationTempId = ? UNION select * FROM RecordIndex where TempRecordIndexId = ? ",
+                    "select * from RecordIndex where organizationId = ? UNION select * FROM RecordIndex where organizationTempId = ? UNION select * FROM RecordIndex where TempRecordIndexId = ? ORDER BY LastAccessDate DESC",
                     orgId, orgId, orgId).ConfigureAwait(false);
 
-                // The first row of the union is always dropped. UNION has no ORDER BY here, so
-                // which row that is depends on SQLite's result order.
-                return query.Skip(1).Take(num).ToList();
+                // Rows come newest first by last access date.
+                return query.Take(num).ToList();
             }
             catch (Exception e) {
                 LogService.Error($"Failed listing most recent record indexes: {orgId} {num}", e);
@@ -156,10 +155,10 @@ namespace SyroVia.Data.Repositories {
             try {
                 LogService.Debug($"Record index UPDATE: {recordIndex.RecordID}");
                 // When the temp id does not parse, tempId stays Guid.Empty, so the match then
-                // rests on the server id alone unless a row holds that same value.
+                // rests on the server id alone.
                 Guid.TryParse(recordIndex.TempRecordID, out var tempId);
                 var conn = Database.GetConnection();
-                var current = await conn.Table<RecordIndex>().Where(r => r.ServerRecordIndexId == recordIndex.RecordID || r.TempRecordIndexId == tempId).FirstOrDefaultAsync().ConfigureAwait(false);
+                var current = await conn.Table<RecordIndex>().Where(r => r.ServerRecordIndexId == recordIndex.RecordID || (tempId != Guid.Empty && r.TempRecordIndexId == tempId)).FirstOrDefaultAsync().ConfigureAwait(false);
                 var updatedRecordIndex = _converter.Convert(recordIndex, loadedState);
                 // Throws when no row matches because current is null; the catch logs it and the
                 // method returns false instead of inserting.
