@@ -122,10 +122,13 @@ namespace SyroVia.DocumentProcessing
                     for (int ii = 0; ii < lines; ++ii)
                     {
                         colon_pos = strPdfContent.IndexOf(Constants.Colon, colon_pos, StringComparison.OrdinalIgnoreCase);
-                        // Skips past the colon and one more character before searching again; if
-                        // no colon is found, IndexOf gives -1 and this becomes 1, which can make
-                        // the Substring length negative.
-                        colon_pos += 2;
+                        if (colon_pos < 0)
+                        {
+                            return retval;
+                        }
+                        // Skips past the colon and one more character before searching again,
+                        // without going beyond the end of the content.
+                        colon_pos = Math.Min(colon_pos + 2, strPdfContent.Length);
                     }
 
                     retval = strPdfContent.Substring(date_pos, colon_pos - date_pos);
