@@ -93,12 +93,12 @@ namespace SyroVia.FormControls
         public ControlState ControlState { get; set; }
 
         /// <summary>
-        /// The getter and setter pass the value straight through to the button's IsEnabled.
+        /// The getter and setter pass the inverted value through to the button's IsEnabled.
         /// </summary>
         public bool IsReadOnly
         {
-            get => CompassButton.IsEnabled;
-            set => CompassButton.IsEnabled = value;
+            get => !CompassButton.IsEnabled;
+            set => CompassButton.IsEnabled = !value;
         }
 
         public FontAttributes FontAttributes
