@@ -217,7 +217,7 @@ namespace SyroVia.FormControls
 
                 if (SfComboBox.SelectedItem == null)
                 {
-                    var resultItem = ItemsList?.FirstOrDefault(i => i.Value == _bufferedValue);
+                    var resultItem = ItemsList?.FirstOrDefault(i => Equals(i.Value, value));
 
                     if (resultItem != null)
                     {
@@ -284,7 +284,7 @@ namespace SyroVia.FormControls
                 var isChangedCurrent = _itemsList?.Contains(previous) ?? false;
                 if (isChangedCurrent)
                 {
-                    SetValue(previous.Value);
+                    SetValue(_itemsList[_itemsList.IndexOf(previous)]);
                 }
 
                 // Fallback order: the buffered value first. If there is none and no placeholder is
