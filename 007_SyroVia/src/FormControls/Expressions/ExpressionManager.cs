@@ -324,10 +324,10 @@ namespace SyroVia.FormControls.Expressions
             string variableName,
             IDictionary<string, IList<string>> referenceVariables)
         {
-            // Matches "~Parent.~Child" references, for example "~Grid.~Col". Each match either
+            // Matches "~Parent~.~Child~" references, for example "~Grid~.~Col~". Each match either
             // collapses to the child when the parent is this control, or is recorded in
             // referenceVariables.
-            var matches = Regex.Matches(expressionText, @"~\w+\.~\w+");
+            var matches = Regex.Matches(expressionText, @"~\w+~\.~\w+~");
             foreach (var match in matches)
             {
                 var matchedStrings = match.ToString().Split('.');
@@ -446,8 +446,8 @@ namespace SyroVia.FormControls.Expressions
             context.RegisterFunction("Seed", (e, v) => _seed);
             // A name missing from _instanceCounts yields 0. _instanceCounts must be set through
             // SetInstanceCounts before any formula calls these.
-            context.RegisterFunction("CountLocked", (e, v) => _instanceCounts.TryGetValue(e[0].Evaluate(v).ToString(), out var instance) ? instance.InstanceCount : 0);
-            context.RegisterFunction("Count", (e, v) => _instanceCounts.TryGetValue(e[0].Evaluate(v).ToString(), out var instance) ? instance.LockedCount : 0);
+            context.RegisterFunction("CountLocked", (e, v) => _instanceCounts.TryGetValue(e[0].Evaluate(v).ToString(), out var instance) ? instance.LockedCount : 0);
+            context.RegisterFunction("Count", (e, v) => _instanceCounts.TryGetValue(e[0].Evaluate(v).ToString(), out var instance) ? instance.InstanceCount : 0);
             // Compares group descriptions with Equals on the evaluated argument. A non-string
             // argument never matches. With no groups set, the result is false.
             context.RegisterFunction("IsUserInGroup", (e, v) => _userGroups?.FirstOrDefault(g => g.Description.Equals(e[0].Evaluate(v))) is {});
