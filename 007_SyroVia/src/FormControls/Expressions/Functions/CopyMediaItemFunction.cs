@@ -40,6 +40,10 @@ namespace SyroVia.FormControls.Expressions.Functions
                 {
                     ControlState sourceControlState = _state.GetControlState(mediaLibrarySegue, ControlScope.Root);
                     ControlState targetControlState = _state.GetControlState(targetMediaLibrarySegue, ControlScope.Root);
+                    if (sourceControlState == null || targetControlState == null || !_state.CurrentViewState.Controls.ContainsKey(targetControlState.ControlId))
+                    {
+                        return false;
+                    }
 
                     // The target must be a MediaLibraryControl in the current view; any other
                     // control gives false.
