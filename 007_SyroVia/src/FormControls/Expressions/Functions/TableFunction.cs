@@ -102,6 +102,15 @@ namespace SyroVia.FormControls.Expressions.Functions
         /// </summary>
         private bool NewTable(string tableName)
         {
+            return this.NewTable(tableName, tableName);
+        }
+
+        /// <summary>
+        /// Builds an empty table from the definition stored under the bare name and saves it under
+        /// the given save name.
+        /// </summary>
+        private bool NewTable(string tableName, string saveName)
+        {
             try
             {
                 // Task.Run plus Result blocks until the async read completes, because expression
@@ -120,7 +129,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                 dict.Name = tableName;
                 var tableDefinition = new TableDefinition(dict.Value);
                 var tableObject = tableDefinition.CreateDummyTableObject();
-                return this.SaveTable(tableName, tableObject.ToJson());
+                return this.SaveTable(saveName, tableObject.ToJson());
             }
             catch (Exception ex)
             {
@@ -151,7 +160,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                 {
                     if (this.NewTable(tableName.Replace(
                        FormMetaPath.LOCAL_DICT, String.Empty)
-                            .Replace(FormMetaPath.USER_DICT, String.Empty)))
+                            .Replace(FormMetaPath.USER_DICT, String.Empty), tableName))
                     {
                         tableDict = this.ReadTable(tableName);
                     }
@@ -524,9 +533,8 @@ namespace SyroVia.FormControls.Expressions.Functions
 
                 foreach (var row in tableObj.Rows)
                 {
-                    // The cell is compared with the value's string form through Equals, so a cell
-                    // must hold a string equal to it to match.
-                    if (row.ContainsKey(col) && row[col].Equals(value.ToString()))
+                    // The cell's string form is compared with the value's string form.
+                    if (row.ContainsKey(col) && row[col]?.ToString() == value.ToString())
                     {
                         if (parameters.Length == 4)
                         {
