@@ -98,11 +98,18 @@ namespace SyroVia.FormControls {
 
 		internal int? RecordIndexId {
 			get => _RecordIndexId;
-			// Setting a value creates a new provider for that record; setting null disposes the
+			// Setting another record creates a new provider for it and disposes the previous one.
+			// The same record (a save sets it again) keeps its provider and the consumers
+			// registered on it, with only its form-record cache dropped. Setting null disposes the
 			// current provider and drops it.
 			set {
+				if (value.HasValue && value == _RecordIndexId) {
+					_DataProvider.Clear();
+					return;
+				}
 				_RecordIndexId = value;
 				if (value.HasValue) {
+					_DataProvider?.Dispose();
 					_DataProvider = new DataHistoryProvider(value.Value);
 				} else {
 					_DataProvider?.Dispose();
