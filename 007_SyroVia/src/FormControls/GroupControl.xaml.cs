@@ -52,7 +52,7 @@ namespace SyroVia.FormControls {
 		private System.Collections.Generic.List<Item> itemsList;
 
 		public System.Collections.Generic.List<Item> ItemsList {
-			get => itemsList.ToList();
+			get => itemsList?.ToList();
 			set {
 				if (itemsList != value) {
 					itemsList = value;
@@ -94,7 +94,7 @@ namespace SyroVia.FormControls {
 		private void RenderSelectedItems() {
 			var sb = new StringBuilder();
 
-			foreach (var item in itemsList.Where(_ => _.IsSelected)) {
+			foreach (var item in itemsList?.Where(_ => _.IsSelected) ?? Enumerable.Empty<Item>()) {
 				if (sb.Length > 0) {
 					sb.AppendLine();
 				}
