@@ -176,7 +176,7 @@ namespace SyroVia.FormControls
                 : Convert.ToInt32(value);
 
             // An index outside 1..patternList.Count gives an empty label rather than throwing.
-            nameLabel.Text = pattern(currentIndex);
+            this.Text = pattern(currentIndex);
 
             imageController.LoadImage(currentIndex);
 
@@ -238,8 +238,12 @@ namespace SyroVia.FormControls
         {
             this.translationList[translatableText] = translation;
             // Index 0, which exists before any SetValue call, is treated as 1. An index above
-            // patternList.Count makes the lookup throw, even though SetValue accepted it.
+            // patternList.Count leaves the label as it is, matching the empty label from SetValue.
             int index = Math.Max(1, currentIndex);
+            if (index > patternList.Count)
+            {
+                return;
+            }
             string translatableValue = patternList[index - 1];
 
             if (translatableValue == translatableText)
