@@ -27,7 +27,8 @@ namespace SyroVia.FormControls
             returnType: typeof(bool),
             declaringType: typeof(ImageRadioButtonControl),
             defaultValue: false,
-            defaultBindingMode: BindingMode.TwoWay);
+            defaultBindingMode: BindingMode.TwoWay,
+            propertyChanged: (bindable, oldValue, newValue) => ((ImageRadioButtonControl)bindable).RaiseCheckedStateChanged());
 
         private Color backgroundColor;
 
@@ -75,7 +76,6 @@ namespace SyroVia.FormControls
                 if (this.IsChecked != value)
                 {
                     SetValue(IsCheckedProperty, value);
-                    RaiseCheckedStateChanged();
                 }
             }
         }
