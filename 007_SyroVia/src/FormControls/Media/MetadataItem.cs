@@ -68,9 +68,9 @@ namespace SyroVia.FormControls.Media
 
                 if (SetProperty(ref _selectedOption, value))
                 {
-                    // Written to the field, not the property, so the option lookup in Value's
-                    // setter does not run again.
-                    _value = value.Value;
+                    // Written through the property so the change to Value is announced; the option
+                    // lookup in Value's setter finds the option just chosen.
+                    Value = value.Value;
                 }
             }
         }
