@@ -200,7 +200,7 @@ namespace SyroVia.FormControls {
 
         private Task ExecuteTapCommand(int position) {
             // An index equal to imageCounter is the free cell where the add button sits.
-            if (position == -1 || position == imageCounter) {
+            if (position == -1 || (position == imageCounter && newImage != null)) {
                 // Plus Button tapped
                 return onAddMediaItemRequested(this,
                     new AddMediaItemEventArgs(this.ControlState,
@@ -269,7 +269,7 @@ namespace SyroVia.FormControls {
                 if (rows > 1 && MaximumAllowedItems.Value > 1) {
                     // Integer division rounds down, so with 2 rows and a maximum of 5 there are 2
                     // columns, which makes 4 cells.
-                    columns = MaximumAllowedItems.Value / rows;
+                    columns = Math.Max(1, MaximumAllowedItems.Value / rows);
                 } else {
                     columns = MaximumAllowedItems.Value;
                     if (MaximumAllowedItems.Value == columns) {
@@ -318,7 +318,7 @@ namespace SyroVia.FormControls {
 
         private void CreatePlusButton() {
             // -1 marks the add button. ExecuteTapCommand treats it, and any index equal to
-            // imageCounter, as a request to add media.
+            // imageCounter while the button exists, as a request to add media.
             var tapGestureRecognizer = new TapGestureRecognizer() { Command = OnImageTapped, CommandParameter = -1 };
 
             newImage = new Label { Text = AppResources.Plus, TextColor = TextColor, FontSize = 45, HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.FillAndExpand, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center };
@@ -440,10 +440,9 @@ namespace SyroVia.FormControls {
         }
 
         public void Consume(MediaItem mediaItem) {
-            // A single-item control replaces its item instead of adding another. Under C#
-            // precedence, this also clears when exactly one item is still waiting for the first
-            // layout, whatever the maximum is.
-            if (MaximumAllowedItems == 1 && mediaItems.Count == 1 || itemsPendingExtraction.Count == 1) {
+            // A single-item control replaces its item instead of adding another. This also
+            // covers an item that is still waiting for the first layout.
+            if (MaximumAllowedItems == 1 && (mediaItems.Count == 1 || itemsPendingExtraction.Count == 1)) {
                 EraseExistingMediaItems();
             }
 
