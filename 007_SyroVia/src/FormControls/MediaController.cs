@@ -346,6 +346,11 @@ namespace SyroVia.FormControls
                     // whatever EXIF items were gathered.
                     LogService.Error("Exception getting media image metadata: " + filePath + ">", ex);
                 }
+                finally
+                {
+                    if (fileStream.CanSeek)
+                        fileStream.Seek(0, SeekOrigin.Begin);
+                }
                 #endregion
             }
             else if (MediaItemHelper.IsVideo(filePath))
