@@ -439,10 +439,11 @@ namespace SyroVia.FormControls
 
         /// <summary>
         /// Unlike AddMediaItem, no filter tags are given. The form state receives allMediaItems,
-        /// which this method does not add the item to.
+        /// which this method adds the item to.
         /// </summary>
         public void Consume(MediaItem mediaItem)
         {
+            allMediaItems.Add(mediaItem);
             AddMediaTile(mediaItem, true, true);
             this.ControlState.SetMediaItems(allMediaItems);
         }
