@@ -415,7 +415,11 @@ namespace SyroVia.FormControls
             _translations[translatableText] = translation;
 
             if (drawn)
-                _items[_captions.IndexOf(translatableText)].Label.Text = translation;
+            {
+                int index = _captions.IndexOf(translatableText);
+                if (index >= 0 && index < _items.Count)
+                    _items[index].Label.Text = translation;
+            }
         }
     }
 
