@@ -204,8 +204,8 @@ namespace SyroVia.FormControls
             {
                 return new Lazy<Color>(() =>
                 {
-                    // When no fore colour is given, the text is transparent.
-                    var color = Color.Transparent;
+                    // When no fore colour is given, the platform's default text colour is used.
+                    var color = Color.Default;
 
                     if (!string.IsNullOrWhiteSpace(this.theme.ForeColor))
                     {
