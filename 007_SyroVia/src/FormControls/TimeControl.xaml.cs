@@ -115,13 +115,14 @@ namespace SyroVia.FormControls {
         /// </summary>
         public object SetValue(object value) {
             this.suppressEvents = true;
+            try {
             TimeSpan parsedValue;
             switch(value) {
                 case TimeSpan timeSpan:       parsedValue = timeSpan; break;
                 case DateTime dateTimeParam:  parsedValue = dateTimeParam.TimeOfDay;    break;
                 default: {
-                    // A string part that is not a number makes Convert.ToInt32 throw, and then
-                    // suppressEvents stays true and later user edits stop reporting.
+                    // A string part that is not a number makes Convert.ToInt32 throw; the finally
+                    // block still resets suppressEvents so later user edits keep reporting.
                     if(value is string textSource && textSource.Contains(":")) {
                         var parts = textSource.Split(new[]{':'});
                         parsedValue = new TimeSpan(Convert.ToInt32(parts[0]), Convert.ToInt32(parts[1]), 0);
@@ -134,8 +135,10 @@ namespace SyroVia.FormControls {
             // Rebuilding from Hours and Minutes strips any day part, so a TimeSpan of 1.02:15 is
             // shown as 02:15.
             base.Time = new TimeSpan(parsedValue.Hours, parsedValue.Minutes, 0);
-            this.suppressEvents = false;
             return base.Time;
+            } finally {
+                this.suppressEvents = false;
+            }
         }
 
         /// <summary>
