@@ -215,7 +215,7 @@ namespace SyroVia
                             if (geoLocationResult is not null)
                             {
                                 // to rounder to 7 decimal points as required by web service
-                                var geoLocation = new Location(geoLocationResult.Accuracy.Value, Math.Round(geoLocationResult.Latitude, 7), Math.Round(geoLocationResult.Longitude, 7), geoLocationResult.Timestamp);
+                                var geoLocation = new Location(geoLocationResult.Accuracy ?? 0, Math.Round(geoLocationResult.Latitude, 7), Math.Round(geoLocationResult.Longitude, 7), geoLocationResult.Timestamp);
 
                                 // Comparison runs after rounding, so a fix that differs only
                                 // beyond seven decimals with the same timestamp and accuracy is
