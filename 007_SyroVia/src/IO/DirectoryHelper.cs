@@ -97,17 +97,21 @@ namespace SyroVia.IO {
         }
 
         /// <summary>
-        /// Empties the incoming folder but keeps "!DBPROCESS.lock". If that file is missing,
-        /// ReadAllBytes throws before the delete, so the folder is left as it was.
+        /// Empties the incoming folder but keeps "!DBPROCESS.lock" and the security file. A missing
+        /// one is not written back.
         /// </summary>
         internal void CleanDownIncomingFiles() {
             LogService.Debug("Cleaning out old requests");
             var incomingStorageDirectory = this.fileSystemService.GetIncomingStorageDirectory();
 
             byte[] restoredFile = null;
+            byte[] securityFile = null;
             if(Directory.Exists(incomingStorageDirectory)) {
                 try {
-                    restoredFile = File.ReadAllBytes(Path.Combine(incomingStorageDirectory, "!DBPROCESS.lock"));
+                    var lockFilePath = Path.Combine(incomingStorageDirectory, "!DBPROCESS.lock");
+                    restoredFile = File.Exists(lockFilePath) ? File.ReadAllBytes(lockFilePath) : null;
+                    var securityFilePath = Path.Combine(incomingStorageDirectory, Constants.SecurityFileName);
+                    securityFile = File.Exists(securityFilePath) ? File.ReadAllBytes(securityFilePath) : null;
                     Directory.Delete(incomingStorageDirectory, true);
                 } catch(Exception ex) {
                     LogService.Error("Error Deleting Intoming directory", ex);
@@ -123,6 +127,9 @@ namespace SyroVia.IO {
                 if(restoredFile != null) {
                     File.WriteAllBytes(Path.Combine(incomingStorageDirectory, "!DBPROCESS.lock"), restoredFile);
                     restoredFile = null;
+                }
+                if(securityFile != null) {
+                    File.WriteAllBytes(Path.Combine(incomingStorageDirectory, Constants.SecurityFileName), securityFile);
                 }
             } catch(Exception ex) {
                 LogService.Error("Error checking storage directory state", ex);
