@@ -39,9 +39,15 @@ namespace SyroVia.Imaging
         {
             IList<Tuple<int, IImageContainer>> pendingImages;
 
-            // The list is read under the lock but walked outside it, so a container queued while
-            // the import is handled may be dropped by the removal below.
-            lock (this.imageQueueLock) { this.pendingImages.TryGetValue(message.FileId, out pendingImages); }
+            // A copy of the list is taken under the lock and walked outside it, so a container
+            // queued while the import is handled stays queued.
+            lock (this.imageQueueLock)
+            {
+                if (this.pendingImages.TryGetValue(message.FileId, out pendingImages))
+                {
+                    pendingImages = new List<Tuple<int, IImageContainer>>(pendingImages);
+                }
+            }
             if (pendingImages != null)
             {
                 await ThreadHelper.RunOnMainThreadAsync(async () =>
@@ -58,9 +64,20 @@ namespace SyroVia.Imaging
 
                     lock (this.imageQueueLock)
                     {
-                        // Removed only after every waiting container has its source; a later
-                        // import message for the same id then finds nothing and does nothing.
-                        this.pendingImages.Remove(message.FileId);
+                        // Removed only after every waiting container has its source; containers
+                        // queued meanwhile remain for a later import message for the same id.
+                        IList<Tuple<int, IImageContainer>> queued;
+                        if (this.pendingImages.TryGetValue(message.FileId, out queued))
+                        {
+                            foreach (Tuple<int, IImageContainer> done in pendingImages)
+                            {
+                                queued.Remove(done);
+                            }
+                            if (queued.Count == 0)
+                            {
+                                this.pendingImages.Remove(message.FileId);
+                            }
+                        }
                     }
                 });
             }
