@@ -180,8 +180,8 @@ namespace SyroVia
                         // Pops as many modals as were open when the loop began, one at a time.
                         for (int i = 0; i < oldPages.Count; i++)
                         {
-                            await this.navigation.PopModalAsync(animated);
-                            this.DisposePages(view);
+                            var poppedPage = await this.navigation.PopModalAsync(animated);
+                            this.DisposePages(poppedPage);
                         }
                     }
 
@@ -193,12 +193,11 @@ namespace SyroVia
 
                         // Pop all underlying pages
                         var pages = this.navigation.NavigationStack.ToList();
-                        // Always removes index 0 of the snapshot, so each pass takes the
-                        // next-oldest page off and the new page, last in the list, stays as the
-                        // only root.
+                        // Removes each page of the snapshot in turn, oldest first, so the new
+                        // page, last in the list, stays as the only root.
                         for (var i = 0; i < pages.Count - 1; i++)
                         {
-                            var page = pages[0];
+                            var page = pages[i];
                             this.navigation.RemovePage(page);
                             this.DisposePages(page);
                         }
