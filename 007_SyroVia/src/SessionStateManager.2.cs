@@ -274,7 +274,7 @@ namespace SyroVia
             }
             else
             {
-                if (currentVersion == null || currentVersion.VersionCode == null || Convert.ToInt32(currentVersion.VersionCode) >= AppInfo.BuildString.ToInteger())
+                if (currentVersion == null || currentVersion.VersionCode == null || Convert.ToInt32(currentVersion.VersionCode) <= AppInfo.BuildString.ToInteger())
                 {
                     return;
                 }
@@ -321,7 +321,7 @@ namespace SyroVia
             {
                 LogService.Debug("LoadDefaultForm : loading record type default form");
                 var rtr = new RecordTypeRepository();
-                formId = (await rtr.LoadAsync(CurrentRecord?.RecordTypeId ?? 0)).DefaultFormId;
+                formId = (await rtr.LoadAsync(CurrentRecord?.RecordTypeId ?? 0))?.DefaultFormId ?? Guid.Empty;
             }
 
             Form defaultform = await fr.LoadAsync(formId);
