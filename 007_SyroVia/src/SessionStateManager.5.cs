@@ -208,9 +208,9 @@ namespace SyroVia
 
          if (forceRefresh)
          {
-            // The open form is validated before the database is destroyed below. This is queued to
-            // the main thread, so it may run after the wipe has started.
-            ThreadHelper.RunOnMainThread(() =>
+            // The open form is validated before the database is destroyed below. This runs on the
+            // main thread and is awaited, so it completes before the wipe starts.
+            await ThreadHelper.RunOnMainThreadAsync(() =>
             {
                try
                {
