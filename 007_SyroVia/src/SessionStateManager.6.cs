@@ -89,10 +89,10 @@ namespace SyroVia
                         var buffer = users.ToByteArray();
 
                         // The rewritten list is written from the start of the file over the old
-                        // bytes without truncating, so the file length never shrinks below its
-                        // previous size.
+                        // bytes, and the file is then cut to the new length.
                         stream.Seek(0, SeekOrigin.Begin);
                         await stream.WriteAsync(buffer, 0, buffer.Length);
+                        stream.SetLength(buffer.Length);
                     }
                     catch (Exception ex)
                     {
