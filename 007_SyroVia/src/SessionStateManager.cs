@@ -397,8 +397,8 @@ namespace SyroVia
                 var hasGalleryLockException = (currentRecord.LockMode == LockMode.Open
                                      || (currentRecord.LockMode == LockMode.LockedWhenCommitted && !currentRecord.IsFrozen)
                                      || (currentRecord.LockMode == LockMode.LockedWhenFrozen && !currentRecord.IsFrozen)) &&
-                                        (panel.CreationControlModeEnum != CreationControlMode.Exception
-                                         || panel.GalleryLockMode == GalleryLockMode.LimitedTo)
+                                        (panel.CreationControlModeEnum == CreationControlMode.Exception
+                                         && panel.GalleryLockMode == GalleryLockMode.LimitedTo)
                                      && currentRecord.LockMode != LockMode.LockedWhenFrozen;
                 if (currentRecord.LockMode == LockMode.LockedWhenApproved
                     || currentRecord.LockMode == LockMode.LockedByForm
