@@ -148,7 +148,7 @@ namespace SyroVia.ViewModels
             // task is discarded, so an exception thrown there is not observed.
             if (string.Equals(Device.RuntimePlatform, Device.iOS, StringComparison.Ordinal))
             {
-                MessagingCenter.Subscribe<KeyboardListener, string>(new KeyboardListener(),
+                MessagingCenter.Subscribe<KeyboardListener, string>(this,
                                                                     MessageNames.KeyPress,
                                                                     (sender, key) => { _ = ProcessKeyPress(key); });
             }
