@@ -42,7 +42,7 @@ namespace SyroVia.ViewModels
         /// </summary>
         private readonly IDictionary<Guid, IList<FormData>> _cachedFormData = new ConcurrentDictionary<Guid, IList<FormData>>();
         /// <summary>
-        /// Keyed by file id. An entry is never replaced once stored, so a changed file with the
+        /// Keyed by file id and the chart's series sources. An entry is never replaced once stored, so a changed file with the
         /// same id keeps serving the first parsed series.
         /// </summary>
         private readonly IDictionary<string, IReadOnlyList<SeriesHistory>> _cachedChartValueHistoriesFromFileIds = new ConcurrentDictionary<string, IReadOnlyList<SeriesHistory>>();
@@ -121,11 +121,14 @@ namespace SyroVia.ViewModels
                     if (consumer.ListenForUpdates)
                     {
                         // The first consumer for a form creates the list; later ones are appended
-                        // to the existing list. Registration is keyed by the parent formId, not
-                        // the external form ids the data comes from.
-                        if (!_externalFormIdConsumers.TryGetValue(formId, out var formConsumers))
-                            _externalFormIdConsumers[formId] = new List<IDataHistoryConsumer> {consumer};
-                        formConsumers?.Add(consumer);
+                        // to the existing list. Registration is keyed by the external form ids the
+                        // data comes from.
+                        foreach (var externalFormId in externalFormIds)
+                        {
+                            if (!_externalFormIdConsumers.TryGetValue(externalFormId, out var formConsumers))
+                                _externalFormIdConsumers[externalFormId] = new List<IDataHistoryConsumer> {consumer};
+                            formConsumers?.Add(consumer);
+                        }
                     }
 
                     var formData = await GetFormData(externalFormIds, _formIndexIdOfRecord, cancellationToken);
@@ -271,7 +274,8 @@ namespace SyroVia.ViewModels
         private void LoadAndUpdatObservableCollection(string fileId, IDataHistoryConsumer consumer, XChartConfig config, bool isNewAttachment, CancellationToken cancellationToken)
         {
             IReadOnlyList<SeriesHistory> valueHistories;
-            if (_cachedChartValueHistoriesFromFileIds.TryGetValue(fileId, out valueHistories))
+            var cacheKey = GetChartCacheKey(fileId, config);
+            if (_cachedChartValueHistoriesFromFileIds.TryGetValue(cacheKey, out valueHistories))
             {
                 LogService.Debug("Using cache for history " + fileId + " and firing history data update through main thread messaging");
                 ThreadHelper.RunOnMainThread(() => consumer.SetHistoryItems(valueHistories));
@@ -283,8 +287,13 @@ namespace SyroVia.ViewModels
                 return;
 
             LogService.Debug("Valid history from " + fileId + ", cache for this history fileId, and fire history data update through main thread messaging");
-            _cachedChartValueHistoriesFromFileIds[fileId] = valueHistories;
+            _cachedChartValueHistoriesFromFileIds[cacheKey] = valueHistories;
             ThreadHelper.RunOnMainThread(() => consumer.SetHistoryItems(valueHistories));
+        }
+
+        private static string GetChartCacheKey(string fileId, XChartConfig config)
+        {
+            return fileId + "|" + string.Join("|", config.Series.Select(_ => _.SourceX + ">" + _.SourceY));
         }
 
         private void UpdateFormDataInConsumers(FormDataImportedMessage msg)
