@@ -441,10 +441,10 @@ namespace SyroVia.ViewModels
                         var intVal = Convert.ToInt64(val);
                         return intVal.ToString(CultureInfo.CurrentCulture);
                     case XDataType.Float:
-                        // The value is rounded first and then formatted with "#,#", which writes
-                        // group separators and no fraction digits. For example, 1234.56 gives
-                        // "1,235" in en-US, and 0 gives an empty string.
-                        return Math.Round(Convert.ToDecimal(val), decimals).ToString("#,#", CultureInfo.CurrentCulture);
+                        // The value is rounded first and then formatted with group separators and
+                        // the requested number of fraction digits. For example, 1234.56 with 1
+                        // decimal gives "1,234.6" in en-US, and 0 gives "0.0".
+                        return Math.Round(Convert.ToDecimal(val), decimals).ToString("N" + decimals.ToString(CultureInfo.InvariantCulture), CultureInfo.CurrentCulture);
                     case XDataType.DateOnly:
                         // The value is converted with the invariant culture but displayed in the
                         // current culture's short date form.
@@ -452,7 +452,7 @@ namespace SyroVia.ViewModels
                     case XDataType.DateTimeNoSec:
                         return Convert.ToDateTime(val, CultureInfo.InvariantCulture).ToString("g", CultureInfo.CurrentCulture);
                     case XDataType.DateTime:
-                        return Convert.ToDateTime(val, CultureInfo.InvariantCulture).ToString("#,#", CultureInfo.CurrentCulture);
+                        return Convert.ToDateTime(val, CultureInfo.InvariantCulture).ToString("G", CultureInfo.CurrentCulture);
                     default:
                         return Convert.ToString(val);
                 }
