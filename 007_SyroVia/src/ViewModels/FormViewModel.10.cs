@@ -66,15 +66,15 @@ namespace SyroVia.ViewModels
 
             // set user values
             var recordIndexRepository = new RecordIndexRepository();
-            // ConfigureAwait(false) means the controller calls below may run off the UI thread.
-            var user = await new UserRepository().LoadAsync(SessionStateManager.Current.CurrentUser.UserId).ConfigureAwait(false);
+            // ConfigureAwait(true) keeps the controller calls below on the captured (UI) context.
+            var user = await new UserRepository().LoadAsync(SessionStateManager.Current.CurrentUser.UserId).ConfigureAwait(true);
 
             var recordIndex = default(RecordIndex);
 
             // A user with no server record index id still gets user values set, with a null record
             // index.
             if (SessionStateManager.Current.CurrentUser.ServerRecordIndexId != null)
-                recordIndex = await recordIndexRepository.LoadCurrentAsync(SessionStateManager.Current.CurrentUser.ServerRecordIndexId.Value).ConfigureAwait(false);
+                recordIndex = await recordIndexRepository.LoadCurrentAsync(SessionStateManager.Current.CurrentUser.ServerRecordIndexId.Value).ConfigureAwait(true);
 
             // User and record index values are applied after all form data has been loaded or
             // initialised, so they are not overwritten by it.
