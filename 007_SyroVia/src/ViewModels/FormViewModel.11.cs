@@ -42,7 +42,7 @@ namespace SyroVia.ViewModels
       var options = _formState.CurrentViewState.ControlParents;
       // Only controls whose parent panel or multi-panel option is executable in the current view
       // are collected here.
-      var invalidControlStates = _formState.ControlStates.Where(p => ControlParentOptionStates.IsExecutable(options, p.Panel, p.MultiPanelOption)).ToList();
+      var invalidControlStates = _formState.ControlStates.Where(p => p.IsValid == false && ControlParentOptionStates.IsExecutable(options, p.Panel, p.MultiPanelOption)).ToList();
 #else
       var invalidControlStates = _renderState.ControlStates.Where(p => !p.IsValid).ToList();
 #endif
