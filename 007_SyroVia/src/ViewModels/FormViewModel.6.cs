@@ -149,9 +149,9 @@ namespace SyroVia.ViewModels
 					}
 				}
 
-				if (!string.Equals(answer, AppResources.DiscardChanges, StringComparison.Ordinal))
+				if (!string.Equals(answer, AppResources.DiscardChanges, StringComparison.Ordinal) && !string.Equals(answer, AppResources.SaveAndLogout, StringComparison.Ordinal))
 				{
-					return true;
+					return false;
 				}
 			}
 			else
