@@ -792,7 +792,7 @@ namespace SyroVia.ViewModels
         private void RefreshFormSize()
         {
             // Fire-and-forget: exceptions from the resize are not observed by the caller.
-            Task.Run(() => RefreshFormSizeAsync());
+            MainThread.InvokeOnMainThreadAsync(() => RefreshFormSizeAsync());
         }
 
         private async Task RefreshFormSizeAsync()
