@@ -22,6 +22,7 @@ namespace SyroVia.ViewModels
         private Color backgroundColor = Color.Black;
         private bool showDoneButton = true;
         private bool showDeleteButton = true;
+        private bool deleteButtonAllowed = true;
         private bool showMetadataView;
         private bool showCancelButton = true;
         private bool showSaveButton = true;
@@ -109,7 +110,7 @@ namespace SyroVia.ViewModels
                 SetShowCancelButton(isEditingImage);
                 SetShowSaveButton(isEditingImage);
                 SetShowDoneButton(!isEditingImage);
-                SetShowDeleteButton(!isEditingImage);
+                SetShowDeleteButton(!isEditingImage && deleteButtonAllowed);
             }
         }
         internal static class ArgumentNames
@@ -142,6 +143,10 @@ namespace SyroVia.ViewModels
                 // the indexer throws.
                 int index = MediaItems.IndexOf(SelectedMediaItem);
                 MediaItems[index] = updatedItem;
+                if (Device.RuntimePlatform == Device.UWP)
+                {
+                    UwpMediaItems[UwpMediaItems.IndexOf(SelectedMediaItem)] = updatedItem;
+                }
                 SelectedMediaItem = updatedItem;
             }
         }
@@ -160,6 +165,7 @@ namespace SyroVia.ViewModels
                 if (argument is bool)
                 {
                     var showDeleteButton = (bool)argument;
+                    deleteButtonAllowed = showDeleteButton;
                     SetShowDeleteButton(showDeleteButton);
                 }
             }
