@@ -98,7 +98,7 @@ namespace SyroVia.ViewModels
         public MediaItem MediaItem
         {
             get { return mediaItem; }
-            set { SetProperty(ref mediaItem, value, "mediaItem"); mediaItem.SourceLoaded += MediaItem_SourceLoaded; OnPropertyChanged("Thumbnail");}
+            set { SetProperty(ref mediaItem, value, "mediaItem"); if (mediaItem != null) mediaItem.SourceLoaded += MediaItem_SourceLoaded; OnPropertyChanged("Thumbnail");}
         }
 
         public string Subject => Message.Subject;
