@@ -171,8 +171,8 @@ namespace SyroVia.ViewModels
 #endif
             });
 
-            // Loading is not awaited so navigation finishes at once; Messages stays null until the
-            // main-thread assignment in LoadItemsAsync runs, and anything that reads Messages
+            // Loading is not awaited so navigation finishes at once; Messages stays null until a
+            // main-thread assignment in LoadItemsAsync or LoadItemAsync runs, and anything that reads Messages
             // before then must allow for null.
             _ = Task.Run(async () => await this.LoadItemsAsync());
         }
@@ -429,6 +429,9 @@ namespace SyroVia.ViewModels
                     {
                         // Reuses an existing row when the message is already listed, so a
                         // re-import updates it instead of duplicating it.
+                        if (this.Messages == null)
+                            this.Messages = new ObservableCollection<MessageItem>();
+
                         var item = this.Messages.FirstOrDefault(i => i.MessageId == messageId);
                         if (item == null)
                         {
