@@ -96,9 +96,16 @@ namespace SyroVia.ViewModels
                     Timestamp = DateTime.UtcNow
                 }, false, IncludeLogs);
                 // ConfigureAwait(true) returns to the UI context, as the bound properties below
-                // are set afterwards. If the save throws, IsSubmitting and IsBusy stay true.
-                await Task.WhenAll(delay, sending).ConfigureAwait(true);
-                IsSubmitting = false;
+                // are set afterwards. If the save throws, IsSubmitting and IsBusy are still reset.
+                try
+                {
+                    await Task.WhenAll(delay, sending).ConfigureAwait(true);
+                }
+                finally
+                {
+                    IsSubmitting = false;
+                    IsBusy = false;
+                }
                 HasSubmitted = true;
             }
         }
