@@ -128,9 +128,9 @@ namespace Dalrinor.IO
                         }
                         else
                         {
-                            // Contents end before entry2 marker in buffer, which is still in the buffer.
-                            previousEndIndex = removePadding ? Padding.GetPaddingStart(buffer, 63) : 64;
-                            currentBufferIndex = 64;
+                            // Contents end at the end of the shorter read; entry2 marker starts the new buffer.
+                            previousEndIndex = removePadding ? Padding.GetPaddingStart(previousBuffer, previousBytesRead - 1) : previousBytesRead;
+                            previousBufferStartIndex = Constants.BlockSize;
                         }
                     }
                 }
