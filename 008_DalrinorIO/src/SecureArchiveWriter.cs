@@ -111,14 +111,19 @@ namespace Dalrinor.IO
         {
             if (IsOpened)
             {
-                WriteContents(entries);
-
-                if (!keepStreamOpen)
+                try
                 {
-                    writeStream?.Dispose();
+                    WriteContents(entries);
                 }
+                finally
+                {
+                    if (!keepStreamOpen)
+                    {
+                        writeStream?.Dispose();
+                    }
 
-                IsOpened = false;
+                    IsOpened = false;
+                }
             }
 
             writeStream = null;
