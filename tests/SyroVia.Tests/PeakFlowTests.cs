@@ -78,5 +78,62 @@ namespace SyroVia.Tests
             Assert.Equal(fev1, p.getPredictedValue(), 4);
             Assert.Equal("FEV1", p.getParameterName());
         }
+
+        // gender 0 = male, 1 = female. A measurement at the LLN lies 1.645 SD below the median.
+        [Theory]
+        [InlineData(1, 5, 0, 75, 175)]   // Knudson FEF25-75
+        [InlineData(2, 14, 1, 45, 165)]  // ERS FEF25
+        [InlineData(5, 4, 1, 10, 140)]   // Barcellona-Zapletal FEF75, child
+        [InlineData(5, 4, 1, 45, 165)]   // Barcellona-Zapletal FEF75, adult
+        [InlineData(5, 10, 1, 45, 165)]  // Barcellona-Zapletal FEV1/FVC
+        [InlineData(5, 36, 0, 45, 175)]  // Barcellona-Zapletal PEF60
+        [InlineData(5, 36, 1, 45, 165)]
+        [InlineData(18, 12, 0, 45, 175)] // GLI FEV3
+        [InlineData(19, 12, 0, 45, 175)]
+        [InlineData(19, 12, 1, 45, 165)]
+        [InlineData(20, 12, 1, 45, 165)]
+        [InlineData(21, 12, 0, 45, 175)]
+        [InlineData(22, 12, 1, 45, 165)]
+        [InlineData(19, 10, 1, 45, 165)] // GLI FEV1/FVC
+        [InlineData(19, 13, 0, 45, 175)] // GLI FEV1/FEV6
+        [InlineData(22, 4, 1, 45, 165)]  // GLI FEF75
+        public void MeasurementAtTheLowerLimitScoresMinus1645(int code, int parameter, int gender, int age, int height)
+        {
+            PeakFlowPatient patient = new PeakFlowPatient(DateTime.Today.AddYears(-age), height, 60, gender, PeakFlowPatient.ETHNICITY_CAUCASIAN);
+            SpiroParameter p = new SpiroParameter();
+            p.setCODE(parameter);
+            Predicted.getValue(code, patient, p);
+
+            p.setMeasuredValue((float)p.getLlnValue());
+            Predicted.getValue(code, patient, p);
+
+            Assert.InRange(p.getzScoreValue(), -1.65, -1.64);
+        }
+
+        // Lung age of a patient aged 45 whose FEV1 is the median for that age (for GLI with the
+        // polynomial that stands in for the spline); gender 0 = male, 1 = female.
+        [Theory]
+        [InlineData(1, 0, 175, 3.8088f)]  // Knudson
+        [InlineData(1, 1, 165, 2.802f)]
+        [InlineData(2, 0, 175, 3.73f)]    // ERS
+        [InlineData(2, 1, 165, 2.7925f)]
+        [InlineData(18, 0, 175, 3.9465f)] // GLI
+        [InlineData(19, 0, 175, 3.3667f)]
+        [InlineData(19, 1, 165, 2.5779f)]
+        [InlineData(20, 0, 175, 3.8104f)]
+        [InlineData(21, 1, 165, 2.65f)]
+        [InlineData(22, 0, 175, 3.6767f)]
+        [InlineData(22, 1, 165, 2.7859f)]
+        public void LungAgeOfAMedianFev1IsTheAge(int code, int gender, int height, float fev1)
+        {
+            PeakFlowPatient patient = new PeakFlowPatient(Born45, height, 60, gender, PeakFlowPatient.ETHNICITY_CAUCASIAN);
+            SpiroParameter p = new SpiroParameter();
+            p.setCODE(38);
+            p.setMeasuredValue(fev1);
+
+            Predicted.getValue(code, patient, p);
+
+            Assert.Equal(45, p.getPredictedValue(), 0);
+        }
     }
 }
