@@ -50,6 +50,52 @@ namespace SyroVia.Tests
             Assert.Equal(expected, Convert.ToDouble(ValueOf(measurements, identifier)), 2);
         }
 
+        // SFLOAT 2047 x 10^-1 mmHg; SpO2 with measurement and device status; Koogeek 36.58 °C with
+        // no timestamp or type.
+        [Theory]
+        [InlineData(typeof(BloodPressureMeasurementConverter), "00 FF F7 50 00 5D 00", HealthID.BP_SYSTOLIC, 204.7)]
+        [InlineData(typeof(SpO2ContinuousMeasurementConverter), "0C 61 00 48 00 00 00 00 00 00", HealthID.PULSE_RATE, 72.0)]
+        [InlineData(typeof(KoogeekTemperatureMeasurementConverter), "00 4A 0E 00 00", HealthID.TEMPERATURE, 36.58)]
+        public void ConverterReadsEveryValidLayoutOfItsCharacteristic(Type converter, string hex, string identifier, double expected)
+            => ConverterTurnsCharacteristicBytesIntoItsMeasurement(converter, hex, identifier, expected);
+
+        [Fact]
+        public void BloodPressureWithItsTime_IsSummarised_AndALaterUntimedReadingKeepsItsValues()
+        {
+            // 120/80/93 mmHg taken 17 May 2024 09:30, then 130/85/100 mmHg with no time.
+            var timed = new BloodPressureMeasurementConverter().Convert(Bytes("02 78 00 50 00 5D 00 E8 07 05 11 09 1E 00"), null);
+            Assert.Contains(new DateTime(2024, 5, 17, 9, 30, 0).ToString(), timed.Summary);
+
+            var beurer = new BeurerBloodPressureMeasurementConverter();
+            beurer.Convert(Bytes("02 78 00 50 00 5D 00 E8 07 05 11 09 1E 00"), null);
+            Assert.Equal(130f, ValueOf(beurer.Convert(Bytes("00 82 00 55 00 64 00"), null), HealthID.BP_SYSTOLIC));
+        }
+
+        // An oximeter frame (98 %, 72 bpm) after the tail of another frame, or after an empty one.
+        [Theory]
+        [InlineData("00 55 AA 55 0F 08 01 62 48 00 00 01 1F 00")]
+        [InlineData("AA 55 0F 00 AA 55 0F 08 01 62 48 00 00 01 1F 00")]
+        public void CreativeMedicalOximeterFindsItsFrameInTheNotifiedBytes(string hex)
+        {
+            var measurements = new CreativeMedicalSpO2MeasurementConverter().Convert(Bytes(hex), null);
+
+            Assert.Equal((98, 72), ((int)ValueOf(measurements, HealthID.PULSE_OXY), (int)ValueOf(measurements, HealthID.PULSE_RATE)));
+        }
+
+        [Fact]
+        public void ActivityMonitorSleepReadingsStartAtTheirQuarterHour_AndMmdcReadsItsLastOneByteRegister()
+        {
+            // Sleep on 17 May 2024, slot 4 (01:00), eight readings 2 minutes apart; byte 15 is the sum.
+            var sleep = Bytes("43 F0 24 05 17 04 FF 01 02 03 04 05 06 07 08 00");
+            sleep[15] = (byte)sleep.Take(15).Sum(b => b);
+            Assert.True(SyroVia.Bluetooth.HealthDevices.Beurer.DetailedData.SleepDetailedDataResponseCommand.FromByteArray(sleep, false, out var command));
+            Assert.Equal(new DateTime(2024, 5, 17, 1, 0, 0), command.Values.First().Timestamp);
+
+            // An MMDC configuration reply: register 1 = 300 (2 bytes), register 2 = 5 (1 byte).
+            var reply = MmdcCommandGenerator.GenerateResponse(Bytes("AA 04 0B 01 01 01 07 02 2C 01 02 06 01 05"), out _, out _);
+            Assert.Equal(new object[] { (ushort)300, (byte)5 }, reply.Parameters.Select(p => p.Value));
+        }
+
         [Fact]
         public void PeakFlowConverterReportsTheBlowAndThePredictionOfTheSdk()
         {
