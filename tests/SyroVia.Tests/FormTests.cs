@@ -221,6 +221,19 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Dropdown_TakesAnItemByItsValue_AndKeepsTheChoiceWhenItsItemsComeAgain()
+        {
+            var (_, model) = await OpenFormAsync();
+            var outcome = Control<DropdownControl>(model, "Outcome");
+
+            // A formula's result names the item by its value, not by its text.
+            Assert.Equal("Same", (await signedIn.App.RunAsync(() => outcome.SetValue("2")) as Item)?.Display);
+            // A filter hands the list over again with the same items.
+            await signedIn.App.RunAsync(() => outcome.ItemsList = outcome.ItemsList.ToList());
+            Assert.Equal("Same", outcome.ConcreteSelectedItem?.Display);
+        }
+
+        [Fact]
         public async Task Calc_ShowsTheCurrentRecordsAndTheUsersValues()
         {
             var (_, model) = await OpenFormAsync(ChecksForm);
@@ -344,6 +357,16 @@ namespace SyroVia.Tests
             await signedIn.App.WaitForAsync(stored, id => id != null && id != before);
             (_, model) = await OpenFormAsync(ChecksForm);
             Assert.Equal(drugs, await RowValuesAsync(model, Control<ListViewControl>(model, "Medicines"), "RowDrug"));
+        }
+
+        [Fact]
+        public async Task TableFormula_FindsARowByANumberInItsCells()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var expressions = (SyroVia.FormControls.Expressions.ExpressionManager)typeof(FormViewModel).GetField("_expressionManager", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+
+            // The record's table (seed: l.Medicines), whose ids are numbers: the Drug of the row with id 2.
+            Assert.Equal("Ibuprofen", await signedIn.App.RunAsync(() => expressions.Evaluate<object>("GetFilteredColumn('l.Medicines', 'id', 2, 'Drug')")));
         }
 
         /// <summary>What a list view's rows show in their control of that name: each row made from the list's template, bound to its item.</summary>
