@@ -55,6 +55,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
             string logText;
             DateTime dateTime;
             bool isLastMeasurement = false;
+            bool hasTimestamp = false;
 
             measurements = new HealthDeviceMeasurements(true);
 
@@ -112,6 +113,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                     if (month <= 12 && day <= 31 && hour <= 23 && minute <= 59 && second <= 59)
                     {
                         dateTime = new DateTime(year, month, day, hour, minute, second);
+                        hasTimestamp = true;
                         measurements.Add(new HealthDeviceMeasurement(
                             BeurerTemperatureMeasurementNames.HealthDeviceMeasurementsTimeMeasurementName,
                             dateTime,
@@ -151,14 +153,14 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                     string.Empty));
             }
 
-            // The error result of a failed parse is stored only on the first call; later failures
-            // have isLastMeasurement false and return the stored result.
+            // The error result of a failed parse is stored only on the first call; later results
+            // without a valid timestamp are returned as they are, not stored.
             if (_isFirstMeasurement || isLastMeasurement)
             {
                 _lastMeasurement = measurements;
                 _isFirstMeasurement = false;
             }
-            else
+            else if (hasTimestamp)
             {
                 measurements = _lastMeasurement;
             }

@@ -55,8 +55,8 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
 
                 if ((flags & 0x04) == 0x04)
                 {
-                    // The 24-bit field at offset 14 is read as four bytes, so byte 17 must exist.
-                    pres = BitConverter.ToInt32(data, 14) & 0xFFFFFF; // 24-bit
+                    // The 24-bit field at offset 14 is read as three little-endian bytes.
+                    pres = data[14] | (data[15] << 8) | (data[16] << 16); // 24-bit
                 }
 
                 if ((flags & 0x08) == 0x08)
