@@ -68,8 +68,8 @@ namespace SyroVia.Controls
 			{
 				var t = this.TintColor;
 
-				// Transparent means no tint. Non-SVG sources are never tinted.
-				if (t != Color.Transparent)
+				// Transparent or Default means no tint. Non-SVG sources are never tinted.
+				if (t != Color.Transparent && t != Color.Default)
 				{
 					// Colour channels run from 0 to 1 and are scaled and truncated to 0–255, e.g.
 					// 0.5 gives 127.

@@ -263,14 +263,14 @@ namespace SyroVia.ViewModels
             formControl.ThemeController.IsValid = controlState.IsValid;
 
             // When a list control has no value, it falls back to the first item with a non-blank
-            // DataValue. If none exists, FirstOrDefault leaves the value null.
+            // DataValue. If none exists, or the control has no items, the value stays null.
             if (formControl is IItemsControl compositeControl)
             {
                 compositeControl.ItemsList = controlState.Items;
 
                 if (controlState.Value == null)
                 {
-                    controlState.Value = compositeControl.ItemsList.FirstOrDefault(item => item.Value != null && !string.IsNullOrWhiteSpace(item.Value.ToString()));
+                    controlState.Value = compositeControl.ItemsList?.FirstOrDefault(item => item.Value != null && !string.IsNullOrWhiteSpace(item.Value.ToString()));
                 }
             }
 

@@ -32,7 +32,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                 if (id != null)
                 {
                     // Guid.Parse throws on an id that is not a GUID; it is not caught here.
-                    var mediaItem = _formRenderState.GetControlState(s, ControlScope.Root).MediaItems.FirstOrDefault(x => x.Guid == System.Guid.Parse(id));
+                    var mediaItem = _formRenderState.GetControlState(s, ControlScope.Root)?.MediaItems.FirstOrDefault(x => x.Guid == System.Guid.Parse(id));
                     if (mediaItem != null)
                     {
                         return mediaItem;

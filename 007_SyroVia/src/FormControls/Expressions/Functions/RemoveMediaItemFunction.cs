@@ -36,14 +36,14 @@ namespace SyroVia.FormControls.Expressions.Functions
 
                 if (content != null)
                 {
-                    // The control is looked up at root scope. Its id then indexes the current
-                    // view's controls, so that view must contain the control.
+                    // The control is looked up at root scope; an unknown name, or a control that is
+                    // not in the current view, returns false.
                     var controlState =
                         _formRenderState.GetControlState(mediaReferenceId, ControlScope.Root);
 
                     // Controls that are not media libraries are left untouched and false is
                     // returned.
-                    if (_formRenderState.CurrentViewState.Controls[controlState.ControlId] is MediaLibraryControl mediaLibraryControl)
+                    if (controlState != null && _formRenderState.CurrentViewState.Controls.TryGetValue(controlState.ControlId, out var control) && control is MediaLibraryControl mediaLibraryControl)
                     {
                         // Matching is ordinal and exact on Content; when several items share it,
                         // only the first is removed per call.
