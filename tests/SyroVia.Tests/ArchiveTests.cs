@@ -63,6 +63,18 @@ namespace SyroVia.Tests
             Assert.Equal("last", StringValue.Parser.ParseFrom(read[2].Value).Value);
         }
 
+        [Fact]
+        public void ClosingWithNoEntriesThrowsYetClosesTheArchiveAndItsStream()
+        {
+            var stream = new MemoryStream();
+            var writer = new SecureArchiveWriter(Key, false);
+            writer.Open(stream);
+
+            Assert.Throws<ArgumentException>(() => writer.Close());
+            Assert.False(writer.IsOpened);
+            Assert.False(stream.CanWrite);
+        }
+
         // With a wrong key CBC decrypts to noise: the PKCS7 padding check at the end of the stream
         // (or, compressed, the inflater at its start) throws. About 1 time in 200 the noise passes
         // that check, and the reader then gives back made-up entries instead of an error.

@@ -209,6 +209,45 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Comms_StickyRestartWithNoIntent_StartsAsNoNewDevice()
+        {
+            int polls = 0;
+            var subscriber = new object();
+            MessagingCenter.Subscribe<DataCollectorStateMessage>(subscriber, MessageNames.DataCollectorStateMessage, message =>
+            {
+                if (message.Message == AppResources.DownloadingDataMessage || message.Message == AppResources.ConnectedUpToDateMessage)
+                {
+                    Interlocked.Increment(ref polls);
+                }
+            });
+            var initialised = (await PlatformLogAsync()).Count(line => line.Contains("DataCommunicator: Initialise: newDevice = False"));
+
+            // Android recreates a sticky service whose process was killed and starts it with no intent.
+            var service = new CommsService();
+            Assert.Equal(Android.App.StartCommandResult.Sticky, await app.RunAsync(() => service.OnStartCommand(null, 0, 1)));
+            await app.WaitForAsync(() => polls, count => count >= 1);
+            MessagingCenter.Send(new CommsStopMessage(), Constants.AppMessage.StopComms);
+            MessagingCenter.Unsubscribe<DataCollectorStateMessage>(subscriber, MessageNames.DataCollectorStateMessage);
+
+            Assert.True(polls >= 1);
+            Assert.Equal(initialised + 1, (await PlatformLogAsync()).Count(line => line.Contains("DataCommunicator: Initialise: newDevice = False")));
+        }
+
+        [Fact]
+        public async Task Camera_OnADeviceWithNoBackCamera_InitialisesAndTakesSettingsWithoutCrashing()
+        {
+            // The stand-in device has no camera at all.
+            await app.RunAsync(() =>
+            {
+                using (var view = new SyroVia.Droid.Controls.CameraControlView(app.System.Activity, (data, name) => { }))
+                {
+                    view.Initialise();
+                    view.FlashMode = SyroVia.Media.FlashMode.On;
+                }
+            });
+        }
+
+        [Fact]
         public async Task DynamicLink_WithAnActivationQrText_PairsTheDeviceAsAScannedQrCode()
         {
             var qrCode = new QRCode { UserID = "5b48c107-93c3-42f9-889b-e20404491760", CustomerID = "bb18042e-85d3-45e2-97ec-19b9e450501e", PrimaryURL = "https://127.0.0.1:9", BackupURL = "", UserKey = "0f9j6iBWXAvncEEWCNFT1Q==" };
