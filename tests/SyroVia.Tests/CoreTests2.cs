@@ -118,6 +118,19 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public void CleaningDownTheIncomingFolder_DropsOldPackets_AndKeepsTheSecurityFile()
+        {
+            var incoming = new CoreTests.TestFileSystem().GetIncomingStorageDirectory();
+            File.WriteAllText(Path.Combine(incoming, "old.xdc.inc"), "old");
+            File.WriteAllText(Path.Combine(incoming, Constants.SecurityFileName), "pairing");
+
+            new DirectoryHelper().CleanDownIncomingFiles();
+
+            Assert.Equal(new[] { Constants.SecurityFileName }, Directory.GetFiles(incoming).Select(Path.GetFileName));
+            Assert.Equal("pairing", File.ReadAllText(Path.Combine(incoming, Constants.SecurityFileName)));
+        }
+
+        [Fact]
         public async Task FormDataMediaFilesMessagesAndErrorReportsAreQueuedForUpload()
         {
             await StartAsync();

@@ -569,6 +569,41 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Kardia_ALetterEndingInItsDate_StillFillsTheOtherClaimTargets()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var app = signedIn.App;
+            string letter = Path.Combine(app.DataDirectory, "kardia-date-last.pdf");
+            var document = new PdfDocument();
+            var page = document.Pages.Add();
+            var font = new PdfStandardFont(PdfFontFamily.Helvetica, 12);
+            string[] lines = { "Kardia booking", "Booking number: KB-30518", "Telephone: 01632 960456", "Date: 15/12/2026" };
+            for (int line = 0; line < lines.Length; line++)
+            {
+                page.Graphics.DrawString(lines[line], font, PdfBrushes.Black, new Syncfusion.Drawing.PointF(0, line * 20));
+            }
+
+            using (var file = File.Create(letter))
+            {
+                document.Save(file);
+            }
+
+            CrossMedia.PickedFilePath = letter;
+            try
+            {
+                var letterControl = Control<MediaControl>(model, "Letter");
+                await LayOutAsync(letterControl);
+                await TapAsync(letterControl, tap => Equals(tap.CommandParameter, -1));
+                Assert.StartsWith("KB-30518", (await app.WaitForAsync(() => Value(model, "Booking")?.ToString(), value => value?.Contains("KB-30518") == true)).Trim());
+                Assert.StartsWith("01632 960456", Value(model, "Telephone")?.ToString().Trim());
+            }
+            finally
+            {
+                CrossMedia.PickedFilePath = null;
+            }
+        }
+
+        [Fact]
         public async Task Pdf_AFileThatCannotBeRead_ShowsTheAlertInThePdfView()
         {
             var (_, model) = await OpenFormAsync(ChecksForm);
