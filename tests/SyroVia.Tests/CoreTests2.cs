@@ -92,6 +92,19 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public void QueuedCommsWorkIsReadFromTheBackupWhenThePrimaryFileIsCutShort()
+        {
+            var folder = new CoreTests.TestFileSystem().GetStorageDirectory();
+            CommsStateHelper.Initialise(folder);
+            var state = new CommsState();
+            state.AddFileToFetchList("F1.jpg");
+            CommsStateHelper.SaveCommsState(state);
+            File.WriteAllText(Path.Combine(folder, "temp.xml"), "<CommsState");
+
+            Assert.Equal(1, CommsStateHelper.GetCommsState().GetFileCount());
+        }
+
+        [Fact]
         public async Task IncomingPacketIsDecodedIntoTheRepositories()
         {
             await StartAsync();
@@ -128,6 +141,44 @@ namespace SyroVia.Tests
 
             Assert.Equal(new[] { Constants.SecurityFileName }, Directory.GetFiles(incoming).Select(Path.GetFileName));
             Assert.Equal("pairing", File.ReadAllText(Path.Combine(incoming, Constants.SecurityFileName)));
+        }
+
+        [Fact]
+        public async Task FormDataListsFindTheLockedAndTheLatestRows()
+        {
+            await StartAsync();
+            var formId = Guid.NewGuid();
+            await Database.GetConnection().InsertAllAsync(new[] { new DateTime(2024, 1, 2), new DateTime(2024, 1, 3), new DateTime(2024, 1, 1) }
+                .Select(date => new FormData { FormId = formId, RecordIndexId = 7, LastEditDate = date, IsLocked = date.Day == 2 }));
+
+            var repository = new FormDataRepository();
+            Assert.Equal(2, (await repository.LoadAllLockedAsync(formId, 7)).Single().LastEditDate.Day);
+            Assert.Equal(3, (await repository.LoadLatestAsync(formId, 7)).LastEditDate.Day);
+            Assert.Equal(3, (await repository.ListAsync(new Form { FormId = formId, DataDisplayMode = FormDataDisplayMode.Latest }, 7)).Single().LastEditDate.Day);
+        }
+
+        [Fact]
+        public async Task RepositoriesReadUpdateAndDeleteTheRowsAskedFor()
+        {
+            await StartAsync();
+            var db = Database.GetConnection();
+            var org = Guid.NewGuid();
+            await db.InsertAllAsync(new[] { 3, 1, 2 }.Select(day => new RecordIndex { ServerRecordIndexId = 500 + day, TempRecordIndexId = Guid.Empty, OrganizationId = org, LastAccessDate = new DateTime(2024, 1, day) }));
+            Assert.Equal(new int?[] { 503, 502 }, (await new RecordIndexRepository().ListMostRecentAsync(org, 2)).Select(r => r.ServerRecordIndexId));
+            // A server copy without a temp id updates its own row only.
+            Assert.True(await new RecordIndexRepository().UpdateAsync(new XRecordIndex { RecordID = 502, Surname = "Day two" }));
+            Assert.Equal(new[] { "501", "502Day two", "503" }, (await db.Table<RecordIndex>().OrderBy(r => r.ServerRecordIndexId).ToListAsync()).Select(r => r.ServerRecordIndexId + r.Surname));
+
+            await db.InsertAllAsync(new[] { new RecordGroup { RecordIndexId = 1, GroupId = 2 }, new RecordGroup { RecordIndexId = 2, GroupId = 1 } });
+            Assert.True(await new RecordGroupRepository().DeleteAsync(1, 2));
+            Assert.Equal(2, (await db.Table<RecordGroup>().ToListAsync()).Single().RecordIndexId);
+
+            await db.InsertAllAsync(new[] { new MessageFile { MessageId = 1, FileId = "a" }, new MessageFile { MessageId = 2, FileId = "b" } });
+            Assert.Equal("b", (await new MessageFileRepository().ListMessageFileAsync(2)).Single().FileId);
+
+            var file = new MediaFile { FileId = "m.jpg", OwnerRecordIndexId = 9 };
+            await db.InsertAsync(file);
+            Assert.Equal(file.Id, (await new MediaFileRepository().ListForRecordIndexAsync(9)).Single().Id);
         }
 
         [Fact]
