@@ -338,7 +338,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task Job1_ScanFindsTheDevice_AndChoosingItMakesItTheCaptureDeviceOfTheControl()
+        public async Task ScanFindsTheDevice_AndChoosingItMakesItTheCaptureDeviceOfTheControl()
         {
             var (capture, _, _, run, measurement) = await CaptureFromNewThermometerAsync();
 
@@ -348,7 +348,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task Job2_AMeasurementNotifiedByTheDevice_BecomesTheControlsValue()
+        public async Task AMeasurementNotifiedByTheDevice_BecomesTheControlsValue()
         {
             var (capture, values, control, run, measurement) = await CaptureFromNewThermometerAsync();
             await Until(() => measurement.IsUpdating);
@@ -367,7 +367,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task Job5_WithBluetoothOff_TheScanListsNoDevice_UntilTheRadioIsOn()
+        public async Task WithBluetoothOff_TheScanListsNoDevice_UntilTheRadioIsOn()
         {
             await SignInAsync();
             SimulatedRadio.Current.State = BluetoothState.Off;
@@ -460,7 +460,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task Job4_MmdcOptions_ReadAndWriteTheDevicesClockModeIoAndConfiguration_AndClearItsMeasurements()
+        public async Task MmdcOptions_ReadAndWriteTheDevicesClockModeIoAndConfiguration_AndClearItsMeasurements()
         {
             await SignInAsync();
             var id = Guid.NewGuid();

@@ -99,7 +99,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task A_Job1_ActivationByCode_RegistersTheDevice_AndAsksForThePin()
+        public async Task A_ActivationByCode_RegistersTheDevice_AndAsksForThePin()
         {
             // A new device (the stand-in device's id is fixed, and other tests may have used it).
             lock (server.State)
@@ -123,7 +123,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task B_Job3_SignIn_DownloadsTheUsersData_AndShowsTheFormViewInTheMainView()
+        public async Task B_SignIn_DownloadsTheUsersData_AndShowsTheFormViewInTheMainView()
         {
             await TypeAsync((await ViewModelAsync<PinViewModel>()).KeyPressCommand, CommsServerFixture.Pin);
             Assert.IsType<FormView>(await app.WaitForViewAsync<FormView>());
@@ -138,7 +138,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task C_Job4_SavedFormData_IsUploaded_AndStoredByTheServer()
+        public async Task C_SavedFormData_IsUploaded_AndStoredByTheServer()
         {
             var record = await new RecordIndexRepository().LoadByServerIdAsync(1001);
             var formData = (await Database.GetConnection().Table<FormData>().ToListAsync()).First();
@@ -151,7 +151,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task D_Job5_ARecordChangedOnTheServer_ReachesTheDevice()
+        public async Task D_ARecordChangedOnTheServer_ReachesTheDevice()
         {
             lock (server.State)
             {
@@ -171,7 +171,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task E_Job6_PinChange_IsKeptByTheServer_AndTheOldPinNoLongerSignsIn()
+        public async Task E_PinChange_IsKeptByTheServer_AndTheOldPinNoLongerSignsIn()
         {
             await app.RunAsync(() => NavigationService.Current.NavigateOnMainThread(typeof(SettingsPage)));
             var settings = await ViewModelAsync<SettingsPageViewModel>();
@@ -210,7 +210,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task F_Job7_APushResponseButtonTapped_ReachesTheServer_AndTheFormMovesOn()
+        public async Task F_APushResponseButtonTapped_ReachesTheServer_AndTheFormMovesOn()
         {
             Guid checks = Guid.Parse("9b1f3c52-6d0e-4f7a-a8d2-3c5e7f901234"), visit = Guid.Parse("673dc653-3eca-49cd-9d80-f7487006ae22");
             // The server adds a push-response button to the Checks form: its value is the note, its link the form to go on to.
@@ -245,7 +245,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task G_Job8_ErrorReportFromSettings_ReachesTheServer_WithTheLog()
+        public async Task G_ErrorReportFromSettings_ReachesTheServer_WithTheLog()
         {
             await app.RunAsync(() => NavigationService.Current.NavigateOnMainThread(typeof(SettingsPage)));
             var settings = await ViewModelAsync<SettingsPageViewModel>();
@@ -268,7 +268,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task H_Job9_ServerControl_ForceNewData_ThenForceShutdown()
+        public async Task H_ServerControl_ForceNewData_ThenForceShutdown()
         {
             lock (server.State)
             {
@@ -295,7 +295,7 @@ namespace SyroVia.Tests
         }
 
         [Fact]
-        public async Task I_Job2_ActivationByQrImage_PairsTheDevice()
+        public async Task I_ActivationByQrImage_PairsTheDevice()
         {
             var qrCode = new QRCode { UserID = "5b48c107-93c3-42f9-889b-e20404491760", CustomerID = "bb18042e-85d3-45e2-97ec-19b9e450501e", PrimaryURL = server.Url, BackupURL = "", UserKey = "0f9j6iBWXAvncEEWCNFT1Q==" };
             string text = Convert.ToBase64String(CryptoString.Encrypt(qrCode.ToByteArray()));

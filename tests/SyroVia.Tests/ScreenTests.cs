@@ -19,7 +19,7 @@ using Xunit;
 namespace SyroVia.Tests
 {
     /// <summary>
-    /// The jobs of the screens (issue 5), each on the program started for it as a new device,
+    /// The jobs of the screens, each on the program started for it as a new device,
     /// against the comms server replacement.
     /// </summary>
     [Collection(nameof(CommsServerFixture))]
