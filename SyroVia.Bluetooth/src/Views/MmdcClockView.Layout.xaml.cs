@@ -7,12 +7,12 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class MmdcClockView : DialogViewBase, IDisposable
     {
-        private MmdcClockView big;
-        private StackLayout bih;
+        private MmdcClockView ClockView;
+        private StackLayout ManualEntryLayout;
         private SfDatePicker DatePicker;
         private SfTimePicker TimePicker;
-        private StackLayout bik;
-        private ActivityIndicator bil;
+        private StackLayout BusyLayout;
+        private ActivityIndicator BusyIndicator;
 
         /// <summary>
         /// Builds the layout in code; all bindings resolve against the BindingContext by property
@@ -20,7 +20,7 @@ namespace SyroVia.Bluetooth.Views
         /// </summary>
         private void InitializeComponent()
         {
-            big = this;
+            ClockView = this;
 
             var doneButton = new Button();
             doneButton.SetBinding(VisualElement.IsEnabledProperty, "AreButtonsEnabled");
@@ -61,33 +61,33 @@ namespace SyroVia.Bluetooth.Views
             manualCancelButton.SetBinding(Button.CommandProperty, "ManualCancelCommand");
             manualCancelButton.SetBinding(VisualElement.IsEnabledProperty, "AreButtonsEnabled");
 
-            bih = new StackLayout
+            ManualEntryLayout = new StackLayout
             {
                 Children = { DatePicker, TimePicker, dateLabel, timeLabel, manualSetButton, manualCancelButton }
             };
-            bih.SetBinding(VisualElement.IsVisibleProperty, "IsManualDateEntry");
-            bih.SetBinding(VisualElement.IsEnabledProperty, "IsManualDateEntry");
+            ManualEntryLayout.SetBinding(VisualElement.IsVisibleProperty, "IsManualDateEntry");
+            ManualEntryLayout.SetBinding(VisualElement.IsEnabledProperty, "IsManualDateEntry");
 
-            bil = new ActivityIndicator();
-            bil.SetBinding(ActivityIndicator.IsRunningProperty, "IsBusy");
-            bil.SetBinding(VisualElement.IsVisibleProperty, "IsBusy");
+            BusyIndicator = new ActivityIndicator();
+            BusyIndicator.SetBinding(ActivityIndicator.IsRunningProperty, "IsBusy");
+            BusyIndicator.SetBinding(VisualElement.IsVisibleProperty, "IsBusy");
 
-            bik = new StackLayout
+            BusyLayout = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center,
-                Children = { bil }
+                Children = { BusyIndicator }
             };
-            bik.SetBinding(VisualElement.IsVisibleProperty, "IsBusy");
+            BusyLayout.SetBinding(VisualElement.IsVisibleProperty, "IsBusy");
 
             var mainLayout = new StackLayout
             {
-                Children = { doneButton, deviceNameLabel, readTimeButton, synchroniseButton, manualButton, bih }
+                Children = { doneButton, deviceNameLabel, readTimeButton, synchroniseButton, manualButton, ManualEntryLayout }
             };
 
             Content = new Grid
             {
-                Children = { mainLayout, bik }
+                Children = { mainLayout, BusyLayout }
             };
         }
     }
