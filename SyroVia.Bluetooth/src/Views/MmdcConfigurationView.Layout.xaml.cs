@@ -9,10 +9,10 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class MmdcConfigurationView : DialogViewBase, IDisposable
     {
-        private MmdcConfigurationView bjk;
-        private SfDataGrid bjl;
-        private StackLayout bjm;
-        private ActivityIndicator bjn;
+        private MmdcConfigurationView ConfigurationView;
+        private SfDataGrid ConfigurationGrid;
+        private StackLayout BusyLayout;
+        private ActivityIndicator BusyIndicator;
 
         #region Layout
 
@@ -23,7 +23,7 @@ namespace SyroVia.Bluetooth.Views
         /// </summary>
         private void InitializeComponent()
         {
-            bjk = this;
+            ConfigurationView = this;
             var doneButton = new Button { Text = "Done" };
             doneButton.SetBinding(Button.CommandProperty, nameof(MmdcConfigurationViewModel.DoneCommand));
             doneButton.SetBinding(IsEnabledProperty, nameof(MmdcConfigurationViewModel.AreButtonsEnabled));
@@ -31,8 +31,8 @@ namespace SyroVia.Bluetooth.Views
             var deviceNameLabel = new Label();
             deviceNameLabel.SetBinding(Label.TextProperty, "SelectedDevice.Name");
 
-            bjl = new SfDataGrid { VerticalOptions = LayoutOptions.FillAndExpand };
-            bjl.SetBinding(SfDataGrid.ItemsSourceProperty, nameof(MmdcConfigurationViewModel.ConfigurationValues));
+            ConfigurationGrid = new SfDataGrid { VerticalOptions = LayoutOptions.FillAndExpand };
+            ConfigurationGrid.SetBinding(SfDataGrid.ItemsSourceProperty, nameof(MmdcConfigurationViewModel.ConfigurationValues));
 
             var readButton = new Button { Text = "Read" };
             readButton.SetBinding(Button.CommandProperty, nameof(MmdcConfigurationViewModel.ReadValuesCommand));
@@ -42,25 +42,25 @@ namespace SyroVia.Bluetooth.Views
             writeButton.SetBinding(Button.CommandProperty, nameof(MmdcConfigurationViewModel.WriteValuesCommand));
             writeButton.SetBinding(IsEnabledProperty, nameof(MmdcConfigurationViewModel.AreButtonsEnabled));
 
-            bjn = new ActivityIndicator();
-            bjn.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcConfigurationViewModel.IsBusy));
-            bjn.SetBinding(IsVisibleProperty, nameof(MmdcConfigurationViewModel.IsBusy));
+            BusyIndicator = new ActivityIndicator();
+            BusyIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcConfigurationViewModel.IsBusy));
+            BusyIndicator.SetBinding(IsVisibleProperty, nameof(MmdcConfigurationViewModel.IsBusy));
 
-            bjm = new StackLayout { Children = { bjn } };
-            bjm.SetBinding(IsVisibleProperty, nameof(MmdcConfigurationViewModel.IsBusy));
+            BusyLayout = new StackLayout { Children = { BusyIndicator } };
+            BusyLayout.SetBinding(IsVisibleProperty, nameof(MmdcConfigurationViewModel.IsBusy));
 
             Content = new StackLayout
             {
                 Children =
                 {
                     deviceNameLabel,
-                    bjl,
+                    ConfigurationGrid,
                     new StackLayout
                     {
                         Orientation = StackOrientation.Horizontal,
                         Children = { readButton, writeButton, doneButton }
                     },
-                    bjm
+                    BusyLayout
                 }
             };
         }
