@@ -8,18 +8,18 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class MmdcIoView : DialogViewBase, IDisposable
     {
-        private MmdcIoView blb;
-        private StackLayout ble;
-        private SfDataGrid blc;
-        private SfDataGrid bld;
-        private ActivityIndicator blf;
+        private MmdcIoView IoView;
+        private StackLayout DeviceLayout;
+        private SfDataGrid InputGrid;
+        private SfDataGrid OutputGrid;
+        private ActivityIndicator BusyIndicator;
 
         /// <summary>
         /// Overlay is added after the main panel so it draws on top while busy.
         /// </summary>
         private void InitializeComponent()
         {
-            blb = this;
+            IoView = this;
 
             var doneButton = new Button { Text = "Done" };
             doneButton.SetBinding(Button.CommandProperty, nameof(MmdcIoViewModel.DoneCommand));
@@ -27,13 +27,13 @@ namespace SyroVia.Bluetooth.Views
 
             var deviceNameLabel = new Label();
             deviceNameLabel.SetBinding(Label.TextProperty, "SelectedDevice.Name");
-            ble = new StackLayout { Children = { deviceNameLabel } };
+            DeviceLayout = new StackLayout { Children = { deviceNameLabel } };
 
-            blc = new SfDataGrid();
-            blc.SetBinding(SfDataGrid.ItemsSourceProperty, nameof(MmdcIoViewModel.InputValues));
+            InputGrid = new SfDataGrid();
+            InputGrid.SetBinding(SfDataGrid.ItemsSourceProperty, nameof(MmdcIoViewModel.InputValues));
 
-            bld = new SfDataGrid();
-            bld.SetBinding(SfDataGrid.ItemsSourceProperty, nameof(MmdcIoViewModel.OutputValues));
+            OutputGrid = new SfDataGrid();
+            OutputGrid.SetBinding(SfDataGrid.ItemsSourceProperty, nameof(MmdcIoViewModel.OutputValues));
 
             var readButton = new Button { Text = "Read" };
             readButton.SetBinding(Button.CommandProperty, nameof(MmdcIoViewModel.ReadValuesCommand));
@@ -43,15 +43,15 @@ namespace SyroVia.Bluetooth.Views
             writeButton.SetBinding(Button.CommandProperty, nameof(MmdcIoViewModel.WriteValuesCommand));
             writeButton.SetBinding(VisualElement.IsEnabledProperty, nameof(MmdcIoViewModel.AreButtonsEnabled));
 
-            blf = new ActivityIndicator
+            BusyIndicator = new ActivityIndicator
             {
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center
             };
-            blf.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcIoViewModel.IsBusy));
-            blf.SetBinding(VisualElement.IsVisibleProperty, nameof(MmdcIoViewModel.IsBusy));
+            BusyIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcIoViewModel.IsBusy));
+            BusyIndicator.SetBinding(VisualElement.IsVisibleProperty, nameof(MmdcIoViewModel.IsBusy));
 
-            var busyOverlay = new Grid { Children = { blf } };
+            var busyOverlay = new Grid { Children = { BusyIndicator } };
             busyOverlay.SetBinding(VisualElement.IsVisibleProperty, nameof(MmdcIoViewModel.IsBusy));
 
             var mainPanel = new StackLayout
@@ -59,9 +59,9 @@ namespace SyroVia.Bluetooth.Views
                 Children =
                 {
                     doneButton,
-                    ble,
-                    blc,
-                    bld,
+                    DeviceLayout,
+                    InputGrid,
+                    OutputGrid,
                     new StackLayout
                     {
                         Orientation = StackOrientation.Horizontal,
