@@ -9,9 +9,9 @@ namespace SyroVia.Bluetooth.Views
 {
     public partial class MmdcModeView : DialogViewBase, IDisposable
     {
-        private MmdcModeView blu;
-        private StackLayout blv;
-        private ActivityIndicator blw;
+        private MmdcModeView ModeView;
+        private StackLayout BusyLayout;
+        private ActivityIndicator BusyIndicator;
 
         /// <summary>
         /// Grid overlays the busy indicator on the controls; AreButtonsEnabled disables every
@@ -19,7 +19,7 @@ namespace SyroVia.Bluetooth.Views
         /// </summary>
         private void InitializeComponent()
         {
-            blu = this;
+            ModeView = this;
 
             var doneButton = new Button { Text = "Done" };
             doneButton.SetBinding(Button.CommandProperty, nameof(MmdcModeViewModel.DoneCommand));
@@ -66,24 +66,24 @@ namespace SyroVia.Bluetooth.Views
                 },
             };
 
-            blw = new ActivityIndicator();
+            BusyIndicator = new ActivityIndicator();
 
-            blv = new StackLayout
+            BusyLayout = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center,
-                Children = { blw },
+                Children = { BusyIndicator },
             };
-            blv.SetBinding(VisualElement.IsVisibleProperty, nameof(MmdcModeViewModel.IsBusy));
-            blw.SetBinding(VisualElement.IsVisibleProperty, nameof(MmdcModeViewModel.IsBusy));
-            blw.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcModeViewModel.IsBusy));
+            BusyLayout.SetBinding(VisualElement.IsVisibleProperty, nameof(MmdcModeViewModel.IsBusy));
+            BusyIndicator.SetBinding(VisualElement.IsVisibleProperty, nameof(MmdcModeViewModel.IsBusy));
+            BusyIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcModeViewModel.IsBusy));
 
             Content = new Grid
             {
                 Children =
                 {
                     mainLayout,
-                    blv,
+                    BusyLayout,
                 },
             };
         }
