@@ -8,9 +8,9 @@ namespace SyroVia.Bluetooth.Views
 {
 	public partial class MmdcOptionsView : DialogViewBase, IDisposable
 	{
-		private MmdcOptionsView bms;
-		private StackLayout bmt;
-		private ActivityIndicator bmu;
+		private MmdcOptionsView OptionsView;
+		private StackLayout BusyLayout;
+		private ActivityIndicator BusyIndicator;
 
 		/// <summary>
 		/// Builds the tree in code. The busy overlay shares the Grid cell with mainLayout and is
@@ -18,7 +18,7 @@ namespace SyroVia.Bluetooth.Views
 		/// </summary>
 		private void InitializeComponent()
 		{
-			bms = this;
+			OptionsView = this;
 
 			var doneButton = CreateCommandButton("Done", nameof(MmdcOptionsViewModel.DoneCommand));
 
@@ -48,26 +48,26 @@ namespace SyroVia.Bluetooth.Views
 			mainLayout.Children.Add(new ScrollView { Content = scrollContent, VerticalOptions = LayoutOptions.FillAndExpand });
 			mainLayout.Children.Add(doneButton);
 
-			bmt = new StackLayout
+			BusyLayout = new StackLayout
 			{
 				HorizontalOptions = LayoutOptions.Center,
 				VerticalOptions = LayoutOptions.Center
 			};
-			bmt.SetBinding(IsVisibleProperty, nameof(MmdcOptionsViewModel.IsBusy));
+			BusyLayout.SetBinding(IsVisibleProperty, nameof(MmdcOptionsViewModel.IsBusy));
 
-			bmu = new ActivityIndicator();
-			bmu.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcOptionsViewModel.IsBusy));
+			BusyIndicator = new ActivityIndicator();
+			BusyIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(MmdcOptionsViewModel.IsBusy));
 
 			var busyLabel = new Label { HorizontalTextAlignment = TextAlignment.Center };
 			busyLabel.SetBinding(Label.TextProperty, nameof(MmdcOptionsViewModel.BusyMessage));
 			busyLabel.SetBinding(IsVisibleProperty, nameof(MmdcOptionsViewModel.IsBusy));
 
-			bmt.Children.Add(bmu);
-			bmt.Children.Add(busyLabel);
+			BusyLayout.Children.Add(BusyIndicator);
+			BusyLayout.Children.Add(busyLabel);
 
 			var root = new Grid();
 			root.Children.Add(mainLayout);
-			root.Children.Add(bmt);
+			root.Children.Add(BusyLayout);
 
 			Content = root;
 		}
