@@ -43,14 +43,14 @@ namespace SyroVia.Bluetooth.HealthDevices.Beurer.DetailedData
             }
 
             // The three 16-bit fields are little-endian, low byte first.
-            var m1 = data[7] | data[8] << 8;
-            var m2 = data[9] | data[10] << 8;
-            var m3 = data[11] | data[12] << 8;
+            var calories = data[7] | data[8] << 8;
+            var steps = data[9] | data[10] << 8;
+            var distance = data[11] | data[12] << 8;
 
-            // The field order on the wire is calories, steps, distance, so m2 is the step count;
+            // The field order on the wire is calories, steps, distance, so the second is the step count;
             // calories and distance are hundredths, for example 1234 becomes 12.34.
             command = new StepDataHeaderDetailedDataResponseCommand(true, GetActivityDate(data[2], data[3], data[4]),
-                data[5], m2, m1 / 100.0f, m3 / 100.0f);
+                data[5], steps, calories / 100.0f, distance / 100.0f);
 
             return true;
         }
