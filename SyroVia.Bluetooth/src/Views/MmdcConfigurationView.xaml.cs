@@ -34,7 +34,7 @@ namespace SyroVia.Bluetooth.Views
             {
                 // Only a view model that implements IDisposable is released; any other view model
                 // is left as is, but the view still counts as disposed.
-                if ((this.ViewModel as IDisposable) is IDisposable disposable)
+                if (this.ViewModel is IDisposable disposable)
                 {
                     disposable.Dispose();
                 }
