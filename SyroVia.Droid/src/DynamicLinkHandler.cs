@@ -68,7 +68,7 @@ namespace SyroVia.Droid
             }
         }
 
-        private bool ExtractDynamicLinkActivationCode(string dynanicLink)
+        private bool ExtractDynamicLinkActivationCode(string dynamicLink)
         {
             // While a dynamic link is still pending, a second one is ignored rather than starting
             // a second activation.
@@ -77,11 +77,11 @@ namespace SyroVia.Droid
                 return false;
             }
 
-            if (!string.IsNullOrWhiteSpace(dynanicLink) && dynanicLink.StartsWith("qr="))
+            if (!string.IsNullOrWhiteSpace(dynamicLink) && dynamicLink.StartsWith("qr="))
             {
                 // Substring(3) strips the "qr=" prefix, so "qr=ABC&x=1" yields "ABC&x=1". The call
                 // is not awaited, so any failure is not seen here.
-                SessionStateManager.Current.ActivateDynamicLinkAsync(dynanicLink.Substring(3));
+                SessionStateManager.Current.ActivateDynamicLinkAsync(dynamicLink.Substring(3));
                 return true;
             }
             else
