@@ -14,7 +14,7 @@ namespace SyroVia.Droid
 {
     public class MainApplication : Application, Application.IActivityLifecycleCallbacks
     {
-        public MainApplication(nint handle, JniHandleOwnership transer) : base(handle, transer)
+        public MainApplication(nint handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
             LogService.Debug("MainApplication CTOR");
         }
