@@ -17,11 +17,11 @@ namespace SyroVia.Droid.Imaging
 				try
 				{
 					var fileName = System.IO.Path.GetFileNameWithoutExtension(inputFilePath);
-					var filePath = System.IO.Path.GetDirectoryName(inputFilePath);
+					var directory = System.IO.Path.GetDirectoryName(inputFilePath);
 
 					// The output sits beside the input with the same base name, so "clip.3gp"
 					// becomes "clip.mp4".
-					var outputFile = new Java.IO.File(System.IO.Path.Combine(filePath,  $"{fileName}.mp4"));
+					var outputFile = new Java.IO.File(System.IO.Path.Combine(directory,  $"{fileName}.mp4"));
 
 					var builder = Transcoder.For960x540Format();
 
