@@ -97,8 +97,7 @@ namespace SyroVia.Droid.PlatformServices
                 // Reads the static SERIAL string field of Build. Any failure while reading yields
                 // an empty string.
                 var value = buildMembers.StaticFields.GetObjectValue("SERIAL.Ljava/lang/String;");
-                var json = JNIEnv.GetString(value.Handle, JniHandleOwnership.TransferLocalRef);
-                return json;
+                return JNIEnv.GetString(value.Handle, JniHandleOwnership.TransferLocalRef);
             }
             catch
             {
