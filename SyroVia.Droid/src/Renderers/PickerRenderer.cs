@@ -38,8 +38,7 @@ namespace SyroVia.Droid.Renderers
             // Drawing is skipped for Transparent and for any colour whose alpha is zero.
             if (borderColor != AColor.Transparent && borderColor.A > 0)
             {
-                var rect = new Paint { AntiAlias = true };
-                using (var paint = rect)
+                using (var paint = new Paint { AntiAlias = true })
                 using (var path = new Path())
                 using (var dir = Path.Direction.Cw)
                 using (var style = Paint.Style.Stroke)
