@@ -65,7 +65,7 @@ namespace SyroVia.Droid.Renderers
             {
                 // This left padding is 5 raw pixels, not dp as in the entry and time picker.
                 Control.SetPadding(5, 0, 0, 0);
-                Control.SetBackgroundColor(((VisualElement)e.NewElement).BackgroundColor.ToAndroid());
+                Control.SetBackgroundColor(e.NewElement.BackgroundColor.ToAndroid());
                 Control.SetSingleLine(true);
                 if (e.NewElement is FormControls.IFormControl newControl)
                 {
@@ -83,7 +83,7 @@ namespace SyroVia.Droid.Renderers
             switch (e.PropertyName)
             {
                 case nameof(Picker.BackgroundColor):
-                    Control.SetBackgroundColor(((VisualElement)Element).BackgroundColor.ToAndroid());
+                    Control.SetBackgroundColor(Element.BackgroundColor.ToAndroid());
                     break;
                 case nameof(Picker.TextColor):
                     Control.SetTextColor(Element.TextColor.ToAndroid());
