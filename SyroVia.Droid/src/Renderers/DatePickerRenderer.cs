@@ -95,8 +95,8 @@ namespace SyroVia.Droid.Renderers
             native.SetCornerRadius(TypedElement?.CornerRadius is var r && r.HasValue && r.Value > 0 ? TypedElement.CornerRadius.Value * Resources.DisplayMetrics.Density : 0f);
             // A border is drawn only for a non-transparent colour, one density unit wide after
             // rounding.
-            if (TypedElement is { } lbtc && lbtc.BorderColor != Color.Transparent)
-                native.SetStroke((int)Math.Round(Resources.DisplayMetrics.Density), lbtc.BorderColor.ToAndroid());
+            if (TypedElement is { } dateControl && dateControl.BorderColor != Color.Transparent)
+                native.SetStroke((int)Math.Round(Resources.DisplayMetrics.Density), dateControl.BorderColor.ToAndroid());
             Control.SetBackgroundDrawable(native);
 
         }
