@@ -139,8 +139,8 @@ namespace SyroVia.Droid.Renderers
             native.SetCornerRadius(TypedElement?.CornerRadius is var r && r.HasValue && r.Value > 0 ? TypedElement.CornerRadius.Value * Resources.DisplayMetrics.Density : 0f);
             // A border is drawn only for a non-transparent BorderColor, one density unit wide
             // after rounding, so it is 3 pixels at density 2.75.
-            if (TypedElement is Button se && se.BorderColor != Color.Transparent)
-                native.SetStroke((int)Math.Round(Resources.DisplayMetrics.Density), se.BorderColor.ToAndroid());
+            if (TypedElement is Button button && button.BorderColor != Color.Transparent)
+                native.SetStroke((int)Math.Round(Resources.DisplayMetrics.Density), button.BorderColor.ToAndroid());
 
 
             // Each call builds a new drawable rather than updating the previous one.
