@@ -17,14 +17,14 @@ namespace SyroVia.Droid.Imaging
             var buffer = ByteBuffer.Allocate(bitmap.ByteCount);
             await bitmap.CopyPixelsToBufferAsync(buffer);
 
-            var arr = new byte[bitmap.ByteCount];
+            var pixels = new byte[bitmap.ByteCount];
             // The copy advances the buffer position, so it is rewound before reading the bytes
             // back out.
             buffer.Rewind();
-            buffer.Get(arr);
+            buffer.Get(pixels);
 
             // The bytes are read as RGBA32, four bytes per pixel, in width by height order.
-            return new HybridBinarizer(new RGBLuminanceSource(arr, bitmap.Width, bitmap.Height, RGBLuminanceSource.BitmapFormat.RGBA32));
+            return new HybridBinarizer(new RGBLuminanceSource(pixels, bitmap.Width, bitmap.Height, RGBLuminanceSource.BitmapFormat.RGBA32));
         }
     }
 }
