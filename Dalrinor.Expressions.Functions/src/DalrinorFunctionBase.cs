@@ -20,12 +20,12 @@ namespace Dalrinor.Expressions.Functions
 
         protected TValue GetParameter<TValue>(int position, IReadOnlyList<IExpression> parameters, Func<object, TValue> convert)
         {
-            var p1 = parameters[position].Evaluate(Variables);
-            if (p1 != null)
+            var value = parameters[position].Evaluate(Variables);
+            if (value != null)
             {
                 // A value already of the wanted type is used as is; otherwise the converter runs.
                 // Null gives the type's default.
-                return p1 is TValue current ? current : convert(p1);
+                return value is TValue current ? current : convert(value);
             }
 
             return default(TValue);
