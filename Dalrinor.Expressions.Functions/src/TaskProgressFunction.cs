@@ -146,7 +146,7 @@ namespace Dalrinor.Expressions.Functions
             {
                 if (o is string s)
                 {
-                    return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var dt) ? dt : (int?)null;
+                    return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number) ? number : (int?)null;
                 }
 
                 return Convert.ToInt32(o, CultureInfo.InvariantCulture);
