@@ -125,7 +125,7 @@ namespace Dalrinor.Expressions.Functions
                 if (o is string s)
                 {
                     return DateTime.TryParseExact(s, format, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces,
-                        out var dt) ? dt : (DateTime?)null;
+                        out var dt) ? dt : null;
                 }
 
                 return Convert.ToDateTime(o, CultureInfo.InvariantCulture);
@@ -146,7 +146,7 @@ namespace Dalrinor.Expressions.Functions
             {
                 if (o is string s)
                 {
-                    return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number) ? number : (int?)null;
+                    return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number) ? number : null;
                 }
 
                 return Convert.ToInt32(o, CultureInfo.InvariantCulture);
