@@ -56,12 +56,12 @@ namespace Dalrinor.Expressions.Functions
 
                         if (progressIndex >= 0 && progressIndex < strProgress.Length)
                         {
-                            var resultP = Convert.ToInt32(strProgress.Substring(progressIndex, 1), CultureInfo.InvariantCulture);
+                            var progressStatus = Convert.ToInt32(strProgress.Substring(progressIndex, 1), CultureInfo.InvariantCulture);
                             // A recorded non-zero digit wins; a zero falls through to the schedule
                             // check.
-                            if (resultP != NotRequired)
+                            if (progressStatus != NotRequired)
                             {
-                                return resultP;
+                                return progressStatus;
                             }
                         }
                         else
