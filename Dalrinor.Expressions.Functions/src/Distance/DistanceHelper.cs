@@ -33,9 +33,9 @@ namespace Dalrinor.Expressions.Functions.Distance
 
 		public static float DistanceBetween(string startPostcode, string endPostcode)
 		{
-			var cleanStartPostcode = PositionFromPostcode(startPostcode);
-			var cleanEndPostcode = PositionFromPostcode(endPostcode);
-			return DistanceBetween(cleanStartPostcode, cleanEndPostcode);
+			var startPosition = PositionFromPostcode(startPostcode);
+			var endPosition = PositionFromPostcode(endPostcode);
+			return DistanceBetween(startPosition, endPosition);
 		}
 
 		public static float DistanceBetween(Position start, Position end)
