@@ -47,15 +47,15 @@ namespace Dalrinor.Expressions.Functions.Distance
 				return 0;
 			}
 
-			var pi80 = Math.PI/180;
-			var lat1 = start.Latitude*pi80;
-			var lat2 = end.Latitude*pi80;
+			var degreesToRadians = Math.PI/180;
+			var lat1 = start.Latitude*degreesToRadians;
+			var lat2 = end.Latitude*degreesToRadians;
 
 			var lon1 = start.Longitude;
 			var lon2 = end.Longitude;
 
 			var lonDiff = lon1 - lon2;
-			var lon = lonDiff*pi80;
+			var lon = lonDiff*degreesToRadians;
 
 			var dist = (Math.Sin(lat1)*Math.Sin(lat2)+Math.Cos(lat1)*Math.Cos(lat2)* Math.Cos(lon));
 
