@@ -65,11 +65,9 @@ namespace Dalrinor.Expressions.Functions.Distance
 				dist = 1;
 			}
 
-			var dist2 = Math.Acos(dist);
-
 			// The arc in degrees is converted to nautical miles (60 per degree), then statute
 			// miles, then kilometres, so 1 degree gives about 111.2 km.
-			dist = dist2 * 180/Math.PI;
+			dist = Math.Acos(dist) * 180/Math.PI;
 			dist *= 60 * 1.1515;
 			dist *= 1.609344;
 
