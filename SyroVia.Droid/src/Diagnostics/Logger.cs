@@ -20,15 +20,15 @@ namespace SyroVia.Droid.Diagnostics
         /// </summary>
         public void Log(string message, LogLevel levelToLog, System.Exception ex = null)
         {
-            string logBuilder = $"{DateTime.UtcNow} {message}{(ex == null ? string.Empty : $" - {ex}")}";
+            string logLine = $"{DateTime.UtcNow} {message}{(ex == null ? string.Empty : $" - {ex}")}";
 
             switch (levelToLog)
             {
-                case LogLevel.Debug: Android.Util.Log.Debug(TAG, logBuilder); break;
-                case LogLevel.Info: Android.Util.Log.Info(TAG, logBuilder); break;
-                case LogLevel.Warn: Android.Util.Log.Warn(TAG, logBuilder); break;
-                case LogLevel.Error: Android.Util.Log.Error(TAG, logBuilder); break;
-                case LogLevel.Fatal: Android.Util.Log.Wtf(TAG, logBuilder); break;
+                case LogLevel.Debug: Android.Util.Log.Debug(TAG, logLine); break;
+                case LogLevel.Info: Android.Util.Log.Info(TAG, logLine); break;
+                case LogLevel.Warn: Android.Util.Log.Warn(TAG, logLine); break;
+                case LogLevel.Error: Android.Util.Log.Error(TAG, logLine); break;
+                case LogLevel.Fatal: Android.Util.Log.Wtf(TAG, logLine); break;
             }
         }
 
