@@ -156,7 +156,7 @@ namespace SyroVia
             return false;
         }
 
-#if DUPLICATE_OF_SSM5 // built copy: StartSessionAsync in SessionStateManager.5.cs
+#if DUPLICATE_OF_SSM_START_AND_RESET // built copy: StartSessionAsync in SessionStateManager.StartAndReset.cs
         internal async Task StartSessionAsync(bool force)
         {
             LogService.Debug("StartSession State: " + SessionState);
@@ -191,7 +191,7 @@ namespace SyroVia
                 , includeLogs);
         }
 
-#if DUPLICATE_OF_SSM5 // built copy: ResetSession in SessionStateManager.5.cs
+#if DUPLICATE_OF_SSM_START_AND_RESET // built copy: ResetSession in SessionStateManager.StartAndReset.cs
         internal async Task ResetSession(string message, ControlState controlState = ControlState.Normal)
         {
 
@@ -251,7 +251,7 @@ namespace SyroVia
 #endif
 
 
-#if DUPLICATE_OF_SSM3 // built copy: RefreshData in SessionStateManager.3.cs
+#if DUPLICATE_OF_SSM_ACTIVATION // built copy: RefreshData in SessionStateManager.Activation.cs
         internal void RefreshData()
         {
             ThreadHelper.RunOnMainThread(() =>
@@ -264,7 +264,7 @@ namespace SyroVia
         }
 #endif
 
-#if DUPLICATE_OF_SSM5 // built copy: SwapViewAsync in SessionStateManager.5.cs
+#if DUPLICATE_OF_SSM_START_AND_RESET // built copy: SwapViewAsync in SessionStateManager.StartAndReset.cs
         internal async Task SwapViewAsync()
         {
             if (NavigationService.Current.CurrentView is not FormView formView) return;
@@ -288,7 +288,7 @@ namespace SyroVia
             }
         }
 
-#if DUPLICATE_OF_SSM4 // built copy: CheckPinAsync in SessionStateManager.4.cs
+#if DUPLICATE_OF_SSM_PIN_AND_SLEEP // built copy: CheckPinAsync in SessionStateManager.PinAndSleep.cs
         internal async Task<Result> CheckPinAsync(string userEntry)
         {
             var repository = new ConfigurationRepository();
@@ -332,7 +332,7 @@ namespace SyroVia
 #endif
         internal async Task<bool> UpdateLocalSecurityPacket(string newPin, string originalPin)
         {
-#if FOREIGN_SEED_MODEL // seed repository, decoder factory and CryptographicData exist nowhere; the user token is re-keyed by AuthoriseCommsAsync (.6)
+#if FOREIGN_SEED_MODEL // seed repository, decoder factory and CryptographicData exist nowhere; the user token is re-keyed by AuthoriseCommsAsync (.CommsAndImports)
             var seedRepository = new SeedRepository();
             var outstandingPackets = CurrentUser.OutstandingPackets;
             var formKeys = outstandingPackets.Any() ?
@@ -544,7 +544,7 @@ namespace SyroVia
             await InitialiseSessionState(false).ConfigureAwait(false);
         }
 
-#if DUPLICATE_OF_SSM4 // built copy: OnResume in SessionStateManager.4.cs
+#if DUPLICATE_OF_SSM_PIN_AND_SLEEP // built copy: OnResume in SessionStateManager.PinAndSleep.cs
         internal async Task OnResume()
         {
             var communicationService = CommsService.Current;
@@ -555,7 +555,7 @@ namespace SyroVia
 
 
 
-#if DUPLICATE_OF_SSM4 // built copy: OnSleep in SessionStateManager.4.cs
+#if DUPLICATE_OF_SSM_PIN_AND_SLEEP // built copy: OnSleep in SessionStateManager.PinAndSleep.cs
         internal async Task OnSleep()
         {
             if (IsBackgrounded) return;
@@ -575,7 +575,7 @@ namespace SyroVia
 
         internal async Task LogoutAsync(bool deactivate)
         {
-#if FOREIGN_COMMS_SERVICE // CommsService.Current and ConfigurationRepository.LoadAsync/SaveAsync exist nowhere; ClearSession (.2) logs out
+#if FOREIGN_COMMS_SERVICE // CommsService.Current and ConfigurationRepository.LoadAsync/SaveAsync exist nowhere; ClearSession (.Messages) logs out
             var communicationService = CommsService.Current;
             if (!deactivate)
             {
@@ -935,7 +935,7 @@ namespace SyroVia
             checkForUpdate = !checkAgain;
         }
 
-#if FOREIGN_DATABASE_SERVICE // DatabaseService, GlobalSettings and the initialisation settings exist nowhere; MonitorCommsState (.2) times out the security wait
+#if FOREIGN_DATABASE_SERVICE // DatabaseService, GlobalSettings and the initialisation settings exist nowhere; MonitorCommsState (.Messages) times out the security wait
         private async Task BackgroundTimerHandler()
         {
             await Task.Delay(1500);
@@ -1138,7 +1138,7 @@ namespace SyroVia
             return true;
         }
 
-#if FOREIGN_SHELL_NAVIGATION // states of another session model; OnDataStateChangedAsync (.7) handles a data state change
+#if FOREIGN_SHELL_NAVIGATION // states of another session model; OnDataStateChangedAsync (.ScanAndRecords) handles a data state change
         private async Task UpdateForDataStateAsync(DataState state)
         {
             if (DataState == DataState.WaitingForData && DataInInitialisedState && state == DataState.Ready)

@@ -24,7 +24,7 @@ namespace SyroVia
     {
         #region Public Methods
 
-#if DUPLICATE_OF_SSM4 // built resume: OnResume in SessionStateManager.4.cs; this one needs a wake state, LockedAt and a scheduler that exist nowhere
+#if DUPLICATE_OF_SSM_PIN_AND_SLEEP // built resume: OnResume in SessionStateManager.PinAndSleep.cs; this one needs a wake state, LockedAt and a scheduler that exist nowhere
         public async Task ResumeFromBackgroundAsync()
         {
             IsBackgrounded = false;

@@ -161,7 +161,7 @@ namespace SyroVia
             }
         }
 
-#if DUPLICATE_OF_SSM4 // built copy: InitialiseSessionAsync in SessionStateManager.4.cs
+#if DUPLICATE_OF_SSM_PIN_AND_SLEEP // built copy: InitialiseSessionAsync in SessionStateManager.PinAndSleep.cs
         private async void InitialiseSessionAsync()
         {
             await RestartSessionAsync();
