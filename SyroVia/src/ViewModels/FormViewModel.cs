@@ -42,7 +42,7 @@ namespace SyroVia.ViewModels
                 SessionStateManager.Current.CurrentUser.UserId);
         }
 
-#if SITE_FORMS_OF_ANOTHER_APP_VERSION // site forms, ParameterList, toasts and page popping exist nowhere in this app; built: LoadAsync (FormViewModel.7.cs)
+#if SITE_FORMS_OF_ANOTHER_APP_VERSION // site forms, ParameterList, toasts and page popping exist nowhere in this app; built: LoadAsync (FormViewModel.Load.cs)
         private async Task LoadFormVersionInfo(
             FormRepository formRepository,
             FormDataRepository formDataRepository,
@@ -287,7 +287,7 @@ namespace SyroVia.ViewModels
             }
         }
 
-#if FORM_SAVE_HELPER_OF_ANOTHER_APP_VERSION // FormSaveHelper, SettingsStateManager and the record-index context exist nowhere in this app; built: SaveInternalAsync (FormViewModel.11.cs)
+#if FORM_SAVE_HELPER_OF_ANOTHER_APP_VERSION // FormSaveHelper, SettingsStateManager and the record-index context exist nowhere in this app; built: SaveInternalAsync (FormViewModel.Save.cs)
         private async Task<bool> SaveFormDataAsync(
             bool isSaveClick,
             bool performLogoutAfterSave,

@@ -216,7 +216,7 @@ namespace SyroVia.ViewModels
 		public StatusBarStyle StatusBarForegroundStyle =>
 			(StatusBarStyle) Application.Current.Resources["StatusBarColor"];
 
-#if SCANPAGE_OF_ANOTHER_APP_VERSION // ScanPage exists nowhere in this app; built: OnRequestScanBarcode (FormViewModel.5.cs)
+#if SCANPAGE_OF_ANOTHER_APP_VERSION // ScanPage exists nowhere in this app; built: OnRequestScanBarcode (FormViewModel.DiagnosticsAndRequests.cs)
 		private async void OnControlRequestedBarcode(object sender, EventArgs e)
 		{
 			try
@@ -284,7 +284,7 @@ namespace SyroVia.ViewModels
 			return true;
 		}
 
-#if NAVIGATOR_OF_ANOTHER_APP_VERSION // Navigator and the navigation-target state exist nowhere in this app; built: ProcessActionAsync (FormViewModel.9.cs)
+#if NAVIGATOR_OF_ANOTHER_APP_VERSION // Navigator and the navigation-target state exist nowhere in this app; built: ProcessActionAsync (FormViewModel.Actions.cs)
 		private async Task NavigateToRecord(ControlState controlState, object navigationTarget)
 		{
 			try
@@ -780,7 +780,7 @@ namespace SyroVia.ViewModels
 				return;
 			}
 
-#if NAVIGATOR_OF_ANOTHER_APP_VERSION // Navigator, LoadRecordAsync and read-only groups exist nowhere in this app; built: NewWindowAsync (FormViewModel.6.cs)
+#if NAVIGATOR_OF_ANOTHER_APP_VERSION // Navigator, LoadRecordAsync and read-only groups exist nowhere in this app; built: NewWindowAsync (FormViewModel.Navigation.cs)
 			// When the active group is read-only, the form is closed instead of reloading the
 			// record.
 			if (_groupMemberController.ActiveGroupIsReadOnly)

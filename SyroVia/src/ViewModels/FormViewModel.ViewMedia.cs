@@ -31,7 +31,7 @@ namespace SyroVia.ViewModels
             return (recordIndex == null) ? 0 : await messageRepository.UnreadMessageCountAsync(recordIndex.RecordIndexId);
         }
 
-#if RENDER_VISITOR_OF_ANOTHER_APP_VERSION // FormDefinition, RenderVisitor, MockActionRunner and the form cache exist nowhere in this app; built: LoadAsync (FormViewModel.7.cs)
+#if RENDER_VISITOR_OF_ANOTHER_APP_VERSION // FormDefinition, RenderVisitor, MockActionRunner and the form cache exist nowhere in this app; built: LoadAsync (FormViewModel.Load.cs)
         public async Task LoadFormAsync(Size pageSize, Size formSize)
         {
             using (StopwatchProfiler formProfiler = new StopwatchProfiler("FormViewModel.LoadFormAsync", true))
