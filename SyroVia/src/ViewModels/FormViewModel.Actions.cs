@@ -87,16 +87,16 @@ namespace SyroVia.ViewModels
                     break;
 
                 case ActionType.UserRecord:
-                    var repo1 = new RecordIndexRepository();
-                    RecordIndex ri1 = null;
+                    var recordIndexRepository = new RecordIndexRepository();
+                    RecordIndex userRecordIndex = null;
                     // A user with no server record index id leads to SwitchRecordAsync being
                     // called with null.
                     if (SessionStateManager.Current.CurrentUser.ServerRecordIndexId != null)
                     {
-                        ri1 = await repo1.LoadByServerIdAsync(SessionStateManager.Current.CurrentUser.ServerRecordIndexId.Value);
+                        userRecordIndex = await recordIndexRepository.LoadByServerIdAsync(SessionStateManager.Current.CurrentUser.ServerRecordIndexId.Value);
                     }
 
-                    await InitialiseControlAsync(ri1, actionState);
+                    await InitialiseControlAsync(userRecordIndex, actionState);
                     break;
 
                 case ActionType.Logout:
