@@ -142,9 +142,9 @@ namespace SyroVia.ViewModels
                         if (response.Result.Status == 2)
                         {
                             // This will save the data first
-                            if (TryGetGuidRecordPointer(actionState.ActionContext, actionState.Selector - 1, out var intersect))
+                            if (TryGetGuidRecordPointer(actionState.ActionContext, actionState.Selector - 1, out var targetFormId))
                             {
-                                await NavigateToAsync(intersect, actionState.SaveMode);
+                                await NavigateToAsync(targetFormId, actionState.SaveMode);
                             }
                         }
                         else if (response.Result.Status == 9)
