@@ -32,7 +32,7 @@ namespace SyroVia.ViewModels
         private String _errorMessage;
         private Boolean _isDisposed;
         private WelcomeViewModelState _state;
-        private String _whiskeyActivationToken;
+        private String _activationToken;
         private Boolean _isBeenClicked;
 
         public WelcomeViewModel()
@@ -158,7 +158,7 @@ namespace SyroVia.ViewModels
             // With no token yet, the activator is asked to watch for one and calls
             // OnActivationTimerElapsed when its wait runs out; without an activator the user is
             // told no token exists.
-            if (String.IsNullOrWhiteSpace(_whiskeyActivationToken))
+            if (String.IsNullOrWhiteSpace(_activationToken))
             {
                 if (_applicationActivator != null)
                 {
@@ -171,7 +171,7 @@ namespace SyroVia.ViewModels
             }
             else
             {
-                var result = await SessionStateManager.Current.ScanQrAsync(_whiskeyActivationToken);
+                var result = await SessionStateManager.Current.ScanQrAsync(_activationToken);
 
                 if (result.Status != ResultStatus.Success && result.Status != ResultStatus.CancelledLogin)
                 {
@@ -194,15 +194,15 @@ namespace SyroVia.ViewModels
 
             if (args.Success)
             {
-                _whiskeyActivationToken = args.ActivationCode;
+                _activationToken = args.ActivationCode;
                 // Unlike CheckActivationAsync and ScanActivationCodeAsync, the result is not
                 // inspected here, so a failed scan shows no error message.
-                await SessionStateManager.Current.ScanQrAsync(_whiskeyActivationToken);
+                await SessionStateManager.Current.ScanQrAsync(_activationToken);
             }
             else
             {
                 SetErrorMessage(AppResources.NoActivationToken);
-                _whiskeyActivationToken = null;
+                _activationToken = null;
             }
         }
 
