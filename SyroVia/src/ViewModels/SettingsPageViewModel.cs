@@ -15,7 +15,7 @@ namespace SyroVia.ViewModels
     public partial class SettingsPageViewModel : ViewModelBase
     {
         private readonly IExternalDeviceCaptureService captureService;
-        private readonly ActionAfter logButtonActionAftewr;
+        private readonly ActionAfter logButtonActionAfter;
         private readonly ICommand changePinCommand;
         private readonly ICommand refreshDeviceCommand;
         private readonly ICommand showLogButtonCommand;
@@ -30,7 +30,7 @@ namespace SyroVia.ViewModels
             captureService = DependencyService.Get<IExternalDeviceCaptureService>();
             // The log button is revealed only after repeated taps; ActionAfter is given a count of
             // 10 and a window of ten seconds.
-            logButtonActionAftewr = new ActionAfter(10, TimeSpan.FromSeconds(10));
+            logButtonActionAfter = new ActionAfter(10, TimeSpan.FromSeconds(10));
             doneCommand = new Command(DoneCommandExecuted);
             deactivateCommand = new AsyncCommand(DeactivateAsync);
             refreshDeviceCommand = new AsyncCommand(RefreshDeviceAsync);
@@ -140,7 +140,7 @@ namespace SyroVia.ViewModels
 
         private void ShowLogButtonCommandExecuted()
         {
-            logButtonActionAftewr.AttemptAction(() =>
+            logButtonActionAfter.AttemptAction(() =>
             {
                 ShowLogButton = true;
             });
