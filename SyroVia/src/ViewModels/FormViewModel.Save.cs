@@ -141,8 +141,8 @@ namespace SyroVia.ViewModels
 
         if (!isAutoSave)
         {
-          var repoFormm = new FormRepository();
-          await repoFormm.LoadAsync(_renderState.FormId);
+          var formRepository = new FormRepository();
+          await formRepository.LoadAsync(_renderState.FormId);
 #if SAVE_COMPLETE_OF_ANOTHER_APP_VERSION // OnSaveCompleteAsync exists nowhere in this app
           await ThreadHelper.RunOnMainThreadAsync(OnSaveCompleteAsync);
 #endif
