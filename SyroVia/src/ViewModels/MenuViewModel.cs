@@ -511,9 +511,9 @@ namespace SyroVia.ViewModels
             {
                 try
                 {
-                    var settingsRace = Newtonsoft.Json.JsonConvert.DeserializeObject<Newtonsoft.Json.Linq.JObject>(jsonString);
+                    var menuContents = Newtonsoft.Json.JsonConvert.DeserializeObject<Newtonsoft.Json.Linq.JObject>(jsonString);
 
-                    var menus = settingsRace.SelectToken("menus");
+                    var menus = menuContents.SelectToken("menus");
 
                     var cultureName = System.Globalization.CultureInfo.CurrentCulture.Name.ToLower();
 
