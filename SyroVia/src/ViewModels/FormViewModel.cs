@@ -643,13 +643,13 @@ namespace SyroVia.ViewModels
             switch (displayOrientation)
             {
                 case DisplayOrientation.Portrait:
-                    minHeight = (int)Math.Max(AppSettings.ScreenHeight, AppSettings.ScreenWidth) - AppSettings.StatusBarHeight - AppSettings.SoftButtonHeight;
-                    maxWidth = (int)Math.Min(AppSettings.ScreenHeight, AppSettings.ScreenWidth);
+                    minHeight = Math.Max(AppSettings.ScreenHeight, AppSettings.ScreenWidth) - AppSettings.StatusBarHeight - AppSettings.SoftButtonHeight;
+                    maxWidth = Math.Min(AppSettings.ScreenHeight, AppSettings.ScreenWidth);
                     break;
 
                 case DisplayOrientation.Landscape:
-                    minHeight = (int)Math.Min(AppSettings.ScreenHeight, AppSettings.ScreenWidth) - AppSettings.StatusBarHeight - AppSettings.SoftButtonHeight;
-                    maxWidth = (int)Math.Max(AppSettings.ScreenHeight, AppSettings.ScreenWidth);
+                    minHeight = Math.Min(AppSettings.ScreenHeight, AppSettings.ScreenWidth) - AppSettings.StatusBarHeight - AppSettings.SoftButtonHeight;
+                    maxWidth = Math.Max(AppSettings.ScreenHeight, AppSettings.ScreenWidth);
                     break;
             }
 
