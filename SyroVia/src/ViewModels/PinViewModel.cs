@@ -50,8 +50,8 @@ namespace SyroVia.ViewModels
                 do
                 {
                     assumed = handler;
-                    var value2 = (EventHandler<EventArgs>)Delegate.Combine(assumed, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref onFailure, value2, assumed);
+                    var combined = (EventHandler<EventArgs>)Delegate.Combine(assumed, value);
+                    handler = System.Threading.Interlocked.CompareExchange(ref onFailure, combined, assumed);
                 } while (handler != assumed);
             }
             remove
@@ -61,8 +61,8 @@ namespace SyroVia.ViewModels
                 do
                 {
                     assumed = handler;
-                    var value2 = (EventHandler<EventArgs>)Delegate.Remove(assumed, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref onFailure, value2, assumed);
+                    var remaining = (EventHandler<EventArgs>)Delegate.Remove(assumed, value);
+                    handler = System.Threading.Interlocked.CompareExchange(ref onFailure, remaining, assumed);
                 } while (handler != assumed);
             }
         }
