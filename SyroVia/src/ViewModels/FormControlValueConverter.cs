@@ -52,9 +52,9 @@ namespace SyroVia.ViewModels
                             return date;
                         }
 
-                        if (DateTime.TryParseExact(str, _customDatePattern, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var date2))
+                        if (DateTime.TryParseExact(str, _customDatePattern, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var customDate))
                         {
-                            return date2;
+                            return customDate;
                         }
 
                         return null;
