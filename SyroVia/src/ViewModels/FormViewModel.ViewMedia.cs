@@ -214,7 +214,7 @@ namespace SyroVia.ViewModels
                     if (!string.IsNullOrEmpty(mediaContainer?.TagFilter))
                     {
                         // Filter and save unfiltered separately:
-                        AssignVersionToForms(state.MediaItems, mediaContainer?.TagFilter, 
+                        SplitMediaItemsByTag(state.MediaItems, mediaContainer?.TagFilter, 
                             out mediaItems, out mediaItemsUnfiltered);
                     }
                     // Fetch the media at the indicated index from the modified (filtered)list.

@@ -598,7 +598,7 @@ namespace SyroVia.ViewModels
         /// Items that share any tag with the comma-separated list go to the control list; all
         /// others go to the form list. An empty or null list sends everything to the form list.
         /// </summary>
-        private void AssignVersionToForms(IList<MediaItem> mediaItems, string tagList, out IList<MediaItem> controlMediaItems, out IList<MediaItem> formMediaItems)
+        private void SplitMediaItemsByTag(IList<MediaItem> mediaItems, string tagList, out IList<MediaItem> controlMediaItems, out IList<MediaItem> formMediaItems)
         {
             var tags = string.IsNullOrEmpty(tagList)
                 ? new List<string>()
