@@ -607,15 +607,15 @@ namespace SyroVia.ViewModels
             controlMediaItems = new List<MediaItem>();
             formMediaItems = new List<MediaItem>();
 
-            foreach (var form in mediaItems)
+            foreach (var mediaItem in mediaItems)
             {
-                if (form.Tag.Intersect(tags).Any())
+                if (mediaItem.Tag.Intersect(tags).Any())
                 {
-                    controlMediaItems.Add(form);
+                    controlMediaItems.Add(mediaItem);
                 }
                 else
                 {
-                    formMediaItems.Add(form);
+                    formMediaItems.Add(mediaItem);
                 }
             }
         }
