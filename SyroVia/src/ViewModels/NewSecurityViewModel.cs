@@ -31,7 +31,7 @@ namespace SyroVia.ViewModels
 
         public NewSecurityViewModel()
         {
-            ActivateCommand = new Command(CommandTest);
+            ActivateCommand = new Command(Activate);
             ErrorMessageClickedCommand = new AsyncCommand(ErrorMessageClicked);
             MoreOptionsCommand = new AsyncCommand(MoreOptions);
             ShowLogCommand = new AsyncCommand(ShowLog);
@@ -163,7 +163,7 @@ namespace SyroVia.ViewModels
             }
         }
 
-        private void CommandTest()
+        private void Activate()
         {
             // Clears the old error before starting. StartSignIn gets true here and false in
             // SignIn.
