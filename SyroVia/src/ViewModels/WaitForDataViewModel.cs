@@ -48,7 +48,7 @@ namespace SyroVia.ViewModels
         {
             // Not awaited: the polling loop runs on its own and only stops once Dispose cancels
             // the source.
-            Task.Run(IfSessionDoesNotLoadThisIsIt);
+            Task.Run(PollFinishedProcessingAsync);
 
             return base.SetArgumentsAsync(arguments);
         }
@@ -75,7 +75,7 @@ namespace SyroVia.ViewModels
             }
         }
 
-        private async Task IfSessionDoesNotLoadThisIsIt()
+        private async Task PollFinishedProcessingAsync()
         {
             try
             {
