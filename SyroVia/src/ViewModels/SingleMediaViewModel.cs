@@ -31,7 +31,7 @@ namespace SyroVia.ViewModels
             // CanExecute follows ShowDeleteButton, so ChangeCanExecute must be raised whenever
             // that flag changes.
             deleteCommand = new Command<MediaItem>(DeleteCommandExecuted, CanDeleteMediaItem);
-            doneCommand = new Command(DoneCommandExcuted);
+            doneCommand = new Command(DoneCommandExecuted);
         }
 
         #endregion Constructors
@@ -110,14 +110,14 @@ namespace SyroVia.ViewModels
             // Clearing MediaItem before completing makes the result list empty, which is how
             // deletion is reported to the caller.
             MediaItem = null;
-            DoneCommandExcuted();
+            DoneCommandExecuted();
         }
 
         /// <summary>
         /// Raises ResultChanged with a list of zero or one item; subscribers decide what to do with
         /// it.
         /// </summary>
-        private void DoneCommandExcuted()
+        private void DoneCommandExecuted()
         {
             var results = new List<MediaItem>();
             if (MediaItem != null)
