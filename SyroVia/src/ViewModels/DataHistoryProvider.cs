@@ -93,7 +93,7 @@ namespace SyroVia.ViewModels
                 var cancellationToken = cts.Token;
                 // The isNewAttachment argument is not passed on here; the load always reads with
                 // false.
-                Task.Run(() => LoadAndUpdatObservableCollection(fileId, consumer, config, false, cancellationToken), cancellationToken);
+                Task.Run(() => LoadAndUpdateObservableCollection(fileId, consumer, config, false, cancellationToken), cancellationToken);
             }
             else
                 consumer.SetNoHistoryItems();
@@ -258,7 +258,7 @@ namespace SyroVia.ViewModels
             // This runs synchronously on the messaging thread, unlike the Task.Run loads
             // elsewhere. The loader is removed only after the load, so an exception leaves it
             // registered.
-            LoadAndUpdatObservableCollection(msg.FileId, attachmentDataLoader.Consumer, attachmentDataLoader.Config, false, cancellationToken);
+            LoadAndUpdateObservableCollection(msg.FileId, attachmentDataLoader.Consumer, attachmentDataLoader.Config, false, cancellationToken);
             _newAttachmentAttachmentDataLoaders.Remove(msg.FileId);
         }
 
@@ -271,7 +271,7 @@ namespace SyroVia.ViewModels
             UpdateChartConsumers(msg);
         }
 
-        private void LoadAndUpdatObservableCollection(string fileId, IDataHistoryConsumer consumer, XChartConfig config, bool isNewAttachment, CancellationToken cancellationToken)
+        private void LoadAndUpdateObservableCollection(string fileId, IDataHistoryConsumer consumer, XChartConfig config, bool isNewAttachment, CancellationToken cancellationToken)
         {
             IReadOnlyList<SeriesHistory> valueHistories;
             var cacheKey = GetChartCacheKey(fileId, config);
@@ -345,7 +345,7 @@ namespace SyroVia.ViewModels
                     continue;
 
                 if (_fileRepository.Exists(attachmentData, false))
-                    Task.Run(() => LoadAndUpdatObservableCollection(attachmentData, pair.Value.Consumer, pair.Value.Config, false, cancellationToken));
+                    Task.Run(() => LoadAndUpdateObservableCollection(attachmentData, pair.Value.Consumer, pair.Value.Config, false, cancellationToken));
                 else
                     _newAttachmentAttachmentDataLoaders[attachmentData] = pair.Value;
             }
@@ -367,7 +367,7 @@ namespace SyroVia.ViewModels
                 // The existence check is repeated for each chart; all matching charts share one
                 // fileId.
                 if (_fileRepository.Exists(fileId, true))
-                    Task.Run(() => LoadAndUpdatObservableCollection(fileId, pair.Value.Consumer, pair.Value.Config, true, cancellationToken));
+                    Task.Run(() => LoadAndUpdateObservableCollection(fileId, pair.Value.Consumer, pair.Value.Config, true, cancellationToken));
                 else
                     _newAttachmentAttachmentDataLoaders[fileId] = pair.Value;
             }
