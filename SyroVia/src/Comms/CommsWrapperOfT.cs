@@ -523,7 +523,7 @@ namespace SyroVia.Comms
 						break;
 				}
 
-				// Marks the connection as healthy again, so CatchMethod will log the next failure.
+				// Marks the connection as healthy again, so LogCommsException will log the next failure.
 				this.isPrevFailure = false;
 			}
 			catch (Exception ex) when ((ex as WebException)?.Status == WebExceptionStatus.TrustFailure || ex is SecurityNegotiationException)
@@ -561,7 +561,7 @@ namespace SyroVia.Comms
 					this.commsError.ErrorMessage = ex.Message;
 				}
 
-				CatchMethod(ex);
+				LogCommsException(ex);
 			}
 
 			return result;
@@ -822,7 +822,7 @@ namespace SyroVia.Comms
 			AppSettings.SecurityMode = securityMode;
 		}
 
-		private void CatchMethod(Exception ex)
+		private void LogCommsException(Exception ex)
 		{
 			// Only the first exception in a run of failures is logged. A Hello that reaches the
 			// end of its try block clears the flag.
