@@ -32,8 +32,8 @@ namespace SyroVia.Views
         /// Defaults to true, so the button shows until a binding sets false. The callback fires
         /// only on a change, so the initial true never touches the button's own visibility.
         /// </summary>
-        public static readonly BindableProperty ShowDoneButtonProperty = BindableProperty.Create(nameof(ShowDoneButton), typeof(bool), typeof(MetadataView), true, BindingMode.TwoWay, propertyChanged: (BindableObject a, object b, object e) => {
-            ((MetadataView)a).doneButton.IsVisible = (bool)e;
+        public static readonly BindableProperty ShowDoneButtonProperty = BindableProperty.Create(nameof(ShowDoneButton), typeof(bool), typeof(MetadataView), true, BindingMode.TwoWay, propertyChanged: (BindableObject bindable, object oldValue, object newValue) => {
+            ((MetadataView)bindable).doneButton.IsVisible = (bool)newValue;
         });
         public bool ShowDoneButton
         {
