@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace IxleVo
+namespace RefitInternalGenerated
 {
     /// <summary>
     /// Declared locally so members can be marked to keep when the linker strips unused code; the
