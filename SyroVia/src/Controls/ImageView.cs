@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Xamarin.Forms;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
-using SvgLoader = FFImageLoading.Svg.Forms.SvgCachedImage;
-using SvgSource = FFImageLoading.Svg.Forms.SvgImageSource;
 using FFImageLoading.Svg.Forms;
 using FFImageLoading.Work;
 using SyroVia.Common;
@@ -13,7 +11,7 @@ namespace SyroVia.Controls
 	/// <summary>
 	/// SVG cached image whose transformation list is rebuilt to paint it in one solid tint colour.
 	/// </summary>
-	public class TintedSvgCachedImage : SvgLoader
+	public class TintedSvgCachedImage : SvgCachedImage
 	{
 		public TintedSvgCachedImage()
 		{
@@ -26,7 +24,7 @@ namespace SyroVia.Controls
 		public new static readonly BindableProperty ImageSourceProperty = BindableProperty.Create(nameof(ImageSource), typeof(ImageSource), typeof(ImageView), null, BindingMode.TwoWay, propertyChanged: (bindable, oldValue, newValue) =>
 		{
 			var image = bindable as TintedSvgCachedImage;
-			var svgSource = newValue as SvgSource;
+			var svgSource = newValue as SvgImageSource;
 
 			if (svgSource != null)
 				image.Source = svgSource;
@@ -64,7 +62,7 @@ namespace SyroVia.Controls
 			// dropped.
 			var ins = new List<ITransformation>();
 
-			if (this.Source is SvgSource)
+			if (this.Source is SvgImageSource)
 			{
 				var t = this.TintColor;
 
