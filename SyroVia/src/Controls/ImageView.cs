@@ -35,7 +35,7 @@ namespace SyroVia.Controls
 		[TypeConverter(typeof(ImageSourceConverter))]
 		public new ImageSource ImageSource
 		{
-			get { return (ImageSource)this.GetValue<ImageSource>(ImageSourceProperty); }
+			get { return this.GetValue<ImageSource>(ImageSourceProperty); }
 			set { SetValue(ImageSourceProperty, value); }
 		}
 
