@@ -73,7 +73,7 @@ namespace SyroVia
                     
                     if (oldValue != null)
                     {
-                        await SecureStorage.SetAsync(GetQualifiedKey(config.InstanceId, keyString), (string)oldValue);
+                        await SecureStorage.SetAsync(GetQualifiedKey(config.InstanceId, keyString), oldValue);
                     }
                     // The bare key is removed even when it held nothing, so no unprefixed entry is
                     // left behind for any known key.
@@ -163,7 +163,7 @@ namespace SyroVia
                 // later read therefore sees the key as missing and falls back to the default.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    await SecureStorage.SetAsync(keyString, (string)value);
+                    await SecureStorage.SetAsync(keyString, value);
                 }
                 else
                 {
@@ -724,15 +724,15 @@ namespace SyroVia
             // For the default mode, both QR code and PIN are removed from storage.
             if (securityMode == default(XSecurityMode))
             {
-                Task.Run(async()=>await SetValueAsync(AppPropertyKey.QrCode, (string)null)).ConfigureAwait(false).GetAwaiter().GetResult();
-                Task.Run(async () => await SetValueAsync(AppPropertyKey.Pin, (string)null)).ConfigureAwait(false).GetAwaiter().GetResult();
+                Task.Run(async()=>await SetValueAsync(AppPropertyKey.QrCode, null)).ConfigureAwait(false).GetAwaiter().GetResult();
+                Task.Run(async () => await SetValueAsync(AppPropertyKey.Pin, null)).ConfigureAwait(false).GetAwaiter().GetResult();
             }
             else if (securityMode == XSecurityMode.SecurityMedium)
             {
                 // For SecurityMedium, the cached QR code is written back and the PIN is removed. A null cached
                 // code also removes the QR code.
                 Task.Run(async () => await SetValueAsync(AppPropertyKey.QrCode, _QrCode)).ConfigureAwait(false).GetAwaiter().GetResult();
-                Task.Run(async () => await SetValueAsync(AppPropertyKey.Pin, (string)null)).ConfigureAwait(false).GetAwaiter().GetResult();
+                Task.Run(async () => await SetValueAsync(AppPropertyKey.Pin, null)).ConfigureAwait(false).GetAwaiter().GetResult();
             }
             else
             {

@@ -71,7 +71,7 @@ namespace SyroVia.FormControls
             {
                 // Compares as floats so a null value differs from a zero radius only through the
                 // nullable comparison; null is stored as zero.
-                if ((float)Radius.TopLeft != (float?)value)
+                if ((float)Radius.TopLeft != value)
                 {
                     SetRadius(new Xamarin.Forms.CornerRadius((double)(value ?? 0.0f)));
                     // Raising the change lets the XAML binding push the new radius into the corner

@@ -583,7 +583,7 @@ namespace SyroVia.FormControls
                 // A MaxLength of zero means no limit, so the control keeps its default.
                 if (control.MaxLength != 0)
                 {
-                    ((InputView)numericTextControl).MaxLength = control.MaxLength;
+                    numericTextControl.MaxLength = control.MaxLength;
                 }
                 languageController.Register(numericTextControl, backgroundText);
 
@@ -596,7 +596,7 @@ namespace SyroVia.FormControls
             };
             if (control.MaxLength != 0)
             {
-                ((InputView)textControl).MaxLength = control.MaxLength;
+                textControl.MaxLength = control.MaxLength;
             }
             languageController.Register(textControl, backgroundText);
 

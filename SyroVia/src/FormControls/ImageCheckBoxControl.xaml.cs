@@ -114,7 +114,7 @@ namespace SyroVia.FormControls {
         public int? CornerRadius { 
             get => (int)base.CornerRadius; 
             set { 
-                base.CornerRadius = (float)(value ?? 0);
+                base.CornerRadius = value ?? 0;
                 OnPropertyChanged(nameof(CornerRadius));
             } 
         }

@@ -25,7 +25,7 @@ namespace SyroVia.FormControls {
         /// </summary>
         public int? CornerRadius { 
             get => (int)base.CornerRadius; 
-            set => base.CornerRadius = (float)(value ?? 0); 
+            set => base.CornerRadius = value ?? 0; 
         }
 
         internal ImageControl(Imaging.IImageLoader loader, string value, int cornerRadius) {

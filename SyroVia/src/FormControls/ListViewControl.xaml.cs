@@ -118,7 +118,7 @@ namespace SyroVia.FormControls
         /// <summary>
         /// Gets and sets the corner radius of the control.
         /// </summary>
-        public int? CornerRadius { get => (int)base.CornerRadius; set => base.CornerRadius = (float)value.GetValueOrDefault(); }
+        public int? CornerRadius { get => (int)base.CornerRadius; set => base.CornerRadius = value.GetValueOrDefault(); }
 
         #endregion Bindable Properties
 
@@ -209,7 +209,7 @@ namespace SyroVia.FormControls
             // of 40 with a maximum of 150 gives 150; with a maximum of 0 it gives 200.
             var expectedHeight = newItemsList.Count * itemHeight;
             HeightRequest = maximumHeightRequest > 0 ? Math.Min(maximumHeightRequest, expectedHeight) : expectedHeight;
-            (listView as VisualElement).HeightRequest = HeightRequest;
+            listView.HeightRequest = HeightRequest;
             // The parent gets the old and new heights so it can move the controls around this one.
             onHeightChanged(this, ControlState, controlHeightRequest, HeightRequest);
             // The selection goes back to the first row even if the new list is empty.

@@ -60,7 +60,7 @@ namespace SyroVia.FormControls
                 : mediaAlbum.GroupId.HasValue ? new GroupMediaAlbum(mediaAlbum.GroupId.Value, mediaAlbum.Id, mediaAlbum.ServerId, mediaAlbum.TemporaryId)
                 : mediaAlbum.UserId.HasValue ? new UserMediaAlbum(mediaAlbum.UserId.Value, mediaAlbum.Id, mediaAlbum.ServerId, mediaAlbum.TemporaryId)
                 : mediaAlbum.RecordIndexId.HasValue ? new RecordIndexMediaAlbum(mediaAlbum.RecordIndexId.Value, mediaAlbum.Id, mediaAlbum.ServerId, mediaAlbum.TemporaryId)
-                : (IMediaItemAlbum)new GlobalMediaAlbum(mediaAlbum.Id, mediaAlbum.ServerId, mediaAlbum.TemporaryId);
+                : new GlobalMediaAlbum(mediaAlbum.Id, mediaAlbum.ServerId, mediaAlbum.TemporaryId);
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace SyroVia.FormControls
             {
                 template = AddTileTemplate;
             }
-            else if (mediaItem == (object)MediaItem.EmptyMediaItem)
+            else if (mediaItem == MediaItem.EmptyMediaItem)
             {
                 template = LoadingMediaTileTemplate;
             }

@@ -40,7 +40,7 @@ namespace SyroVia.FormControls
 			set
 			{
 				// A null radius becomes 0; the getter truncates the float, so 2.7 reads back as 2.
-				base.CornerRadius = (float)value.GetValueOrDefault();
+				base.CornerRadius = value.GetValueOrDefault();
 			}
 		}
 		#endregion

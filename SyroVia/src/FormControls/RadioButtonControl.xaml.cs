@@ -48,7 +48,7 @@ namespace SyroVia.FormControls
 
 			set
 			{
-				base.CornerRadius = (float)value.GetValueOrDefault();
+				base.CornerRadius = value.GetValueOrDefault();
 				// Raised so the Frame's XAML binding to CornerRadius picks up the new value.
 				OnPropertyChanged(nameof(CornerRadius));
 			}
@@ -134,7 +134,7 @@ namespace SyroVia.FormControls
 		void RadioButton_IsCheckedChanged(object sender, EventArgs<bool> e)
 		{
 			if (!suppressUpdates)
-			{ onValueChanged((IValueProvider)this, ControlState, e.Value); }
+			{ onValueChanged(this, ControlState, e.Value); }
 
 			// Runs even when updates are suppressed, so the group can uncheck other members
 			// whenever this one changes.

@@ -122,7 +122,7 @@ namespace SyroVia.FormControls
             set
             {
                 // A null value sets a radius of 0.
-                base.CornerRadius = (float)value.GetValueOrDefault();
+                base.CornerRadius = value.GetValueOrDefault();
                 OnPropertyChanged(nameof(CornerRadius));
             }
         }

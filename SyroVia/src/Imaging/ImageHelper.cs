@@ -118,7 +118,7 @@ namespace SyroVia.Imaging
                     if ((imageWidth * imageHeight) > maxSize) {
                         int targetWidth;
                         int targetHeight;
-                        ResizeToPixelLimit((int)imageWidth, (int)imageHeight, out targetWidth, out targetHeight, pixelLimit: maxSize);
+                        ResizeToPixelLimit(imageWidth, imageHeight, out targetWidth, out targetHeight, pixelLimit: maxSize);
                         if (imageWidth != targetWidth || imageHeight != targetHeight) {
                             var resizedImageBytes = await imageResizer.ResizeImage(imageBytes, targetWidth, targetHeight, 90);
                             resizedImageStream = new MemoryStream(resizedImageBytes);

@@ -51,8 +51,8 @@ namespace SyroVia.Controls.Compass
         /// </summary>
         private static double GetInterpolatedRisk(IList<double> row, RiskBand first, RiskBand last, double required)
         {
-            double? start = first == null ? (double?)null : row[first.Index];
-            double? end = last == null ? (double?)null : row[last.Index];
+            double? start = first == null ? null : row[first.Index];
+            double? end = last == null ? null : row[last.Index];
 
             if (!start.HasValue)
             {

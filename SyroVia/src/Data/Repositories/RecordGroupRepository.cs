@@ -349,7 +349,7 @@ GROUP BY rg.RecordIndexId ;",
                     var recordIndex = new Models.RecordIndex()
                     {
                         ServerRecordIndexId = recordGroup.RecordID,
-                        Status = (int)-1,
+                        Status = -1,
                         LastEditDate = DateTime.UtcNow,
                         LastEditBy = Variables.User_UserEmail_Key
                     };

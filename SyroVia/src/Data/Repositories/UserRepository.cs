@@ -37,7 +37,7 @@ namespace SyroVia.Data.Repositories
             {
                 // A plain insert, unlike CreateAllAsync, so an existing UserID makes this throw
                 // and the method return false.
-                await Database.GetConnection().InsertAsync((object)converter.Convert(user)).ConfigureAwait(continueOnCapturedContext: false);
+                await Database.GetConnection().InsertAsync(converter.Convert(user)).ConfigureAwait(continueOnCapturedContext: false);
                 return true;
             }
             catch (Exception exception)
@@ -66,7 +66,7 @@ namespace SyroVia.Data.Repositories
         /// <summary>
         /// Looks up by primary key; resolves to null when no row has that ID.
         /// </summary>
-        internal Task<User> LoadAsync(Guid userId) => Database.GetConnection().FindAsync<User>((object)userId);
+        internal Task<User> LoadAsync(Guid userId) => Database.GetConnection().FindAsync<User>(userId);
         public UserRepository() : base()
         {
         }

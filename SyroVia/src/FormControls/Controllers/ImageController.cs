@@ -68,7 +68,7 @@ namespace SyroVia.FormControls.Controllers
             }
             _loader.LoadImagesAsync(imageUri, _imageView);
             // Returns the index only when it resolved to a URI, otherwise null.
-            return (imageUri is null) ? (object) null : index;
+            return (imageUri is null) ? null : index;
         }
     }
 }

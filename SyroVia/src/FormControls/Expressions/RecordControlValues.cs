@@ -52,7 +52,7 @@ namespace SyroVia.FormControls.Expressions
         /// </summary>
         internal static bool HasValueReachedLimit(object value, dynamic currentValue, int limit, int increment)
         {
-            return Count((object)value ?? (object)currentValue) + increment >= limit;
+            return Count(value ?? (object)currentValue) + increment >= limit;
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace SyroVia.FormControls.Expressions
             {
                 return dateTime;
             }
-            return DateTime.TryParse(value?.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out var parsed) ? parsed : (DateTime?)null;
+            return DateTime.TryParse(value?.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out var parsed) ? parsed : null;
         }
 
         private static TimeSpan? ToTimeOfDay(object value)

@@ -48,8 +48,8 @@ namespace SyroVia.FormControls.Expressions.Functions
                         case "id":
                             // Prefers the server id; a ServerId of 0 falls back to the local Id.
                             return mediaItem.ServerId == 0
-                                ? mediaItem.Id as int?
-                                : mediaItem.ServerId as int?;
+                                ? mediaItem.Id
+                                : mediaItem.ServerId;
                         case "xplid":
                             // An item without a temporary id yields an empty string, not null.
                             return mediaItem.TemporaryId.HasValue ? mediaItem.TemporaryId.ToString() : string.Empty;
@@ -70,7 +70,7 @@ namespace SyroVia.FormControls.Expressions.Functions
                             return mediaItem.Album.ToModel().UserId is null ? string.Empty : mediaItem.Album.ToModel().UserId.ToString();
                         case "accountid":
                             // A null RecordIndexId gives 0 instead of null.
-                            return mediaItem.Album.ToModel().RecordIndexId == null ? 0 as int? : mediaItem.Album.ToModel().RecordIndexId as int?;
+                            return mediaItem.Album.ToModel().RecordIndexId == null ? 0 : mediaItem.Album.ToModel().RecordIndexId;
                         case "dataid":
                             // "dataid" and "recordindexid" always return an empty string.
                             return string.Empty;

@@ -43,7 +43,7 @@ namespace SyroVia.FormControls.Expressions.Functions
         // Only the first view is searched; SingleOrDefault throws if two controls share the id.
         var control = form?.DesignProto.Views[0].Controls.SingleOrDefault(f => f.ExternalID == args[1]);
         if (control == null)
-          return (List<object>)null;
+          return null;
 
         var formDatas = await _getFormData(form.FormId, RecordIndexId.Value);
         var controlId = control.ControlID.ToIntInvariant();
