@@ -84,7 +84,7 @@ namespace SyroVia.Controls.Compass
                     // the risk fields empty.
                     ShowComplicationRisks(engine);
                     // store the pdf therein
-                    var rawMediaItem = await _mc.StoreMediaItemAsync(Controls.Constants.mcsContentLabel, stream, false, Xamarin.Forms.Size.Zero, 0, null);
+                    var rawMediaItem = await _mc.StoreMediaItemAsync(Controls.Constants.ReportFileName, stream, false, Xamarin.Forms.Size.Zero, 0, null);
                     // The stored item is added to the control state so the form keeps the report
                     // with this field.
                     controlState.MediaItems.Add(rawMediaItem);

@@ -8,6 +8,6 @@ namespace SyroVia.Controls
         /// <summary>
         /// File name under which the COMPASS report is stored; its extension makes it a PDF.
         /// </summary>
-        internal const string mcsContentLabel = "CompassReport.pdf";
+        internal const string ReportFileName = "CompassReport.pdf";
     }
 }
