@@ -21,13 +21,13 @@ namespace SyroVia.FormControls
 
         private Color borderColor;
         private bool drawn;
-        private Func<System.IO.Stream> imageSourceLoader;
+        private Func<System.IO.Stream> checkedImageSourceLoader;
         private FontAttributes fontAttributes;
         private string fontFamily;
         private double fontSize;
         private Color textColor;
         private readonly IDictionary<string, string> _translations;
-        private Func<System.IO.Stream> imageSourceLoader2;
+        private Func<System.IO.Stream> uncheckedImageSourceLoader;
         private readonly ICommand ratingButtonClicked;
 
         /// <summary>
@@ -358,10 +358,10 @@ namespace SyroVia.FormControls
                     switch (SelectionMode)
                     {
                         case RatingControlSelectionMode.Inclusive:
-                            item.UpdateCheckedState(i + 1 <= SelectedValue, () => ImageSource.FromStream(imageSourceLoader), () => ImageSource.FromStream(imageSourceLoader2));
+                            item.UpdateCheckedState(i + 1 <= SelectedValue, () => ImageSource.FromStream(checkedImageSourceLoader), () => ImageSource.FromStream(uncheckedImageSourceLoader));
                             break;
                         case RatingControlSelectionMode.Exclusive:
-                            item.UpdateCheckedState(i + 1 == SelectedValue, () => ImageSource.FromStream(imageSourceLoader), () => ImageSource.FromStream(imageSourceLoader2));
+                            item.UpdateCheckedState(i + 1 == SelectedValue, () => ImageSource.FromStream(checkedImageSourceLoader), () => ImageSource.FromStream(uncheckedImageSourceLoader));
                             break;
                     }
                 }
@@ -370,10 +370,10 @@ namespace SyroVia.FormControls
                     switch (SelectionMode)
                     {
                         case RatingControlSelectionMode.Inclusive:
-                            item.UpdateCheckedState(i + 1 <= SelectedValue, () => ImageSource.FromStream(imageSourceLoader), () => ImageSource.FromStream(imageSourceLoader2));
+                            item.UpdateCheckedState(i + 1 <= SelectedValue, () => ImageSource.FromStream(checkedImageSourceLoader), () => ImageSource.FromStream(uncheckedImageSourceLoader));
                             break;
                         case RatingControlSelectionMode.Exclusive:
-                            item.UpdateCheckedState(i + 1 == SelectedValue, () => ImageSource.FromStream(imageSourceLoader), () => ImageSource.FromStream(imageSourceLoader2));
+                            item.UpdateCheckedState(i + 1 == SelectedValue, () => ImageSource.FromStream(checkedImageSourceLoader), () => ImageSource.FromStream(uncheckedImageSourceLoader));
                             break;
                     }
                 }
@@ -399,9 +399,9 @@ namespace SyroVia.FormControls
         {
             // Index 0 supplies the checked image; any other index supplies the unchecked image.
             if (index == 0)
-                imageSourceLoader = sourceLoad;
+                checkedImageSourceLoader = sourceLoad;
             else
-                imageSourceLoader2 = sourceLoad;
+                uncheckedImageSourceLoader = sourceLoad;
 
             UpdateButtons();
         }
