@@ -147,9 +147,9 @@ namespace SyroVia.FormControls
                 SelectedValue = index2;
                 UpdateButtons();
             }
-            else if (value is string valumS)
+            else if (value is string stringValue)
             {
-                if (int.TryParse(valumS, out int index))
+                if (int.TryParse(stringValue, out int index))
                 {
                     SelectedValue = index;
                     UpdateButtons();
