@@ -143,8 +143,7 @@ namespace SyroVia.FormControls
         {
             if (value is int)
             {
-                int index2 = (int)value;
-                SelectedValue = index2;
+                SelectedValue = (int)value;
                 UpdateButtons();
             }
             else if (value is string stringValue)
