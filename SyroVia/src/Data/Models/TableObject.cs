@@ -35,26 +35,26 @@ namespace SyroVia.Data.Models
             // return null after this constructor.
             try
             {
-                var vr = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(tableValue);
-                if (vr == null)
+                var deserializedRows = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(tableValue);
+                if (deserializedRows == null)
                 {
                     // A JSON null or empty input gives an empty row list rather than a null one.
-                    vr = new List<Dictionary<string, object>>();
+                    deserializedRows = new List<Dictionary<string, object>>();
                 }
-                var vn = new List<Dictionary<string, object>>();
-                foreach (var x in vr)
+                var rows = new List<Dictionary<string, object>>();
+                foreach (var x in deserializedRows)
                 {
                     // Each row is copied into a case-insensitive dictionary because the
                     // deserializer creates case-sensitive ones; two keys differing only in case
                     // make this copy throw.
-                    vn.Add(new Dictionary<string, object>(x, StringComparer.InvariantCultureIgnoreCase));
+                    rows.Add(new Dictionary<string, object>(x, StringComparer.InvariantCultureIgnoreCase));
                 }
-                Initialize(vn);
+                Initialize(rows);
             }
-            catch(Exception vx)
+            catch(Exception ex)
             {
                 // The whole JSON input is written into the log message.
-                LogService.Error("An error occurred while deserializing tableValue: " + tableValue + ".", vx);
+                LogService.Error("An error occurred while deserializing tableValue: " + tableValue + ".", ex);
             }
         }
 
