@@ -42,11 +42,11 @@ namespace SyroVia.Data.Models
         {
             // Keys are case-insensitive so "ID" and "id" refer to the same entry, matching
             // TableObject's row dictionaries.
-            var vr = new Dictionary<string, object>(StringComparer.InvariantCultureIgnoreCase);
+            var row = new Dictionary<string, object>(StringComparer.InvariantCultureIgnoreCase);
 
             // The id column is always set to 0 first and skipped in the loop, so a column
             // definition named "Id" cannot overwrite it.
-            vr[TableObject.TableObjectID] = 0;
+            row[TableObject.TableObjectID] = 0;
 
             foreach (var x in this.Columns.Where(p => !TableObject.TableObjectID.Equals(p.ColumnName, StringComparison.InvariantCultureIgnoreCase)))
             {
@@ -55,26 +55,26 @@ namespace SyroVia.Data.Models
                 switch ((XDataType)x.DataType)
                 {
                     case XDataType.Boolean:
-                        vr[x.ColumnName] = false;
+                        row[x.ColumnName] = false;
                         break;
                     case XDataType.Float:
-                        vr[x.ColumnName] = 1.0d;
+                        row[x.ColumnName] = 1.0d;
                         break;
                     case XDataType.Integer:
                         // This stores an int, not a long; callers reading the value must convert
                         // rather than cast to long.
-                        vr[x.ColumnName] = 1;
+                        row[x.ColumnName] = 1;
                         break;
 
                     default:
-                        vr[x.ColumnName] = "0";
+                        row[x.ColumnName] = "0";
                         break;
                 }
             }
 
-            var vn = new TableObject();
-            vn.Rows.Add(vr);
-            return vn;
+            var tableObject = new TableObject();
+            tableObject.Rows.Add(row);
+            return tableObject;
         }
     }
 }
