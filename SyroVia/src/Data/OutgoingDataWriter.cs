@@ -43,61 +43,61 @@ namespace SyroVia.Data
         /// <summary>
         /// Standard way to compute the name of the entry in an outgoing data packet.
         /// </summary>
-        /// <param name="pi">XPacketType of the data in the packet identified by the entry name</param>
-        /// <param name="a">XAction of the data in the packet identified by the entry name</param>
-        /// <param name="i">Unqiue identifer within the packet (see the incoming Data Layer documentation for requirements)</param>
+        /// <param name="packetType">XPacketType of the data in the packet identified by the entry name</param>
+        /// <param name="action">XAction of the data in the packet identified by the entry name</param>
+        /// <param name="id">Unqiue identifer within the packet (see the incoming Data Layer documentation for requirements)</param>
         /// <returns>An entry name for the packet</returns>
-        internal static string GetEntryName(XPacketType pi, XAction a, string i)
+        internal static string GetEntryName(XPacketType packetType, XAction action, string id)
         {
             // Enum values are written as integers, so packet type Foo=3, action Bar=1 and id "42"
             // give "3_1_42".
-            return string.Format("{0}_{1}_{2}", (int)pi, (int)a, i);
+            return string.Format("{0}_{1}_{2}", (int)packetType, (int)action, id);
         }
 
         /// <summary>
         /// Write a data package as an outgoing data to the cloud server.
         /// </summary>
-        /// <param name="m">Model (Protocol Buffer) to write to the cloud server.</param>
-        /// <param name="pi">XPacketType of the data in the packet identified by the entry name</param>
-        /// <param name="a">XAction of the data in the packet identified by the entry name</param>
-        /// <param name="i">Unqiue identifer within the packet (see the incoming Data Layer documentation for requirements)</param>
-        /// <param name="b">True to include the users DataKey (must be enabled on the cloud server), false is the default</param>
+        /// <param name="message">Model (Protocol Buffer) to write to the cloud server.</param>
+        /// <param name="packetType">XPacketType of the data in the packet identified by the entry name</param>
+        /// <param name="action">XAction of the data in the packet identified by the entry name</param>
+        /// <param name="id">Unqiue identifer within the packet (see the incoming Data Layer documentation for requirements)</param>
+        /// <param name="includeDataKey">True to include the users DataKey (must be enabled on the cloud server), false is the default</param>
         /// <returns></returns>
-        internal static string WriteData(IMessage m, XPacketType pi, XAction a, string i, bool b = false)
+        internal static string WriteData(IMessage message, XPacketType packetType, XAction action, string id, bool includeDataKey = false)
         {
             // The one message is wrapped in a one-element list with no files, so the archive holds
             // a single entry.
-            var k = GetEntryName(pi, a, i);
+            var k = GetEntryName(packetType, action, id);
             return OutgoingDataWriter.WriteData(new[] { 
-                    Tuple.Create<IMessage, string>(m, k) 
-                }, null, b);
+                    Tuple.Create<IMessage, string>(message, k) 
+                }, null, includeDataKey);
         }
  
         /// <summary>
         /// Write a raw data package as an outgoing data to the cloud server.
         /// </summary>
-        /// <param name="sirp">Raw Json to write to the cloud server, i.e. not in protobuf format.</param>
-        /// <param name="pi">XPacketType of the data in the packet identified by the entry name</param>
-        /// <param name="a">XAction of the data in the packet identified by the entry name</param>
-        /// <param name="i">Unqiue identifer within the packet (see the incoming Data Layer documentation for requirements)</param>
-        /// <param name="b">True to include the users DataKey (must be enabled on the cloud server), false is the default</param>
+        /// <param name="fileId">Raw Json to write to the cloud server, i.e. not in protobuf format.</param>
+        /// <param name="packetType">XPacketType of the data in the packet identified by the entry name</param>
+        /// <param name="action">XAction of the data in the packet identified by the entry name</param>
+        /// <param name="id">Unqiue identifer within the packet (see the incoming Data Layer documentation for requirements)</param>
+        /// <param name="includeDataKey">True to include the users DataKey (must be enabled on the cloud server), false is the default</param>
         /// <returns></returns>
-        internal static string WriteData(string sirp, XPacketType pi, XAction a, string i, bool b = false)
+        internal static string WriteData(string fileId, XPacketType packetType, XAction action, string id, bool includeDataKey = false)
         {
             // The raw string is passed as the file id list, so it is looked up as a stored file
-            // rather than written as an entry, and pi, a and i are not used.
-            return OutgoingDataWriter.WriteData(null, new[] { sirp }, b);
+            // rather than written as an entry, and packetType, action and id are not used.
+            return OutgoingDataWriter.WriteData(null, new[] { fileId }, includeDataKey);
         }
 
         /// <summary>
         /// Write a packet of data to the local phone storage for later transmission to the cloud server.
         /// </summary>
-        /// <param name="a">The array of tuples containing the actual data and the unique entry identification
+        /// <param name="entries">The array of tuples containing the actual data and the unique entry identification
         /// string to use as the file name in the eventual archive to send to the cloud server.</param>
-        /// <param name="s">Files from the FileStorageId to include in the packet.</param>
-        /// <param name="e">True to include the user's DataKey (check to see if it is not null to ensure the
+        /// <param name="fileIds">Files from the FileStorageId to include in the packet.</param>
+        /// <param name="includeDataKey">True to include the user's DataKey (check to see if it is not null to ensure the
         /// setting is enabled on Cloud server.</param>
-        internal static string WriteData(IEnumerable<Tuple<IMessage, string>> a, IEnumerable<string> s = null, bool e = false)
+        internal static string WriteData(IEnumerable<Tuple<IMessage, string>> entries, IEnumerable<string> fileIds = null, bool includeDataKey = false)
         {
             string vz;
             //Encrypt and write all of the data that is waiting to be sent on the next
@@ -110,9 +110,9 @@ namespace SyroVia.Data
                 // Throws a NullReferenceException, not the ArgumentNullException below, when there
                 // is no current user.
                 vz = SessionStateManager.Current.CurrentUser.DataKey;
-                if (e && vz == null)
+                if (includeDataKey && vz == null)
                 {
-                    // When e is set and the user has no key, a fixed placeholder string is used;
+                    // When includeDataKey is set and the user has no key, a fixed placeholder string is used;
                     // Convert.FromBase64String must still accept it.
                     vz = "[secure]";
                 }
@@ -129,9 +129,9 @@ namespace SyroVia.Data
                     {
                         vq.Open(vb, true);
                         //Write the regular data
-                        if (a != null)
+                        if (entries != null)
                         {
-                            foreach(var vx in a)
+                            foreach(var vx in entries)
                             {
                                 // Tuples with a null message are skipped silently, so the entry
                                 // count can be smaller than the input.
@@ -142,13 +142,13 @@ namespace SyroVia.Data
                             }
                         }
                         //Now, any files we may include
-                        if (s != null)
+                        if (fileIds != null)
                         {
                             var vf = new FileRepository();
 
                             //First case: serverfilestorageid contains the real path
                             //Second case: serverfileid is not empty
-                            foreach (var ix in s.Where(x => x != IOConstants.DataFieldFileStorageIdDefault))
+                            foreach (var ix in fileIds.Where(x => x != IOConstants.DataFieldFileStorageIdDefault))
                             {
                                 //We need to get the file path from serverrecordid or serverfilestorageid
                                 string ve = null;
