@@ -33,11 +33,11 @@ namespace SyroVia.Data
         /// </summary>
         static OutgoingDataWriter()
         {
-            var vs = DependencyService.Get<IFileSystemService>();
+            var fileSystemService = DependencyService.Get<IFileSystemService>();
             // Both directories are read once when the class is first used, so the file system
             // service must already be registered with DependencyService.
-            _outgoingDataDir = vs.GetOutgoingStorageDirectory();
-            _tempDir = vs.GetTemporaryStorageDirectory();
+            _outgoingDataDir = fileSystemService.GetOutgoingStorageDirectory();
+            _tempDir = fileSystemService.GetTemporaryStorageDirectory();
         }
 
         /// <summary>
@@ -67,9 +67,9 @@ namespace SyroVia.Data
         {
             // The one message is wrapped in a one-element list with no files, so the archive holds
             // a single entry.
-            var k = GetEntryName(packetType, action, id);
+            var entryName = GetEntryName(packetType, action, id);
             return OutgoingDataWriter.WriteData(new[] { 
-                    Tuple.Create<IMessage, string>(message, k) 
+                    Tuple.Create<IMessage, string>(message, entryName) 
                 }, null, includeDataKey);
         }
  
@@ -99,111 +99,111 @@ namespace SyroVia.Data
         /// setting is enabled on Cloud server.</param>
         internal static string WriteData(IEnumerable<Tuple<IMessage, string>> entries, IEnumerable<string> fileIds = null, bool includeDataKey = false)
         {
-            string vz;
+            string dataKey;
             //Encrypt and write all of the data that is waiting to be sent on the next
             //POST/GET cycle
-            var vn = Path.Combine(_outgoingDataDir, DateTime.UtcNow.Ticks.ToString());
-            var vm = vn + ".xapk";
-            var vc = new List<SecureArchiveReader>();
+            var archivePath = Path.Combine(_outgoingDataDir, DateTime.UtcNow.Ticks.ToString());
+            var xapkPath = archivePath + ".xapk";
+            var fileReaders = new List<SecureArchiveReader>();
             try
             {
                 // Throws a NullReferenceException, not the ArgumentNullException below, when there
                 // is no current user.
-                vz = SessionStateManager.Current.CurrentUser.DataKey;
-                if (includeDataKey && vz == null)
+                dataKey = SessionStateManager.Current.CurrentUser.DataKey;
+                if (includeDataKey && dataKey == null)
                 {
                     // When includeDataKey is set and the user has no key, a fixed placeholder string is used;
                     // Convert.FromBase64String must still accept it.
-                    vz = "[secure]";
+                    dataKey = "[secure]";
                 }
-                if (vz == null)
+                if (dataKey == null)
                 {
                     throw new ArgumentNullException("dataKey");
                 }
                 // The archive is first written without an extension and only renamed to .xapk
                 // after it is complete, so anything looking for .xapk files never sees a
                 // half-written archive.
-                using (var vb = File.Open(vn, FileMode.Create))
+                using (var archiveStream = File.Open(archivePath, FileMode.Create))
                 {
-                    using (var vq = new SecureArchiveWriter(Convert.FromBase64String(vz), true))
+                    using (var archiveWriter = new SecureArchiveWriter(Convert.FromBase64String(dataKey), true))
                     {
-                        vq.Open(vb, true);
+                        archiveWriter.Open(archiveStream, true);
                         //Write the regular data
                         if (entries != null)
                         {
-                            foreach(var vx in entries)
+                            foreach(var entry in entries)
                             {
                                 // Tuples with a null message are skipped silently, so the entry
                                 // count can be smaller than the input.
-                                if (vx.Item1 != null)
+                                if (entry.Item1 != null)
                                 {
-                                    vq.AddEntry(vx.Item2, vx.Item1);
+                                    archiveWriter.AddEntry(entry.Item2, entry.Item1);
                                 }
                             }
                         }
                         //Now, any files we may include
                         if (fileIds != null)
                         {
-                            var vf = new FileRepository();
+                            var fileRepository = new FileRepository();
 
                             //First case: serverfilestorageid contains the real path
                             //Second case: serverfileid is not empty
-                            foreach (var ix in fileIds.Where(x => x != IOConstants.DataFieldFileStorageIdDefault))
+                            foreach (var fileId in fileIds.Where(x => x != IOConstants.DataFieldFileStorageIdDefault))
                             {
                                 //We need to get the file path from serverrecordid or serverfilestorageid
-                                string ve = null;
+                                string filePath = null;
                                 //Case 1: not null meand the regular file path
-                                if (vf.Exists(ix))
+                                if (fileRepository.Exists(fileId))
                                 {
-                                    ve = vf.GetFilePath(ix);
+                                    filePath = fileRepository.GetFilePath(fileId);
                                 }
                                 //Case 2: we need to get the file path to the file in the temp directory
-                                else if (vf.Exists(_tempDir, ix))
+                                else if (fileRepository.Exists(_tempDir, fileId))
                                 {
-                                    ve = vf.GetFilePath(_tempDir, ix);
+                                    filePath = fileRepository.GetFilePath(_tempDir, fileId);
                                 }
                                 //otherwise, it's null
-                                if (ve != null)
+                                if (filePath != null)
                                 {
                                     // Each attached file is itself an encrypted archive opened
                                     // with the same data key; the readers are kept open until the
                                     // writer is closed and are disposed in the finally block.
-                                    var xz = new SecureArchiveReader(Convert.FromBase64String(vz));
-                                    xz.Open(ve);
-                                    vq.AddEntry(new SecureArchiveEntry(ix, xz));
-                                    vc.Add(xz);
+                                    var fileReader = new SecureArchiveReader(Convert.FromBase64String(dataKey));
+                                    fileReader.Open(filePath);
+                                    archiveWriter.AddEntry(new SecureArchiveEntry(fileId, fileReader));
+                                    fileReaders.Add(fileReader);
                                 }
                             }
                         }
                         // Close is called inside the using blocks so the archive is finished while
                         // the file stream is still open.
-                        vq.Close();
+                        archiveWriter.Close();
                     }
                 }
             }
-            catch(Exception vnx)
+            catch(Exception ex)
             {
-                LogService.Error("Failed to write data waiting for transmission.", vnx);
+                LogService.Error("Failed to write data waiting for transmission.", ex);
                 // The exception is rethrown after logging, so the rename and send below run only
                 // on success; the partial file is left in place.
                 throw;
             }
             finally
             {
-                foreach(var xz in vc)
+                foreach(var fileReader in fileReaders)
                 {
-                    xz.Dispose();
+                    fileReader.Dispose();
                 }
             }
             //Now move the file to a xapk extension
-            File.Move(vn, vm);
+            File.Move(archivePath, xapkPath);
 
             // Sending the message asks the communications layer to start a transfer now instead of
             // waiting for the next cycle.
             MessagingCenter.Send(new CommsForceMessage(), CommsForceMessage.CommsForceMessageEventName);
 
             // Returns the full .xapk path.
-            return vm;
+            return xapkPath;
         }
     }
 }
