@@ -118,7 +118,7 @@ namespace PeakFlowSmartOneSDK
                         // MSPLINE, for height 160 and age 30: −11.2281 + 2.4135·5.075 +
                         // 0.0865·3.401 − 0.1684 ≈ 1.147, and e^1.147 ≈ 3.15.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                                  0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                                  0.0865 * Math.Log(pPatient.getAge()) -
                                                                                   0.1684 + MSPLINE));
 
                         // The LLN is the 5th percentile: M·(1 − 1.645·L·S)^(1/L), written in log
@@ -135,14 +135,14 @@ namespace PeakFlowSmartOneSDK
                         // negative value, the z-score keeps whatever it held before. The float
                         // cast means values too small to survive the conversion to float count as
                         // zero.
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             // The z-score is ((measured/M)^L − 1)/(L·S), with M recomputed inline
                             // rather than read back from the predicted value. Example with L = 1,
                             // S = 0.1 and measured = 0.9·M: (0.9 − 1)/0.1 = −1.
                             pParameter.setzScoreValue((Math.Pow((pParameter.getMeasuredValue()) /
                                                                  (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                                      0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                                      0.0865 * Math.Log(pPatient.getAge()) -
                                                                                       0.1684 + MSPLINE)),
                                                                   (0.9481 + LSPLINE)) - 1)
                                                                  / ((0.9481 + LSPLINE) *
@@ -170,7 +170,7 @@ namespace PeakFlowSmartOneSDK
                         // as the gender 0 branch: median, then LLN from the log of that median,
                         // then the z-score.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                            0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                            0.0234 * Math.Log(pPatient.getAge()) -
                                                             0.1555 + MSPLINE));
 
                         // The LLN reads the predicted value that was just set. Reordering these
@@ -180,11 +180,11 @@ namespace PeakFlowSmartOneSDK
                                                                           Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) /
                                                              (0.8236 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                         0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                         0.0234 * Math.Log(pPatient.getAge()) -
                                                          0.1555 + MSPLINE), (0.8236 + LSPLINE)) - 1)
                                        / ((0.8236 + LSPLINE) *
                                                   Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
@@ -221,7 +221,7 @@ namespace PeakFlowSmartOneSDK
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.342 + 2.2196 * Math.Log(pPatient.getHeigth()) +
-                                                            0.0574 * Math.Log((double)pPatient.getAge()) -
+                                                            0.0574 * Math.Log(pPatient.getAge()) -
                                                             0.1589 + MSPLINE));
 
                         // L appears twice here, as the multiplier inside the log and as the
@@ -233,13 +233,13 @@ namespace PeakFlowSmartOneSDK
                                                                           Math.Pow(2.718, -2.3268 + 0.0798 * Math.Log(pPatient.getAge()) + 0.1096 + SSPLINE)) /
                                                              (0.8866 + 0.085 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             // The z-score uses the same age-dependent L in both the power and the
                             // denominator.
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                  (Math.Pow(2.7183, -10.342 + 2.2196 * Math.Log(pPatient.getHeigth()) +
-                                                                                      0.0574 * Math.Log((double)pPatient.getAge()) -
+                                                                                      0.0574 * Math.Log(pPatient.getAge()) -
                                                                                       0.1589 + MSPLINE)),
                                                                   (0.8866 + 0.085 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                                                  / ((0.8866 + 0.085 * Math.Log(pPatient.getAge()) + LSPLINE) *
@@ -264,18 +264,18 @@ namespace PeakFlowSmartOneSDK
                         // Here the age coefficient is negative, so for a fixed height the
                         // predicted median falls as age rises.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -9.6987 + 2.1211 * Math.Log(pPatient.getHeigth()) -
-                                                                          0.027 * Math.Log((double)pPatient.getAge()) -
+                                                                          0.027 * Math.Log(pPatient.getAge()) -
                                                                           0.1484 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                                             Math.Log(1 - 1.645 * (1.154 + LSPLINE) * Math.Pow(2.7183, -2.3765 + 0.0972 * Math.Log(pPatient.getAge())
                                                                                                              + 0.1016 + SSPLINE)) / (1.154 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 Math.Pow(2.7183, -9.6987 + 2.1211 * Math.Log(pPatient.getHeigth()) -
-                                                                                 0.027 * Math.Log((double)pPatient.getAge()) -
+                                                                                 0.027 * Math.Log(pPatient.getAge()) -
                                                                                  0.1484 + MSPLINE), (1.154 + LSPLINE)) - 1)
                                                                  / ((1.154 + LSPLINE) *
                                                       Math.Pow(2.7183, -2.3765 + 0.0972 * Math.Log(pPatient.getAge()) + 0.1016 + SSPLINE)));
@@ -336,7 +336,7 @@ namespace PeakFlowSmartOneSDK
                         // The negative age coefficient makes the predicted flow decrease with age.
                         // Example of that term alone at age 40: −0.3656·ln(40) ≈ −1.349.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -9.1978 + 2.1023 * Math.Log(pPatient.getHeigth()) -
-                                                            0.3656 * Math.Log((double)pPatient.getAge()) -
+                                                            0.3656 * Math.Log(pPatient.getAge()) -
                                                             0.2879 + MSPLINE));
 
                         // L = 0.6289 − 0.1342·ln(age) falls with age and reaches zero near ln(age)
@@ -347,11 +347,11 @@ namespace PeakFlowSmartOneSDK
                                           Math.Pow(2.7183, -1.5769 + 0.1959 * Math.Log(pPatient.getAge()) + 0.1205 + SSPLINE)) /
                                          (0.6289 - 0.1342 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 (Math.Pow(2.7183, -9.1978 + 2.1023 * Math.Log(pPatient.getHeigth()) -
-                                                                                  0.3656 * Math.Log((double)pPatient.getAge()) -
+                                                                                  0.3656 * Math.Log(pPatient.getAge()) -
                                                                                   0.2879 + MSPLINE)),
                                                                   (0.6289 - 0.1342 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                                                  / ((0.6289 - 0.1342 * Math.Log(pPatient.getAge()) + LSPLINE) *
@@ -376,7 +376,7 @@ namespace PeakFlowSmartOneSDK
                     {
 
                         pParameter.setPredictedValue(Math.Pow(2.7183, -8.2711 + 2.0092 * Math.Log(pPatient.getHeigth()) -
-                                                                ((0.5252) * Math.Log((double)pPatient.getAge())) -
+                                                                ((0.5252) * Math.Log(pPatient.getAge())) -
                                                                 ((0.30044)) + MSPLINE));
 
                         // For this gender the S exponent has a large negative age slope. Example:
@@ -384,13 +384,13 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                                             Math.Log(1 - 1.645 * (0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                                                          Math.Pow(2.7183, 4.1543 - 1.8154 * Math.Log(pPatient.getAge()) + 0.13301 + SSPLINE)) /
-                                                            (0.7088 - 0.1462 * Math.Log((double)pPatient.getAge()) + LSPLINE)));
+                                                            (0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         (Math.Pow(2.7183, -8.2711 + 2.0092 * Math.Log(pPatient.getHeigth()) -
-                                                                ((0.5252) * Math.Log((double)pPatient.getAge())) -
+                                                                ((0.5252) * Math.Log(pPatient.getAge())) -
                                                                 ((0.30044)) + MSPLINE)),
                                         (0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                         / ((0.7088 - 0.1462 * Math.Log(pPatient.getAge()) + LSPLINE) *
@@ -426,18 +426,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // The median for the mid-expiratory flow, with a negative age slope.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -6.9189 + 1.6895 * Math.Log(pPatient.getHeigth()) -
-                                                            0.1425 * Math.Log((double)pPatient.getAge()) - 0.138385 + MSPLINE));
+                                                            0.1425 * Math.Log(pPatient.getAge()) - 0.138385 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                           Math.Log(1 - 1.645 * (0.4986 + LSPLINE) *
                                                        Math.Pow(2.7183, -2.1034 + 0.2463 * Math.Log(pPatient.getAge()) + 0.1625 + SSPLINE)) /
                                                             (0.4986 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 (Math.Pow(2.7183, -6.9189 + 1.6895 * Math.Log(pPatient.getHeigth()) -
-                                                                0.1425 * Math.Log((double)pPatient.getAge()) - 0.138385 + MSPLINE)),
+                                                                0.1425 * Math.Log(pPatient.getAge()) - 0.138385 + MSPLINE)),
                                                                   (0.4986 + LSPLINE)) - 1)
                                      / ((0.4986 + LSPLINE) * Math.Pow(2.7183, -2.1034 + 0.2463 * Math.Log(pPatient.getAge()) + 0.1625 + SSPLINE)));
                         }
@@ -458,7 +458,7 @@ namespace PeakFlowSmartOneSDK
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 91)
                     {
                         pParameter.setPredictedValue(Math.Pow(2.7183, -5.1682 + 1.4066 * Math.Log(pPatient.getHeigth()) -
-                                                                ((0.2618) * Math.Log((double)pPatient.getAge())) -
+                                                                ((0.2618) * Math.Log(pPatient.getAge())) -
                                                                 ((0.12441)) + MSPLINE));
 
                         // For this gender L depends on age. Example: at age 30, 1.2172 −
@@ -468,11 +468,11 @@ namespace PeakFlowSmartOneSDK
                                                                          Math.Pow(2.7183, -2.2968 + 0.2847 * Math.Log(pPatient.getAge()) + 0.18694 + SSPLINE)) /
                                                             (1.2172 - 0.1781 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 (Math.Pow(2.7183, -5.1682 + 1.4066 * Math.Log(pPatient.getHeigth()) -
-                                                                                  ((0.2618) * Math.Log((double)pPatient.getAge())) -
+                                                                                  ((0.2618) * Math.Log(pPatient.getAge())) -
                                                                                   ((0.12441)) + MSPLINE)),
                                                                  (1.2172 - 0.1781 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                                                  / ((1.2172 - 0.1781 * Math.Log(pPatient.getAge()) + LSPLINE) *
@@ -513,7 +513,7 @@ namespace PeakFlowSmartOneSDK
                         // The ×100 goes on the predicted value, so the LLN computed from it is
                         // also a percentage. Example: a median fraction of 0.80 is stored as 80.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE) * 100);
+                                                            0.0366 * Math.Log(pPatient.getAge()) + 0.0079 + MSPLINE) * 100);
 
                         // Math.Log(predicted) already includes ln(100), so the LLN comes out on
                         // the same percentage scale without any further scaling.
@@ -524,14 +524,14 @@ namespace PeakFlowSmartOneSDK
 
                         // This expects the measured ratio on the same percentage scale as the
                         // predicted value.
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             // Dividing by M and then by 100 compares the measured percentage with
                             // M·100. Example: measured 72 against M = 0.80 gives 72/80 = 0.9
                             // before the power.
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 (Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                                                  0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
+                                                                                  0.0366 * Math.Log(pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
                                                                   (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                                                  / ((4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                        Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)));
@@ -554,7 +554,7 @@ namespace PeakFlowSmartOneSDK
                     {
                         // Gender 1 ratio median, stored as a percentage the same way.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
+                                                            0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
 
 
                         // L = 7.032 − 1.197·ln(age) falls with age. Example: at age 50, 7.032 −
@@ -564,11 +564,11 @@ namespace PeakFlowSmartOneSDK
                                                        Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)) /
                                                        (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                                         0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
+                                                         0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
                                          (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                        / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                          Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
@@ -604,16 +604,16 @@ namespace PeakFlowSmartOneSDK
                         // These coefficients are identical to the FVC median, so FEV6 and FVC
                         // predict the same value for the same patient.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                             0.0865 * Math.Log((double)pPatient.getAge()) - 0.1684 + MSPLINE));
+                                             0.0865 * Math.Log(pPatient.getAge()) - 0.1684 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)) / (0.9481 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0865 * Math.Log(pPatient.getAge()) -
                                                                       0.1684 + MSPLINE)), (0.9481 + LSPLINE)) - 1)
                                    / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
                         }
@@ -634,7 +634,7 @@ namespace PeakFlowSmartOneSDK
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                            0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                            0.0234 * Math.Log(pPatient.getAge()) -
                                                             0.1555 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
@@ -642,11 +642,11 @@ namespace PeakFlowSmartOneSDK
                                                                      Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) /
                                                             (0.8236 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                                                  0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                                                  0.0234 * Math.Log(pPatient.getAge()) -
                                                                                   0.1555 + MSPLINE)), (0.8236 + LSPLINE)) - 1)
                                                                  / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
                         }
@@ -685,7 +685,7 @@ namespace PeakFlowSmartOneSDK
                         // The value is scaled by 95/100 after the exponential. Example: an FVC
                         // median of 4.00 gives 3.80.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                             0.0865 * Math.Log((double)pPatient.getAge()) -
+                                             0.0865 * Math.Log(pPatient.getAge()) -
                                              0.1684 + MSPLINE) * 95 / 100);
 
                         // The 95% factor reaches the LLN through the log of the already-scaled
@@ -696,11 +696,11 @@ namespace PeakFlowSmartOneSDK
                                      Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)) /
                                      (0.9481 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                                 (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                                  0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                                  0.0865 * Math.Log(pPatient.getAge()) -
                                                                                   0.1684 + MSPLINE) * 95 / 100),
                                                                   (0.9481 + LSPLINE)) - 1)
                                                                  / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
@@ -724,7 +724,7 @@ namespace PeakFlowSmartOneSDK
                         // For gender 1 it is the same 95% derivation from that gender's FVC
                         // median.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                            0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                            0.0234 * Math.Log(pPatient.getAge()) -
                                                             0.1555 + MSPLINE) * 95 / 100);
 
                         // As for gender 0, the LLN is the FVC LLN scaled by 95/100.
@@ -733,11 +733,11 @@ namespace PeakFlowSmartOneSDK
                                                        Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) /
                                                        (0.8236 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0234 * Math.Log(pPatient.getAge()) -
                                                                       0.1555 + MSPLINE) * 95 / 100),
                                                     (0.8236 + LSPLINE)) - 1)
                                                     / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
@@ -774,7 +774,7 @@ namespace PeakFlowSmartOneSDK
                         // These are the same median coefficients as FEV1/FVC for this gender,
                         // multiplied by 100.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0366 * Math.Log((double)pPatient.getAge())
+                                                            0.0366 * Math.Log(pPatient.getAge())
                                                             + 0.0079 + MSPLINE) * 100);
 
                         // The LLN is on the percentage scale because it is built from the log of
@@ -784,11 +784,11 @@ namespace PeakFlowSmartOneSDK
                                     Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)) /
                          (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                    0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
+                                                    0.0366 * Math.Log(pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
                                                     (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                                     / ((4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                                     Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)));
@@ -811,7 +811,7 @@ namespace PeakFlowSmartOneSDK
                     {
                         // Gender 1 ratio median, ×100, the same as FEV1/FVC.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
+                                                            0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
 
                         // This uses the age-dependent L and the S of the FEV1/FVC equations for
                         // this gender.
@@ -820,11 +820,11 @@ namespace PeakFlowSmartOneSDK
                                                        Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)) /
                                          (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                                0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
+                                                0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
                                         (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                         / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                         Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
@@ -924,18 +924,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // These are the same median coefficients as FVC for this gender.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                             0.0865 * Math.Log((double)pPatient.getAge()) - 0.1684 + MSPLINE));
+                                             0.0865 * Math.Log(pPatient.getAge()) - 0.1684 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.9481 + LSPLINE) *
                                      Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)) /
                                      (0.9481 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0865 * Math.Log(pPatient.getAge()) -
                                                                       0.1684 + MSPLINE)),
                                                     (0.9481 + LSPLINE)) - 1)
                                                     / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
@@ -958,18 +958,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // These are the same median coefficients as FVC for gender 1.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                0.0234 * Math.Log((double)pPatient.getAge()) - 0.1555 + MSPLINE));
+                                                0.0234 * Math.Log(pPatient.getAge()) - 0.1555 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.8236 + LSPLINE) *
                                      Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) /
                                      (0.8236 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0234 * Math.Log(pPatient.getAge()) -
                                                                       0.1555 + MSPLINE)), (0.8236 + LSPLINE)) - 1)
                                                     / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
                         }
@@ -1004,7 +1004,7 @@ namespace PeakFlowSmartOneSDK
                         // This is the FEV1 median for this gender, applied to the inspiratory
                         // volume.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.342 + 2.2196 * Math.Log(pPatient.getHeigth()) +
-                                                        0.0574 * Math.Log((double)pPatient.getAge()) - 0.1589 + MSPLINE));
+                                                        0.0574 * Math.Log(pPatient.getAge()) - 0.1589 + MSPLINE));
 
                         // L = 0.8866 + 0.085·ln(age) rises with age. Example: at age 40 it is ≈
                         // 1.20, before adding LSPLINE.
@@ -1013,11 +1013,11 @@ namespace PeakFlowSmartOneSDK
                                      Math.Pow(2.7183, -2.3268 + 0.0798 * Math.Log(pPatient.getAge()) + 0.1096 + SSPLINE)) /
                                      (0.8866 + 0.085 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                      (Math.Pow(2.7183, -10.342 + 2.2196 * Math.Log(pPatient.getHeigth()) +
-                                                     0.0574 * Math.Log((double)pPatient.getAge()) - 0.1589 + MSPLINE)),
+                                                     0.0574 * Math.Log(pPatient.getAge()) - 0.1589 + MSPLINE)),
                                                      (0.8866 + 0.085 * Math.Log(pPatient.getAge())
                                                             + LSPLINE)) - 1) / ((0.8866 + 0.085 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                               Math.Pow(2.7183, -2.3268 + 0.0798 * Math.Log(pPatient.getAge()) + 0.1096 + SSPLINE)));
@@ -1040,17 +1040,17 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the FEV1 median for gender 1, with a negative age slope.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -9.6987 + 2.1211 * Math.Log(pPatient.getHeigth()) -
-                                                            0.027 * Math.Log((double)pPatient.getAge()) - 0.1484 + MSPLINE));
+                                                            0.027 * Math.Log(pPatient.getAge()) - 0.1484 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                                           Math.Log(1 - 1.645 * (1.154 + LSPLINE) *
                                                           Math.Pow(2.7183, -2.3765 + 0.0972 * Math.Log(pPatient.getAge()) + 0.1016 + SSPLINE)) / (1.154 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                           (Math.Pow(2.7183, -9.6987 + 2.1211 * Math.Log(pPatient.getHeigth()) -
-                                                          0.027 * Math.Log((double)pPatient.getAge()) - 0.1484 + MSPLINE)), (1.154 + LSPLINE)) - 1)
+                                                          0.027 * Math.Log(pPatient.getAge()) - 0.1484 + MSPLINE)), (1.154 + LSPLINE)) - 1)
                                                          / ((1.154 + LSPLINE) * Math.Pow(2.7183, -2.3765 + 0.0972 * Math.Log(pPatient.getAge()) + 0.1016 + SSPLINE)));
                         }
                     }
@@ -1084,18 +1084,18 @@ namespace PeakFlowSmartOneSDK
 
                         // ×100 puts the predicted value on the percentage scale.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE) * 100);
+                                                            0.0366 * Math.Log(pPatient.getAge()) + 0.0079 + MSPLINE) * 100);
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                      Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)) /
                                      (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                                      0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
+                                                                      0.0366 * Math.Log(pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
                                                     (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                                     / ((4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                           Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)));
@@ -1118,18 +1118,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the gender 1 ratio median as a percentage.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
+                                                            0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                      Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)) /
                                      (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                         (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                                0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
+                                                0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
                                         (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                         / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                         Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
@@ -1186,20 +1186,20 @@ namespace PeakFlowSmartOneSDK
                         // The median fraction is multiplied by 100, so the predicted value and the
                         // LLN are percentages.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE) * 100);
+                                                            0.0366 * Math.Log(pPatient.getAge()) + 0.0079 + MSPLINE) * 100);
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                          Math.Log(1 - 1.645 * (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                          Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)) /
                                          (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             // The measured value is expected as a percentage. Dividing by M and
                             // then by 100 puts it back on the fraction scale.
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                               (Math.Pow(2.7183, 0.7403 - 0.1595 * Math.Log(pPatient.getHeigth()) -
-                                                                                0.0366 * Math.Log((double)pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
+                                                                                0.0366 * Math.Log(pPatient.getAge()) + 0.0079 + MSPLINE)) / 100,
                                                           (4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                                           / ((4.7101 - 0.6774 * Math.Log(pPatient.getAge()) + LSPLINE) *
                             Math.Pow(2.7183, -2.9595 + 0.1156 * Math.Log(pPatient.getAge()) - 0.0381 + SSPLINE)));
@@ -1222,18 +1222,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the gender 1 ratio median as a percentage.
                         pParameter.setPredictedValue(Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                                            0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
+                                                            0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100);
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                           Math.Log(1 - 1.645 * (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                           Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)) /
                                          (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                          (Math.Pow(2.7183, 0.5506 - 0.1078 * Math.Log(pPatient.getHeigth()) -
-                                         0.0544 * Math.Log((double)pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
+                                         0.0544 * Math.Log(pPatient.getAge()) + 0.005486 + MSPLINE) * 100),
                                          (7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE)) - 1)
                                          / ((7.032 - 1.197 * Math.Log(pPatient.getAge()) + LSPLINE) *
                                          Math.Pow(2.7183, -3.2395 + 0.185 * Math.Log(pPatient.getAge()) - 0.03072 + SSPLINE)));
@@ -1320,18 +1320,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the FVC median for this gender.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                             0.0865 * Math.Log((double)pPatient.getAge()) - 0.1684 + MSPLINE));
+                                             0.0865 * Math.Log(pPatient.getAge()) - 0.1684 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.9481 + LSPLINE) *
                                      Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)) /
                                      (0.9481 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0865 * Math.Log(pPatient.getAge()) -
                                                                       0.1684 + MSPLINE)),
                                                     (0.9481 + LSPLINE)) - 1)
                                                     / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
@@ -1354,18 +1354,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the FVC median for gender 1.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                0.0234 * Math.Log((double)pPatient.getAge()) - 0.1555 + MSPLINE));
+                                                0.0234 * Math.Log(pPatient.getAge()) - 0.1555 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.8236 + LSPLINE) *
                                      Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) /
                                      (0.8236 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                         (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                                          0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                                          0.0234 * Math.Log(pPatient.getAge()) -
                                                                           0.1555 + MSPLINE)), (0.8236 + LSPLINE)) - 1)
                                                     / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
                         }
@@ -1399,17 +1399,17 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the FVC median for this gender.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                             0.0865 * Math.Log((double)pPatient.getAge()) - 0.1684 + MSPLINE));
+                                             0.0865 * Math.Log(pPatient.getAge()) - 0.1684 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE))
                                                       / (0.9481 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0865 * Math.Log(pPatient.getAge()) -
                                                                       0.1684 + MSPLINE)),
                                                     (0.9481 + LSPLINE)) - 1)
                                                     / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
@@ -1432,17 +1432,17 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the FVC median for gender 1.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                0.0234 * Math.Log((double)pPatient.getAge()) - 0.1555 + MSPLINE));
+                                                0.0234 * Math.Log(pPatient.getAge()) - 0.1555 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.8236 + LSPLINE) *
                                      Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) / (0.8236 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0234 * Math.Log(pPatient.getAge()) -
                                                                       0.1555 + MSPLINE)),
                                                     (0.8236 + LSPLINE)) - 1)
                                                     / ((0.8236 + LSPLINE) * Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
@@ -1497,18 +1497,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the FVC median for this gender.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                             0.0865 * Math.Log((double)pPatient.getAge()) - 0.1684 + MSPLINE));
+                                             0.0865 * Math.Log(pPatient.getAge()) - 0.1684 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.9481 + LSPLINE) *
                                      Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)) /
                                      (0.9481 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -11.2281 + 2.4135 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0865 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0865 * Math.Log(pPatient.getAge()) -
                                                                       0.1684 + MSPLINE)),
                                                     (0.9481 + LSPLINE)) - 1)
                                                     / ((0.9481 + LSPLINE) * Math.Pow(2.7183, -2.2963 + 0.0718 * Math.Log(pPatient.getAge()) + 0.0794 + SSPLINE)));
@@ -1531,18 +1531,18 @@ namespace PeakFlowSmartOneSDK
                     {
                         // This is the FVC median for gender 1.
                         pParameter.setPredictedValue(Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                0.0234 * Math.Log((double)pPatient.getAge()) - 0.1555 + MSPLINE));
+                                                0.0234 * Math.Log(pPatient.getAge()) - 0.1555 + MSPLINE));
 
                         pParameter.setLlnValue(Math.Pow(2.7183, Math.Log(pParameter.getPredictedValue()) +
                                      Math.Log(1 - 1.645 * (0.8236 + LSPLINE) *
                                      Math.Pow(2.7183, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)) /
                                      (0.8236 + LSPLINE)));
 
-                        if ((float)pParameter.getMeasuredValue() > 0)
+                        if (pParameter.getMeasuredValue() > 0)
                         {
                             pParameter.setzScoreValue((Math.Pow(pParameter.getMeasuredValue() /
                                                     (Math.Pow(2.7183, -10.403 + 2.2633 * Math.Log(pPatient.getHeigth()) +
-                                                                      0.0234 * Math.Log((double)pPatient.getAge()) -
+                                                                      0.0234 * Math.Log(pPatient.getAge()) -
                                                                       0.1555 + MSPLINE)),
                                                     (0.8236 + LSPLINE)) - 1)
                                                     / ((0.8236 + LSPLINE) * Math.Pow(2.718, -2.3549 + 0.1017 * Math.Log(pPatient.getAge()) + 0.081 + SSPLINE)));
@@ -1677,7 +1677,7 @@ namespace PeakFlowSmartOneSDK
                             // measured side, then divides by the ln(age) coefficient 0.0574. The
                             // polynomial plays the role of a spline term evaluated at the
                             // candidate age.
-                            temp_value = (Math.Log((double)pParameter.getMeasuredValue()) + 10.342 + 0.1589
+                            temp_value = (Math.Log(pParameter.getMeasuredValue()) + 10.342 + 0.1589
                                       - 2.2196 * Math.Log(pPatient.getHeigth())
                                       - (0.3901 - 1.0579 * (lpi / 100) + 1.4743 * (lpi / 100) * (lpi / 100)
                                                 - 2.1007 * (lpi / 100) * (lpi / 100) * (lpi / 100)
@@ -1713,7 +1713,7 @@ namespace PeakFlowSmartOneSDK
                         {
                             // For gender 1 the ln(age) coefficient is −0.027, so the divisor is
                             // negative.
-                            temp_value = (Math.Log((double)pParameter.getMeasuredValue()) + 9.6987 + 0.1484
+                            temp_value = (Math.Log(pParameter.getMeasuredValue()) + 9.6987 + 0.1484
                                       - 2.1211 * Math.Log(pPatient.getHeigth())
                                       - (0.0552 + 1.6029 * (lpi / 100) - 6.48449 * (lpi / 100) * (lpi / 100)
                                       + 10.27228 * (lpi / 100) * (lpi / 100) * (lpi / 100)
