@@ -1144,7 +1144,7 @@ namespace PeakFlowSmartOneSDK
                             // MSPLINE, and divides by the age coefficient 0.0574. A measured value
                             // of 0 gives Math.Log = −infinity and a negative one gives NaN. In
                             // both cases DIFF is never less than pELA, so the result is 0.
-                            ELAi = (Math.Log((double)Convert.ToDouble(pParameter.getMeasuredValue())) + 10.342 + 0.0351 - 2.2196 * Math.Log(pPatient.getHeigth()) - (0.3901 - 1.0579 * (NEWELA / 100) + 1.4743 * (NEWELA / 100) * (NEWELA / 100) - 2.1007 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) - 0.1215 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) + 0.8873 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100))) / 0.0574;
+                            ELAi = (Math.Log(Convert.ToDouble(pParameter.getMeasuredValue())) + 10.342 + 0.0351 - 2.2196 * Math.Log(pPatient.getHeigth()) - (0.3901 - 1.0579 * (NEWELA / 100) + 1.4743 * (NEWELA / 100) * (NEWELA / 100) - 2.1007 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) - 0.1215 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) + 0.8873 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100))) / 0.0574;
                             // The candidate age is a fit when ln(candidate) equals the ln(age)
                             // solved from the measurement. DIFF is the absolute gap in log space.
                             DIFF = Math.Abs(Math.Log(NEWELA) - ELAi);
@@ -1169,7 +1169,7 @@ namespace PeakFlowSmartOneSDK
                             // differ, and the age coefficient is −0.027. Dividing by a negative
                             // coefficient reverses the direction: a lower measured FEV1 moves the
                             // solved age upward.
-                            ELAi = (Math.Log((double)Convert.ToDouble(pParameter.getMeasuredValue())) + 9.6987 + 0.0149 - 2.1211 * Math.Log(pPatient.getHeigth()) - (0.0552 + 1.6029 * (NEWELA / 100) - 6.48449 * (NEWELA / 100) * (NEWELA / 100) + 10.27228 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) - 9.86298 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) + 3.88024 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100))) / -0.027;
+                            ELAi = (Math.Log(Convert.ToDouble(pParameter.getMeasuredValue())) + 9.6987 + 0.0149 - 2.1211 * Math.Log(pPatient.getHeigth()) - (0.0552 + 1.6029 * (NEWELA / 100) - 6.48449 * (NEWELA / 100) * (NEWELA / 100) + 10.27228 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) - 9.86298 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) + 3.88024 * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100) * (NEWELA / 100))) / -0.027;
                             DIFF = Math.Abs(Math.Log(NEWELA) - ELAi);
                             if (DIFF < pELA)
                             {
