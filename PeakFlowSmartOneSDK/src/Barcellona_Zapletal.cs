@@ -131,7 +131,7 @@ namespace PeakFlowSmartOneSDK
                         // 6.389, 6.389 - 2.9236 = 3.4655, 10^3.4655 ≈ 2921, and /1000 gives about
                         // 2.92. Height must be positive. Math.Log(0) is negative infinity, which
                         // makes the result 0, and a negative height gives NaN.
-                        pParameter.setPredictedValue((double)Math.Pow(10, -2.9236 + 2.936 * (1 /  (Math.Log(10))) * ( Math.Log(pPatient.getHeigth())))/1000);
+                        pParameter.setPredictedValue(Math.Pow(10, -2.9236 + 2.936 * (1 /  (Math.Log(10))) * ( Math.Log(pPatient.getHeigth())))/1000);
                         // The correction reads the value just stored in pParameter and returns the
                         // adjusted one. That is why the raw equation result must be stored first
                         // and then overwritten here.
