@@ -1580,14 +1580,14 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void eLA(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            double a = 0;
+            double diff = 0;
             // The best-difference seed is far larger than any real difference, so the first finite
             // candidate always replaces it.
-            double b = 1000000;
+            double bestDiff = 1000000;
             // If no candidate ever gives a finite difference, 0 is reported. That happens when the
             // measurement is 0, because the log is -Infinity, or negative, because the log is NaN
             // and NaN comparisons are false.
-            double c = 0;
+            double bestAge = 0;
             double eLAt, logeLA_Actual;
 
             switch (pPatient.getGender())
@@ -1609,18 +1609,18 @@ namespace PeakFlowSmartOneSDK
                             // divided by the age slope 0.0574 to isolate ln(age). The patient's
                             // real age only gates entry; it does not enter this formula.
                             logeLA_Actual = (Math.Log(pParameter.getMeasuredValue()) + 10.342 + 0.0708 - 2.2196 * Math.Log(pPatient.getHeigth()) - (0.3901 - 1.0579 * (eLAt / 100) + 1.4743 * (eLAt / 100) * (eLAt / 100) - 2.1007 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) - 0.1215 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) + 0.8873 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100))) / 0.0574;
-                            a = Math.Abs(Math.Log(eLAt) - logeLA_Actual);
+                            diff = Math.Abs(Math.Log(eLAt) - logeLA_Actual);
 
                             // The comparison is strict, so when two candidates tie, the younger
                             // one is kept.
-                            if (a < b)
+                            if (diff < bestDiff)
                             {
-                                b = a;
-                                c = eLAt;
+                                bestDiff = diff;
+                                bestAge = eLAt;
                             }
 
                         }
-                        pParameter.setPredictedValue(c);
+                        pParameter.setPredictedValue(bestAge);
 
                     }
                     break;
@@ -1636,15 +1636,15 @@ namespace PeakFlowSmartOneSDK
 
                             // The female version divides by the negative age slope -0.027.
                             logeLA_Actual = (Math.Log(pParameter.getMeasuredValue()) + 9.6987 + 0.0708 - 2.1211 * Math.Log(pPatient.getHeigth()) - (0.0552 + 1.6029 * (eLAt / 100) - 6.48449 * (eLAt / 100) * (eLAt / 100) + 10.27228 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) - 9.86298 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) + 3.88024 * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100) * (eLAt / 100))) / -0.027;
-                            a = Math.Abs(Math.Log(eLAt) - logeLA_Actual);
+                            diff = Math.Abs(Math.Log(eLAt) - logeLA_Actual);
 
-                            if (a < b)
+                            if (diff < bestDiff)
                             {
-                                b = a;
-                                c = eLAt;
+                                bestDiff = diff;
+                                bestAge = eLAt;
                             }
                         }
-                        pParameter.setPredictedValue(c);
+                        pParameter.setPredictedValue(bestAge);
 
                     }
                     break;
