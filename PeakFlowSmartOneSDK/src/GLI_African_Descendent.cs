@@ -1655,7 +1655,7 @@ namespace PeakFlowSmartOneSDK
             // This stays 0 if no candidate ever gives a finite difference, for example when the
             // measured value is 0 and its log is -Infinity. In that case the predicted value is
             // set to 0.
-            double x = 0;
+            double bestAge = 0;
             double lpi, temp_value;
 
             switch (pPatient.getGender())
@@ -1691,14 +1691,14 @@ namespace PeakFlowSmartOneSDK
                             if (myDIFF < myDELTA)
                             {
                                 myDELTA = myDIFF;
-                                x = lpi;
+                                bestAge = lpi;
                             }
                             // The 0.1 step sets the resolution of the result, so the answer is
                             // within about 0.05 of the closest grid point.
                             lpi += 0.1;
                         }
 
-                        pParameter.setPredictedValue(x);
+                        pParameter.setPredictedValue(bestAge);
                     }
 
                     break;
@@ -1727,12 +1727,12 @@ namespace PeakFlowSmartOneSDK
                             if (myDIFF < myDELTA)
                             {
                                 myDELTA = myDIFF;
-                                x = lpi;
+                                bestAge = lpi;
                             }
                             lpi += 0.1;
                         }
                         // The predicted value holds the lung age in years, not a volume.
-                        pParameter.setPredictedValue(x);
+                        pParameter.setPredictedValue(bestAge);
                     }
 
                     break;
