@@ -581,10 +581,10 @@ namespace PeakFlowSmartOneSDK
                             // The ratio is built from the FEV1 equation and the FVC equation for
                             // the same sex. Each is passed through GlobalAPP.round with 2 before
                             // dividing, and the result is scaled by 100 to a percentage.
-                            double num = PeakFlowSmartOneSDK.GlobalAPP.round((-2.49 + (0.043 * pPatient.getHeigth())) - (0.029 * this.AGE), 2) * 100.0;
+                            double scaledFev1 = PeakFlowSmartOneSDK.GlobalAPP.round((-2.49 + (0.043 * pPatient.getHeigth())) - (0.029 * this.AGE), 2) * 100.0;
                             // Only a predicted value is produced here; LLN and z-score are not
                             // touched for FEV1/FEV6.
-                            pParameter.setPredictedValue(num / PeakFlowSmartOneSDK.GlobalAPP.round((-4.34 + (0.0576 * pPatient.getHeigth())) - (0.026 * this.AGE), 2));
+                            pParameter.setPredictedValue(scaledFev1 / PeakFlowSmartOneSDK.GlobalAPP.round((-4.34 + (0.0576 * pPatient.getHeigth())) - (0.026 * this.AGE), 2));
                             pParameter.setPredictedValue(this.VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrection(pParameter, pPatient));
                             break;
                         }
@@ -596,8 +596,8 @@ namespace PeakFlowSmartOneSDK
                     {
                         if ((this.AGE >= 18.0) && (this.AGE <= 69.0))
                         {
-                            double num2 = PeakFlowSmartOneSDK.GlobalAPP.round((-2.6 + (0.0395 * pPatient.getHeigth())) - (0.025 * this.AGE), 2) * 100.0;
-                            pParameter.setPredictedValue(num2 / PeakFlowSmartOneSDK.GlobalAPP.round((-2.89 + (0.0443 * pPatient.getHeigth())) - (0.026 * this.AGE), 2));
+                            double scaledFev1 = PeakFlowSmartOneSDK.GlobalAPP.round((-2.6 + (0.0395 * pPatient.getHeigth())) - (0.025 * this.AGE), 2) * 100.0;
+                            pParameter.setPredictedValue(scaledFev1 / PeakFlowSmartOneSDK.GlobalAPP.round((-2.89 + (0.0443 * pPatient.getHeigth())) - (0.026 * this.AGE), 2));
                             pParameter.setPredictedValue(this.VALNEVIA_ATS_EtnhicCorrection.ethniGroupCorrection(pParameter, pPatient));
                             break;
                         }
