@@ -336,7 +336,7 @@ namespace PeakFlowSmartOneSDK
 
             // Code 23 has no table in Predicted.getValue, where it would fall to the default and
             // compute nothing, so "not defined" is scored as code 18.
-            if (ethnicity == 23) _ethnicity = 18;
+            if (ethnicity == ETHNICITY_NOT_DEFINED) _ethnicity = ETHNICITY_CAUCASIAN;
             else _ethnicity = ethnicity;
 
             // One SpiroParameter is reused for codes 1, 2 and 3, which are FVC, FEV1 and PEF. Each
