@@ -342,7 +342,7 @@ namespace PeakFlowSmartOneSDK
             // One SpiroParameter is reused for codes 1, 2 and 3, which are FVC, FEV1 and PEF. Each
             // predicted value must be read before the code is changed for the next call.
             SpiroParameter p = new SpiroParameter();
-            p.setCODE(1);
+            p.setCODE(SpiroParameter.PARAMETER_FVC);
             try
             {
                 Predicted.getValue(_ethnicity, this, p);
@@ -352,7 +352,7 @@ namespace PeakFlowSmartOneSDK
             }
 
             fvcPredicted = p.getPredictedValue();
-            p.setCODE(2);
+            p.setCODE(SpiroParameter.PARAMETER_FEV1);
             try
             {
                 Predicted.getValue(_ethnicity, this, p);
@@ -362,7 +362,7 @@ namespace PeakFlowSmartOneSDK
             }
 
             fev1TargetValue = p.getPredictedValue();
-            p.setCODE(3);
+            p.setCODE(SpiroParameter.PARAMETER_PEF);
             try
             {
                 Predicted.getValue(_ethnicity, this, p);
