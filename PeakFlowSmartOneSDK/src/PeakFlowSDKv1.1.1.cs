@@ -706,15 +706,15 @@ namespace PeakFlowSmartOneSDK
             {
                 case 1: //KNUDSON
                     Knudson pKnudson = new Knudson();
-                    ((iPredicted)pKnudson).getLocalValue(CurrPatient, CurrParam);
+                    pKnudson.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 2: //ERS_KNUDSON
                     ERS_Knudson pERSknudson = new ERS_Knudson();
-                    ((iPredicted)pERSknudson).getLocalValue(CurrPatient, CurrParam);
+                    pERSknudson.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 3: //CRAPO-KNUDSON
                     Crapo_Knudson pCrapo = new Crapo_Knudson();
-                    ((iPredicted)pCrapo).getLocalValue(CurrPatient, CurrParam);
+                    pCrapo.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 4:
                 case 6:
@@ -732,27 +732,27 @@ namespace PeakFlowSmartOneSDK
                     break;
                 case 5: //Barcellona-Zapletal 
                     Barcellona_Zapletal pBZ = new Barcellona_Zapletal();
-                    ((iPredicted)pBZ).getLocalValue(CurrPatient, CurrParam);
+                    pBZ.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 18:
                     GLI_Caucasian pGCaucasian = new GLI_Caucasian();
-                    ((iPredicted)pGCaucasian).getLocalValue(CurrPatient, CurrParam);
+                    pGCaucasian.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 19:
                     GLI_African_Descendent pGAfrican = new GLI_African_Descendent();
-                    ((iPredicted)pGAfrican).getLocalValue(CurrPatient, CurrParam);
+                    pGAfrican.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 20:
                     GLI_North_East_Asia pGNEasia = new GLI_North_East_Asia();
-                    ((iPredicted)pGNEasia).getLocalValue(CurrPatient, CurrParam);
+                    pGNEasia.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 21:
                     GLI_South_East_Asia pGSEasia = new GLI_South_East_Asia();
-                    ((iPredicted)pGSEasia).getLocalValue(CurrPatient, CurrParam);
+                    pGSEasia.getLocalValue(CurrPatient, CurrParam);
                     break;
                 case 22:
                     GLI_Other pGOther = new GLI_Other();
-                    ((iPredicted)pGOther).getLocalValue(CurrPatient, CurrParam);
+                    pGOther.getLocalValue(CurrPatient, CurrParam);
                     break;
                 default:
                     break;
