@@ -106,8 +106,8 @@ namespace PeakFlowSmartOneSDK
                     // 99 get no values at all.
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        var y = new Knudson();
-                        y.fVC(pPatient, pParameter);
+                        var fallback = new Knudson();
+                        fallback.fVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -153,16 +153,16 @@ namespace PeakFlowSmartOneSDK
                     // above get nothing.
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fVC(pPatient, pParameter);
                     }
                     break;
                 //------------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -192,8 +192,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fVC(pPatient, pParameter);
                     }
                     break;
             }
@@ -215,8 +215,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -248,16 +248,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1(pPatient, pParameter);
                     }
                     break;
                 //-------------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -283,8 +283,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1(pPatient, pParameter);
                     }
                     break;
             }
@@ -300,15 +300,15 @@ namespace PeakFlowSmartOneSDK
         {
             // A single Knudson instance serves both gender branches, because the call is identical
             // in each.
-            Knudson y = new Knudson();
+            Knudson fallback = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
-                    y.pEF(pPatient, pParameter);
+                    fallback.pEF(pPatient, pParameter);
                     break;
 
                 case 1:
-                    y.pEF(pPatient, pParameter);
+                    fallback.pEF(pPatient, pParameter);
                     break;
             }
 
@@ -327,8 +327,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF75(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF75(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 91)
                     {
@@ -361,16 +361,16 @@ namespace PeakFlowSmartOneSDK
                     // The upper fallback band starts at 91 to match the narrower GLI range above.
                     if (pPatient.getAge() >= 91 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF75(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF75(pPatient, pParameter);
                     }
                     break;
                 //---------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF75(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF75(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 91)
                     {
@@ -399,8 +399,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 91 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF75(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF75(pPatient, pParameter);
                     }
                     break;
             }
@@ -419,8 +419,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF2575(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF2575(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 91)
                     {
@@ -444,16 +444,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 91 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF2575(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF2575(pPatient, pParameter);
                     }
                     break;
                 //------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF2575(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF2575(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 91)
                     {
@@ -481,8 +481,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 91 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEF2575(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEF2575(pPatient, pParameter);
                     }
                     break;
             }
@@ -504,8 +504,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -539,16 +539,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FVC(pPatient, pParameter);
                     }
                     break;
                 //----------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -576,8 +576,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FVC(pPatient, pParameter);
                     }
                     break;
             }
@@ -596,8 +596,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV6(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -620,16 +620,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV6(pPatient, pParameter);
                     }
                     break;
                 //------------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV6(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -653,8 +653,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV6(pPatient, pParameter);
                     }
                     break;
             }
@@ -676,8 +676,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -708,16 +708,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3(pPatient, pParameter);
                     }
                     break;
                 //--------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -745,8 +745,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3(pPatient, pParameter);
                     }
                     break;
             }
@@ -765,8 +765,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FEV6(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -796,16 +796,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FEV6(pPatient, pParameter);
                     }
                     break;
                 //------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FEV6(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -832,8 +832,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_FEV6(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_FEV6(pPatient, pParameter);
                     }
                     break;
             }
@@ -917,8 +917,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -943,16 +943,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIVC(pPatient, pParameter);
                     }
                     break;
                 //---------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -976,8 +976,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIVC(pPatient, pParameter);
                     }
                     break;
             }
@@ -996,8 +996,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1025,16 +1025,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1(pPatient, pParameter);
                     }
                     break;
                 //---------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1056,8 +1056,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1(pPatient, pParameter);
                     }
                     break;
             }
@@ -1076,8 +1076,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1_FIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1_FIVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1103,16 +1103,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1_FIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1_FIVC(pPatient, pParameter);
                     }
                     break;
                 //------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1_FIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1_FIVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1137,8 +1137,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fIV1_FIVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fIV1_FIVC(pPatient, pParameter);
                     }
                     break;
             }
@@ -1151,15 +1151,15 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void pIF(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson y = new Knudson();
+            Knudson fallback = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
-                    y.pIF(pPatient, pParameter);
+                    fallback.pIF(pPatient, pParameter);
                     break;
 
                 case 1:
-                    y.pIF(pPatient, pParameter);
+                    fallback.pIF(pPatient, pParameter);
                     break;
             }
 
@@ -1177,8 +1177,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_VC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_VC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1207,16 +1207,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_VC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_VC(pPatient, pParameter);
                     }
                     break;
                 //---------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_VC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_VC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1241,8 +1241,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV1_VC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV1_VC(pPatient, pParameter);
                     }
                     break;
             }
@@ -1262,8 +1262,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3_FVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1275,16 +1275,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3_FVC(pPatient, pParameter);
                     }
                     break;
                 //--------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3_FVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1293,8 +1293,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.fEV3_FVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.fEV3_FVC(pPatient, pParameter);
                     }
                     break;
             }
@@ -1313,8 +1313,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.eVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.eVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1339,16 +1339,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.eVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.eVC(pPatient, pParameter);
                     }
                     break;
                 //-------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.eVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.eVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1372,8 +1372,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.eVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.eVC(pPatient, pParameter);
                     }
                     break;
             }
@@ -1392,8 +1392,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.iVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.iVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1417,16 +1417,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.iVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.iVC(pPatient, pParameter);
                     }
                     break;
                 //-----------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.iVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.iVC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1450,8 +1450,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.iVC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.iVC(pPatient, pParameter);
                     }
                     break;
             }
@@ -1464,15 +1464,15 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void iC(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson y = new Knudson();
+            Knudson fallback = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
-                    y.iC(pPatient, pParameter);
+                    fallback.iC(pPatient, pParameter);
                     break;
 
                 case 1:
-                    y.iC(pPatient, pParameter);
+                    fallback.iC(pPatient, pParameter);
                     break;
             }
 
@@ -1490,8 +1490,8 @@ namespace PeakFlowSmartOneSDK
                 case 0:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.vC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.vC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1516,16 +1516,16 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.vC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.vC(pPatient, pParameter);
                     }
                     break;
                 //------------------------
                 case 1:
                     if (pPatient.getAge() >= 0 && pPatient.getAge() < 3)
                     {
-                        Knudson y = new Knudson();
-                        y.vC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.vC(pPatient, pParameter);
                     }
                     if (pPatient.getAge() >= 3 && pPatient.getAge() < 96)
                     {
@@ -1550,8 +1550,8 @@ namespace PeakFlowSmartOneSDK
                     }
                     if (pPatient.getAge() >= 96 && pPatient.getAge() <= 99)
                     {
-                        Knudson y = new Knudson();
-                        y.vC(pPatient, pParameter);
+                        Knudson fallback = new Knudson();
+                        fallback.vC(pPatient, pParameter);
                     }
                     break;
             }
@@ -1564,15 +1564,15 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void eRV(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson y = new Knudson();
+            Knudson fallback = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
-                    y.eRV(pPatient, pParameter);
+                    fallback.eRV(pPatient, pParameter);
                     break;
 
                 case 1:
-                    y.eRV(pPatient, pParameter);
+                    fallback.eRV(pPatient, pParameter);
                     break;
             }
 
@@ -1584,15 +1584,15 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void mVV(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson y = new Knudson();
+            Knudson fallback = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
-                    y.mVV(pPatient, pParameter);
+                    fallback.mVV(pPatient, pParameter);
                     break;
 
                 case 1:
-                    y.mVV(pPatient, pParameter);
+                    fallback.mVV(pPatient, pParameter);
                     break;
             }
 
@@ -1604,15 +1604,15 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void pEF60(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson y = new Knudson();
+            Knudson fallback = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
-                    y.pEF60(pPatient, pParameter);
+                    fallback.pEF60(pPatient, pParameter);
                     break;
 
                 case 1:
-                    y.pEF60(pPatient, pParameter);
+                    fallback.pEF60(pPatient, pParameter);
                     break;
             }
 
@@ -1624,15 +1624,15 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void pIF60(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson y = new Knudson();
+            Knudson fallback = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
-                    y.pIF60(pPatient, pParameter);
+                    fallback.pIF60(pPatient, pParameter);
                     break;
 
                 case 1:
-                    y.pIF60(pPatient, pParameter);
+                    fallback.pIF60(pPatient, pParameter);
                     break;
             }
 
