@@ -1008,17 +1008,17 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void iC(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson kudson = new Knudson();
+            Knudson knudson = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
                     {
-                        kudson.iC(pPatient, pParameter);
+                        knudson.iC(pPatient, pParameter);
                     }
                     break;
                 case 1:
                     {
-                        kudson.iC(pPatient, pParameter);
+                        knudson.iC(pPatient, pParameter);
                     }
                     break;
             }//switch
@@ -1080,17 +1080,17 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void eRV(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson kudson = new Knudson();
+            Knudson knudson = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
                     {
-                        kudson.eRV(pPatient, pParameter);
+                        knudson.eRV(pPatient, pParameter);
                     }
                     break;
                 case 1:
                     {
-                        kudson.eRV(pPatient, pParameter);
+                        knudson.eRV(pPatient, pParameter);
                     }
                     break;
             }//switch
@@ -1102,17 +1102,17 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void mVV(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson kudson = new Knudson();
+            Knudson knudson = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
                     {
-                        kudson.mVV(pPatient, pParameter);
+                        knudson.mVV(pPatient, pParameter);
 
                     } break;
                 case 1:
                     {
-                        kudson.mVV(pPatient, pParameter);
+                        knudson.mVV(pPatient, pParameter);
 
                     } break;
             }//switch
@@ -1124,18 +1124,18 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void pEF60(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson kudson = new Knudson();
+            Knudson knudson = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
                     {
-                        kudson.pEF60(pPatient, pParameter);
+                        knudson.pEF60(pPatient, pParameter);
 
                     }
                     break;
                 case 1:
                     {
-                        kudson.pEF60(pPatient, pParameter);
+                        knudson.pEF60(pPatient, pParameter);
 
                     }
                     break;
@@ -1148,17 +1148,17 @@ namespace PeakFlowSmartOneSDK
         /// </summary>
         public void pIF60(PeakFlowPatient pPatient, SpiroParameter pParameter)
         {
-            Knudson kudson = new Knudson();
+            Knudson knudson = new Knudson();
             switch (pPatient.getGender())
             {
                 case 0:
                     {
-                        kudson.pIF60(pPatient, pParameter);
+                        knudson.pIF60(pPatient, pParameter);
                     }
                     break;
                 case 1:
                     {
-                        kudson.pIF60(pPatient, pParameter);
+                        knudson.pIF60(pPatient, pParameter);
                     }
                     break;
             }//switch
