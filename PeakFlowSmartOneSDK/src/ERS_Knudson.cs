@@ -1026,7 +1026,7 @@ namespace PeakFlowSmartOneSDK
                         pParameter.setLlnValue(pParameter.getPredictedValue() - 0.9212000000000001);
                         if (pParameter.getMeasuredValue() > 0f)
                         {
-                            pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 0.6384);
+                            pParameter.setzScoreValue((pParameter.getMeasuredValue() - pParameter.getPredictedValue()) / 0.56);
                         }
                         break;
                     }

@@ -83,6 +83,7 @@ namespace SyroVia.Tests
         [Theory]
         [InlineData(1, 5, 0, 75, 175)]   // Knudson FEF25-75
         [InlineData(2, 14, 1, 45, 165)]  // ERS FEF25
+        [InlineData(2, 23, 0, 45, 175)]  // ERS EVC
         [InlineData(5, 4, 1, 10, 140)]   // Barcellona-Zapletal FEF75, child
         [InlineData(5, 4, 1, 45, 165)]   // Barcellona-Zapletal FEF75, adult
         [InlineData(5, 10, 1, 45, 165)]  // Barcellona-Zapletal FEV1/FVC
