@@ -452,7 +452,7 @@ namespace PeakFlowSmartOneSDK
             {
                 targetFlow = _totalVolumeTarget * ((peakFlowTargetValue * 100) / xPEFF);
             }
-            else if ((_totalVolumeTarget > xPEFF && xPEFF <= fev1TargetValue * 100))
+            else if ((_totalVolumeTarget > xPEFF && _totalVolumeTarget <= fvcPredicted * 100 && xPEFF <= fev1TargetValue * 100))
             {
                 targetFlow = peakFlowTargetValue * 100 * ((fvcPredicted * 100 - _totalVolumeTarget) / ((fvcPredicted) * 100 - xPEFF));
             }

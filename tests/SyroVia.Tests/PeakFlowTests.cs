@@ -111,6 +111,21 @@ namespace SyroVia.Tests
             Assert.InRange(p.getzScoreValue(), -1.65, -1.64);
         }
 
+        // 100 blows of 10 cL run well past the predicted FVC, where the target flow is zero, so the
+        // target area never shrinks.
+        [Fact]
+        public void TargetPercentageDoesNotFallPastTheFvc()
+        {
+            PeakFlowPatient patient = new PeakFlowPatient(Born45, 175, 80, PeakFlowPatient.GENDER_MALE, PeakFlowPatient.ETHNICITY_CAUCASIAN);
+            float last = 0;
+            for (int i = 0; i < 100; i++)
+            {
+                float percent = patient.predictedPercentageOfTargetWithFlow(0, 100, i == 0);
+                Assert.True(percent >= last, $"{percent} < {last} at {i * 10 + 10} cL");
+                last = percent;
+            }
+        }
+
         // Lung age of a patient aged 45 whose FEV1 is the median for that age (for GLI with the
         // polynomial that stands in for the spline); gender 0 = male, 1 = female.
         [Theory]
