@@ -115,6 +115,21 @@ namespace SyroVia.Tests
             Assert.Equal(string.Empty, ValueOf(measurements, HealthID.ERRORS));
         }
 
+        [Fact]
+        public async Task MmdcThatNeverAnswersTheModeRequest_IsReadThroughItsMeasurementService()
+        {
+            // The command characteristic takes the mode request; no reply ever comes.
+            var mmdc = new SimulatedDevice(Guid.NewGuid(), "MMDC 7").AddService(BluetoothJobTests.Uuid(0xFFFC));
+            mmdc.AddCharacteristic(BluetoothJobTests.Uuid(0xFFF2), default);
+            mmdc.AddCharacteristic(BluetoothJobTests.Uuid(0xFFF3), CharacteristicPropertyType.Notify);
+            var measurement = mmdc.AddCharacteristic(BluetoothJobTests.Uuid(0xFFF4), CharacteristicPropertyType.Notify);
+
+            var result = await new MmdcMeasurementNegotiator()
+                .StartMeasurementAsync(new[] { mmdc }, HealthDeviceService.L2S2_MMDC, default, null).WaitAsync(TimeSpan.FromSeconds(15));
+
+            Assert.Same(measurement, Assert.Single(result.MeasurementCharacteristics));
+        }
+
         // A standard device is known by its measurement service; a vendor one by its strings
         // (the MMDC by its model); no service read means nothing is identified.
         [Theory]
@@ -233,7 +248,7 @@ namespace SyroVia.Tests
             });
         }
 
-        static Guid Uuid(ushort id) => BleDeviceHelper.CreateUuidForService(Base, id);
+        internal static Guid Uuid(ushort id) => BleDeviceHelper.CreateUuidForService(Base, id);
 
         static async Task<T> Until<T>(Func<T> probe, int seconds = 20)
         {

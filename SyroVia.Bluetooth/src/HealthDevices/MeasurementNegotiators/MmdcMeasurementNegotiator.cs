@@ -295,14 +295,16 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementNegotiators
         /// <summary>
         /// Collects framed replies until the expected count arrives, cancellation is requested, or
         /// the bound is reached. The counter rises only when buffered data is examined, so while
-        /// nothing arrives the loop keeps polling every 10 ms.
+        /// nothing arrives the loop keeps polling every 10 ms, for at most the 5 s that
+        /// BleManager.SendCommand gives a command; then no reply is returned.
         /// </summary>
         private async Task<IDeviceCommand> GetResponseAsync(int minimumResponseTimeout, CancellationToken cancellationToken)
         {
             DeviceCommand responseCommand = null;
             var respIdx = 0;
+            var waitUntil = DateTime.UtcNow.AddMilliseconds(5000);
 
-            while (!cancellationToken.IsCancellationRequested && (minimumResponseTimeout > respIdx))
+            while (!cancellationToken.IsCancellationRequested && (minimumResponseTimeout > respIdx) && DateTime.UtcNow < waitUntil)
             {
                 if (incomingData.Any())
                 {
