@@ -1131,6 +1131,7 @@ namespace SyroVia.Bluetooth
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Start();
             bool measurementsAdded = false;
+            int parsedPackets = 0;
 
             if (connectedBleDevice != null)
             {
@@ -1165,6 +1166,7 @@ namespace SyroVia.Bluetooth
                     }
 
                     LogService.Debug($"Processing {incomingData.Count} incoming packets, idle count {incomingDataTimer}");
+                    parsedPackets = incomingData.Count;
                     foreach (Tuple<byte[], Guid> data in incomingData)
                     {
                         if (connectedBleDevice.IncomingDataHandledByNegotiator)
@@ -1217,11 +1219,12 @@ namespace SyroVia.Bluetooth
                     }
                 }
 
-                // The list is cleared under a separate lock, so packets added between the two
-                // locks are dropped without being parsed.
+                // Only the packets parsed above are removed, under a separate lock, so packets
+                // added between the two locks stay queued for the next pass. The disconnect's pass
+                // or a session's reset may have emptied the list meanwhile.
                 lock (accessLock)
                 {
-                    incomingData.Clear();
+                    incomingData.RemoveRange(0, Math.Min(parsedPackets, incomingData.Count));
                 }
 
                 // The event is raised only when this pass actually added something and the latest
