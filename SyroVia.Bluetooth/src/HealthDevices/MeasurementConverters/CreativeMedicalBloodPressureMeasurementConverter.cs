@@ -131,20 +131,18 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
                             measurementFinalResultString = CreativeMedicalBloodPressureMeasurementNames.HealthDeviceMeasurementsAbnormalMeasurementStatusName;
                         }
 
-                        // Values from this frame are stored under names from other tables with
-                        // different meanings, so consumers see them under those names.
                         measurements.Add(new HealthDeviceMeasurement(
-                            CreativeMedicalSpO2MeasurementNames.HealthDeviceMeasurementsSpo2MeasurementName,
+                            CreativeMedicalBloodPressureMeasurementNames.HealthDeviceMeasurementsDataTypeMeasurementName,
                             typeOfData,
-                            CreativeMedicalSpO2MeasurementNames.HealthDeviceMeasurementsPercentageUnit));
+                            string.Empty));
                         measurements.Add(new HealthDeviceMeasurement(
-                            BloodPressureMeasurementNames.HealthDeviceMeasurementsPulseMeasurementName,
+                            CreativeMedicalBloodPressureMeasurementNames.HealthDeviceMeasurementsMeasuringTimeMeasurementName,
                             measuringTime,
-                            CreativeMedicalBloodPressureMeasurementNames.HealthDeviceMeasurementsBeatPerMinuteUnit));
+                            string.Empty));
                         measurements.Add(new HealthDeviceMeasurement(
-                            CreativeMedicalSpO2MeasurementNames.HealthDeviceMeasurementsStatusMeasurementName,
+                            BloodPressureMeasurementNames.HealthDeviceMeasurementsSystolicMeasurementName,
                             systolic,
-                            CreativeMedicalSpO2MeasurementNames.HealthDeviceMeasurementsPercentageUnit));
+                            CreativeMedicalBloodPressureMeasurementNames.HealthDeviceMeasurementsMillimeterOfMercuryUnit));
                         measurements.Add(new HealthDeviceMeasurement(
                             BloodPressureMeasurementNames.HealthDeviceMeasurementsMeasurementStatusMeasurementName,
                             measurementFinalResultString,

@@ -74,6 +74,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
         public const string HealthDeviceMeasurementsBeatPerMinuteUnit = Units.Pulse.BeatsPerMinute;
         public const string HealthDeviceMeasurementsCuffPressureStatusName = "Cuff pressure error, ";
         public const string HealthDeviceMeasurementsDataIndexMeasurementName = HealthID.PREFIX + "DATA_INDEX";
+        public const string HealthDeviceMeasurementsDataTypeMeasurementName = HealthID.PREFIX + "DATA_TYPE";
         public const string HealthDeviceMeasurementsDeflationTimeOutStatusName = "Deflation timed out, ";
         public const string HealthDeviceMeasurementsHighMeasurementStatusName = "High";
         public const string HealthDeviceMeasurementsIrregularHeartBeatStatusName = "Irregular heart beat, ";
@@ -81,6 +82,7 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
         public const string HealthDeviceMeasurementsMeasurementEndMeasurementName = HealthID.PREFIX + "MEASUREMENT_END";
         public const string HealthDeviceMeasurementsMeasurementTimeOut150SStatusName = "Measurement timed out after 150 s, ";
         public const string HealthDeviceMeasurementsMeasurementTimeOut90SStatusName = "Measurement timed out after 90 s, ";
+        public const string HealthDeviceMeasurementsMeasuringTimeMeasurementName = HealthID.PREFIX + "MEASURING_TIME";
         public const string HealthDeviceMeasurementsMillimeterOfMercuryUnit = Units.BloodPressure.MMHG;
         public const string HealthDeviceMeasurementsNormalMeasurementStatusName = "Normal";
         public const string HealthDeviceMeasurementsPreHighMeasurementStatusName = "Pre-high";
