@@ -51,12 +51,13 @@ namespace SyroVia.Tests
         }
 
         // SFLOAT 2047 x 10^-1 mmHg; SpO2 with measurement and device status; Koogeek 36.58 °C with
-        // no timestamp or type; a Creative Medical measuring frame (type 1, 30 s, systolic
-        // 120 mmHg, normal).
+        // no timestamp or type; flags and 14000 x 0.005 kg alone; a Creative Medical measuring
+        // frame (type 1, 30 s, systolic 120 mmHg, normal).
         [Theory]
         [InlineData(typeof(BloodPressureMeasurementConverter), "00 FF F7 50 00 5D 00", HealthID.BP_SYSTOLIC, 204.7)]
         [InlineData(typeof(SpO2ContinuousMeasurementConverter), "0C 61 00 48 00 00 00 00 00 00", HealthID.PULSE_RATE, 72.0)]
         [InlineData(typeof(KoogeekTemperatureMeasurementConverter), "00 4A 0E 00 00", HealthID.TEMPERATURE, 36.58)]
+        [InlineData(typeof(GattWeightMeasurementConverter), "00 B0 36", HealthID.WEIGHT, 70.0)]
         [InlineData(typeof(CreativeMedicalBloodPressureMeasurementConverter), "AA 55 53 07 01 01 1E 00 78 01", HealthID.BP_SYSTOLIC, 120.0)]
         public void ConverterReadsEveryValidLayoutOfItsCharacteristic(Type converter, string hex, string identifier, double expected)
             => ConverterTurnsCharacteristicBytesIntoItsMeasurement(converter, hex, identifier, expected);

@@ -24,8 +24,8 @@ namespace SyroVia.Bluetooth.HealthDevices.MeasurementConverters
         /// <returns>HealthDeviceMeasurement object.</returns>
         public HealthDeviceMeasurements Convert(byte[] data, IDictionary<string, object> parameters)
         {
-            // Five bytes cover the flags byte and both two-byte fields read below.
-            if (data.Length < 5)
+            // Three bytes cover the flags byte and the two-byte weight read below.
+            if (data.Length < 3)
             {
                 return null;
             }
