@@ -385,6 +385,36 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task ADeviceChosenInTheSettings_ShowsTheMeasurementTakenOnItsDetailsScreen()
+        {
+            await SignInAsync();
+            var id = Guid.NewGuid();
+            var measurement = AddThermometer(id);
+            // From the settings page: the temperature device screen, the device chosen, then its details.
+            var shown = await app.RunAsync(() => DependencyService.Get<IExternalDeviceCaptureService>().ShowCaptureSettingsAsync());
+            var list = await Until(() => Screen<BluetoothDevicesViewModel>());
+            var temperature = await Until(() => list.HealthDevices.FirstOrDefault(d => d.DeviceType == BleDeviceType.Temperature));
+            await app.RunAsync(() => list.ViewDeviceCommand.Execute(temperature));
+            var screen = await Until(() => Screen<BluetoothDeviceViewModel>());
+            var found = await ScanForAsync(screen, id);
+            await app.RunAsync(() => screen.SelectDeviceCommand.Execute(found));
+            await Alert(string.Format(SyroVia.Localisation.AppResources.DeviceUpdated, "Thermometer"));
+            await app.RunAsync(() => screen.ViewDeviceDetailsCommand.Execute(screen.SelectedDevice));
+            var details = await Until(() => Screen<BluetoothDeviceDetailsViewModel>());
+
+            // 36.6 °C, notified once the user starts measuring.
+            await app.RunAsync(() => details.MeasureCommand.Execute(null));
+            await Until(() => measurement.IsUpdating);
+            measurement.Notify(BluetoothTests.Bytes("00 6E 01 00 FF"));
+
+            Assert.Contains("36.6", await Until(() => string.IsNullOrEmpty(details.DeviceMeasurement) ? null : details.DeviceMeasurement));
+            await app.RunAsync(() => details.DoneCommand.Execute(null));
+            await app.RunAsync(() => screen.DoneCommand.Execute(null));
+            await app.RunAsync(() => list.DoneCommand.Execute(null));
+            await shown.WaitAsync(TimeSpan.FromSeconds(10));
+        }
+
+        [Fact]
         public async Task WithBluetoothOff_TheScanListsNoDevice_UntilTheRadioIsOn()
         {
             await SignInAsync();

@@ -167,14 +167,15 @@ namespace SyroVia.Bluetooth.ViewModels
         }
 
         /// <summary>
-        /// A single received measurement ends the run. The flag is cleared and the device is told
-        /// to stop, so the button returns to the start text.
+        /// A single received measurement ends the run. It is shown, the flag is cleared and the
+        /// device is told to stop, so the button returns to the start text.
         /// </summary>
         private void MeasurementReceived(object sender, MeasurementEventArgs e)
         {
             ThreadHelper.RunOnMainThread(() =>
             {
                 LogService.Debug($"{nameof(BluetoothDeviceDetailsViewModel)} -> Measurement Start Received");
+                DeviceMeasurement = e.Measurements.ToString();
                 MeasurementInProgress = false;
                 BleManager.Instance().DisconnectAll();
             });
