@@ -399,6 +399,8 @@ namespace SyroVia.Tests
             var found = await ScanForAsync(screen, id);
             await app.RunAsync(() => screen.SelectDeviceCommand.Execute(found));
             await Alert(string.Format(SyroVia.Localisation.AppResources.DeviceUpdated, "Thermometer"));
+            // The screen is no longer busy once the chosen device is identified.
+            await Until(() => !screen.IsBusy);
             await app.RunAsync(() => screen.ViewDeviceDetailsCommand.Execute(screen.SelectedDevice));
             var details = await Until(() => Screen<BluetoothDeviceDetailsViewModel>());
 

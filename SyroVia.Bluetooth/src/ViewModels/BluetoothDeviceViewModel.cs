@@ -231,9 +231,9 @@ namespace SyroVia.Bluetooth.ViewModels
             ThreadHelper.RunOnMainThread(
                 () =>
                 {
-                    // IsBusy stays true only when a device is already selected, so DeviceTypeValid
-                    // reads false while the result is being reported.
-                    IsBusy = SelectedDevice != null;
+                    // The identification has ended, so the busy state set when the user confirmed
+                    // the device is cleared.
+                    IsBusy = false;
 
                     OnPropertyChanged(nameof(DeviceTypeValid));
                 });
