@@ -1196,7 +1196,7 @@ namespace SyroVia.Compass {
 						{StringTable.Get (1898853148), new double [] { 2.4, 4.5, 9 } },
 						{StringTable.Get (1898853179), new double [] { 1.8, 2.1, 2.9 } },
 						{StringTable.Get (1898853210), new double [] { 0.8, 2.6, 4.1 } },
-						{StringTable.Get (1898853225), new double [] { 9.4, 0.6, 1.9 } },
+						{StringTable.Get (1898853225), new double [] { 0.4, 0.6, 1.9 } },
 						{StringTable.Get (1898853565), new double [] { 3.5, 4, 4.9 } },
 						{StringTable.Get (1898853587), new double [] { 1.6, 3.1, 3.4 } },
 						{StringTable.Get (1898853401), new double [] { 1, 1, 1 } },
