@@ -636,11 +636,27 @@ namespace SyroVia.Tests
             var app = signedIn.App;
 
             await TapAsync(Control<BarcodeScanContainer>(model, "Code"), tap => true);
-            var scanner = (await signedIn.App.WaitForViewAsync<BarcodeScanView>()).FindByName<ZXingScannerView>("scannerView");
+            var dialog = await signedIn.App.WaitForViewAsync<BarcodeScanView>();
+            var scanner = dialog.FindByName<ZXingScannerView>("scannerView");
+
+            // A picked image with no code in it (one pixel) leaves the scanner open for the code it sees next.
+            string blank = Path.Combine(app.DataDirectory, "blank.png");
+            File.WriteAllBytes(blank, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            CrossMedia.PickedFilePath = blank;
+            try
+            {
+                await await app.RunAsync(() => ((Xamarin.CommunityToolkit.ObjectModel.AsyncCommand)((BarcodeScanViewModel)dialog.BindingContext).PickImageCommand).ExecuteAsync());
+            }
+            finally
+            {
+                CrossMedia.PickedFilePath = null;
+            }
+
+            Assert.Same(dialog, await app.RunAsync(() => NavigationService.Current.CurrentView));
             var code = new BarcodeWriterPixelData { Format = BarcodeFormat.QR_CODE, Options = { Width = 120, Height = 120 } }.Write("SV-4711");
             await app.RunAsync(() => scanner.AnalyzeFrame(new RGBLuminanceSource(code.Pixels, code.Width, code.Height, RGBLuminanceSource.BitmapFormat.BGRA32)));
 
-            Assert.Equal("SV-4711", await app.WaitForAsync(() => Value(model, "Code"), value => value != null));
+            Assert.Equal("SV-4711", await app.WaitForAsync(() => Value(model, "Code"), value => "SV-4711".Equals(value)));
         }
 
         /// <summary>A new control's value: formulas read radio buttons as booleans, like check boxes.</summary>

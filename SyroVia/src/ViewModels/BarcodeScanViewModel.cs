@@ -64,7 +64,7 @@ namespace SyroVia.ViewModels
 
             // A cancelled pick or an image with no decodable barcode leaves Result unchanged, so
             // the dialog stays open for another try.
-            if (result != null)
+            if (!string.IsNullOrEmpty(result?.Code))
             {
                 Result = result;
             }
