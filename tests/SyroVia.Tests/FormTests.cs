@@ -370,6 +370,49 @@ namespace SyroVia.Tests
         }
 
         /// <summary>What a list view's rows show in their control of that name: each row made from the list's template, bound to its item.</summary>
+        [Fact]
+        public async Task ListView_FiltersThatReadEachOther_FilterEachListOnce()
+        {
+            var (_, model) = await OpenFormAsync(ChecksForm);
+            var visits = Control<ListViewControl>(model, "Visits");
+            var medicines = Control<ListViewControl>(model, "Medicines");
+            await RowValuesAsync(model, visits, "RowName");
+            await RowValuesAsync(model, medicines, "RowDrug");
+            var filters = (FilteredListViewController)typeof(FormViewModel).GetField("_filteredListViewController", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+            var handlers = (IList<IControlValueChangedHandler>)typeof(FormViewModel).GetField("_valueChangedHandlers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+            var heard = new Heard();
+            handlers.Insert(0, heard);
+            try
+            {
+                // Each list's filter reads the other list, as a form's Filter would (the factory registers it so).
+                await signedIn.App.RunAsync(() =>
+                {
+                    filters.Register("[Medicines] = [Medicines] or true", visits.ControlState, visits);
+                    filters.Register("[Visits] = [Visits] or true", medicines.ControlState, medicines);
+                    filters.ApplyFilter(visits);
+                });
+            }
+            finally
+            {
+                handlers.Remove(heard);
+            }
+
+            Assert.Equal(new[] { "Visits", "Medicines" }, heard.Names);
+        }
+
+        /// <summary>Hears the value changes that the form's controllers pass on; stops a chain that never ends.</summary>
+        sealed class Heard : IControlValueChangedHandler
+        {
+            public List<string> Names { get; } = new();
+            public void Initialise(FormRenderState formRenderState, IEnumerable<IControlValueChangedHandler> handlers) { }
+            public void OnControlValueChanged(ControlIdentifier controlIdentifier, string[] initiators = null)
+            {
+                Names.Add(controlIdentifier.ControlName);
+                Assert.True(Names.Count < 20, "the filters never stop: " + string.Join(",", Names.Take(6)));
+            }
+            public void OnLoaded() { }
+        }
+
         async Task<List<string>> RowValuesAsync(FormViewModel model, ListViewControl list, string name)
         {
             var items = await signedIn.App.WaitForAsync(() => list.ItemsList, rows => rows?.Count > 0);

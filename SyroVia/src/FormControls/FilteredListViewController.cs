@@ -116,6 +116,11 @@ namespace SyroVia.FormControls
 
         private void UpdateItems(DependentControl item, string[] trigger)
         {
+            // A control already in the chain would feed back into itself, so it is not filtered
+            // again.
+            if (trigger != null && trigger.Contains(item.ControlState.ControlName))
+                return;
+
             List<Item> filteredItems = new List<Item>();
 
             // Null or empty AllItems leaves the current list and state untouched and notifies
@@ -158,10 +163,11 @@ namespace SyroVia.FormControls
                     List<string> updatedTrigger = new List<string>();
                     if (trigger != null)
                         updatedTrigger.AddRange(trigger);
+                    updatedTrigger.Add(item.ControlState.ControlName);
 
                     profiler.Print("Notifying handlers:");
                     // Handlers are always notified after filtering, even when the result is
-                    // unchanged, and this control's name is not appended to the trigger.
+                    // unchanged, with this control's name appended to the trigger.
                     foreach (IControlValueChangedHandler controlHandler in handlers)
                         controlHandler.OnControlValueChanged(new ControlIdentifier(item.ControlState.ControlId, item.ControlState.ControlName), updatedTrigger.ToArray());
                     profiler.Print("Notified handlers");
