@@ -208,7 +208,7 @@ namespace SyroVia.Controls.Compass
         }
         /// <summary>
         /// Same logistic form as the fatality risk with its own coefficients. PScore 12 and OScore
-        /// 12 give about 1.63%.
+        /// 12 give a riskFactor of about -2.62, which is roughly 6.8%.
         /// </summary>
         double CalculateComplicationRisk()
         {
