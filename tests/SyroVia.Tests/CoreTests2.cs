@@ -92,6 +92,16 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task OutgoingPacketsAreListedInTheOrderTheyWereWritten()
+        {
+            await StartAsync();
+            var first = OutgoingDataWriter.WriteData(new XRecordIndex { RecordID = 1, Surname = string.Concat(Enumerable.Range(0, 100).Select(i => Guid.NewGuid())) }, XPacketType.PtRecordIndex, XAction.Insert, "1");
+            var second = OutgoingDataWriter.WriteData(new XRecordIndex { RecordID = 2 }, XPacketType.PtRecordIndex, XAction.Insert, "2");
+
+            Assert.Equal(new[] { first, second }, new OutgoingDirectoryHelper().GetPending().Select(f => f.FullName));
+        }
+
+        [Fact]
         public void QueuedCommsWorkIsReadFromTheBackupWhenThePrimaryFileIsCutShort()
         {
             var folder = new CoreTests.TestFileSystem().GetStorageDirectory();

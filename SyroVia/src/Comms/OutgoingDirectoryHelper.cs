@@ -56,9 +56,11 @@ namespace SyroVia.Comms
                 // of the pending message not being sent.  In addition, we already have the error
                 // case of trying to import a message without a .xml file extension, so this seems
                 // to be the best way to handle our requirements.
+                // The writer names each message by the UTC ticks it was written at, so name
+                // order is the order the messages were created in and must be sent in.
                 return directory
                     .GetFiles("*.xapk")
-                    .OrderBy(f => f.Length)
+                    .OrderBy(f => f.Name)
                     .ToList();
             }
             else
