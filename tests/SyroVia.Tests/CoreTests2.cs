@@ -140,6 +140,38 @@ namespace SyroVia.Tests
             Assert.Equal("Patient", await new ConfigurationRepository().GetStringAsync(ConfigurationKey.RecordTitle));
         }
 
+        /// <summary>Decodes a downloaded full record as the comms loop hands it on.</summary>
+        private static async Task ImportRecordAsync(XRecord record)
+        {
+            var archive = new MemoryStream();
+            using (var writer = new SecureArchiveWriter(Convert.FromBase64String(Key), true))
+            {
+                writer.Open(archive, true);
+                writer.AddEntry("22_0_" + record.RecordIndex.RecordID, record);
+                writer.Close();
+            }
+
+            FileWriter.WriteIncomingDataZip(archive.ToArray());
+            new IncomingHandler().Start();
+            var incoming = new CoreTests.TestFileSystem().GetIncomingStorageDirectory();
+            for (int i = 0; i < 100 && Directory.GetFiles(incoming, "*.xdc.inc").Length > 0; i++)
+            {
+                await Task.Delay(100);
+            }
+        }
+
+        [Fact]
+        public async Task ANewRecordsFormDataIsStoredUnderThatRecord()
+        {
+            await StartAsync();
+            await new RecordIndexRepository().CreateAsync(new XRecordIndex { RecordID = 71, Surname = "Earlier" }, RecordLoadedState.Light);
+
+            await ImportRecordAsync(new XRecord { RecordIndex = new XRecordIndex { RecordID = 72, Surname = "New" }, FormDatas = { new XFormData { FormDataID = 5, FormID = Guid.NewGuid().ToString(), RecordID = 72, Version = 1 } } });
+
+            var record = await new RecordIndexRepository().LoadByServerIdAsync(72);
+            Assert.Equal(record.RecordIndexId, (await Database.GetConnection().Table<FormData>().FirstAsync()).RecordIndexId);
+        }
+
         [Fact]
         public void CleaningDownTheIncomingFolder_DropsOldPackets_AndKeepsTheSecurityFile()
         {

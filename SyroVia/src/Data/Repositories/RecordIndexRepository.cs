@@ -39,8 +39,14 @@ namespace SyroVia.Data.Repositories {
             }
         }
 
-        internal Task<int> CreateAsync(XRecordIndex recordIndex, RecordLoadedState loadedState) {
-            return Database.GetConnection().InsertAsync(_converter.Convert(recordIndex, loadedState));
+        /// <summary>
+        /// The int is the new row's local primary key, which the download stores the record's
+        /// form data under and announces in its import message.
+        /// </summary>
+        internal async Task<int> CreateAsync(XRecordIndex recordIndex, RecordLoadedState loadedState) {
+            var model = _converter.Convert(recordIndex, loadedState);
+            await Database.GetConnection().InsertAsync(model).ConfigureAwait(false);
+            return model.RecordIndexId;
         }
 
         /// <summary>
