@@ -173,6 +173,22 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task RecordDownloadPopupClosesWhenItsOwnRecordArrives_NotAnother()
+        {
+            await StartAsync();
+            await new RecordIndexRepository().CreateAsync(new XRecordIndex { RecordID = 61, Surname = "Waited" }, RecordLoadedState.Light);
+            await new RecordIndexRepository().CreateAsync(new XRecordIndex { RecordID = 62, Surname = "Other" }, RecordLoadedState.Light);
+            var popup = new SyroVia.ViewModels.RecordDownloadPopupViewModel(await new RecordIndexRepository().LoadByServerIdAsync(61), null);
+
+            await ImportRecordAsync(new XRecord { RecordIndex = new XRecordIndex { RecordID = 62, Surname = "Other" } });
+            Assert.Equal(RecordLoadedState.Full, (await new RecordIndexRepository().LoadByServerIdAsync(62)).LoadedState);
+            Assert.Null(popup.Result);
+
+            await ImportRecordAsync(new XRecord { RecordIndex = new XRecordIndex { RecordID = 61, Surname = "Waited" } });
+            Assert.True(((SyroVia.ViewModels.RecordDownloadPopupResult)popup.Result).HasDownloaded);
+        }
+
+        [Fact]
         public void CleaningDownTheIncomingFolder_DropsOldPackets_AndKeepsTheSecurityFile()
         {
             var incoming = new CoreTests.TestFileSystem().GetIncomingStorageDirectory();

@@ -76,10 +76,9 @@ namespace SyroVia.ViewModels
 
         private void WaitForNotification(ItemImportedMessage message)
         {
-            // Only a Record insert counts as the download finishing. Other imported item types and
-            // actions are ignored. The imported item is not compared with this popup's record, so
-            // any record insert closes the popup.
-            if (message.ItemType == XpacketType.PtRecordIndex && message.ActionType == XAction.Insert)
+            // Only a Record insert of this popup's own record counts as the download finishing.
+            // Other records, imported item types and actions are ignored.
+            if (message.ItemType == XpacketType.PtRecordIndex && message.ActionType == XAction.Insert && message.ItemId == recordIndex.RecordIndexId)
             {
                 RemoveSubscriptions();
                 // The message may arrive on a background thread, and the result is raised on the
