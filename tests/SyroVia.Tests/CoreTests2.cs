@@ -119,35 +119,28 @@ namespace SyroVia.Tests
         {
             await StartAsync();
             var userId = Guid.NewGuid();
-            var archive = new MemoryStream();
-            using (var writer = new SecureArchiveWriter(Convert.FromBase64String(Key), true))
+            await DecodeAsync(writer =>
             {
-                writer.Open(archive, true);
                 writer.AddEntry("19_0_" + userId, new XUser { UserID = userId.ToString(), FirstName = "Ann" });
                 writer.AddEntry("5_0_1", new XConfiguration { Key = XKey.RecordTitle, Value = "Patient" });
-                writer.Close();
-            }
-
-            FileWriter.WriteIncomingDataZip(archive.ToArray());
-            new IncomingHandler().Start();
-            var incoming = new CoreTests.TestFileSystem().GetIncomingStorageDirectory();
-            for (int i = 0; i < 100 && Directory.GetFiles(incoming, "*.xdc.inc").Length > 0; i++)
-            {
-                await Task.Delay(100);
-            }
+            });
 
             Assert.Equal("Ann", (await new UserRepository().LoadAsync(userId)).FirstName);
             Assert.Equal("Patient", await new ConfigurationRepository().GetStringAsync(ConfigurationKey.RecordTitle));
         }
 
         /// <summary>Decodes a downloaded full record as the comms loop hands it on.</summary>
-        private static async Task ImportRecordAsync(XRecord record)
+        private static Task ImportRecordAsync(XRecord record) =>
+            DecodeAsync(writer => writer.AddEntry("22_0_" + record.RecordIndex.RecordID, record));
+
+        /// <summary>Decodes a downloaded packet of the entries added, as the comms loop hands it on.</summary>
+        private static async Task DecodeAsync(Action<SecureArchiveWriter> addEntries)
         {
             var archive = new MemoryStream();
             using (var writer = new SecureArchiveWriter(Convert.FromBase64String(Key), true))
             {
                 writer.Open(archive, true);
-                writer.AddEntry("22_0_" + record.RecordIndex.RecordID, record);
+                addEntries(writer);
                 writer.Close();
             }
 
