@@ -508,8 +508,9 @@ namespace PeakFlowSmartOneSDK
             double ba = nyear + he;
 
             // The anniversary is rebuilt from month, day and year in invariant culture, so the
-            // parse does not depend on the machine locale.
-            DateTime.TryParseExact(Convert.ToString(bmonth) + "-" + Convert.ToString(bday) + "-" + Convert.ToString(ba, CultureInfo.InvariantCulture), "M-d-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out anniversary);
+            // parse does not depend on the machine locale. A 29 February birthday falls on 28
+            // February in a year that is not leap.
+            DateTime.TryParseExact(Convert.ToString(bmonth) + "-" + Convert.ToString(Math.Min(bday, DateTime.DaysInMonth((int)ba, bmonth))) + "-" + Convert.ToString(ba, CultureInfo.InvariantCulture), "M-d-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out anniversary);
 
             // 86,400,000 ms make one day. The integer division floors to whole days.
             long totdays = ((GetTime(dateto) - GetTime(anniversary)) / 86400000);

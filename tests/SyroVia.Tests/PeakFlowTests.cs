@@ -151,5 +151,18 @@ namespace SyroVia.Tests
 
             Assert.Equal(45, p.getPredictedValue(), 0);
         }
+
+        // A patient born on 29 February has the anniversary on 28 February in a year that is not
+        // leap: on 1 March 2025 the age is 45 and one day, on 1 February 2026 45 and 338 days.
+        [Theory]
+        [InlineData(2025, 3, 1, 45 + 1 / 365.0)]
+        [InlineData(2026, 2, 1, 45 + 338 / 365.0)]
+        public void AgeOfAPatientBornOn29February(int year, int month, int day, double age)
+        {
+            PeakFlowPatient patient = new PeakFlowPatient(Born45, 175, 80, PeakFlowPatient.GENDER_MALE, PeakFlowPatient.ETHNICITY_CAUCASIAN);
+            var subjectAge = typeof(PeakFlowPatient).GetMethod("GetSubjectAge_Double", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+            Assert.Equal(age, (double)subjectAge.Invoke(patient, new object[] { new DateTime(1980, 2, 29), new DateTime(year, month, day) }), 3);
+        }
     }
 }
