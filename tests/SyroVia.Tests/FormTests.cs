@@ -576,6 +576,30 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Compass_TheReportOfOneModelWithALogo_IsCreatedTwice()
+        {
+            // The inputs of RunCompassAsync, and a logo (one pixel) stored in the app's files.
+            string logo = await new FileRepository().StoreFileAsync(new MemoryStream(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==")), ".png", "logo.png", Database.Key, false);
+            var values = new Dictionary<string, string>
+            {
+                ["108000000590"] = "70", ["108000000564"] = "2", ["108000000569"] = "1", ["108000000576"] = "1", ["108000000539"] = "1",
+                ["108000000565"] = "1", ["108000000577"] = "1", ["108000000578"] = "1", ["108000000579"] = "2", ["108000000580"] = "1",
+                ["108000000575"] = "1", ["108000000581"] = "22", ["103950000025"] = "1", ["108000000584"] = "1", [CompassInputs.cscLogoPath] = logo,
+            };
+            var model = new CompassModelBuilder().ValidateDataAndCreateModel(values);
+            var engine = new CompassAlgorithm(model);
+            Assert.NotNull(model.Logo);
+
+            for (int run = 0; run < 2; run++)
+            {
+                var report = new SyroVia.Compass.CompassPdfGenerator(model, engine.GeneralComplicationsCodes, engine.SpecificComplicationsCodes, engine.LateComplicationsCodes,
+                                                                     engine.ComplicationRisk, engine.FatalityRisk, engine.LOSEstimate).CreatePdf();
+                report.Seek(0, SeekOrigin.Begin);
+                Assert.True(new PdfLoadedDocument(report).Pages.Count > 0);
+            }
+        }
+
+        [Fact]
         public async Task Kardia_APdfAddedToTheMediaControl_FillsTheClaimTargets()
         {
             var (_, model) = await OpenFormAsync(ChecksForm);

@@ -202,10 +202,10 @@ namespace SyroVia.Compass
             document.Save(stream);
             document.Close(true);
 
-            // The logo is disposed once the document is saved, so CreatePdf can only draw it once;
-            // a second call would use a disposed image.
+            // The logo is the model's; it is rewound, not disposed, once the document is saved, so
+            // another CreatePdf for the same model draws it again.
             if (compass.Logo != null)
-                compass.Logo.Dispose();
+                compass.Logo.Seek(0, SeekOrigin.Begin);
 
             return stream;
         }
