@@ -325,6 +325,11 @@ namespace SyroVia.Tests
             var chart = (ChartController)typeof(ChartControl).GetField("_chartController", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Control<ChartControl>(model, "Weights"));
             var points = await signedIn.App.WaitForAsync(() => chart.SeriesData.SelectMany(series => series.DataItems.Cast<ChartDataItem>()).Select(item => item.YValue).ToList(), values => values.Contains(72.5));
             Assert.Contains(72.5d, points);
+
+            // The chart drawn from that history keeps the design's fixed Y axis, 0 to 200.
+            var axis = (Syncfusion.SfChart.XForms.NumericalAxis)await signedIn.App.RunAsync(() => Control<ChartControl>(model, "Weights").FindByName<Syncfusion.SfChart.XForms.SfChart>("sfChart").SecondaryAxis);
+            Assert.Equal<double?>(0, axis.Minimum);
+            Assert.Equal<double?>(200, axis.Maximum);
         }
 
         [Fact]

@@ -310,8 +310,12 @@ namespace SyroVia.FormControls.Controllers
 
             MaximumXValue = default;
             MinimumXValue = default;
-            MaximumYValue = default;
-            MinimumYValue = default;
+            // Fixed Y limits come from the configuration and outlive every extraction.
+            if (!IsYAxisFixed)
+            {
+                MaximumYValue = default;
+                MinimumYValue = default;
+            }
         }
 
 
