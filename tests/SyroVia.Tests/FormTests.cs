@@ -333,6 +333,28 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Chart_PlotsEverySeries()
+        {
+            // The record's stored visits, as the chart's history provider hands them on: weight (control 4) 72.5 and outcome (control 8) 1.
+            var visits = (await new FormDataRepository().ListAsync(await new FormRepository().LoadAsync(VisitForm), signedIn.Record.RecordIndexId)).ToList();
+            Func<XChartType, int, string, XChartSeries> series = (type, control, label) => new XChartSeries { Type = type, Control = control, Label = label, Color = "#2A7AB0", Form = VisitForm.ToString() };
+            Func<ChartController, string, List<double>> line = (chart, label) => chart.SeriesData.Single(plotted => plotted.Label == label).DataItems.Cast<ChartDataItem>().Select(item => item.YValue).ToList();
+            Func<XChartSeries[], ChartController> drawn = templates =>
+            {
+                var config = new XChartConfig();
+                config.Series.AddRange(templates);
+                var chart = new ChartController(config, 300, false);
+                chart.ExtractDataSets(visits);
+                return chart;
+            };
+
+            // Two lines: both are drawn.
+            var lines = drawn(new[] { series(XChartType.Line, 4, "Weight"), series(XChartType.Line, 8, "Outcome") });
+            Assert.Contains(72.5d, line(lines, "Weight"));
+            Assert.Contains(1d, line(lines, "Outcome"));
+        }
+
+        [Fact]
         public async Task ListView_HasARowPerStoredVisit_BuiltFromItsRowControls()
         {
             var (_, model) = await OpenFormAsync(ChecksForm);

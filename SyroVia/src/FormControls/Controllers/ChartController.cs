@@ -321,8 +321,9 @@ namespace SyroVia.FormControls.Controllers
 
         #region PrepareData
 
-        static readonly ProtobufChartType[] _linearSeriesTypes;
-        static readonly ProtobufChartType[] _polarSeriesTypes;
+        // Linear series are those drawn against the chart's shared x and y axes.
+        static readonly ProtobufChartType[] _linearSeriesTypes = { ProtobufChartType.Line, ProtobufChartType.Spline, ProtobufChartType.Point, ProtobufChartType.Bar, ProtobufChartType.Bubble, ProtobufChartType.RangeUpper, ProtobufChartType.RangeLower };
+        static readonly ProtobufChartType[] _polarSeriesTypes = { ProtobufChartType.Radar, ProtobufChartType.PolarArea };
 
         readonly List<Dalrinor.Protobuf.XChartSeries> _chartSeries = new();
         readonly List<Xamarin.Forms.Color> _seriesColors = new();
