@@ -352,6 +352,14 @@ namespace SyroVia.Tests
             var lines = drawn(new[] { series(XChartType.Line, 4, "Weight"), series(XChartType.Line, 8, "Outcome") });
             Assert.Contains(72.5d, line(lines, "Weight"));
             Assert.Contains(1d, line(lines, "Outcome"));
+
+            // A second upper (or lower) half before any partner: the first becomes a line of its own control, the second pairs with the next half.
+            foreach (var (waiting, next) in new[] { (XChartType.RangeUpper, XChartType.RangeLower), (XChartType.RangeLower, XChartType.RangeUpper) })
+            {
+                var chart = drawn(new[] { series(waiting, 4, "Weight"), series(waiting, 8, "Outcome"), series(next, 8, "Outcome too") });
+                Assert.Contains(72.5d, line(chart, "Weight"));
+                Assert.Contains((double?)1, chart.SeriesData.OfType<ChartRangeSeries>().Single().DataItems.Cast<ChartRangeDataItem>().Select(item => item.High));
+            }
         }
 
         [Fact]

@@ -181,9 +181,8 @@ namespace SyroVia.FormControls.Controllers
             Dalrinor.Protobuf.XChartSeries rangeLowSource = null;
             // High and low templates are paired in the order they appear. A RangeHigh that arrives
             // while another RangeHigh is still waiting for its RangeLow turns the waiting one into
-            // a plain line series. That line series takes its form and sources from the new
-            // template but keeps the waiting one's label and colour. RangeLow is handled the same
-            // way.
+            // a plain line series with its own form, sources, label and colour. RangeLow is handled
+            // the same way.
             foreach (var template in _chartSeries)
             {
                 switch (template.Type)
@@ -203,7 +202,7 @@ namespace SyroVia.FormControls.Controllers
                     case ProtobufChartType.RangeUpper:
                         if (rangeHighSource != null)
                         {
-                            CreateChartSeries(template, ChartType.Line, rangeHighSource.Label, Xamarin.Forms.Color.FromHex(rangeHighSource.Color));
+                            CreateChartSeries(rangeHighSource, ChartType.Line, rangeHighSource.Label, Xamarin.Forms.Color.FromHex(rangeHighSource.Color));
                             LogService.Debug($"Promoted ChartSeries between range objects: {rangeHighSource.Label} to line series.");
                         }
                         rangeHighSource = template;
@@ -212,7 +211,7 @@ namespace SyroVia.FormControls.Controllers
                     case ProtobufChartType.RangeLower:
                         if (rangeLowSource != null)
                         {
-                            CreateChartSeries(template, ChartType.Line, rangeLowSource.Label, Xamarin.Forms.Color.FromHex(rangeLowSource.Color));
+                            CreateChartSeries(rangeLowSource, ChartType.Line, rangeLowSource.Label, Xamarin.Forms.Color.FromHex(rangeLowSource.Color));
                             LogService.Debug($"Promoted ChartSeries between range objects: {rangeLowSource.Label} to line series.");
                         }
                         rangeLowSource = template;
