@@ -782,7 +782,8 @@ namespace SyroVia.Bluetooth
                                 var batteryLevelCharacteristic = await batteryService
                                     .GetCharacteristicAsync(BleDeviceHelper.CreateUuidForCharacteristic(batteryService.Id, GattNativeCharacteristicUuid.BatteryLevel));
                                 // If the characteristic is missing, awaiting a null task throws.
-                                // The outer catch logs it and identification still runs.
+                                // The outer catch logs it and closes the link, and identification
+                                // still runs.
                                 var batteryLevelValue = await batteryLevelCharacteristic?.ReadAsync();
                                 bleDevice.BatteryStatus = batteryLevelValue?.Count() > 0 ? batteryLevelValue[0] : 0;
                                 LogService.Debug($"{Resources.AppResources.Debug_BleManager_Battery_Level} {bleDevice.BatteryStatus}");
@@ -823,6 +824,11 @@ namespace SyroVia.Bluetooth
                     catch (Exception ex)
                     {
                         LogService.Error(Resources.AppResources.Error_BleManager_Scanning_Device + ex.Message, ex);
+                        // A failed read or lookup skipped the disconnect above; the link is closed here.
+                        if (plugInDevice != null)
+                        {
+                            await adapter.DisconnectDeviceAsync(plugInDevice);
+                        }
                     }
                 }
                 finally

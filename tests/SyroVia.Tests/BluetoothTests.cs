@@ -366,6 +366,25 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task ADeviceWhoseBatteryLevelIsMissing_IsIdentified_AndItsLinkClosed()
+        {
+            await SignInAsync();
+            var id = Guid.NewGuid();
+            AddThermometer(id);
+            // Its battery service has no level characteristic, so reading the level fails.
+            var device = SimulatedRadio.Current.Peripherals.Single(d => d.Id == id);
+            device.AddService(Uuid((ushort)GattNativeServiceUuid.Battery));
+            var capture = DependencyService.Get<IExternalDeviceCaptureService>(DependencyFetchTarget.NewInstance);
+            var control = await app.RunAsync(() => new NumericTextControl(XDataType.Float, 1, (c, state, value) => { }));
+            capture.RegisterCaptureTarget("Ble" + HealthID.TEMPERATURE, XBluetooth.Temperature, control);
+
+            var screen = await ChooseDeviceAsync(capture, id);
+
+            Assert.Equal((id, BleDeviceType.Temperature), (screen.SelectedDevice.Id, screen.SelectedDevice.DeviceType));
+            Assert.False(device.IsConnected);
+        }
+
+        [Fact]
         public async Task AMeasurementNotifiedByTheDevice_BecomesTheControlsValue()
         {
             var (capture, values, control, run, measurement) = await CaptureFromNewThermometerAsync();
