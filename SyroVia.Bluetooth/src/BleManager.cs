@@ -896,12 +896,17 @@ namespace SyroVia.Bluetooth
                         // A null result means no level was read, so the caller gets null.
                         if (null != pluginDevice)
                         {
-                            var services = await pluginDevice.GetServicesAsync(taskCancellationTokenSource.Token);
-                            batteryLevel = await BleDeviceHelper.ReadBatteryStatus(
-                                services.FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.Battery)),
-                                taskCancellationTokenSource.Token);
-
-                            await CrossBluetoothLE.Current.Adapter.DisconnectDeviceAsync(pluginDevice);
+                            try
+                            {
+                                var services = await pluginDevice.GetServicesAsync(taskCancellationTokenSource.Token);
+                                batteryLevel = await BleDeviceHelper.ReadBatteryStatus(
+                                    services.FirstOrDefault(p => p.Id == BleDeviceHelper.CreateUuidForService(p.Id, GattNativeServiceUuid.Battery)),
+                                    taskCancellationTokenSource.Token);
+                            }
+                            finally
+                            {
+                                await CrossBluetoothLE.Current.Adapter.DisconnectDeviceAsync(pluginDevice);
+                            }
                         }
                     }
                     catch (Plugin.BLE.Abstractions.Exceptions.DeviceConnectionException DCe)

@@ -36,8 +36,18 @@ namespace Plugin.BLE
             return service;
         }
 
+        /// <summary>
+        /// When set, reading the services fails with it, as when the link drops during service discovery.
+        /// </summary>
+        public Exception ServicesError { get; set; }
+
         public Task<IReadOnlyList<IService>> GetServicesAsync(CancellationToken cancellationToken = default)
         {
+            if (ServicesError != null)
+            {
+                return Task.FromException<IReadOnlyList<IService>>(ServicesError);
+            }
+
             return Task.FromResult<IReadOnlyList<IService>>(services.ToArray());
         }
 

@@ -423,6 +423,15 @@ namespace SyroVia.Tests
             await app.RunAsync(() => screen.ViewDeviceDetailsCommand.Execute(screen.SelectedDevice));
             var details = await Until(() => Screen<BluetoothDeviceDetailsViewModel>());
 
+            // The battery asked for while the device's services cannot be read: no level, and the link is closed.
+            var device = SimulatedRadio.Current.Peripherals.Single(d => d.Id == id);
+            device.ServicesError = new InvalidOperationException("Service discovery failed");
+            alerts.Clear();
+            await app.RunAsync(() => details.BatteryStatusCommand.Execute(null));
+            await Alert(string.Format(SyroVia.Localisation.AppResources.CurrentBatteryStatus, "Thermometer", SyroVia.Localisation.AppResources.Unavailable));
+            Assert.False(device.IsConnected);
+            device.ServicesError = null;
+
             // 36.6 °C, notified once the user starts measuring.
             await app.RunAsync(() => details.MeasureCommand.Execute(null));
             await Until(() => measurement.IsUpdating);
