@@ -985,10 +985,15 @@ namespace SyroVia.Bluetooth
 
                         if (null != pluginDevice)
                         {
-                            var services = await pluginDevice.GetServicesAsync();
-                            result = await bleDevice.SendDataAsync(services, deviceCommand, taskCancellationTokenSource.Token);
-
-                            await CrossBluetoothLE.Current.Adapter.DisconnectDeviceAsync(pluginDevice);
+                            try
+                            {
+                                var services = await pluginDevice.GetServicesAsync();
+                                result = await bleDevice.SendDataAsync(services, deviceCommand, taskCancellationTokenSource.Token);
+                            }
+                            finally
+                            {
+                                await CrossBluetoothLE.Current.Adapter.DisconnectDeviceAsync(pluginDevice);
+                            }
                         }
                     }
                     catch (Plugin.BLE.Abstractions.Exceptions.DeviceConnectionException DCe)

@@ -560,6 +560,15 @@ namespace SyroVia.Tests
             await WriteAsync(clockDialog, clockDialog.SynchroniseCommand, Written(SyroVia.Localisation.AppResources.MmdcClock, SyroVia.Localisation.AppResources.Clock));
             Assert.InRange(MmdcCommandGenerator.GenerateCurrentTimeResponse(clock.Value).Value, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
 
+            // A clock write that the device fails is reported as failed, and the link is closed all the same.
+            var device = SimulatedRadio.Current.Peripherals.Single(d => d.Id == id);
+            clock.OnWrite = value => throw new InvalidOperationException("The write was not acknowledged");
+            clockDialog = await OpenAsync<MmdcClockViewModel>(options, o => o.ClockCommand, Read(SyroVia.Localisation.AppResources.MmdcClock, SyroVia.Localisation.AppResources.Clock));
+            await WriteAsync(clockDialog, clockDialog.SynchroniseCommand,
+                SyroVia.Localisation.AppResources.MmdcClock + ": " + string.Format(SyroVia.Localisation.AppResources.MmdcWriteFailed, SyroVia.Localisation.AppResources.Clock));
+            Assert.False(device.IsConnected);
+            clock.OnWrite = value => clock.Value = value;
+
             var mode = await OpenAsync<MmdcModeViewModel>(options, o => o.ModeCommand, Read(SyroVia.Localisation.AppResources.MmdcMode, SyroVia.Localisation.AppResources.Mode));
             Assert.Equal((2, 0, 30), (mode.CurrentMode.Key, mode.DefaultMode.Key, mode.Timeout));
             // The mode view's picker shows what was read.
