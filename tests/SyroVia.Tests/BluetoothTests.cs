@@ -385,6 +385,37 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task TheDeviceScreen_RefreshesItsListOnTheMainThread()
+        {
+            await SignInAsync();
+            var changes = new ConcurrentQueue<(string Change, bool OnMainThread)>();
+            // The screen as NavigationService.ShowAsync makes it: the view, then its arguments, on the main thread.
+            var view = await app.RunAsync(() => new SyroVia.Bluetooth.Views.BluetoothDeviceView());
+            var screen = (BluetoothDeviceViewModel)view.BindingContext;
+            // What the refresh changes: whether a scan can run, then the list (unless a scan runs).
+            screen.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(screen.ScanAvailable))
+                {
+                    changes.Enqueue((e.PropertyName, app.System.MainThread.IsMainThread));
+                }
+            };
+            screen.AvailableDevices.CollectionChanged += (s, e) => changes.Enqueue((e.Action.ToString(), app.System.MainThread.IsMainThread));
+            try
+            {
+                await await app.RunAsync(() => view.SetArgumentsAsync(new Dictionary<string, object> { ["BluetoothDeviceType"] = BleDeviceType.Temperature }));
+
+                await Until(() => changes.Any(c => c.Change == nameof(screen.ScanAvailable)));
+                await app.RunAsync(() => { });
+                Assert.All(changes, c => Assert.True(c.OnMainThread, c.Change + " changed off the main thread"));
+            }
+            finally
+            {
+                await app.RunAsync(() => view.Dispose());
+            }
+        }
+
+        [Fact]
         public async Task AMeasurementNotifiedByTheDevice_BecomesTheControlsValue()
         {
             var (capture, values, control, run, measurement) = await CaptureFromNewThermometerAsync();

@@ -150,9 +150,9 @@ namespace SyroVia.Bluetooth.ViewModels
                 }
             }
 
-            // The refresh is started without being awaited, so its property changes and collection
-            // updates may run off the main thread.
-            Task.Run(UpdateBluetoothInformationAsync);
+            // The refresh is started without being awaited; it runs on the main thread, as it
+            // updates the bound list and properties.
+            _ = ThreadHelper.RunOnMainThreadAsync<Task>(UpdateBluetoothInformationAsync);
         }
 
         public override void OnAppearing()
