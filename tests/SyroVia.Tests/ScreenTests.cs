@@ -310,6 +310,34 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Menu_ChangesWhatItsViewShows_OnTheMainThread_AsItOpensAndARecordIsChosen()
+        {
+            await SignInWithTheMenuAsync();
+            var main = Assert.IsType<MainView>(await app.RunAsync(() => Application.Current.MainPage));
+            var menu = (MenuViewModel)main.Flyout.BindingContext;
+            var offTheMainThread = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            menu.PropertyChanged += (sender, e) =>
+            {
+                if (!app.System.MainThread.IsMainThread)
+                {
+                    offTheMainThread.Enqueue(e.PropertyName);
+                }
+            };
+
+            await OpenMenuAsync();
+            await app.WaitForAsync(() => menu.CanSelectRecord, can => can);
+            await RunAsync(menu.ToggleRecordSelectionCommand);
+            var all = await app.WaitForAsync(() => menu.Records, records => records != null);
+            await app.RunAsync(() => menu.SearchText = "bak");
+            var found = Assert.Single(await app.WaitForAsync(() => menu.Records, records => records != all));
+            await app.RunAsync(() => menu.SearchSelectedRecord = found);
+
+            // The chosen record is shown at the top once the menu is built again for it.
+            Assert.Same(found, await app.WaitForAsync(() => menu.CurrentRecord, current => current == found));
+            Assert.Empty(offTheMainThread);
+        }
+
+        [Fact]
         public async Task Settings_LogoutImmediately_IsKeptAcrossARestart()
         {
             await SignInWithTheMenuAsync();

@@ -395,9 +395,9 @@ namespace SyroVia.ViewModels
 
         private Task LoadMenuAsync()
         {
-            // Menu building runs off the UI thread. The properties set there raise change
-            // notifications from that thread.
-            return Task.Run(DisplayMostRecentRecords);
+            // Menu building runs on the UI thread, as the properties it sets are bound to the view.
+            // RunOnMainThreadAsync yields a Task<Task>; Unwrap ends with the whole build.
+            return ThreadHelper.RunOnMainThreadAsync(DisplayMostRecentRecords).Unwrap();
         }
 
         private async Task DisplayMostRecentRecords()
@@ -849,7 +849,9 @@ namespace SyroVia.ViewModels
             // changes.
             m_delayedSearchTimer?.Change(Timeout.Infinite, Timeout.Infinite);
 
-            ProcessSearch(m_searchText);
+            // The timer calls back on a pool thread, and the search sets IsSearching, which is bound
+            // to the view.
+            ThreadHelper.RunOnMainThread(() => ProcessSearch(m_searchText));
         }
 
         private void ProcessSearch(string obj)
@@ -1035,7 +1037,8 @@ namespace SyroVia.ViewModels
 
         private void OnCurrentRecordChanged(object sender, EventArgs<RecordIndex> e)
         {
-            FormatCurrentRecord(e.Value);
+            // The session may change its record on a pool thread; CurrentRecord is bound to the view.
+            ThreadHelper.RunOnMainThread(() => FormatCurrentRecord(e.Value));
         }
 
         public void Dispose()
