@@ -338,6 +338,36 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task Menu_AChoiceOfRecordThatFails_LeavesTheNextChoiceWorking()
+        {
+            await SignInWithTheMenuAsync();
+            var menu = await OpenMenuAsync();
+            await app.WaitForAsync(() => menu.CanSelectRecord, can => can);
+            await RunAsync(menu.ToggleRecordSelectionCommand);
+            var all = await app.WaitForAsync(() => menu.Records, records => records != null);
+
+            // The server lets the user add records again: the menu's rebuild after a choice then
+            // stops at FeatureRepository.CanAsync's query (see SignInWithTheMenuAsync), so each
+            // choice fails once its record has become the current one.
+            lock (server.State)
+            {
+                server.State.NewTransaction(server.State.Customers.Single().CustomerId, false).Entries.Add(new KeyValuePair<string, Google.Protobuf.IMessage>(
+                    Server::CommsServer.Packets.EntryName(Dalrinor.Protobuf.XPacketType.PtConfiguration, Dalrinor.Protobuf.XAction.Update, (int)Dalrinor.Protobuf.XKey.ShowAddNewRecord),
+                    new Dalrinor.Protobuf.XConfiguration { Key = Dalrinor.Protobuf.XKey.ShowAddNewRecord, Value = "true" }));
+            }
+
+            await app.WaitForAsync(() => new SyroVia.Data.Repositories.ConfigurationRepository().GetBoolAsync(SyroVia.Data.Models.ConfigurationKey.CanAddRecord, false).Result, on => on);
+            await app.RunAsync(() => menu.SearchSelectedRecord = all.Single(record => record.ServerRecordIndexId == 1002));
+            await app.WaitForAsync(() => SessionStateManager.Current.CurrentRecord?.ServerRecordIndexId, id => id == 1002);
+
+            // The user searches again and chooses the first record.
+            await app.RunAsync(() => menu.SearchText = "able");
+            var found = Assert.Single(await app.WaitForAsync(() => menu.Records, records => records != all));
+            await app.RunAsync(() => menu.SearchSelectedRecord = found);
+            Assert.Equal(1001, await app.WaitForAsync(() => SessionStateManager.Current.CurrentRecord?.ServerRecordIndexId, id => id == 1001));
+        }
+
+        [Fact]
         public async Task Settings_LogoutImmediately_IsKeptAcrossARestart()
         {
             await SignInWithTheMenuAsync();

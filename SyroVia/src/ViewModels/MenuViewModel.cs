@@ -803,34 +803,39 @@ namespace SyroVia.ViewModels
             if (record is not null)
             {
                 // The flag stops a second tap from starting another load while one is still
-                // running. It is cleared only after the awaits, so if one of them throws, further
-                // selections are ignored from then on.
+                // running. It is cleared once the load ends, even when one of the awaits throws,
+                // so later selections are taken again.
                 if (!m_isGettingRecord)
                 {
                     m_isGettingRecord = true;
-                    // A fully loaded record becomes the current record and the menu is rebuilt. A
-                    // record with no local data is fetched instead. Other loaded states do nothing
-                    // here.
-                    if (record.LoadedState == RecordLoadedState.Full)
+                    try
                     {
-                        await SessionStateManager.Current.ChangeCurrentRecordAsync(record.RecordIndex, true);
-                        await LoadMenuAsync();
-                        CurrentRecord = record;
-
-                        // The form on screen was built for the record before, so it opens again
-                        // for this one and the menu closes on it.
-                        await NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object>
+                        // A fully loaded record becomes the current record and the menu is
+                        // rebuilt. A record with no local data is fetched instead. Other loaded
+                        // states do nothing here.
+                        if (record.LoadedState == RecordLoadedState.Full)
                         {
-                            { FormViewModel.ArgumentNames.FormId, SessionStateManager.Current.CurrentForm.FormId },
-                        });
-                        ToggleMenuEvent?.Invoke(this, new(false));
-                    }
-                    else if (record.LoadedState == RecordLoadedState.Light)
-                    {
-                        await SessionStateManager.Current.FetchRecordAsync(record.RecordIndex);
-                    }
+                            await SessionStateManager.Current.ChangeCurrentRecordAsync(record.RecordIndex, true);
+                            await LoadMenuAsync();
+                            CurrentRecord = record;
 
-                    m_isGettingRecord = false;
+                            // The form on screen was built for the record before, so it opens again
+                            // for this one and the menu closes on it.
+                            await NavigationService.Current.NavigateToAsync(typeof(FormView), new Dictionary<string, object>
+                            {
+                                { FormViewModel.ArgumentNames.FormId, SessionStateManager.Current.CurrentForm.FormId },
+                            });
+                            ToggleMenuEvent?.Invoke(this, new(false));
+                        }
+                        else if (record.LoadedState == RecordLoadedState.Light)
+                        {
+                            await SessionStateManager.Current.FetchRecordAsync(record.RecordIndex);
+                        }
+                    }
+                    finally
+                    {
+                        m_isGettingRecord = false;
+                    }
                 }
 
             }
