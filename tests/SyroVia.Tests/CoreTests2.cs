@@ -233,6 +233,24 @@ namespace SyroVia.Tests
         }
 
         [Fact]
+        public async Task FormInstanceCountsCountEachFormsInstancesOfTheTask()
+        {
+            await StartAsync();
+            var formId = Guid.NewGuid();
+            Assert.True(await new FormRepository().CreateAsync(new XForm { FormID = formId.ToString(), Name = "Admission", ActiveVersion = 1 }));
+            // The query reads another app version's tables: its task instances and its forms' edit dates.
+            var db = Database.GetConnection();
+            await db.ExecuteAsync("CREATE TABLE FormInstance (FormId varchar(36), MobileInd integer, TaskID integer)");
+            await db.ExecuteAsync("ALTER TABLE Form ADD COLUMN LastEditDate bigint");
+            foreach (var taskId in new[] { 5, 5, 6 })
+            {
+                await db.ExecuteAsync("INSERT INTO FormInstance (FormId, MobileInd, TaskID) VALUES (?, 1, ?)", formId, taskId);
+            }
+
+            Assert.Equal(2, (await new FormRepository().ListFormInstanceCountsAsync(5))["Admission"].InstanceCount);
+        }
+
+        [Fact]
         public async Task FormDataMediaFilesMessagesAndErrorReportsAreQueuedForUpload()
         {
             await StartAsync();

@@ -98,7 +98,7 @@ namespace SyroVia.Data.Repositories
             // When taskID is null, the parameter becomes SQL NULL. "= NULL" matches no row, so the
             // result is an empty dictionary. Only instances with MobileInd = 1 are included.
             var formInstanceCounts = await Database.GetConnection()
-                .QueryAsync<FormInstanceCount>(@"SELECT Form.Name AS Name
+                .QueryAsync<FormInstanceCount>(@"SELECT Form.Name AS Name, COUNT(*) AS InstanceCount
                                                 FROM Form INNER JOIN FormInstance ON Form.FormId = FormInstance.FormId
                                                 WHERE FormInstance.MobileInd = 1 AND FormInstance.TaskID = ?
                                                 GROUP BY Form.Name ORDER BY Form.LastEditDate DESC", taskID)
