@@ -761,6 +761,26 @@ namespace SyroVia.Tests
             Assert.Equal("SV-4711", await app.WaitForAsync(() => Value(model, "Code"), value => "SV-4711".Equals(value)));
         }
 
+        [Fact]
+        public async Task Scan_ACodeItsValidatorRejects_LeavesTheScannerOpenForTheNextCode()
+        {
+            var app = signedIn.App;
+            var before = await app.RunAsync(() => NavigationService.Current.CurrentView);
+            // The scanner opened by a caller that takes only NHS numbers.
+            var shown = await app.RunAsync(() => NavigationService.Current.ShowAsync<BarcodeScanView, BarcodeScanResult>(
+                new Dictionary<string, object> { { DialogParameterNames.Validator, new SyroVia.Validation.NhsNumberValidator() } }));
+            var dialog = (BarcodeScanView)await app.WaitForAsync(() => NavigationService.Current.CurrentView, page => page is BarcodeScanView && page != before);
+            var scanner = dialog.FindByName<ZXingScannerView>("scannerView");
+
+            foreach (var text in new[] { "SV-4711", "9434765919" })
+            {
+                var code = new BarcodeWriterPixelData { Format = BarcodeFormat.QR_CODE, Options = { Width = 120, Height = 120 } }.Write(text);
+                Assert.NotNull(await app.RunAsync(() => scanner.AnalyzeFrame(new RGBLuminanceSource(code.Pixels, code.Width, code.Height, RGBLuminanceSource.BitmapFormat.BGRA32))));
+            }
+
+            Assert.Equal("9434765919", (await shown.WaitAsync(TimeSpan.FromSeconds(60))).Code);
+        }
+
         /// <summary>A new control's value: formulas read radio buttons as booleans, like check boxes.</summary>
         [Theory]
         [InlineData(XControlType.RadioButton, false)]

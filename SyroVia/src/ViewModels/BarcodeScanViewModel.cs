@@ -62,9 +62,9 @@ namespace SyroVia.ViewModels
             var decoder = new BarcodeImageDecoder();
             var result = await decoder.SelectAndDecodeImage();
 
-            // A cancelled pick or an image with no decodable barcode leaves Result unchanged, so
-            // the dialog stays open for another try.
-            if (!string.IsNullOrEmpty(result?.Code))
+            // A cancelled pick, an image with no decodable barcode or a code the validator rejects
+            // leaves Result unchanged, so the dialog stays open for another try.
+            if (!string.IsNullOrEmpty(result?.Code) && (_validator == null || _validator.Validate(result.Code)))
             {
                 Result = result;
             }
@@ -72,6 +72,13 @@ namespace SyroVia.ViewModels
 
         private void OnScanResultCommand(ZXing.Result scanResult)
         {
+            // A code the validator rejects is ignored, so the scanner goes on to the next code it
+            // sees.
+            if (_validator != null && !_validator.Validate(scanResult.Text))
+            {
+                return;
+            }
+
             // The scanner reports results through a callback, so Result is assigned on the main
             // thread to keep UI-bound state changes there.
             ThreadHelper.RunOnMainThread(() =>
