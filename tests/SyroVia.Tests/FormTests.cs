@@ -781,6 +781,43 @@ namespace SyroVia.Tests
             Assert.Equal("9434765919", (await shown.WaitAsync(TimeSpan.FromSeconds(60))).Code);
         }
 
+        [Fact]
+        public async Task Open_AControlThatAnExpressionPlaces_StandsOnItsPanel()
+        {
+            var (view, model) = await OpenAChangedVisitFormAsync(901, design => design.Views[0].Controls.Single(control => control.Name == "Name").XExpression = "10");
+
+            Assert.Contains((Element)Control<IFormControl>(model, "Name"), await signedIn.App.RunAsync(() => Descendants(view).ToList()));
+        }
+
+        /// <summary>A copy of the visit form under a new id and version row, changed as given, that the server sends and the menu opens.</summary>
+        async Task<(FormView View, FormViewModel Model)> OpenAChangedVisitFormAsync(int versionId, Action<XFormVersion> change)
+        {
+            var server = signedIn.Server.State;
+            var id = Guid.NewGuid();
+            XForm form;
+            XFormVersion version;
+            lock (server)
+            {
+                form = server.Forms.Single(entry => entry.FormID == VisitForm.ToString()).Clone();
+                version = server.FormVersions.Single(entry => entry.FormID == VisitForm.ToString()).Clone();
+            }
+
+            form.FormID = version.FormID = id.ToString();
+            version.FormVersionID = versionId;
+            change(version);
+            lock (server)
+            {
+                server.NewTransaction(server.Customers.Single().CustomerId, false).Entries.AddRange(new[]
+                {
+                    new KeyValuePair<string, Google.Protobuf.IMessage>(Server::CommsServer.Packets.EntryName(XPacketType.PtFormVersion, XAction.Insert, versionId), version),
+                    new KeyValuePair<string, Google.Protobuf.IMessage>(Server::CommsServer.Packets.EntryName(XPacketType.PtForm, XAction.Insert, form.FormID), form),
+                });
+            }
+
+            await signedIn.App.WaitForAsync(() => new FormRepository().LoadAsync(id).Result, stored => stored != null);
+            return await OpenFormAsync(id);
+        }
+
         /// <summary>A new control's value: formulas read radio buttons as booleans, like check boxes.</summary>
         [Theory]
         [InlineData(XControlType.RadioButton, false)]

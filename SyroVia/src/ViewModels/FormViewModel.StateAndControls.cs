@@ -615,8 +615,8 @@ namespace SyroVia.ViewModels
 				}
 
 				// A control with no X or Y expression, and every vector control, is placed at its
-				// absolute position. Any other control is moved by translation so that its
-				// position expressions can shift it later.
+				// absolute position. Any other control is added at the container's origin and moved
+				// by translation so that its position expressions can shift it later.
 				if (formControl.XExpression == string.Empty && formControl.YExpression == string.Empty ||
 					formControl.ControlType == XControlType.Unknown)
 				{
@@ -625,6 +625,7 @@ namespace SyroVia.ViewModels
 				}
 				else
 				{
+					containerControl.AddChild(control);
 					((View) control).TranslationX =
 						formControl.X; // the expressions here take care of translating into the correct coordinates.
 					((View) control).TranslationY = formControl.Y;
