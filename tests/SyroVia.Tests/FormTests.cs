@@ -818,6 +818,43 @@ namespace SyroVia.Tests
             return await OpenFormAsync(id);
         }
 
+        [Fact]
+        public async Task Metadata_OfAPhotoInTheMediaView_GetsARowForEachItem()
+        {
+            var app = signedIn.App;
+            // The library control's photos carry a date and a number, as the design's schema asks.
+            var (_, model) = await OpenAChangedVisitFormAsync(902, design => design.Views[0].Controls.Single(control => control.Name == "DevicePhotos").Media.MetaSchemaItems.Add(new[]
+            {
+                new XMetaSchemaItem { ID = "Taken", DisplayName = "Taken", DataType = XMetaSchemaItemDataType.MsDateTime },
+                new XMetaSchemaItem { ID = "Count", DisplayName = "Count", DataType = XMetaSchemaItemDataType.MsInteger },
+            }));
+            var library = Control<MediaLibraryControl>(model, "DevicePhotos");
+
+            string picked = Path.Combine(app.DataDirectory, "tagged.png");
+            File.WriteAllBytes(picked, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            CrossMedia.PickedFilePath = picked;
+            FormsAppCompatActivity.AnswerActionSheet = sheet => AppResources.PhotoLibrary;
+            try
+            {
+                await app.RunAsync(() => library.AddTapCommand.Execute(null));
+                var added = await app.WaitForAsync(() => library.MediaItems.FirstOrDefault(item => item.Filename == "tagged.png"), item => item != null);
+
+                // The photo's tap opens the media view with its metadata; the list makes a row for each item as the platform does.
+                await app.RunAsync(() => library.ThumbnailTapCommand.Execute(added));
+                var media = await signedIn.App.WaitForViewAsync<MediaView>();
+                var list = media.FindByName<MetadataView>("_metadataView").FindByName<CollectionView>("collectionView");
+                var items = await app.WaitForAsync(() => list.ItemsSource?.Cast<MetadataItem>().ToList(), listed => listed?.Count == 2);
+                var rows = await app.RunAsync(() => items.Select(item => ((DataTemplateSelector)list.ItemTemplate).SelectTemplate(item, list).CreateContent()).ToList());
+                Assert.All(rows, row => Assert.IsAssignableFrom<View>(row));
+                await app.RunAsync(() => ((MediaViewModel)media.BindingContext).DoneCommand.Execute(null));
+            }
+            finally
+            {
+                CrossMedia.PickedFilePath = null;
+                FormsAppCompatActivity.AnswerActionSheet = null;
+            }
+        }
+
         /// <summary>A new control's value: formulas read radio buttons as booleans, like check boxes.</summary>
         [Theory]
         [InlineData(XControlType.RadioButton, false)]

@@ -62,12 +62,18 @@ namespace SyroVia.Views
 
             if (itemVal != null)
             {
-                // Only String, Select and Boolean kinds get a template; any other kind leaves the
-                // result null and falls through to the empty layout.
+                // Each kind takes its own template; a kind with no template, or whose template was
+                // left unset, leaves the result null and falls through to the empty layout.
                 switch (itemVal.DataType)
                 {
                     case XMetaSchemaItemDataType.MsString:
                         permittedTemplate = StringTemplate;
+                        break;
+                    case XMetaSchemaItemDataType.MsInteger:
+                        permittedTemplate = IntegerTemplate;
+                        break;
+                    case XMetaSchemaItemDataType.MsDateTime:
+                        permittedTemplate = DateTimeTemplate;
                         break;
                     case XMetaSchemaItemDataType.MsSelection:
                         permittedTemplate = SelectionTemplate;
@@ -82,9 +88,9 @@ namespace SyroVia.Views
                 itemVal = new MetadataItem(string.Empty, item.ToString(), XMetaSchemaItemDataType.MsString, new List<MetadataItemOption>(), false, null);
             }
 
-            // When no template matched, an empty template whose content is null is returned
+            // When no template matched, a template whose content is an empty view is returned
             // instead of null, so the list always gets a template and the row renders empty.
-            return permittedTemplate ?? new DataTemplate(() => null);
+            return permittedTemplate ?? new DataTemplate(() => new ContentView());
         }
     }
 }
