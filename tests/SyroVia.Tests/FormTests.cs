@@ -822,11 +822,14 @@ namespace SyroVia.Tests
         public async Task Metadata_OfAPhotoInTheMediaView_GetsARowForEachItem()
         {
             var app = signedIn.App;
-            // The library control's photos carry a date and a number, as the design's schema asks.
+            // The library control's photos carry a date, a number, a note, a choice and a yes/no, as the design's schema asks.
             var (_, model) = await OpenAChangedVisitFormAsync(902, design => design.Views[0].Controls.Single(control => control.Name == "DevicePhotos").Media.MetaSchemaItems.Add(new[]
             {
                 new XMetaSchemaItem { ID = "Taken", DisplayName = "Taken", DataType = XMetaSchemaItemDataType.MsDateTime },
                 new XMetaSchemaItem { ID = "Count", DisplayName = "Count", DataType = XMetaSchemaItemDataType.MsInteger },
+                new XMetaSchemaItem { ID = "Note", DisplayName = "Note", DataType = XMetaSchemaItemDataType.MsString },
+                new XMetaSchemaItem { ID = "Side", DisplayName = "Side", DataType = XMetaSchemaItemDataType.MsSelection, Options = { new XMetaSchemaItemOption { DisplayName = "Left", Value = "L" } } },
+                new XMetaSchemaItem { ID = "Cover", DisplayName = "Cover", DataType = XMetaSchemaItemDataType.MsBoolean },
             }));
             var library = Control<MediaLibraryControl>(model, "DevicePhotos");
 
@@ -843,9 +846,10 @@ namespace SyroVia.Tests
                 await app.RunAsync(() => library.ThumbnailTapCommand.Execute(added));
                 var media = await signedIn.App.WaitForViewAsync<MediaView>();
                 var list = media.FindByName<MetadataView>("_metadataView").FindByName<CollectionView>("collectionView");
-                var items = await app.WaitForAsync(() => list.ItemsSource?.Cast<MetadataItem>().ToList(), listed => listed?.Count == 2);
-                var rows = await app.RunAsync(() => items.Select(item => ((DataTemplateSelector)list.ItemTemplate).SelectTemplate(item, list).CreateContent()).ToList());
-                Assert.All(rows, row => Assert.IsAssignableFrom<View>(row));
+                var items = await app.WaitForAsync(() => list.ItemsSource?.Cast<MetadataItem>().ToList(), listed => listed?.Count == 5);
+                var rows = await app.RunAsync(() => items.Select(item => new { Row = ((DataTemplateSelector)list.ItemTemplate).SelectTemplate(item, list).CreateContent() as View, Item = item }).ToList());
+                Assert.All(rows, row => Assert.NotNull(row.Row));
+                await app.RunAsync(() => rows.ForEach(row => row.Row.BindingContext = row.Item));
                 await app.RunAsync(() => ((MediaViewModel)media.BindingContext).DoneCommand.Execute(null));
             }
             finally
